@@ -1,0 +1,4 @@
+/// <summary>
+/// This callback is given a single flag and returns nothing.
+/// </summary>
+public delegate void BoolDelegate(bool b);

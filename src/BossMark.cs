@@ -1,0 +1,6 @@
+/// <summary>
+/// Boss marker. GetResID resolves its model through the monster template.
+/// </summary>
+public class BossMark : ActorMark
+{
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// 对话框类型
+/// </summary>
+public enum EmDialogueType
+{
+	/// <summary>
+	/// Values are explicit, 1 to 5, and 0 names no dialogue type.
+	/// </summary>
+	waveOpenDlg = 1,
+	startBattleDlg = 2,
+	battlingDlg = 3,
+	battleWinDlg = 4,
+    enterBattleDlg=5
+}

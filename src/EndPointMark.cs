@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker for a path end point.
+/// </summary>
+public class EndPointMark : InstanceMark {
+
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.CompilerServices;
+using FengBao_StaticData;
+
+namespace FengBao_StaticData
+{
+    [Serializable]
+    public class ActiveTemplateVO
+    {
+        public int id;
+        public int activeNum1;
+        public int activeNum2;
+        public int itemRewardType1;
+        public int itemRewardID1;
+        public int itemRewardAmount1;
+        public int itemRewardType2;
+        public int itemRewardID2;
+        public int itemRewardAmount2;
+        public int itemRewardType3;
+        public int itemRewardID3;
+        public int itemRewardAmount3;
+
+        public ActiveTemplateVO()
+        {
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using BestHTTP.SocketIO;
+/// <summary>
+/// Reply that holds only a result code and the optional trailer.
+/// </summary>
+public class GC_Get_ContestReward_Msg
+{
+    	public  int feedback =0;
+	public  short optionalSize =0;
+	public  byte[] optionalData =null;
+	
+	
+	public GC_Get_ContestReward_Msg()
+	{
+	}
+	
+	public void Read(MsgReader reader)
+	{
+		feedback= reader.readInt();
+		optionalSize= reader.readShort();
+// A length of zero or less reads no bytes.
+if (optionalSize >0) {
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+	
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+// The trailer is written only when the array length equals optionalSize.
+if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+
+	}
+}

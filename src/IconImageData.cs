@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Adds no fields and differs from ImageResData only by type.
+/// </summary>
+[Serializable]
+public class IconImageData : ImageResData
+{
+}

@@ -1,0 +1,88 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class UIClubNormalShopTab : UIShopTab
+{
+    public UISuperGrid shopItemGrid;
+    public GameObject shopItemPerfab;
+	
+    public override void OnOpen(params object[] obj)
+    {
+        base.OnOpen(obj);
+        DynamicDataCenter.RequestData(EmDataType.SHOP_BUY, ShopBuyUpdata, true);
+
+        RefreshNormalShop();
+    }
+
+    public override void OnClose()
+    {
+        base.OnClose();
+
+        DynamicDataCenter.RemoveCallBack(EmDataType.SHOP_BUY, ShopBuyUpdata);
+    }
+
+    public void ShopBuyUpdata(params object[] paras)
+    {
+        if (paras.Length <= 0) return;
+        GC_Buy_Mall_Msg msg = (GC_Buy_Mall_Msg)paras[0];
+
+        // The buy message is shared by all shops; mall type 7 marks this shop, so purchases in
+        // other shops are ignored.
+        if (msg.mallInfo.mallType == 7)
+        {
+            RefreshNormalShop();
+        }
+    }
+
+    void RefreshNormalShop()
+    {
+        List<ShopData> list = new List<ShopData>();
+        
+        //玩家vip等级，超过当前vip限制物品不显示
+        int vip = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
+        foreach (ShopData data in ShopDataCenter.clubNormalShopList)
+        {
+            // Items above the player's VIP level are left out.
+            if (data.tmpl.vip > vip)
+            {
+            }
+            //公会商店没有次数显示
+            else if (data.tmpl.shopModel == 2 && data.num == 0)
+            {
+            }
+            else
+            {
+                list.Add(data);
+            }
+        }
+        // Order comes from ShopData's own comparison.
+        list.Sort();
+        RefreshGrid(list);
+    }
+
+    void RefreshGrid(List<ShopData> list)
+    {
+        // Cleared first so an empty list leaves an empty grid rather than stale cells.
+        shopItemGrid.ClearObjList();
+  
+        if (list == null || list.Count == 0)
+            return;
+
+        shopItemGrid.SetInfoList(list, shopItemPerfab, false);
+        shopItemGrid.SetCallBackFunction(gameObject, "OnShopItemClick");
+
+        SetItemAnim();
+    }
+    void SetItemAnim()
+    {
+        for (int i = 0; i < shopItemGrid.itemObjList.Count; i++)
+        {
+            UIAnimCenter.StartAnim(GetInstanceID(), shopItemGrid.itemObjList[i].transform, Vector3.one * 0.01f, Vector3.one, CurveMethod.Scale_EastOut, 0.2f);
+        }
+    }
+
+    void OnDisable()
+    {
+        UIAnimCenter.StopAnim(GetInstanceID());
+    }
+}

@@ -1,0 +1,28 @@
+using ProtoBuf;
+using FengBao_Common.Msg;
+using FreeTalk;
+using FengBao_Common.SendMessage.Message;
+using FengBao_Common.RedRepair;
+using FengBao_Common.DataStruct;
+using FengBao_StaticData;
+using System;
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Holds a set of event keys but only hides its badge at Awake; the keys are not used here.
+/// </summary>
+public class UIRedPointList : MonoBehaviour {
+
+    public GameObject redPointImage;
+    public List<String> eventKeys =new List<string>();
+
+
+    void Awake()
+    {
+        redPointImage.SetActive(false);
+    }
+
+
+
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// One fight ratio per ID.
+/// </summary>
+[System.Serializable]
+public class WarhighestFightRatioTemplateVO
+{
+	public int ID;
+	public int fightRatio;
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+using System.Collections;using System.Collections.Generic;
+
+
+[System.Serializable]
+public class heroExpTemplateVO
+{
+    /// <summary>
+    /// Row of heroExpTemplateVO.xml, keyed by hero level with an onOff flag.
+    /// </summary>
+    public int lv;
+    public int exp;
+    public int onOff;
+}
+
+public class heroExpTemplateVODataCenter : ITemplateVODataCenter
+{
+    public heroExpTemplateVODataCenter()
+    {
+        // Outside release builds, a null or empty table throws at construction.
+        if (ApplicationConfig.Relase == false)
+        {
+            if (this.array == null)
+            {
+                throw new System.Exception("heroExpTemplateVO.xml data load failed!!");
+            }
+            else if (this.array.Length == 0)
+            {
+                throw new System.Exception("heroExpTemplateVO.xml data load failed!!");
+            }
+        }
+    }
+
+    public static heroExpTemplateVODataCenter instance;
+
+    public heroExpTemplateVO[] array;
+
+    public void CreateIndex()
+    {
+
+	}
+	public object[] GetArray(){
+		return this.array;
+	}
+}

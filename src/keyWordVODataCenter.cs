@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections;using System.Collections.Generic;
+
+
+[System.Serializable]
+public class keyWord
+{
+    /// <summary>
+    /// Row of keyWordVO.xml, which holds one word per id.
+    /// </summary>
+    public int id;
+    public string word;
+}
+
+public class keyWordDataCenter : ITemplateVODataCenter
+{
+    public keyWordDataCenter()
+    {
+        // Outside release builds, a null or empty table throws at construction.
+        if (ApplicationConfig.Relase == false)
+        {
+            if (this.array == null)
+            {
+                throw new System.Exception("keyWordVO.xml data load failed!!");
+            }
+            else if (this.array.Length == 0)
+            {
+                throw new System.Exception("keyWordVO.xml data load failed!!");
+            }
+        }
+    }
+
+    public static keyWordDataCenter instance;
+
+    public keyWord[] array;
+
+    public void CreateIndex()
+    {
+
+	}
+	public object[] GetArray(){
+		return this.array;
+	}
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+using System.Collections;using System.Collections.Generic;
+
+
+[System.Serializable]
+public class luckyPropsTemplateVO
+{
+    /// <summary>
+    /// Row of luckyPropsTemplateVO.xml; field names must match the XML columns.
+    /// </summary>
+    public int ID;
+    public int itemType;
+    public int itemID;
+    public int itemNum;
+    public int weight;
+    public int luckyValue;
+    public int isFirst;
+}
+
+public class luckyPropsTemplateVODataCenter : ITemplateVODataCenter
+{
+    public luckyPropsTemplateVODataCenter()
+    {
+        // The empty-table check only runs outside release builds.
+        if (ApplicationConfig.Relase == false)
+        {
+            // These checks run in the constructor, before any field initializer has set array, so
+            // array must already be assigned when this executes.
+            if (this.array == null)
+            {
+                throw new System.Exception("luckyPropsTemplateVO.xml data load failed!!");
+            }
+            else if (this.array.Length == 0)
+            {
+                throw new System.Exception("luckyPropsTemplateVO.xml data load failed!!");
+            }
+        }
+    }
+
+    public static luckyPropsTemplateVODataCenter instance;
+
+    public luckyPropsTemplateVO[] array;
+
+    public void CreateIndex()
+    {
+
+	}
+	public object[] GetArray(){
+		return this.array;
+	}
+}

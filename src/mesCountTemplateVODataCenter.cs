@@ -1,0 +1,45 @@
+using UnityEngine;
+using System.Collections;using System.Collections.Generic;
+
+
+[System.Serializable]
+public class mesCountTemplateVO
+{
+    /// <summary>
+    /// Row of mesCountTemplateVO.xml, giving a count per vipLevel.
+    /// </summary>
+    public int ID;
+    public int vipLevel;
+    public int count;
+}
+
+public class mesCountTemplateVODataCenter : ITemplateVODataCenter
+{
+    public mesCountTemplateVODataCenter()
+    {
+        // Outside release builds, a null or empty table throws at construction.
+        if (ApplicationConfig.Relase == false)
+        {
+            if (this.array == null)
+            {
+                throw new System.Exception("mesCountTemplateVO.xml data load failed!!");
+            }
+            else if (this.array.Length == 0)
+            {
+                throw new System.Exception("mesCountTemplateVO.xml data load failed!!");
+            }
+        }
+    }
+
+    public static mesCountTemplateVODataCenter instance;
+
+    public mesCountTemplateVO[] array;
+
+    public void CreateIndex()
+    {
+
+	}
+	public object[] GetArray(){
+		return this.array;
+	}
+}

@@ -1,0 +1,57 @@
+using UnityEngine;
+using System.Collections;using System.Collections.Generic;
+
+
+[System.Serializable]
+public class messageTemplateVO
+{
+    /// <summary>
+    /// Row of messageTemplateVO.xml. parameter1 to parameter4 go with theTrigger, and startVip and
+    /// endVip hold a VIP range.
+    /// </summary>
+    public int ID;
+    public int theTrigger;
+    public int parameter1;
+    public int parameter2;
+    public int parameter3;
+    public int parameter4;
+    public string message;
+    public string messageTriggerID;
+    public int priority;
+    public int vip;
+    public int isCommonPool;
+    public int startVip;
+    public int endVip;
+    public string otherid;
+}
+
+public class messageTemplateVODataCenter : ITemplateVODataCenter
+{
+    public messageTemplateVODataCenter()
+    {
+        // Outside release builds, a null or empty table throws at construction.
+        if (ApplicationConfig.Relase == false)
+        {
+            if (this.array == null)
+            {
+                throw new System.Exception("messageTemplateVO.xml data load failed!!");
+            }
+            else if (this.array.Length == 0)
+            {
+                throw new System.Exception("messageTemplateVO.xml data load failed!!");
+            }
+        }
+    }
+
+    public static messageTemplateVODataCenter instance;
+
+    public messageTemplateVO[] array;
+
+    public void CreateIndex()
+    {
+
+	}
+	public object[] GetArray(){
+		return this.array;
+	}
+}
