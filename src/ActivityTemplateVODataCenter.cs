@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class ActivityTemplateVODataCenter : StaticDataCenterBase {
 
 	public ActivityTemplateVO[] array;

@@ -1,9 +1,8 @@
 using System.Collections.Generic;
-using Protocol;
 
 public class ActivitydataCenter
 {
-	public static Protocol.GC_GET_STARGIFTBAG_DATA_Msg currentStarPacketData;	
+	public static GC_GET_STARGIFTBAG_DATA_Msg currentStarPacketData;	
 	
 	public static List<AdvFigureBean> CurremtAdvFigureList = new List<AdvFigureBean>();
 

@@ -1,6 +1,6 @@
-using FengBao.StaticData;
 using System.Collections.Generic;
 using UnityEngine;
+using FengBao;
 
 public class ActorAIBase : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using TeltaTix.StaticData.VO;
 using UnityEngine;
 
 /// <summary>

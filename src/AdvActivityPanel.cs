@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using GCGame.Table;
-using GCGame;
 
 public class AdvActivityPanel : UIPanelCtrlBase
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao;
 
 public class AnimationController : MonoBehaviour
 {

@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class AnimationTemplateVODataCenter : StaticDataCenterBase {
 
 	public AnimationTemplateVO[] array;

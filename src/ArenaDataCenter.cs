@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Protocol;
+using FengBao_StaticData;
 
 public class ArenaDataCenter
 {

@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class ArenaHistoryTemplateVODataCenter : StaticDataCenterBase {
 
 	public ArenaHistoryTemplateVO[] array;

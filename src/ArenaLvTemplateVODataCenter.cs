@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 /// <summary>
 /// Holds ArenaLvTemplateVO rows in array and a static ID lookup shared by every instance.
 /// </summary>

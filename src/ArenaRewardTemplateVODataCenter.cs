@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class ArenaRewardTemplateVODataCenter : StaticDataCenterBase {
 
 	public ArenaRewardTemplateVO[] array;

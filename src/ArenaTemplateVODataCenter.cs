@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class ArenaTemplateVODataCenter : StaticDataCenterBase {
 
 	public ArenaTemplateVO[] array;

@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class ArmyBossBuyTemplateVODataCenter : StaticDataCenterBase {
 
 	public ArmyBossBuyTemplateVO[] array;

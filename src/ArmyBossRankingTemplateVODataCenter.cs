@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class ArmyBossRankingTemplateVODataCenter : StaticDataCenterBase {
 
 	public ArmyBossRankingTemplateVO[] array;

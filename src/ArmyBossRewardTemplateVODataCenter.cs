@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class ArmyBossRewardTemplateVODataCenter : StaticDataCenterBase {
 
 	public ArmyBossRewardTemplateVO[] array;

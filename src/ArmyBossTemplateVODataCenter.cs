@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 /// <summary>
 /// Indexes ArmyBossTemplateVO rows by ID. The lookup and instance are static, so the last Init
 /// wins.

@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class AttributeBonusTemplateVODataCenter : StaticDataCenterBase {
 
 	public AttributeBonusTemplateVO[] array;

@@ -1,11 +1,4 @@
 using System;
-using FengBao.Bag.Equip;
-using FengBao.DataCenterForTemplate;
-using FengBao.Data_VO;
-using FengBao.Data_VO.Enum;
-using FengBao.GlobleData;
-using FengBao.Hero;
-using FengBao.LogicSystem;
 
 public class EquipDataInfo : IComparable
 {

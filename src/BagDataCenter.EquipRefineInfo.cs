@@ -1,10 +1,3 @@
-using FengBao.Bag.Equip;
-using FengBao.DataCenterForTemplate;
-using FengBao.Data_VO;
-using FengBao.Data_VO.Enum;
-using FengBao.GlobleData;
-using FengBao.Hero;
-using FengBao.LogicSystem;
 
 /// <summary>
 /// Holds the current and post-refine combined attributes of one piece of equipment.

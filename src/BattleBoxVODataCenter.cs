@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class BattleBoxVODataCenter : StaticDataCenterBase {
 
 	public BattleBoxVO[] array;

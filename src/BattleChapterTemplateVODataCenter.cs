@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class BattleChapterTemplateVODataCenter : StaticDataCenterBase {
 
 	public BattleChapterTemplateVO[] array;

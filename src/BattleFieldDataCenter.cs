@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ProtoBuf;
-using LC.Proto;
+using FengBao_StaticData;
 
 /// <summary>
 /// Static client-side cache of campaign state, filled from server messages and read by the UI. Most

@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class BattleGroupVODataCenter : StaticDataCenterBase {
 
 	public BattleGroupVO[] array;

@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class BattleLevelInfoVODataCenter : StaticDataCenterBase {
 
 	public BattleLevelInfoVO[] array;

@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class BattleNormalSetVODataCenter : StaticDataCenterBase {
 
 	public BattleNormalSetVO[] array;

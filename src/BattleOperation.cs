@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao_DynamicVO;
 
 public class BattleOperation : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using FengBao.DB;
 
 /// <summary>
 /// This pools and drives the floating combat numbers. Inactive tips are reused and moved to the end

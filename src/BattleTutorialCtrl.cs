@@ -1,5 +1,5 @@
-using FengBao.DB;
 using UnityEngine;
+using FengBao_StaticData;
 
 
 public class BattleTutorialCtrl : MonoBehaviour

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao.DB;
 
 public class BattleTutorialMonster : UIPanelCtrlBase
 {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using FengBao.DB;
+using FengBao_StaticData;
 
 public class BattleTutorialPanel : UIPanelCtrlBase
 {

@@ -273,7 +273,7 @@ public class GodBeastDataCenter
         // of range (1 to 14) return an empty string.
         if (attributeID > 0 && attributeID < names.Length)
         {
-            return GameStorm.StormLocalization.Get(names[attributeID]);
+            return StormLocalization.Get(names[attributeID]);
         }
 
         return string.Empty;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// Static state machine for the beginner guide. curGroup is the group being played, and

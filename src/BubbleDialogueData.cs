@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// A bubble dialogue waiting to open; countdown is in seconds.

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
+using FengBao_StaticData;
 
 /// <summary>
 /// Schedules battle bubbles: random mood lines for monsters, the boss and heroes on fixed repeats,

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using FengBao;
 
 /// <summary>
 /// One timed, stackable effect on an actor. Instances are pooled in BuffManager.buffCaches and

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Stormpelsavia;
 
 /// <summary>
 /// Gift-code panel; the static instance is set on open so the server reply can report errors

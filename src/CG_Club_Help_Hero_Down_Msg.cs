@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao_MessageData;
 
 public class CG_Club_Help_Hero_Down_Msg
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao_MessageData;
 
 /// <summary>
 /// 上阵协战武将

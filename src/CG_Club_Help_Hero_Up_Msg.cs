@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao_MessageData;
 
 /// <summary>
 /// 推荐协战武将

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao_MessageData;
 
 public class CG_Compose_All_Flag_Msg
 {

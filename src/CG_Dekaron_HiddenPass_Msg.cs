@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao_MessageData;
 
 /// <summary>
 /// 替身讨伐过关协议

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao_MessageData;
 
 public class CG_Dress_Ornaments_Msg
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using ProtoBuf;
-using LC.Proto;
+using FengBao_StaticData;
 
 /// <summary>
 /// Static store for top-up state: first-top-up status, double-bonus offers, monthly cards and the
@@ -16,7 +15,7 @@ public class ChargeDataCenter
 	//角色是否可以领取首充奖励
 	public static bool canPlayFirstRechargeReward = false;
     static List<ChargeFirstDoubleInfo> chargeFirstDouble = new List<ChargeFirstDoubleInfo>();
-	static List<LC.Proto.MonthCardInfo> monthCardList = new List<LC.Proto.MonthCardInfo>();
+	static List<MonthCardInfo> monthCardList = new List<MonthCardInfo>();
     public static bool hasGetDailyVipGifBag = false;
 
     /// <summary>

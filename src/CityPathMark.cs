@@ -1,5 +1,4 @@
 using UnityEngine;
-using TeltaTix;
 
 /// <summary>
 /// City path point drawn as a grey sphere of pointSize.

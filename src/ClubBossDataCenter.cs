@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using FengBao_StaticData;
 /// <summary>
 /// 军团BOSS数据
 /// CreateDate:2015-06-04

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FengBao.Ranking;
 using UnityEngine;
 
 public class ClubBossRankUIPanel : MonoBehaviour {

@@ -1,4 +1,3 @@
-using FengBao.Ranking;
 using UnityEngine;
 
 public class ClubBossRewardUIPanel : MonoBehaviour {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using IxneLix;
 
 /// <summary>
 /// One row of the claim ranking for a single packet; rank comes from the row's position in the

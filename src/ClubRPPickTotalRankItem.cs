@@ -1,5 +1,4 @@
 using UnityEngine;
-using IxneLix;
 
 /// <summary>
 /// One row of a guild-wide ranking; unlike the per-packet list, the rank comes from the server.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using IxneLix;
 using System.Collections.Generic;
 
 /// <summary>

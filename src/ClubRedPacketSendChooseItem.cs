@@ -1,5 +1,4 @@
 using UnityEngine;
-using IxneLix;
 
 /// <summary>
 /// One packet option in the choose list: contents, rewards, share count, cost and VIP requirement.

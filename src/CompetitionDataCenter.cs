@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Logic.Fight;
-using GameStorm;
 /// <summary>
 /// Static store for tournament state; each setter keeps the latest server message and notifies
 /// listeners through DynamicDataCenter, so nothing here is per-instance.
@@ -234,21 +232,21 @@ public static class CompetitionDataCenter
         int fightstate = GetFightstate();
         if (fightstate == 0)
         {
-            _curFightstateDes = GameStorm.StormLocalization.Get("CommonLabel_none");
+            _curFightstateDes = StormLocalization.Get("CommonLabel_none");
         }
         else if (fightstate == 1)
         {
             if (Status == EmCompetitionStatus.CONTEST_STATUS_AUDITION_START_BATTLE
                 || Status == EmCompetitionStatus.CONTEST_STATUS_AUDITION_END_BATTLE)
             {
-                _curFightstateDes = GameStorm.StormLocalization.Get("Competition_state_audition");
+                _curFightstateDes = StormLocalization.Get("Competition_state_audition");
                 // Audition text is built as the phase label followed by a formatted round label,
                 // e.g. round 3 becomes the audition label plus the round-x text with 3 inserted.
-                _curFightstateDes += string.Format(GameStorm.StormLocalization.Get("Competition_state_roundx"), RoundNum);
+                _curFightstateDes += string.Format(StormLocalization.Get("Competition_state_roundx"), RoundNum);
             }
             else
             {
-                _curFightstateDes = GameStorm.StormLocalization.Get("Competition_state_audition_End");
+                _curFightstateDes = StormLocalization.Get("Competition_state_audition_End");
             }
 
         }
@@ -258,19 +256,19 @@ public static class CompetitionDataCenter
             // round 4 also shows the final label; any other round gives an empty string.
             if (RoundNum == 1)
             {
-                _curFightstateDes = GameStorm.StormLocalization.Get("Competition_knockoutBattle_four");
+                _curFightstateDes = StormLocalization.Get("Competition_knockoutBattle_four");
             }
             else if (RoundNum == 2)
             {
-                _curFightstateDes = GameStorm.StormLocalization.Get("Competition_knockoutBattle_half");
+                _curFightstateDes = StormLocalization.Get("Competition_knockoutBattle_half");
             }
             else if (RoundNum == 3)
             {
-                _curFightstateDes = GameStorm.StormLocalization.Get("Competition_knockoutBattle_finals");
+                _curFightstateDes = StormLocalization.Get("Competition_knockoutBattle_finals");
             }
             else if (RoundNum == 4)
             {
-                _curFightstateDes = GameStorm.StormLocalization.Get("Competition_knockoutBattle_finals");
+                _curFightstateDes = StormLocalization.Get("Competition_knockoutBattle_finals");
             }
         }
         return _curFightstateDes;
@@ -297,22 +295,22 @@ public static class CompetitionDataCenter
         }
         else if (pstate == 1)
         {
-            _curFightstateDes = GameStorm.StormLocalization.Get("Competition_state_audition");
-            _curFightstateDes += string.Format(GameStorm.StormLocalization.Get("Competition_state_roundx"), proundNum);
+            _curFightstateDes = StormLocalization.Get("Competition_state_audition");
+            _curFightstateDes += string.Format(StormLocalization.Get("Competition_state_roundx"), proundNum);
         }
         else
         {
             if (proundNum == 1)
             {
-                _curFightstateDes = GameStorm.StormLocalization.Get("Competition_knockoutBattle_four");
+                _curFightstateDes = StormLocalization.Get("Competition_knockoutBattle_four");
             }
             else if (proundNum == 2)
             {
-                _curFightstateDes = GameStorm.StormLocalization.Get("Competition_knockoutBattle_half");
+                _curFightstateDes = StormLocalization.Get("Competition_knockoutBattle_half");
             }
             else if (proundNum == 3)
             {
-                _curFightstateDes = GameStorm.StormLocalization.Get("Competition_knockoutBattle_finals");
+                _curFightstateDes = StormLocalization.Get("Competition_knockoutBattle_finals");
             }
         }
         return _curFightstateDes;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FastBuf;
 
 // ReSharper disable once CheckNamespace
 

@@ -1,7 +1,6 @@
 // ReSharper disable once CheckNamespace
 
 using System.Collections.Generic;
-using FastBuf;
 
 using UnityEngine;
 using System;

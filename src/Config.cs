@@ -1,5 +1,4 @@
 using UnityEngine;
-using Framework.Network.Common;
 
 public class Config   
 {

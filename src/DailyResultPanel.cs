@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PriveDexRequestIniter.Ralvilor.Module.Daily;
+using FengBao;
 
 
 public class DailyResultPanel : UIPanelCtrlBase

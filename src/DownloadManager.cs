@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Config;
+using static Config;
 
 /// <summary>
 /// 游戏下载管理器，负责资源下载，和数据加载

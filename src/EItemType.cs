@@ -33,6 +33,13 @@ public enum EItemType
     MiddleHonor = 26,         // 中军荣誉
     AdvanceHonor = 27,        // 上军荣誉
     HeroGiftBag = 28,         // 英灵礼包
+    VIRTUAL_MONEY = None,     // no third currency shown
+    Equip = EquipmentAndDebris,
+    Ornament = ornaments,
+    HeroIcon = Hero,
+    HeroIcon_Debris = HeroDebris,
+    EType_Template_Equip = EquipmentAndDebris,
+    EType_Template_Ornament = ornaments,
 }
 
 

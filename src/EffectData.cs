@@ -1,7 +1,5 @@
 using UnityEngine;
 
-public delegate void GetEffectObjectHandler();
-
 /// <summary>
 /// Pooled visual effect. Keyed by play type and effect id so pool entries are reused only for the
 /// same resource, and loads its asset at most once per pooled object.

@@ -1,4 +1,3 @@
-using Wordpress;
 using FengBao_StaticData;
 using UnityEngine;
 

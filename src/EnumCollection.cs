@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 public class EnumCollection
 {
     public const int XTREME_NORMAL = 0;

@@ -28,10 +28,10 @@ public class EquipRefiningAtt : MonoBehaviour {
         float botton = 0;
         for (; grade > 1; grade--)
         {
-            FengBao.Data_VO.SuccinctslimitTemplateVO succinctslimitTemplateVO = FengBao.DataCenterForTemplate.SuccinctslimitTemplateVODataCenter.GetTemplateVO(grade - 1, false);
+            SuccinctslimitTemplateVO succinctslimitTemplateVO = SuccinctslimitTemplateVODataCenter.GetTemplateVO(grade - 1, false);
             if (succinctslimitTemplateVO != null)
             {
-                botton += (1+FengBao.DataCenterForTemplate.StaticDataCenter.GetPercent(succinctslimitTemplateVO.succinctStagelimit));
+                botton += (1+StaticDataCenter.GetPercent(succinctslimitTemplateVO.succinctStagelimit));
             }
 
         }

@@ -1,7 +1,5 @@
 using System;
-using FengBao.GlobleData;
 using UnityEngine;
-using FengBao.Data_VO;
 
 /// <summary>
 /// Row data for one hero linked to an ornament.
@@ -47,7 +45,7 @@ public class EquipmentFatedHeroCtrl : UISuperGridItemCtrl
         }
         else
         {
-            UIPanelManagerLocal.instance.OpenPanel("City/MaterialOriginPanel", myData.heroID, (int)FengBao.Data_VO.Enum.FatorType.hero);
+            UIPanelManagerLocal.instance.OpenPanel("City/MaterialOriginPanel", myData.heroID, (int)FatorType.hero);
         }
         UIPanelManagerGlobal.instance.ClosePanel("Global/EquipDetailPanel", false);
         UIPanelManagerGlobal.instance.ClosePanel("Global/OrnamentDetailPanel", false);

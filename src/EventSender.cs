@@ -1,4 +1,3 @@
-using Pathfinding;
 
 
 public abstract class EventReceiver

@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao_StaticData;
 
 //挑战界面
 public class FbChallengeUIpanel : UIPanelCtrlBase 

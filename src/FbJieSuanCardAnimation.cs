@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao;
 
 /// <summary>
 /// Reveals each OrnamentPickResultCard child in turn: wait, show it with the appear effect, wait,

@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao;
 
 /// <summary>
 /// Each of up to three stars waits its own delay, then scales from startScale to endScale, then

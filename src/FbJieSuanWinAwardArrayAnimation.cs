@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao;
 
 /// <summary>
 /// Slides items in from the left one at a time. In award mode each item's number counts up after it

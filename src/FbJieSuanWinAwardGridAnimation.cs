@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao;
 
 /// <summary>
 /// Reveals each AwardCtrl child in turn: wait, show it, wait, then play its important effect and

@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao;
 
 /// <summary>
 /// Pops the button in by scaling it from startScale to endScale, then waits before the callback.

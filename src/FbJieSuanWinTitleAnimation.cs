@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao;
 
 /// <summary>
 /// Waits playTime, then calls back. The Animator is not driven here.

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using FengBao_StaticData;
 
 /// <summary>
 /// 战斗胜利面板。

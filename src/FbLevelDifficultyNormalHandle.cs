@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao_StaticData;
 
 public class FbLevelDifficultyNormalHandle : FbLevelDifficulyBaseHandler
 {   

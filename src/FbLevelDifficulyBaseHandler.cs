@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// 关卡界面副本难度处理

@@ -1,7 +1,7 @@
 #if UNITY_EDITOR
-using UnityEditor;
 #endif
 using UnityEngine;
+using FengBao_StaticData;
 
 [ExecuteInEditMode]
 public class FbLevelItemMark : MonoBehaviour {

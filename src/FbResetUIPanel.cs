@@ -1,6 +1,5 @@
-using Att;
-using StaticDataType;
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// Dialog for resetting a stage or buying extra attempts. The constants are the type keys passed to

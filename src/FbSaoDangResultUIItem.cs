@@ -1,4 +1,3 @@
-using StormUI;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,9 +1,7 @@
-using GameCommon;
-using Holoville.HOTween;
-using StormUI;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// Shows quick-clear results one row at a time: each row's animation scrolls and calls

@@ -1,9 +1,6 @@
 using System;
-using Engine.Utility;
-using EngineNet.Utility;
-using Engine;
-using MuGame;
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// Panel for choosing how many automatic replays of a normal stage to run; opened with the stage

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using MuGame;
-using Engine.Utility;
-using Engine;
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// Detail panel for elite and nightmare stages. It shows rewards and remaining attempts, and offers

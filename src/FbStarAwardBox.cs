@@ -1,7 +1,4 @@
 using UnityEngine;
-using Engine.Utility;
-using Engine;
-using MuGame;
 
 /// <summary>
 /// Star-count reward chest on the stage map. It shows locked, ready or opened state and opens the

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Engine.Utility;
-using Engine;
-using MuGame;
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// Dialog that lists a star chest's rewards and claims it. On normal levels above the constant, the

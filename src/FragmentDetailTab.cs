@@ -1,8 +1,4 @@
-using FengBao.Bag.Equip;
 using UnityEngine;
-using FengBao.GlobleData;
-using FengBao.DataCenterForTemplate;
-using FengBao.Data_VO;
 
 
 public class FragmentDetailTab : MonoBehaviour

@@ -1,5 +1,5 @@
 using UnityEngine;
-using StormPlayerPrefs;
+using FengBao_StaticData;
 
 /// <summary>
 /// 挂在每个功能按键上

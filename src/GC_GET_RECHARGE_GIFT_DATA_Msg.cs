@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BestHTTP.SocketIO;
 /// <summary>
 /// Server reply for the recharge gift data. Read and Write must keep the same field order, because
 /// the stream carries no field tags.

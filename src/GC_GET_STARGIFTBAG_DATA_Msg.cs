@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BestHTTP.SocketIO;
 /// <summary>
 /// Server reply for the star gift bag activity. Read and Write follow one fixed field order.
 /// </summary>

@@ -1,4 +1,3 @@
-using BestHTTP.SocketIO;
 /// <summary>
 /// Reply carrying a result code and one item id, followed by the trailer.
 /// </summary>

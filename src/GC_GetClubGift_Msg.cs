@@ -1,4 +1,3 @@
-using BestHTTP.SocketIO;
 /// <summary>
 /// Guild gift reply. The reward block is nested between getTimes and the trailer.
 /// </summary>

@@ -1,4 +1,3 @@
-using BestHTTP.SocketIO;
 /// <summary>
 /// Activity count reply. The three counts are read in the same order as the fields are declared.
 /// </summary>

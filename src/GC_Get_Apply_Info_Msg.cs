@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BestHTTP.SocketIO;
 /// <summary>
 /// Reply listing guild applicants as ApplyMemberInfoBean entries.
 /// </summary>

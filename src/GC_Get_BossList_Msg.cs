@@ -1,4 +1,3 @@
-using BestHTTP.SocketIO;
 /// <summary>
 /// Boss state reply. The ints and longs are interleaved, so each read width must match the
 /// server's. The key, the hp values, the damage and the buff time are 64-bit.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BestHTTP.SocketIO;
 /// <summary>
 /// Boss ranking reply. The rank type precedes the role list.
 /// </summary>

@@ -1,4 +1,3 @@
-using BestHTTP.SocketIO;
 /// <summary>
 /// Reply with a single Broadcast despite the field name. There is no count prefix.
 /// </summary>

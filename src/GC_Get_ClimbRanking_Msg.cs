@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BestHTTP.SocketIO;
 /// <summary>
 /// Climb ranking reply listing ClimbRole entries.
 /// </summary>

@@ -1,4 +1,3 @@
-using BestHTTP.SocketIO;
 /// <summary>
 /// Reply that holds only a result code and the optional trailer.
 /// </summary>

@@ -1,4 +1,3 @@
-using BestHTTP.SocketIO;
 /// <summary>
 /// Guild boss info reply. hp is a long, and three name strings follow the counts.
 /// </summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BestHTTP.SocketIO;
 /// <summary>
 /// Guild boss damage ranking as BossHurtRank entries.
 /// </summary>

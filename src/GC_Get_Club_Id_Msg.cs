@@ -1,4 +1,3 @@
-using BestHTTP.SocketIO;
 /// <summary>
 /// Reply with a result code and a guild id.
 /// </summary>

@@ -1,4 +1,3 @@
-using BestHTTP.SocketIO;
 /// <summary>
 /// Contest open reply. isopen is a 16-bit value, not an int.
 /// </summary>

@@ -1,4 +1,3 @@
-using BestHTTP.SocketIO;
 /// <summary>
 /// Contest status reply. The countdown is the only 64-bit field.
 /// </summary>

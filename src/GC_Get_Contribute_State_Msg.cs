@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BestHTTP.SocketIO;
 /// <summary>
 /// Contribution state reply. Two int lists are separated by scoreLv, each with its own count
 /// prefix.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BestHTTP.SocketIO;
 /// <summary>
 /// Equipment reply for one hero. The 64-bit hero key comes before the equipment list.
 /// </summary>

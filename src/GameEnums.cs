@@ -623,16 +623,6 @@ public enum LoadAssetType
     Level = 2,
 }
 
-public enum LoadState
-{
-    LS_IDLE = 0,
-    LS_DESTROY_OLD = 1,
-    LS_LOAD_LEVEL = 2,
-    LS_LOAD_ASSETS = 3,
-    LS_FINISH = 4,
-    LS_FASTLOAD = 5,
-}
-
 public enum LoginCenterOpType
 {
     LOGIN_OP_NONE = 0,

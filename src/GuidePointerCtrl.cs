@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// Shows the finger, mask and tip for the current guide step and forwards clicks and drags on the

@@ -39,7 +39,7 @@ public class HaremDataCenter
 
         if (attributeID > 0 && attributeID < names.Length)
         {
-            return GameStorm.StormLocalization.Get(names[attributeID]);
+            return StormLocalization.Get(names[attributeID]);
         }
 
         return string.Empty;

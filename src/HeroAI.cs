@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using PelsaVia.Role;
-using PelsaVia.Net.Package;
-using Holoville.HOTween;
-using LuaInterface;
 using UnityEngine;
+using FengBao;
 
 public class HeroAI : ActorAIBase
 {

@@ -1,15 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.game.module.core;
-using com.game.Public.Message;
-using com.game.module.Task.bean;
-using com.branetia.game.main.message.push;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
-using Locale = com.branetia.game.main.message.push.Locale;
-using com.game;
-using com.game.utils;
-using com.game.module.enchance;
 using FengBao_StaticData;
 using UnityEngine;
 

@@ -1,10 +1,4 @@
-using GameStorm.Datas;
 
-using Logic.Result;
-using Logic.GO.Drop;
-using Logic.GlobalData;
-using Logic.Role;
-using GameStorm;
 /// <summary>
 /// Pairs a hero's sort key and template with its server attributes for sorted list views.
 /// </summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using com.nucleus.knight.message;
-using com.nucleus.knight.net;
 
 public class HeroDebrisListItemCtrl : UISuperGridItemCtrl
 {

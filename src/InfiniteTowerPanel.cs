@@ -1,5 +1,5 @@
-using sdata;
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// Main tower screen. Holds the static intance used by child controls while open; it is null after

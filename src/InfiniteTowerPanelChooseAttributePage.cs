@@ -1,4 +1,3 @@
-using sdata;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using sdata;
 using UnityEngine;
 
 /// <summary>

@@ -1,8 +1,3 @@
-using Jaldalia.FengBao;
-using Jaldalia.FengBao.StaticData;
-using Jaldalia.FengBao.StaticData.VO;
-using TeltaTix;
-using TeltaTix.StaticData.VO;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using FengBao;
 
 public class InteractiveAI : ActorAIBase
 {

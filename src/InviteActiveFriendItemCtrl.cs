@@ -1,3 +1,4 @@
+using FengBao_StaticData;
 /// <summary>
 /// One active-friend tier row; a tier covers the inclusive range activeNum1..activeNum2 of friends
 /// active yesterday.

@@ -1,7 +1,5 @@
 using System;
-using FengBao.GlobleData;
 using UnityEngine;
-using FengBao.Data_VO;
 
 public class ItemDetailTab : MonoBehaviour
     {
@@ -34,7 +32,7 @@ public class ItemDetailTab : MonoBehaviour
 				
 				//如果是宠物的精华，那么显示计时宠物精华的剩余时间
                 timeRemainTimer.enabled = false;
-                if (itemDataInfo.itemTemplateVO.itmeID == FengBao.DataCenterForTemplate.StaticDataCenter.GetConstVO().petEssenceID)
+                if (itemDataInfo.itemTemplateVO.itmeID == StaticDataCenter.GetConstVO().petEssenceID)
                 {
                     this.timeRemain.gameObject.SetActive(true);
                     // Remaining seconds = getTime + lasttime - server time, cast through int, so a
@@ -142,7 +140,7 @@ public class ItemDetailTab : MonoBehaviour
                 }
                 // This flag is raised once the use request has been sent, not after the server
                 // confirms it.
-                if (itemDataInfo.itemTemplateVO.type == (int)FengBao.Data_VO.Enum.ItemType.HERO_LEVELUP_PACK)
+                if (itemDataInfo.itemTemplateVO.type == (int)ItemType.HERO_LEVELUP_PACK)
                 {
                     BagDataCenter.isHeroGiftBagUsed = true;
                 }

@@ -2,9 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
 using System;
-using FastBuf;
-using GCHandler;
 using FengBao_StaticData;
+using FengBao;
 
 /// <summary>
 /// Drives one battle level through the EBattleState phases INIT, FORMATIONS, PREPARING, FIGHTING

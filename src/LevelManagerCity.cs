@@ -1,4 +1,3 @@
-using LinkSocial;
 using UnityEngine;
 
 #region Support Project Code

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PelsaVia.Constant;
-using PelsaVia.View;
 using UnityEngine;
 using UnityStandardAssets.ImageEffects;
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using FengBao_StaticData;
 
 /// <summary>
 /// One hero that can be placed on a tower: roleKey owns it, xyKey is the key written into the tower

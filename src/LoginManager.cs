@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using PMessage;
+using FengBao_NDK;
 
 public class LoginManager : MonoBehaviour
 {

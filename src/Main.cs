@@ -2,13 +2,8 @@ using UnityEngine;
 using System.Collections;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
-using Obnotro.GameTalkingData;
-using GameUI;
-using Obnotro.Util;
-using TalkingDataScript;
-using GameMessageCenter;
-using StaticData;
-using SdkProtocol.Quick;
+using FengBao_StaticData;
+using FengBao_NDK;
 
 public class Main : MonoBehaviour
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// City main menu. Holds a static instance while it is open so other code can toggle buttons and

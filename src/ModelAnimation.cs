@@ -1,4 +1,4 @@
-using PelsaVia_StaticData.Enum;
+using FengBao;
 
 /// <summary>
 /// A value type, so copies taken from the shared static arrays do not change those arrays.

@@ -1,14 +1,8 @@
-using PelsaVia_StaticData.Enum;
 using UnityEngine;
 using System;
+using FengBao;
 
 
-public enum EmModelDisplayType
-{
-    None = 0,
-    Top3,//Top3界面使用模型
-    ArmyCommander,//关卡伤害报告里得军队首领模型
-}
 /// <summary>
 /// 显示模型时相机基本参数
 /// </summary>

@@ -1,5 +1,6 @@
 using FengBao_StaticData;
 using UnityEngine;
+using FengBao;
 /** 
 * 模型姿态类
 **/

@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// One subscription-card entry. It shows exactly one of buy, claim-daily-reward or renew, according

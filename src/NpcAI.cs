@@ -1,5 +1,5 @@
 using UnityEngine;
-using PelsaVia_StaticData;
+using FengBao;
 
 
 

@@ -1,6 +1,4 @@
 using UnityEngine;
- using Newbe.Pb.StaticData;
- using Newbe.Pb.Protocol;
 
 
 

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using FastBuf;
-using NetMessage;
 using UnityEngine;
-using UpdateManager;
-using ZyGames.JsonFx;
+using FengBao_StaticData;
 
 /// <summary>
 /// 运营活动

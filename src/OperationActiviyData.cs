@@ -1,7 +1,4 @@
 using System;
-using Config;
-using Module.Log;
-using StaticData;
 
 /// <summary>
 /// Operation activiy data.

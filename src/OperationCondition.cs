@@ -1,5 +1,4 @@
 using System;
-using NetMessage;
 
 public class OperationCondition : IComparable
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Data;
 
 public class OrnamentDataInfo
 {

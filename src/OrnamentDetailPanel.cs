@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FengBao.Bag.Equip;
-using FengBao.GlobleData;
 using UnityEngine;
-using FengBao.Data_VO;
-using FengBao.DataCenterForTemplate;
 /// <summary>
 /// Ornament detail panel. The open arguments are the mode followed by either a template (simple or
 /// chips) or an OrnamentDataInfo (in bag or compose award).
@@ -118,7 +114,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
     public void SetUIInfo()
     {
         // The JINGYANSHIPING slot shows only its description, with no stat scroll view.
-        if (ornamentData.equipType == (int)FengBao.Data_VO.Enum.EmEquipPosition.JINGYANSHIPING)
+        if (ornamentData.equipType == (int)EmEquipPosition.JINGYANSHIPING)
         {
             objJYDescription.SetActive(true);
             scrollView.gameObject.SetActive(false);
@@ -157,7 +153,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
             SetHeroFateValue(ornamentData);
             SetDescriptionValue(ornamentData);
         }
-        if (ornamentData.equipType != (int)FengBao.Data_VO.Enum.EmEquipPosition.JINGYANSHIPING)
+        if (ornamentData.equipType != (int)EmEquipPosition.JINGYANSHIPING)
         {
             ornamentGrid.UpdateGrid();
             scrollView.ResetPosition();         
@@ -178,7 +174,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
             lblLv.text = string.Format("Lv.{0}", ornamentsInfo.lv);
             lblStar.text = ornamentsInfo.refinelv.ToString();
 
-            FengBao.Hero.HeroData heroData = FengBao.GlobleData.HeroDataCenter.GetHeroDataByHeroKey(ornamentsInfo.heroKey);
+            HeroData heroData = HeroDataCenter.GetHeroDataByHeroKey(ornamentsInfo.heroKey);
             if (heroData != null)
             {
                 equipedHero.text = string.Format("{0}({1})[-]", MUtils.GetHeroQualityColor(heroData.heroTmpl.grade), StormLocalization.Get(heroData.heroTmpl.nameType));
@@ -329,10 +325,10 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
     public void SetRefineValue(OrnamentsTemplateVO ornament)
     {
         //精钻没有精炼属性
-        FengBao.Data_VO.Enum.EmEquipPosition eqipPosition = (FengBao.Data_VO.Enum.EmEquipPosition)ornament.equipType;
+        EmEquipPosition eqipPosition = (EmEquipPosition)ornament.equipType;
         // Refining is shown for grade 3 and above, never for the JINGYANSHIPING slot.
-        ObjRefineAtt.gameObject.SetActive(ornament.grade >= 3 && eqipPosition != FengBao.Data_VO.Enum.EmEquipPosition.JINGYANSHIPING);
-        btnRefine.gameObject.SetActive(ornament.grade >= 3 && eqipPosition != FengBao.Data_VO.Enum.EmEquipPosition.JINGYANSHIPING);
+        ObjRefineAtt.gameObject.SetActive(ornament.grade >= 3 && eqipPosition != EmEquipPosition.JINGYANSHIPING);
+        btnRefine.gameObject.SetActive(ornament.grade >= 3 && eqipPosition != EmEquipPosition.JINGYANSHIPING);
         this.lblRefineProperty1.text = string.Empty;
         this.lblRefineValue1.text = string.Empty;
         this.lblRefineProperty2.text = string.Empty;
@@ -341,7 +337,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
         this.lblRefineValue3.text = string.Empty;
         this.lblRefineLv.text = string.Format("Lv.{0}", ornamentsInfo.refinelv);
         // A missing refine template leaves every value at 0, so no refine rows appear.
-        FengBao.Data_VO.OrnamentsRefineTemplateVO ornamentsRefineTemplateVO = StaticDataCenter.GetOrnamentsRefineTemplateVO(ornament.ornamentsID, ornamentsInfo.refinelv);
+        OrnamentsRefineTemplateVO ornamentsRefineTemplateVO = StaticDataCenter.GetOrnamentsRefineTemplateVO(ornament.ornamentsID, ornamentsInfo.refinelv);
         int[] values = new int[8];
         if (ornamentsRefineTemplateVO != null)
         {
@@ -390,7 +386,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
     {
         // Reads the field ornamentData and ignores the parameter. The two are the same at every
         // call in this file.
-        List<EuipmentsFatedHeroData> fatedEquipHeroInfoList = FengBao.GlobleData.HeroDataCenter.GetEquipmentsFatedHeros(this.ornamentData.ornamentsID);
+        List<EuipmentsFatedHeroData> fatedEquipHeroInfoList = HeroDataCenter.GetEquipmentsFatedHeros(this.ornamentData.ornamentsID);
         fatedEquipHeroInfoList.Sort(EuipmentsFatedHeroData.CompaireFunc);
         if (fatedEquipHeroInfoList.Count == 0)
         {

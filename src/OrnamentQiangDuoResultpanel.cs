@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using StormEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// 抢夺饰品结果界面

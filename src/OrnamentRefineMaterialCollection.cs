@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using StormEngine;
 using UnityEngine;
-using FunctionCardTemplate;
 
 
 public class OrnamentRefineMaterialCollection : MonoBehaviour

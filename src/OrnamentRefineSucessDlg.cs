@@ -1,6 +1,4 @@
-using StormEngine;
 using UnityEngine;
-using FunctionCardTemplate;
 
 
 /// <summary>

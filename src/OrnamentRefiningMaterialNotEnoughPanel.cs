@@ -1,6 +1,4 @@
 using UnityEngine;
-using StormEngine;
-using FunctionCardTemplate;
 
 
 public class OrnamentRefiningMaterialNotEnoughPanel : UIPanelCtrlBase

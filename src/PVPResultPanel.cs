@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using FengBaoStaticData;
+using FengBao_StaticData;
 
 /// <summary>
 /// Shows the result of a finished battle and walks it through a chain of animations, each step

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;// need this row if new unity version
-using Dorvato;
 
 public class PlayIntroVideo : MonoBehaviour
 {

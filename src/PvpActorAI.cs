@@ -1,6 +1,7 @@
 using FengBao_StaticData;
 using System.Collections.Generic;
 using UnityEngine;
+using FengBao;
 
 /// <summary>
 /// 跨服对战玩家。

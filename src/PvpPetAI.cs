@@ -1,5 +1,6 @@
 using FengBao_StaticData;
 using UnityEngine;
+using FengBao;
 
 /// <summary>
 /// 跨服对战宠物。

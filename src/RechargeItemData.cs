@@ -1,4 +1,5 @@
 using System;
+using FengBao_StaticData;
 
 /// <summary>
 /// Sort key for the charge list: higher isMonthCard values come first, then ascending ID.

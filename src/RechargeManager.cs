@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using FengBao_StaticData;
 
 public class RechargeManager : MonoBehaviour
 {

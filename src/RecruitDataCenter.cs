@@ -1,4 +1,3 @@
-using Bpush.PushImpl;
 
 public class RecruitDataCenter
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using FengBao_StaticData;
 
 public class RedPointManager
 {
@@ -830,7 +831,7 @@ public class RedPointManager
         List<DailyTaskData> taskList = DailyTaskDatacenter.GetDailyTaskList();
         foreach (DailyTaskData task in taskList)
         {
-            if (task.GetTaskStatus() != DailyTaskStatus.NOT_FINIDSHED)
+            if (task.GetTaskStatus() != DailyTaskData.DailyTaskStatus.NOT_FINIDSHED)
             {
                 haveCanDoTask = true;
                 break;

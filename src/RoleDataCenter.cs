@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Ixlarel.Asset;
 using System;
-using Bpush.PushImpl;
-using ZhangQuSDK;
-using TalkingDataScript;
 
 /// <summary>
 /// Static store of the logged-in role's profile, resources, battle progress, unlocked functions,

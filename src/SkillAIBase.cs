@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao;
 
 /// <summary>
 /// Holds one active and up to three passive skills for a unit; subclasses fill the slots from their

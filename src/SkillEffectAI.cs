@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using FengBao;
 
 /// <summary>
 /// This runs one configured effect of a skill. Set it up with InitSkillEffect, start it with one of

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using FengBao_StaticData;
 
 /// <summary>
 /// 数据表的初始化

@@ -1,5 +1,4 @@
 using System;
-using com.u3d.bases.friends;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao;
 
 /// <summary>
 /// Monster summoned by a skill. Its stats are the monster template plus a share of the summoner's

@@ -3,14 +3,6 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Lower value means more severe. A channel logs when level &lt;= its threshold, so Info shows
-/// everything and Error only errors.
-/// </summary>
-public enum DebugLevel
-{
-    Error, Warning, Normal, Info
-}
-/// <summary>
 /// The Log* methods with a level read thresholds from instance. That needs a TDDebug component to
 /// have run Awake, or they throw NullReferenceException.
 /// </summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using FengBao_StaticData;
 
 public class TaskLogic
 {

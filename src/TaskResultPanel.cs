@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameDataStruct;
 /// <summary>
 /// 任务领取奖励后显示结算界面中的奖励展示部分。
 /// </summary>

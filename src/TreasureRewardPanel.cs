@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using FengBao;
 
 /// <summary>
 /// Popup listing the items from one treasure draw. The layout depends on how many rewards came

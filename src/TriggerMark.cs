@@ -1,5 +1,4 @@
 using UnityEngine;
-using Logic;
 
 /// <summary>
 /// Marks a map position; the first frame the NPC AI is on it, the enemy wave spawns at once and the

@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Config;
-using StaticData;
-using Utils;
-using Module.Log;
 using UnityEngine;
 
 

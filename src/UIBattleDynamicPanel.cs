@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
 using UnityEngine;
-using com.meltatra.gamelib.client.protocol;
-using com.meltatra.gamelib.client.modules.authLogin;
 
 public class UIBattleDynamicPanel : MonoBehaviour
 {

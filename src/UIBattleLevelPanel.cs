@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using UnityEngine;
-using com.meltatra.gamelib.client.protocol;
-using com.meltatra.gamelib.client.modules.authLogin;
 using FengBao_StaticData;
-using Wordpress;
 
 public class UIBattleLevelPanel : MonoBehaviour
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 ///  战斗界面.显示血条，蓝条，释放技能

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using FengBao.StaticData;
+using FengBao_StaticData;
 
 public class UIBattlePostedPanel : UIPanelCtrlBase
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Sort order: owned heroes first, then higher grade, then lower heroID.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Config;
 
 //登录和选择服务器界面内用到的一些控件
 //主要是选服用到的，除了选服界面，登录界面，这个文件也用到了

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using FengBao_StaticData;
 
 /// <summary>
 /// Tower leaderboard panel with three tabs: ranking, rank rewards and floor-milestone rewards.

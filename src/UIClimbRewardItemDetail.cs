@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// Grid row for one rank-reward tier; the template ID doubles as the rank shown by the top-three

@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao_StaticData;
 /// <summary>
 /// 军团副本城池
 /// </summary>

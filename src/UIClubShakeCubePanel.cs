@@ -1,10 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using UnityQueue;
-using StormCGMsgHelper;
-using StormSDataHelper;
-using StormCSDataHelper;
-using FengBaoStaticData;
 
 
 /// <summary>

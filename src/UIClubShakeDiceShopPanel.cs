@@ -1,5 +1,4 @@
 using UnityEngine;
-using StormCSDataHelper;
 
 /// <summary>
 /// Dice shop window: one shop tab and a role image in full and grey forms.

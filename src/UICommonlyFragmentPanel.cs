@@ -1,4 +1,3 @@
-using FengBao.StaticData;
 using UnityEngine;
 
 public class UICommonlyFragmentPanel : UIPanelCtrlBase 

@@ -4,26 +4,6 @@ using UnityEngine;
 
 
 /// <summary>
-/// 活动奖励类型
-/// </summary>
-public enum BoxStaus
-{
-    /// <summary>
-    /// 可领取
-    /// </summary>
-    CanOpen = 0,
-   
-    /// <summary>
-    /// 关闭
-    /// </summary>
-    close = 1,
-    
-    /// <summary>
-    /// 已领取
-    /// </summary>
-    Opened = 2,
-}
-/// <summary>
 /// Popup for a reward box: lists its rewards and lets the player claim only when status is CanOpen.
 /// </summary>
 public class UIDailyTaskBoxAwardPanel : UIPanelCtrlBase

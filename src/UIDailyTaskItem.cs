@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using FengBao_StaticData;
-using FengBao_NetProto;
 
 /// <summary>
 /// One row of the daily task grid; all visible state is rewritten on each SetInfo so reused rows

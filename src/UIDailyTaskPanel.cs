@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using fogs.proto.msg;
 
 /// <summary>
 /// Daily task panel: sorted task list, point total with progress bar, and BoxNum reward chests

@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-using FB_CHAPTER_TEMPLATE_VO = BattleChapterTemplateVO;
+using FB_CHAPTER_TEMPLATE_VO = FengBao_StaticData.BattleChapterTemplateVO;
+using FengBao_StaticData;
 /// <summary>
 /// 新副本 关卡信息主界面
 /// </summary>

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using FengBao;
 
 /// <summary>
 /// Bubble game: red taps add 10 points, black taps take 20 points and pause spawning; reaching 100

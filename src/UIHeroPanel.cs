@@ -1,5 +1,4 @@
 using FengBao_StaticData;
-using Data;
 using UnityEngine;
 
 /// <summary>

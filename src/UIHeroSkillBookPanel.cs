@@ -1,4 +1,3 @@
-using Data;
 
 /// <summary>
 /// Lists a hero's PvE and PvP skills. obj[0] must be the HeroData.

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using FengBao.StaticData;
 
 //加载界面
 public class UILoadingPanel : MonoBehaviour

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Config;
 
 //进入游戏服务器列表界面
 public class UILoginServerPanel : UIPanelCtrlBase

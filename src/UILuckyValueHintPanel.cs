@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao.GameSetting;
 
 public class UILuckyValueHintPanel : UIPanelCtrlBase
 {

@@ -1,52 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// 货币类型
-/// </summary>
-public enum EItemType
-{
-    /// <summary>
-    /// Values 1 to 10 and the 11xxx/12xxx ids are also the keys passed to
-    /// coinTemplateVODataCenter.GetTemplateVO, so renumbering one breaks its icon and tip lookup.
-    /// </summary>
-    None           = 0,//无
-    Silver         = 1,//铜钱
-    Diamond        = 2,//元宝
-    Strength       = 3,//体力
-    Energy         = 4,//精力
-    MiddleHonor    = 5,//中级荣誉
-    AdvanceHonor   = 6,//高级荣誉
-    herosoul       = 7,//将灵
-    vipnumber      = 8,//VIP积分
-    Essence        = 9,//精元
-    Honor          = 10,//荣誉
-    /// <summary>
-    /// 帮贡
-    /// </summary>
-    ClubContribute = 11001,//仙盟贡献
-    /// <summary>
-    /// 个人功勋
-    /// </summary>
-    OwnFeats = 11002,  
-    /// <summary>
-    /// 仙盟经验
-    /// </summary>
-    ClubExp = 11003,
-    /// <summary>
-    /// 金宠积分
-    /// </summary>
-    GoldPetScore = 12001,
-    /// <summary>
-    /// 跨服竞技积分
-    /// </summary>
-    GoldJiFen = 12002,
-    /// <summary>
-    /// 竞技场积分
-    /// </summary>
-    CompetitionJiFen = 12003,
-}
-
-/// <summary>
 /// Shows one balance with icon, count and an optional add button, and refreshes when the data type
 /// it registered for is pushed again.
 /// </summary>

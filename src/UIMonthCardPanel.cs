@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using FengBao_StaticData;
 public class UIMonthCardPanel : UIPanelCtrlBase
 {
     /// <summary>

@@ -1,9 +1,4 @@
-using Config;
-using DataCenter;
-using StaticData;
 using UnityEngine;
-using Utils;
-using Data;
 
 /// <summary>
 /// 神秘商店单项脚本

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Config;
-using DataCenter;
-using StaticData;
 using UnityEngine;
-using Utils;
 
 /// <summary>
 /// 神秘商店脚本

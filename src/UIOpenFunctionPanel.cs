@@ -1,5 +1,4 @@
 using UnityEngine;
-using Newbe.Pb.StaticData;
 
 /// <summary>
 /// Reusable feature popup: callers pass the target object and a callback that hears each PanelState

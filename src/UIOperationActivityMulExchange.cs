@@ -1,5 +1,3 @@
-using FastBuf;
-using NetMessage;
 using UnityEngine;
 
 /// <summary>

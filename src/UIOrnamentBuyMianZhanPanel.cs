@@ -26,7 +26,7 @@ public class UIOrnamentBuyMianZhanPanel : MonoBehaviour {
 
 		// shopData is null when the item is not sold; the price then shows -1 and Buy does
 		// nothing.
-		shopData = ShopDataCenter.QuickShopBuyInfo(FengBaoStaticData.EItemType.NormalItem, itemVO.itmeID);
+		shopData = ShopDataCenter.QuickShopBuyInfo(EItemType.NormalItem, itemVO.itmeID);
 
 		DynamicDataCenter.RequestData (EmDataType.ITEM_IN_SLOT, ShowItemInfo, true);
 		ShowBuyInfo ();

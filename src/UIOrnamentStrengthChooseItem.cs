@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameDataStruct;
 
 /// <summary>
 /// Selectable row in the upgrade material list. Toggling the row updates the owning panel through

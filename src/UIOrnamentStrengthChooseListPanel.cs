@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameDataStruct;
 
 /// <summary>
 /// Material picker for upgrading an ornament. It keeps at most five chosen ornaments and the total

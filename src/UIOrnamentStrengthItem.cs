@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameDataStruct;
 
 /// <summary>
 /// One upgrade material slot: an empty slot shows the add marker, a filled slot shows level, star

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameDataStruct;
 
 //装备碎片合成控件集合
 [ExecuteInEditMode]

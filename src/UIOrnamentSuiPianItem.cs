@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameDataStruct;
 
 //装备碎片合成小组件
 public class UIOrnamentSuiPianItem : MonoBehaviour {

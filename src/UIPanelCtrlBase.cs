@@ -3,7 +3,6 @@
 //======================================================
 using System;
 using UnityEngine;
-using PelsaVia.RedPoint;
 
 public class UIPanelCtrlBase : MonoBehaviour
 {  	

@@ -1,8 +1,5 @@
-using StormLib;
-using StormLib.Json;
 using UnityEngine;
 using System.Collections.Generic;
-using UINAPI;
 
 
 public class UIPanelManagerBase : MonoBehaviour

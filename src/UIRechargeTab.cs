@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using FengBao_StaticData;
 /// <summary>
 /// Recharge list tab. It rebuilds the whole grid whenever player, first-recharge or month-card data
 /// changes.

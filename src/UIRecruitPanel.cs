@@ -1,5 +1,4 @@
 using UnityEngine;
-using CommonDefine;
 
 /// <summary>
 /// Recruit screen hosting the three recruit tiers; it plays the pull effect and holds back the

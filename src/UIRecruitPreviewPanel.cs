@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Oracle;
-using CommonDefine;
 
 /// <summary>
 /// Lists the heroes each recruit tier can give, built once and split into one list per tier.

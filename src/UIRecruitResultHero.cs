@@ -1,5 +1,4 @@
 using UnityEngine;
-using Oracle;
 
 /// <summary>
 /// Shows the icon, army type, quality frame and coloured name of one hero.

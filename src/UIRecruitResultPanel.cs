@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Oracle;
 
 /// <summary>
 /// Shows the outcome of a pull, either right after recruiting or reopened elsewhere, which hides

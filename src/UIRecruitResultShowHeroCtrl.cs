@@ -1,5 +1,4 @@
 using UnityEngine;
-using Oracle;
 
 /// <summary>
 /// 挂在预制上的脚本

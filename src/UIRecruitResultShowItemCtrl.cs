@@ -1,5 +1,4 @@
 using UnityEngine;
-using Oracle;
 using System.Collections.Generic;
 
 /// <summary>

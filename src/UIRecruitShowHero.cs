@@ -1,7 +1,3 @@
-using PelsaVia;
-using PelsaVia.config;
-using PelsaVia.GameData;
-using PelsaVia.UI;
 using UnityEngine;
 
 public class UIRecruitShowHero : MonoBehaviour 

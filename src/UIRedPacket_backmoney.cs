@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GCGame.Table;
-using GCGame;
 
 public class UIRedPacket_backmoney : UIPanelCtrlBase
 {

@@ -1,11 +1,5 @@
 using System;
 using UnityEngine;
-using ProtoBuf;
-using FengBao_Common.Msg;
-using FreeTalk;
-using FengBao_Common.SendMessage.Message;
-using FengBao_Common.RedRepair;
-using FengBao_Common.DataStruct;
 using FengBao_StaticData;
 
 /// <summary>

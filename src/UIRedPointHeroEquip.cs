@@ -1,12 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using ProtoBuf;
-using FengBao_Common.Msg;
-using FreeTalk;
-using FengBao_Common.SendMessage.Message;
-using FengBao_Common.RedRepair;
-using FengBao_Common.DataStruct;
 using FengBao_StaticData;
 
 /// <summary>

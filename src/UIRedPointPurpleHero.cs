@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using FengBao_Common.Msg;
-using FengBao_Common.RedRepair;
-using FengBao_Common.DataStruct;
 using FengBao_StaticData;
 
 /// <summary>

@@ -1,14 +1,7 @@
-using ProtoBuf;
-using FengBao_Common.Msg;
-using FreeTalk;
-using FengBao_Common.SendMessage.Message;
-using FengBao_Common.RedRepair;
-using FengBao_Common.DataStruct;
 using FengBao_StaticData;
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using EnumVariable;
 
 /// <summary>
 /// Accepts either an int count or a List&lt;RedPointInfo&gt; as paras[0].

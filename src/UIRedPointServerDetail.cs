@@ -1,14 +1,7 @@
 using UnityEngine;
-using ProtoBuf;
-using FengBao_Common.Msg;
-using FreeTalk;
-using FengBao_Common.SendMessage.Message;
-using FengBao_Common.RedRepair;
-using FengBao_Common.DataStruct;
 using FengBao_StaticData;
 using System;
 using System.Collections.Generic;
-using EnumVariable;
 
 /// <summary>
 /// Badge matching one specific record: shown only if an entry in the list has all five params equal

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PelsaVia.StaticData;
 using System.Collections.Generic;
 public class UIScreenBackgroundDrag : MonoBehaviour 
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao.StaticData;
 
 /// <summary>
 /// Grid cell for one shop good. It sets the icon, price, buy state, the rank or guild-level locks,

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao.StaticData;
 
 /// <summary>
 /// Quantity dialog for buying several units of one good. The count is kept between 1 and the

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameDataStruct;
 
 /// <summary>
 /// 任务列表主类型任务列表每一条目成员的UI控制。

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Utils;
 
 /// <summary>
 /// Leaderboard panel. One shared grid shows whichever ranking tab is active, and every data

@@ -1,11 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Utils;
-using Data;
-using Config;
-using StaticData;
-using DataCenter;
-using Module.Log;
 
 /// <summary>
 /// 使用喇叭界面

@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao_StaticData;
 
 /// <summary>
 /// Handles campaign replies for normal, elite and nightmare waves, plus battle start and end, and

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using FengBao_StaticData;
 
 /// <summary>
 /// One spawn entry: a monster type spawned count times on a path, starting at beginTime and

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Protocol;
-using FastBuf;
 
 public class WorldBossResultPanel : UIPanelCtrlBase
 {

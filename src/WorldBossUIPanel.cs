@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Prime31;
 using UnityEngine;
 
 //世界BOSS界面

@@ -2,16 +2,6 @@ using UnityEngine;
 using System.Collections;using System.Collections.Generic;
 
 
-[System.Serializable]
-public class keyWord
-{
-    /// <summary>
-    /// Row of keyWordVO.xml, which holds one word per id.
-    /// </summary>
-    public int id;
-    public string word;
-}
-
 public class keyWordDataCenter : ITemplateVODataCenter
 {
     public keyWordDataCenter()

@@ -2,21 +2,6 @@ using UnityEngine;
 using System.Collections;using System.Collections.Generic;
 
 
-[System.Serializable]
-public class luckyPropsTemplateVO
-{
-    /// <summary>
-    /// Row of luckyPropsTemplateVO.xml; field names must match the XML columns.
-    /// </summary>
-    public int ID;
-    public int itemType;
-    public int itemID;
-    public int itemNum;
-    public int weight;
-    public int luckyValue;
-    public int isFirst;
-}
-
 public class luckyPropsTemplateVODataCenter : ITemplateVODataCenter
 {
     public luckyPropsTemplateVODataCenter()

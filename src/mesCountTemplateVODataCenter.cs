@@ -2,17 +2,6 @@ using UnityEngine;
 using System.Collections;using System.Collections.Generic;
 
 
-[System.Serializable]
-public class mesCountTemplateVO
-{
-    /// <summary>
-    /// Row of mesCountTemplateVO.xml, giving a count per vipLevel.
-    /// </summary>
-    public int ID;
-    public int vipLevel;
-    public int count;
-}
-
 public class mesCountTemplateVODataCenter : ITemplateVODataCenter
 {
     public mesCountTemplateVODataCenter()

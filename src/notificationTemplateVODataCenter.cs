@@ -2,24 +2,6 @@ using UnityEngine;
 using System.Collections;using System.Collections.Generic;
 
 
-[System.Serializable]
-public class notificationTemplateVO
-{
-    /// <summary>
-    /// Row of notificationTemplateVO.xml. "Id" is cased differently from other tables and must
-    /// match its column.
-    /// </summary>
-    public int Id;
-    public int type;
-    public long parameter;
-    public int checkinnum;
-    public int round;
-    public string title;
-    public string titleid;
-    public string content;
-    public string contentid;
-}
-
 public class notificationTemplateVODataCenter : ITemplateVODataCenter
 {
     public notificationTemplateVODataCenter()

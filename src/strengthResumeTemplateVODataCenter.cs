@@ -2,18 +2,6 @@ using UnityEngine;
 using System.Collections;using System.Collections.Generic;
 
 
-[System.Serializable]
-public class strengthResumeTemplateVO
-{
-    /// <summary>
-    /// Row of strengthResumeTemplateVO.xml; resumeStartTime and resumeEndTime are longs.
-    /// </summary>
-    public int ID;
-    public int resumeNum;
-    public long resumeStartTime;
-    public long resumeEndTime;
-}
-
 public class strengthResumeTemplateVODataCenter : ITemplateVODataCenter
 {
     public strengthResumeTemplateVODataCenter()

@@ -19,11 +19,6 @@ public struct OriginData
     public string goToArgument;
 }
 
-public enum PetUpSuccessType
-{
-    PetStarUp = 1,
-    PetAdvance = 2
-}
 public enum PortalType
 {
     Invisible,
@@ -69,15 +64,6 @@ public enum SceneInteractiveTriggerConditions
     OnHaveAIOrPlayerDead = 11,
     OnHaveAIAndPlayerDead = 12,
     OnPlayerCastSelfSkill = 13
-}
-public enum ShakeType
-{
-    None,
-    UpDown,
-    DownUp,
-    LeftRight,
-    RightLeft,
-    Round
 }
 
 /// <summary>
@@ -260,11 +246,6 @@ public enum TerminalTypeEnum
     AND_KINDLE
 };
 
-public enum TextType
-{
-    Character,
-    Expression
-}
 public delegate void TextureCallBack(Texture2D texturename, TextureData pTexturedata, GameObject go);
 public enum TowerState
 {

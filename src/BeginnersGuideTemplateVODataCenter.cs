@@ -1,0 +1,76 @@
+using FengBao_StaticData;
+
+public class BeginnersGuideTemplateVODataCenter : StaticDataCenterBase {
+
+	public BeginnersGuideTemplateVO[] array;
+	#region Instance
+
+	public static    BeginnersGuideTemplateVODataCenter instance;
+	private static  System.Collections.Generic.Dictionary<int ,  BeginnersGuideTemplateVO> dict;
+	#endregion
+	
+	#region GetArray
+	public override object[] CreateArray(int arrayNum)
+	{
+		array= new BeginnersGuideTemplateVO[arrayNum];
+		return array;
+	}
+	#endregion
+	
+	#region Init
+	public override void Clear()
+	{
+		if (dict!=null)
+		{
+			dict.Clear();
+			dict=null;
+		}
+	}
+
+	public override void Init()
+	{
+		instance=this;
+		if (dict==null)
+		{
+			dict=new System.Collections.Generic.Dictionary<int, BeginnersGuideTemplateVO>();
+		}
+		else
+		{
+			dict.Clear();
+		}
+
+		for(int i=0;i<array.Length;i++)
+		{
+             BeginnersGuideTemplateVO obj=array[i];
+			if (dict.ContainsKey(obj.ID))
+			{
+               	UnityEngine.Debug.LogError("BeginnersGuideTemplateVO 出现重复的ID " + obj.ID);
+			}
+			else
+			{
+               	dict.Add(obj.ID, obj);
+			}
+
+		}
+	}
+
+	public static BeginnersGuideTemplateVO GetTemplateVO(int id, bool must = true)
+	{
+		if (dict == null)
+		{
+			instance.Init();
+		}
+
+		if (dict.ContainsKey(id))
+		{
+			return dict[id];
+		}
+		if (must)
+		{
+			UnityEngine.Debug.LogError("Id=" + id + " isn't found in BeginnersGuideTemplateVO");
+		}
+		return null;
+	}
+	#endregion
+
+}

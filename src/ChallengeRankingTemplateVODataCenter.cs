@@ -1,0 +1,76 @@
+using FengBao_StaticData;
+
+public class ChallengeRankingTemplateVODataCenter : StaticDataCenterBase {
+
+	public ChallengeRankingTemplateVO[] array;
+	#region Instance
+
+	public static    ChallengeRankingTemplateVODataCenter instance;
+	private static  System.Collections.Generic.Dictionary<int ,  ChallengeRankingTemplateVO> dict;
+	#endregion
+	
+	#region GetArray
+	public override object[] CreateArray(int arrayNum)
+	{
+		array= new ChallengeRankingTemplateVO[arrayNum];
+		return array;
+	}
+	#endregion
+	
+	#region Init
+	public override void Clear()
+	{
+		if (dict!=null)
+		{
+			dict.Clear();
+			dict=null;
+		}
+	}
+
+	public override void Init()
+	{
+		instance=this;
+		if (dict==null)
+		{
+			dict=new System.Collections.Generic.Dictionary<int, ChallengeRankingTemplateVO>();
+		}
+		else
+		{
+			dict.Clear();
+		}
+
+		for(int i=0;i<array.Length;i++)
+		{
+             ChallengeRankingTemplateVO obj=array[i];
+			if (dict.ContainsKey(obj.ID))
+			{
+               	UnityEngine.Debug.LogError("ChallengeRankingTemplateVO 出现重复的ID " + obj.ID);
+			}
+			else
+			{
+               	dict.Add(obj.ID, obj);
+			}
+
+		}
+	}
+
+	public static ChallengeRankingTemplateVO GetTemplateVO(int id, bool must = true)
+	{
+		if (dict == null)
+		{
+			instance.Init();
+		}
+
+		if (dict.ContainsKey(id))
+		{
+			return dict[id];
+		}
+		if (must)
+		{
+			UnityEngine.Debug.LogError("Id=" + id + " isn't found in ChallengeRankingTemplateVO");
+		}
+		return null;
+	}
+	#endregion
+
+}

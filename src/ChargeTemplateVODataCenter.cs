@@ -1,0 +1,76 @@
+using FengBao_StaticData;
+
+public class ChargeTemplateVODataCenter : StaticDataCenterBase {
+
+	public ChargeTemplateVO[] array;
+	#region Instance
+
+	public static    ChargeTemplateVODataCenter instance;
+	private static  System.Collections.Generic.Dictionary<int ,  ChargeTemplateVO> dict;
+	#endregion
+	
+	#region GetArray
+	public override object[] CreateArray(int arrayNum)
+	{
+		array= new ChargeTemplateVO[arrayNum];
+		return array;
+	}
+	#endregion
+	
+	#region Init
+	public override void Clear()
+	{
+		if (dict!=null)
+		{
+			dict.Clear();
+			dict=null;
+		}
+	}
+
+	public override void Init()
+	{
+		instance=this;
+		if (dict==null)
+		{
+			dict=new System.Collections.Generic.Dictionary<int, ChargeTemplateVO>();
+		}
+		else
+		{
+			dict.Clear();
+		}
+
+		for(int i=0;i<array.Length;i++)
+		{
+             ChargeTemplateVO obj=array[i];
+			if (dict.ContainsKey(obj.ID))
+			{
+               	UnityEngine.Debug.LogError("ChargeTemplateVO 出现重复的ID " + obj.ID);
+			}
+			else
+			{
+               	dict.Add(obj.ID, obj);
+			}
+
+		}
+	}
+
+	public static ChargeTemplateVO GetTemplateVO(int id, bool must = true)
+	{
+		if (dict == null)
+		{
+			instance.Init();
+		}
+
+		if (dict.ContainsKey(id))
+		{
+			return dict[id];
+		}
+		if (must)
+		{
+			UnityEngine.Debug.LogError("Id=" + id + " isn't found in ChargeTemplateVO");
+		}
+		return null;
+	}
+	#endregion
+
+}

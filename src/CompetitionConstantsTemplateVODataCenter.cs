@@ -1,0 +1,74 @@
+public class CompetitionConstantsTemplateVODataCenter : StaticDataCenterBase {
+
+	public CompetitionConstantsTemplateVO[] array;
+	#region Instance
+
+	public static    CompetitionConstantsTemplateVODataCenter instance;
+	private static  System.Collections.Generic.Dictionary<int ,  CompetitionConstantsTemplateVO> dict;
+	#endregion
+	
+	#region GetArray
+	public override object[] CreateArray(int arrayNum)
+	{
+		array= new CompetitionConstantsTemplateVO[arrayNum];
+		return array;
+	}
+	#endregion
+	
+	#region Init
+	public override void Clear()
+	{
+		if (dict!=null)
+		{
+			dict.Clear();
+			dict=null;
+		}
+	}
+
+	public override void Init()
+	{
+		instance=this;
+		if (dict==null)
+		{
+			dict=new System.Collections.Generic.Dictionary<int, CompetitionConstantsTemplateVO>();
+		}
+		else
+		{
+			dict.Clear();
+		}
+
+		for(int i=0;i<array.Length;i++)
+		{
+             CompetitionConstantsTemplateVO obj=array[i];
+			if (dict.ContainsKey(obj.ID))
+			{
+               	UnityEngine.Debug.LogError("CompetitionConstantsTemplateVO 出现重复的ID " + obj.ID);
+			}
+			else
+			{
+               	dict.Add(obj.ID, obj);
+			}
+
+		}
+	}
+
+	public static CompetitionConstantsTemplateVO GetTemplateVO(int id, bool must = true)
+	{
+		if (dict == null)
+		{
+			instance.Init();
+		}
+
+		if (dict.ContainsKey(id))
+		{
+			return dict[id];
+		}
+		if (must)
+		{
+			UnityEngine.Debug.LogError("Id=" + id + " isn't found in CompetitionConstantsTemplateVO");
+		}
+		return null;
+	}
+	#endregion
+
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace EnumUtility
+{
+    public class EnumAttribute : Attribute
+    {
+        public EnumAttribute(Type valueType, object defaultValue)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace EnumUtility
+{
+    public class EnumElementAttribute : Attribute
+    {
+        public object gValue { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+/// <summary>
+/// Reply to buying a mystery-shop item.
+/// </summary>
+public class GC_Buy_MysteryShop_Msg {
+  public int feedback;
+  public int shopid;
+  public short optionalSize;
+  public byte[] optionalData;
+
+  public void Read(MsgReader reader) {
+    this.feedback = reader.readInt();
+    this.shopid = reader.readInt();
+    this.optionalSize = reader.readShort();
+    if (this.optionalSize > 0) {
+      this.optionalData = reader.readBytes(this.optionalSize);
+    }
+  }
+
+  public void Write(MsgWriter writer) {
+    writer.writeInt(this.feedback);
+    writer.writeInt(this.shopid);
+    if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != this.optionalSize) {
+      writer.writeShort(0);
+    } else {
+      writer.writeShort(this.optionalSize);
+      writer.writeBytes(this.optionalData);
+    }
+  }
+}

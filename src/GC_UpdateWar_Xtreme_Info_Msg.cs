@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Elite waves changed.
+/// </summary>
+public class GC_UpdateWar_Xtreme_Info_Msg {
+  public int feedback;
+  public List<WaveInfo> WaveInfoList = new List<WaveInfo>();
+  public short optionalSize;
+  public byte[] optionalData;
+
+  public void Read(MsgReader reader) {
+    this.feedback = reader.readInt();
+    int WaveInfoListCount = reader.readInt();
+    for (int i = 0; i < WaveInfoListCount; i++) {
+      WaveInfo item = new WaveInfo();
+      item.Read(reader);
+      this.WaveInfoList.Add(item);
+    }
+    this.optionalSize = reader.readShort();
+    if (this.optionalSize > 0) {
+      this.optionalData = reader.readBytes(this.optionalSize);
+    }
+  }
+
+  public void Write(MsgWriter writer) {
+    writer.writeInt(this.feedback);
+    writer.writeInt(this.WaveInfoList.Count);
+    for (int i = 0; i < this.WaveInfoList.Count; i++) {
+      this.WaveInfoList[i].Write(writer);
+    }
+    if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != this.optionalSize) {
+      writer.writeShort(0);
+    } else {
+      writer.writeShort(this.optionalSize);
+      writer.writeBytes(this.optionalData);
+    }
+  }
+}

@@ -1,0 +1,29 @@
+/// <summary>
+/// The club notice changed.
+/// </summary>
+public class GC_Update_Club_Notice_Info_Msg {
+  public int feedback;
+  public NoticeInfoBean noticeInfo = new NoticeInfoBean();
+  public short optionalSize;
+  public byte[] optionalData;
+
+  public void Read(MsgReader reader) {
+    this.feedback = reader.readInt();
+    this.noticeInfo.Read(reader);
+    this.optionalSize = reader.readShort();
+    if (this.optionalSize > 0) {
+      this.optionalData = reader.readBytes(this.optionalSize);
+    }
+  }
+
+  public void Write(MsgWriter writer) {
+    writer.writeInt(this.feedback);
+    this.noticeInfo.Write(writer);
+    if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != this.optionalSize) {
+      writer.writeShort(0);
+    } else {
+      writer.writeShort(this.optionalSize);
+      writer.writeBytes(this.optionalData);
+    }
+  }
+}

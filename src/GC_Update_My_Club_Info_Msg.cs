@@ -1,0 +1,29 @@
+/// <summary>
+/// The player's own club info changed.
+/// </summary>
+public class GC_Update_My_Club_Info_Msg {
+  public int feedback;
+  public MyInfoBean myInfo = new MyInfoBean();
+  public short optionalSize;
+  public byte[] optionalData;
+
+  public void Read(MsgReader reader) {
+    this.feedback = reader.readInt();
+    this.myInfo.Read(reader);
+    this.optionalSize = reader.readShort();
+    if (this.optionalSize > 0) {
+      this.optionalData = reader.readBytes(this.optionalSize);
+    }
+  }
+
+  public void Write(MsgWriter writer) {
+    writer.writeInt(this.feedback);
+    this.myInfo.Write(writer);
+    if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != this.optionalSize) {
+      writer.writeShort(0);
+    } else {
+      writer.writeShort(this.optionalSize);
+      writer.writeBytes(this.optionalData);
+    }
+  }
+}

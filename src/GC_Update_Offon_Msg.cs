@@ -1,0 +1,29 @@
+/// <summary>
+/// One function switch changed.
+/// </summary>
+public class GC_Update_Offon_Msg {
+  public int feedback;
+  public OffOnBean offOnDataList = new OffOnBean();
+  public short optionalSize;
+  public byte[] optionalData;
+
+  public void Read(MsgReader reader) {
+    this.feedback = reader.readInt();
+    this.offOnDataList.Read(reader);
+    this.optionalSize = reader.readShort();
+    if (this.optionalSize > 0) {
+      this.optionalData = reader.readBytes(this.optionalSize);
+    }
+  }
+
+  public void Write(MsgWriter writer) {
+    writer.writeInt(this.feedback);
+    this.offOnDataList.Write(writer);
+    if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != this.optionalSize) {
+      writer.writeShort(0);
+    } else {
+      writer.writeShort(this.optionalSize);
+      writer.writeBytes(this.optionalData);
+    }
+  }
+}

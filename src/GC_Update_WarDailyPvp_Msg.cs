@@ -1,0 +1,29 @@
+/// <summary>
+/// One daily-instance wave changed.
+/// </summary>
+public class GC_Update_WarDailyPvp_Msg {
+  public int feedback;
+  public WarDailyPvp WaveInfoList = new WarDailyPvp();
+  public short optionalSize;
+  public byte[] optionalData;
+
+  public void Read(MsgReader reader) {
+    this.feedback = reader.readInt();
+    this.WaveInfoList.Read(reader);
+    this.optionalSize = reader.readShort();
+    if (this.optionalSize > 0) {
+      this.optionalData = reader.readBytes(this.optionalSize);
+    }
+  }
+
+  public void Write(MsgWriter writer) {
+    writer.writeInt(this.feedback);
+    this.WaveInfoList.Write(writer);
+    if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != this.optionalSize) {
+      writer.writeShort(0);
+    } else {
+      writer.writeShort(this.optionalSize);
+      writer.writeBytes(this.optionalData);
+    }
+  }
+}

@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Nightmare waves, their gifts and first clears.
+/// </summary>
+public class GC_War_HardWave_Info_Msg {
+  public int feedback;
+  public int maxWaveId;
+  public int fightNum;
+  public List<WaveInfo> WaveInfoList = new List<WaveInfo>();
+  public List<EliteWaveGiftInfo> hardWaveGiftList = new List<EliteWaveGiftInfo>();
+  public List<WarFirstKillInfo> warFirstKillInfoList = new List<WarFirstKillInfo>();
+  public short optionalSize;
+  public byte[] optionalData;
+
+  public void Read(MsgReader reader) {
+    this.feedback = reader.readInt();
+    this.maxWaveId = reader.readInt();
+    this.fightNum = reader.readInt();
+    int WaveInfoListCount = reader.readInt();
+    for (int i = 0; i < WaveInfoListCount; i++) {
+      WaveInfo item = new WaveInfo();
+      item.Read(reader);
+      this.WaveInfoList.Add(item);
+    }
+    int hardWaveGiftListCount = reader.readInt();
+    for (int i = 0; i < hardWaveGiftListCount; i++) {
+      EliteWaveGiftInfo item = new EliteWaveGiftInfo();
+      item.Read(reader);
+      this.hardWaveGiftList.Add(item);
+    }
+    int warFirstKillInfoListCount = reader.readInt();
+    for (int i = 0; i < warFirstKillInfoListCount; i++) {
+      WarFirstKillInfo item = new WarFirstKillInfo();
+      item.Read(reader);
+      this.warFirstKillInfoList.Add(item);
+    }
+    this.optionalSize = reader.readShort();
+    if (this.optionalSize > 0) {
+      this.optionalData = reader.readBytes(this.optionalSize);
+    }
+  }
+
+  public void Write(MsgWriter writer) {
+    writer.writeInt(this.feedback);
+    writer.writeInt(this.maxWaveId);
+    writer.writeInt(this.fightNum);
+    writer.writeInt(this.WaveInfoList.Count);
+    for (int i = 0; i < this.WaveInfoList.Count; i++) {
+      this.WaveInfoList[i].Write(writer);
+    }
+    writer.writeInt(this.hardWaveGiftList.Count);
+    for (int i = 0; i < this.hardWaveGiftList.Count; i++) {
+      this.hardWaveGiftList[i].Write(writer);
+    }
+    writer.writeInt(this.warFirstKillInfoList.Count);
+    for (int i = 0; i < this.warFirstKillInfoList.Count; i++) {
+      this.warFirstKillInfoList[i].Write(writer);
+    }
+    if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != this.optionalSize) {
+      writer.writeShort(0);
+    } else {
+      writer.writeShort(this.optionalSize);
+      writer.writeBytes(this.optionalData);
+    }
+  }
+}

@@ -1,0 +1,74 @@
+public class HeroLocationTemplateVODataCenter : StaticDataCenterBase {
+
+	public HeroLocationTemplateVO[] array;
+	#region Instance
+
+	public static    HeroLocationTemplateVODataCenter instance;
+	private static  System.Collections.Generic.Dictionary<int ,  HeroLocationTemplateVO> dict;
+	#endregion
+	
+	#region GetArray
+	public override object[] CreateArray(int arrayNum)
+	{
+		array= new HeroLocationTemplateVO[arrayNum];
+		return array;
+	}
+	#endregion
+	
+	#region Init
+	public override void Clear()
+	{
+		if (dict!=null)
+		{
+			dict.Clear();
+			dict=null;
+		}
+	}
+
+	public override void Init()
+	{
+		instance=this;
+		if (dict==null)
+		{
+			dict=new System.Collections.Generic.Dictionary<int, HeroLocationTemplateVO>();
+		}
+		else
+		{
+			dict.Clear();
+		}
+
+		for(int i=0;i<array.Length;i++)
+		{
+             HeroLocationTemplateVO obj=array[i];
+			if (dict.ContainsKey(obj.heroID))
+			{
+               	UnityEngine.Debug.LogError("HeroLocationTemplateVO 出现重复的ID " + obj.heroID);
+			}
+			else
+			{
+               	dict.Add(obj.heroID, obj);
+			}
+
+		}
+	}
+
+	public static HeroLocationTemplateVO GetTemplateVO(int id, bool must = true)
+	{
+		if (dict == null)
+		{
+			instance.Init();
+		}
+
+		if (dict.ContainsKey(id))
+		{
+			return dict[id];
+		}
+		if (must)
+		{
+			UnityEngine.Debug.LogError("Id=" + id + " isn't found in HeroLocationTemplateVO");
+		}
+		return null;
+	}
+	#endregion
+
+}

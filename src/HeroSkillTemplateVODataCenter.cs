@@ -1,0 +1,74 @@
+public class HeroSkillTemplateVODataCenter : StaticDataCenterBase {
+
+	public HeroSkillTemplateVO[] array;
+	#region Instance
+
+	public static    HeroSkillTemplateVODataCenter instance;
+	private static  System.Collections.Generic.Dictionary<int ,  HeroSkillTemplateVO> dict;
+	#endregion
+	
+	#region GetArray
+	public override object[] CreateArray(int arrayNum)
+	{
+		array= new HeroSkillTemplateVO[arrayNum];
+		return array;
+	}
+	#endregion
+	
+	#region Init
+	public override void Clear()
+	{
+		if (dict!=null)
+		{
+			dict.Clear();
+			dict=null;
+		}
+	}
+
+	public override void Init()
+	{
+		instance=this;
+		if (dict==null)
+		{
+			dict=new System.Collections.Generic.Dictionary<int, HeroSkillTemplateVO>();
+		}
+		else
+		{
+			dict.Clear();
+		}
+
+		for(int i=0;i<array.Length;i++)
+		{
+             HeroSkillTemplateVO obj=array[i];
+			if (dict.ContainsKey(obj.heroID))
+			{
+               	UnityEngine.Debug.LogError("HeroSkillTemplateVO 出现重复的ID " + obj.heroID);
+			}
+			else
+			{
+               	dict.Add(obj.heroID, obj);
+			}
+
+		}
+	}
+
+	public static HeroSkillTemplateVO GetTemplateVO(int id, bool must = true)
+	{
+		if (dict == null)
+		{
+			instance.Init();
+		}
+
+		if (dict.ContainsKey(id))
+		{
+			return dict[id];
+		}
+		if (must)
+		{
+			UnityEngine.Debug.LogError("Id=" + id + " isn't found in HeroSkillTemplateVO");
+		}
+		return null;
+	}
+	#endregion
+
+}

@@ -1,0 +1,74 @@
+public class MysticalTemplateVODataCenter : StaticDataCenterBase {
+
+	public MysticalTemplateVO[] array;
+	#region Instance
+
+	public static    MysticalTemplateVODataCenter instance;
+	private static  System.Collections.Generic.Dictionary<int ,  MysticalTemplateVO> dict;
+	#endregion
+	
+	#region GetArray
+	public override object[] CreateArray(int arrayNum)
+	{
+		array= new MysticalTemplateVO[arrayNum];
+		return array;
+	}
+	#endregion
+	
+	#region Init
+	public override void Clear()
+	{
+		if (dict!=null)
+		{
+			dict.Clear();
+			dict=null;
+		}
+	}
+
+	public override void Init()
+	{
+		instance=this;
+		if (dict==null)
+		{
+			dict=new System.Collections.Generic.Dictionary<int, MysticalTemplateVO>();
+		}
+		else
+		{
+			dict.Clear();
+		}
+
+		for(int i=0;i<array.Length;i++)
+		{
+             MysticalTemplateVO obj=array[i];
+			if (dict.ContainsKey(obj.ID))
+			{
+               	UnityEngine.Debug.LogError("MysticalTemplateVO 出现重复的ID " + obj.ID);
+			}
+			else
+			{
+               	dict.Add(obj.ID, obj);
+			}
+
+		}
+	}
+
+	public static MysticalTemplateVO GetTemplateVO(int id, bool must = true)
+	{
+		if (dict == null)
+		{
+			instance.Init();
+		}
+
+		if (dict.ContainsKey(id))
+		{
+			return dict[id];
+		}
+		if (must)
+		{
+			UnityEngine.Debug.LogError("Id=" + id + " isn't found in MysticalTemplateVO");
+		}
+		return null;
+	}
+	#endregion
+
+}

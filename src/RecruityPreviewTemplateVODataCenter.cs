@@ -1,0 +1,74 @@
+public class RecruityPreviewTemplateVODataCenter : StaticDataCenterBase {
+
+	public RecruityPreviewTemplateVO[] array;
+	#region Instance
+
+	public static    RecruityPreviewTemplateVODataCenter instance;
+	private static  System.Collections.Generic.Dictionary<int ,  RecruityPreviewTemplateVO> dict;
+	#endregion
+	
+	#region GetArray
+	public override object[] CreateArray(int arrayNum)
+	{
+		array= new RecruityPreviewTemplateVO[arrayNum];
+		return array;
+	}
+	#endregion
+	
+	#region Init
+	public override void Clear()
+	{
+		if (dict!=null)
+		{
+			dict.Clear();
+			dict=null;
+		}
+	}
+
+	public override void Init()
+	{
+		instance=this;
+		if (dict==null)
+		{
+			dict=new System.Collections.Generic.Dictionary<int, RecruityPreviewTemplateVO>();
+		}
+		else
+		{
+			dict.Clear();
+		}
+
+		for(int i=0;i<array.Length;i++)
+		{
+             RecruityPreviewTemplateVO obj=array[i];
+			if (dict.ContainsKey(obj.ID))
+			{
+               	UnityEngine.Debug.LogError("RecruityPreviewTemplateVO 出现重复的ID " + obj.ID);
+			}
+			else
+			{
+               	dict.Add(obj.ID, obj);
+			}
+
+		}
+	}
+
+	public static RecruityPreviewTemplateVO GetTemplateVO(int id, bool must = true)
+	{
+		if (dict == null)
+		{
+			instance.Init();
+		}
+
+		if (dict.ContainsKey(id))
+		{
+			return dict[id];
+		}
+		if (must)
+		{
+			UnityEngine.Debug.LogError("Id=" + id + " isn't found in RecruityPreviewTemplateVO");
+		}
+		return null;
+	}
+	#endregion
+
+}

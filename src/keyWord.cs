@@ -1,0 +1,9 @@
+[System.Serializable]
+public class keyWord
+{
+    /// <summary>
+    /// Row of keyWordVO.xml, which holds one word per id.
+    /// </summary>
+    public int id;
+    public string word;
+}

@@ -1,0 +1,53 @@
+// Stand-in for the Unity engine: Application, as on a desktop player; the paths lie under the project's Assets/.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        public static event LogCallback logMessageReceived;
+
+        internal static void RaiseLog(string condition, string stackTrace, LogType type) => logMessageReceived?.Invoke(condition, stackTrace, type);
+
+        public static RuntimePlatform platform =>
+            OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
+
+        public static bool isPlaying => true;
+        public static bool isEditor => false;
+        public static int targetFrameRate { get; set; } = -1;
+        public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
+
+        // UNITY_ASSETS names the Assets folder; else it is Assets/ of the first folder upward from here that holds src/Game.csproj.
+        public static string dataPath
+        {
+            get
+            {
+                string env = Environment.GetEnvironmentVariable("UNITY_ASSETS");
+                if (!string.IsNullOrEmpty(env)) return Path.GetFullPath(env);
+                for (DirectoryInfo d = new DirectoryInfo(Directory.GetCurrentDirectory()); d != null; d = d.Parent)
+                    if (File.Exists(Path.Combine(d.FullName, "src", "Game.csproj"))) return Path.Combine(d.FullName, "Assets");
+                return Path.Combine(Directory.GetCurrentDirectory(), "Assets");
+            }
+        }
+        public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
+        public static string persistentDataPath
+        {
+            get
+            {
+                string p = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "unity-player-standin");
+                Directory.CreateDirectory(p);
+                return p;
+            }
+        }
+
+        public static void OpenURL(string url) => Debug.Log("Application.OpenURL " + url);
+        public static void Quit() => Debug.Log("Application.Quit");
+    }
+
+    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+}
