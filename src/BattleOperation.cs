@@ -162,7 +162,7 @@ public class BattleOperation : MonoBehaviour
 		if (TowerCtrl.selectedTower == null || TowerCtrl.selectedTower.myHero != null)
 			return;
 		
-		if (TowerCtrl.selectedTower.mark.recommendHeroType == TowerRecommendHeroType.NONE)
+		if (TowerCtrl.selectedTower.mark.recommendHeroType == EmRecommendHeroType.None)
 			return;
 
 		recommendHeroType = (int)TowerCtrl.selectedTower.mark.recommendHeroType;

@@ -77,6 +77,9 @@ public class Config
     public static string StartGameMarkPointUrl = "flowUser.py?gameCode={0}&appId={1}&sdkEnum={2}&adSpreadChannel={3}&serverId={4}&appType={5}&deviceIDFA={6}&deviceIDFV={7}&deviceIMEI={8}&deviceMac={9}&deviceModel={10}&deviceOS={11}&clientVersion={12}&monitorPoint={13}";
     public static string MsgHandleTimeUrl = "{0}/clientTimeout.py?gameCode={1}&serverId={2}&humanId={3}&version={4}&serialId={5}&msgId={6}&costTime={7}&sendTime={8}&recvTime={9}&minCostTime={10}&sendTimes={11}&uniqueId={12}&finalTime={13}";
 
+    public static string loginModelStr = "3";
+    public static string ClientLoginKey = "YOUR_CLIENT_LOGIN_KEY";
+
     public static int limitMemory = 600;
     public static int limitProcessorCount = 2;
 }

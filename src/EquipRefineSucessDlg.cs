@@ -22,7 +22,7 @@ public class EquipRefineSucessDlg : MonoBehaviour
     /// </summary>
     public void SetData(EquipRefineInfo oldData)
     {
-        EquipItemInfo equipItemInfo = BagDataCenter.GetEquipByKey(oldData.equipFinishSuccinct.key);
+        EquipDataInfo equipItemInfo = BagDataCenter.GetEquipByKey(oldData.equipFinishSuccinct.key);
         EquipTemplateVO equipTmp = equipItemInfo.equipTemplateVO;
 
         upFromEquipImage.SetImage(equipTmp.piture);

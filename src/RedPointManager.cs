@@ -532,7 +532,7 @@ public class RedPointManager
         {
             // Heroes at Purple grade or higher are collected once each. They stay counted until
             // clicked via HeroHasNewPurpleClick, and the same list is sent with the event.
-            if (!purpleHeroData.Contains(heroData) && heroData.heroTmpl.grade >= (int)uiModelData.HeroGrade.Purple)
+            if (!purpleHeroData.Contains(heroData) && heroData.heroTmpl.grade >= (int)EmHeroGrade.purple)
             {
                 purpleHeroData.Add(heroData);
             }

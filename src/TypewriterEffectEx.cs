@@ -7,4 +7,9 @@ public class TypewriterEffectEx : TypewriterEffect {
     void OnEnable()
     {
     }
+
+    public void BeginEffect()
+    {
+        ResetToBeginning();
+    }
 }

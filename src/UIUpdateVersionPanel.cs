@@ -10,11 +10,11 @@ public class UIUpdateVersionPanel : UIPanelCtrlBase
 
     public UILabel logText;
 
-    public UIButton OKBtn;
+    public UIButton3 OKBtn;
 
     public UILabel OKBtnLabel;
 
-    public UIButton CancelBtn;
+    public UIButton3 CancelBtn;
 
     public UILabel CancelBtnLabel;
 

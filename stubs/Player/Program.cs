@@ -1,18 +1,79 @@
-// Stand-in for the Unity player: makes what the start scene holds and runs the frame loop.
+// Stand-in for the Unity player: makes what the start scene holds (the main camera, the UI root carrying
+// UIPanelManagerGlobal with its camera, the object carrying Main) and runs the frame loop until --frames N have run
+// or it is stopped (Ctrl-C).
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
 
 public static class Program
 {
     public static int Main(string[] args)
     {
-        Type main = System.Reflection.Assembly.Load("Game").GetTypes().FirstOrDefault(t => t.Name == "Main");
+        int frames = -1;
+        int at = Array.IndexOf(args, "--frames");
+        if (at >= 0 && (at + 1 >= args.Length || !int.TryParse(args[at + 1], out frames)))
+        {
+            Console.Error.WriteLine("usage: Player [--frames N]");
+            return 1;
+        }
+
+        Assembly game = Assembly.Load("Game");
+        Type main = game.GetTypes().FirstOrDefault(t => t.Name == "Main" && t.Namespace == null);
         if (main == null)
         {
             Console.Error.WriteLine("player: class Main is still left out of the build (src/NotYetBuilding.props); nothing to start.");
             return 2;
         }
-        Console.Error.WriteLine("player: the engine loop is not written yet.");
-        return 2;
+
+        int ui = LayerMask.NameToLayer("UI");
+        Make("Main Camera", "MainCamera", 0, null, typeof(Camera)).GetComponent<Camera>().cullingMask = ~(1 << ui);
+
+        Type manager = game.GetTypes().FirstOrDefault(t => t.Name == "UIPanelManagerGlobal");
+        if (manager == null) Console.Error.WriteLine("player: UIPanelManagerGlobal is left out of the build; the scene has no UI root.");
+        else
+        {
+            GameObject root = Make("UI Root", "Untagged", ui, null, Ngui("UIRoot"), Ngui("UIPanel"), manager);
+            Camera uiCamera = Make("Camera", "Untagged", ui, root.transform, typeof(Camera), Ngui("UICamera")).GetComponent<Camera>();
+            uiCamera.orthographic = true;
+            uiCamera.orthographicSize = 1f;
+            uiCamera.cullingMask = 1 << ui;
+            uiCamera.clearFlags = CameraClearFlags.Depth;
+        }
+
+        Make("Main", "Untagged", 0, null, main);
+
+        bool stop = false;
+        Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop = true; };
+        int run = 0;
+        while (!stop && (frames < 0 || run < frames))
+        {
+            PlayerLoopHost.Frame();
+            run++;
+            int fps = Application.targetFrameRate > 0 ? Application.targetFrameRate : 60;
+            Thread.Sleep(1000 / fps);
+        }
+
+        object state = main.GetField("curState", BindingFlags.Public | BindingFlags.Static)?.GetValue(null);
+        Console.Error.WriteLine("player: " + run + " frames run" + (state != null ? ", game state " + state : "") + ".");
+        return 0;
+    }
+
+    static Type Ngui(string name) => Type.GetType(name + ", Stubs");
+
+    // An object as a scene file holds it: its components added while it is inactive, its empty serialized
+    // fields filled as Instantiate fills them, then activated (Awake, OnEnable).
+    static GameObject Make(string name, string tag, int layer, Transform parent, params Type[] components)
+    {
+        GameObject g = new GameObject(name);
+        g.SetActive(false);
+        g.tag = tag;
+        g.layer = layer;
+        if (parent != null) g.transform.SetParent(parent, false);
+        foreach (Type t in components) if (t != null) g.AddComponent(t);
+        PlayerLoopHost.FillEmptyFields(g);
+        g.SetActive(true);
+        return g;
     }
 }

@@ -8,9 +8,7 @@ namespace UnityEngine
     public sealed class AnimationClip : Object
     {
         public float length { get; set; }
-        public float frameRate { get; set; } = 60f;
         public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; } = true;
     }
 
     public sealed class AnimationState
@@ -23,23 +21,20 @@ namespace UnityEngine
         public float length => clip != null ? clip.length : 0f;
         public bool enabled { get; set; }
         public WrapMode wrapMode { get; set; }
-        public float normalizedTime { get { return length > 0 ? time / length : 0f; } set { time = value * length; } }
     }
 
-    public sealed class Animation : Behaviour, IEnumerable
+    public sealed class Animation : Behaviour
     {
         readonly List<AnimationState> states = new List<AnimationState>();
         AnimationState playing;
 
         public AnimationClip clip { get; set; }
         public WrapMode wrapMode { get; set; }
-        public bool playAutomatically { get; set; } = true;
         public bool isPlaying => playing != null && (playing.wrapMode == WrapMode.Loop || playing.wrapMode == WrapMode.PingPong || playing.time < playing.length);
 
         public AnimationState this[string name] => states.Find(s => s.name == name);
         public void AddClip(AnimationClip c, string name) => states.Add(new AnimationState { clip = c, name = name, wrapMode = c.wrapMode });
         public AnimationClip GetClip(string name) => this[name]?.clip;
-        public int GetClipCount() => states.Count;
         public bool IsPlaying(string name) => isPlaying && playing.name == name;
 
         public bool Play() => clip != null ? Play(clip.name) : false;
@@ -53,17 +48,14 @@ namespace UnityEngine
             playing = s;
             return true;
         }
-        public AnimationState PlayQueued(string name) => PlayQueued(name, QueueMode.CompleteOthers);
-        public AnimationState PlayQueued(string name, QueueMode queue)
+        public AnimationState PlayQueued(string name)
         {
             if (playing == null) Play(name);
             return this[name];
         }
-        public void CrossFade(string name) => Play(name);
         public void Stop() { foreach (AnimationState s in states) s.enabled = false; playing = null; }
         public void Stop(string name) { if (playing != null && playing.name == name) Stop(); }
         public void Sample() { }
-        public IEnumerator GetEnumerator() => states.GetEnumerator();
     }
 
     public class Animator : Behaviour
@@ -72,16 +64,10 @@ namespace UnityEngine
         public void Play(string stateName) { }
         public void Stop() { }
         public void Play(string stateName, int layer) { }
-        public void Play(string stateName, int layer, float normalizedTime) { }
-        public void SetTrigger(string name) { }
-        public void SetBool(string name, bool value) { }
-        public void SetFloat(string name, float value) { }
-        public void SetInteger(string name, int value) { }
     }
 
     public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-    public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
     [Serializable]
     public struct Keyframe
@@ -119,13 +105,5 @@ namespace UnityEngine
             }
             return last.value;
         }
-
-        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            float tan = (valueEnd - valueStart) / (timeEnd - timeStart);
-            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tan), new Keyframe(timeEnd, valueEnd, tan, 0f));
-        }
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd) =>
-            new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
     }
 }

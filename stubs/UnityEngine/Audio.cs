@@ -13,15 +13,11 @@ namespace UnityEngine
         public float volume { get; set; } = 1f;
         public int priority { get; set; } = 128;
         public bool loop { get; set; }
-        public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
         public float time { get; set; }
         public bool isPlaying => playing;
 
         public void Play() { playing = clip != null; time = 0f; }
         public void Stop() { playing = false; }
         public void Pause() { playing = false; }
-        public void PlayOneShot(AudioClip c) { }
-        public void PlayOneShot(AudioClip c, float volumeScale) { }
     }
 }

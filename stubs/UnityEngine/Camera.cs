@@ -13,7 +13,6 @@ namespace UnityEngine
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; }
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
         public RenderTexture targetTexture { get; set; }
         public float aspect => (float)pixelWidth / pixelHeight;
@@ -25,7 +24,7 @@ namespace UnityEngine
             get
             {
                 foreach (Object o in Scene.FindObjects(typeof(Camera), false))
-                    if (((Camera)o).enabled && ((Camera)o).gameObject.CompareTag("MainCamera")) return (Camera)o;
+                    if (((Camera)o).enabled && ((Camera)o).gameObject.tag == "MainCamera") return (Camera)o;
                 return null;
             }
         }
@@ -65,9 +64,7 @@ namespace UnityEngine
             Vector3 far = ScreenToWorldPoint(new Vector3(p.x, p.y, farClipPlane));
             return new Ray(near, far - near);
         }
-        public Ray ViewportPointToRay(Vector3 p) => ScreenPointToRay(ViewportToScreenPoint(p));
 
-        public void Render() { }
     }
 
     public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }

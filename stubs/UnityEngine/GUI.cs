@@ -15,7 +15,6 @@ namespace UnityEngine
     public class GUIStyleState
     {
         public Texture2D background { get; set; }
-        public Color textColor { get; set; }
     }
 
     public class GUIContent
@@ -35,7 +34,6 @@ namespace UnityEngine
         public static void Box(Rect position, GUIContent content) { }
         public static void Box(Rect position, GUIContent content, GUIStyle style) { }
         public static void Box(Rect position, string text, GUIStyle style) { }
-        public static void Label(Rect position, string text) { }
     }
 
     public static class Gizmos

@@ -41,7 +41,6 @@ namespace UnityEngine
             Scene.ChangeActivation(this, () => activeSelfFlag = value);
         }
 
-        public bool CompareTag(string t) => tag == t;
 
         public Component AddComponent(Type type) => Scene.AddComponent(this, type);
         public T AddComponent<T>() where T : Component => (T)Scene.AddComponent(this, typeof(T));
@@ -89,16 +88,6 @@ namespace UnityEngine
         {
             if (!Messages.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string methodName, object parameter) => BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            bool any = false;
-            foreach (GameObject g in Scene.Subtree(this, false)) any |= Messages.Send(g, methodName, parameter);
-            if (!any && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
         }
         public static GameObject Find(string name) => Scene.Find(name);
     }

@@ -15,8 +15,6 @@ namespace UnityEngine
         internal static void Cancel(MonoBehaviour target, string method) =>
             entries.RemoveAll(e => e.target == (object)target && (method == null || e.method == method));
 
-        internal static bool Has(MonoBehaviour target, string method) =>
-            entries.Exists(e => e.target == (object)target && (method == null || e.method == method));
 
         internal static void Clear() => entries.Clear();
 

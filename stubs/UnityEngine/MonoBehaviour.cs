@@ -21,8 +21,6 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Invokes.Add(this, methodName, time, repeatRate);
         public void CancelInvoke() => Invokes.Cancel(this, null);
         public void CancelInvoke(string methodName) => Invokes.Cancel(this, methodName);
-        public bool IsInvoking() => Invokes.Has(this, null);
-        public bool IsInvoking(string methodName) => Invokes.Has(this, methodName);
 
         public static void print(object message) => Debug.Log(message);
     }

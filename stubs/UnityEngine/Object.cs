@@ -52,12 +52,6 @@ namespace UnityEngine
             if (go != null) go.transform.root.gameObject.keepOnLoad = true;
         }
 
-        public static Object FindObjectOfType(Type type)
-        {
-            foreach (Object o in Scene.FindObjects(type, false)) return o;
-            return null;
-        }
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
         public static Object[] FindObjectsOfType(Type type) => Scene.FindObjects(type, false).ToArray();
         public static T[] FindObjectsOfType<T>() where T : Object => Scene.FindObjects(typeof(T), false).ConvertAll(o => (T)o).ToArray();
     }

@@ -5,12 +5,9 @@ namespace UnityEngine
     {
         bool playing;
         public bool loop { get; set; }
-        public bool playOnAwake { get; set; } = true;
         public float duration { get; set; } = 5f;
         public float time { get; set; }
         public bool isPlaying => playing;
-        public bool isStopped => !playing;
-        public int particleCount => 0;
 
         public void Play() => Play(true);
         public void Play(bool withChildren) { playing = true; time = 0f; if (withChildren) Each(p => p.Play(false)); }
@@ -19,7 +16,6 @@ namespace UnityEngine
         public void Pause() { playing = false; }
         public void Clear() => Clear(true);
         public void Clear(bool withChildren) { time = 0f; }
-        public void Simulate(float t) { time = t; }
 
         void Each(System.Action<ParticleSystem> a)
         {

@@ -4,7 +4,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
         public Bounds bounds => new Bounds(transform.position, Vector3.zero);
     }
 
@@ -64,7 +63,6 @@ namespace UnityEngine
             names.Add(layerName);
             return names.Count - 1;
         }
-        public static string LayerToName(int layer) => layer >= 0 && layer < names.Count ? names[layer] : "";
         public static int GetMask(params string[] layerNames)
         {
             int m = 0;

@@ -9,9 +9,6 @@ namespace UnityEngine
 
         public bool enabled { get; set; } = true;
         public bool isVisible => false;
-        public int sortingOrder { get; set; }
-        public int sortingLayerID { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
         public bool receiveShadows { get; set; } = true;
         public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
         public Bounds bounds => new Bounds(transform.position, Vector3.zero);
@@ -44,7 +41,7 @@ namespace UnityEngine
         public Color[] colors { get; set; } = new Color[0];
         public int[] triangles { get; set; } = new int[0];
 
-        public void CombineMeshes(CombineInstance[] combine)
+        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes)
         {
             List<Vector3> v = new List<Vector3>();
             List<int> t = new List<int>();
@@ -59,7 +56,6 @@ namespace UnityEngine
             triangles = t.ToArray();
         }
         public void Clear() { vertices = new Vector3[0]; uv = new Vector2[0]; uv2 = new Vector2[0]; colors = new Color[0]; triangles = new int[0]; }
-        public void RecalculateBounds() { }
     }
 
     public struct CombineInstance
@@ -78,6 +74,7 @@ namespace UnityEngine
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
+        Material() : this((Shader)null) { }
         public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : ""; }
         public Material(Material source) { shader = source.shader; CopyPropertiesFromMaterial(source); name = source.name; }
 
@@ -87,15 +84,11 @@ namespace UnityEngine
         public void SetColor(string n, Color v) => props[n] = v;
         public Color GetColor(string n) => props.TryGetValue(n, out object v) && v is Color c ? c : Color.white;
         public void SetVector(string n, Vector4 v) => props[n] = v;
-        public Vector4 GetVector(string n) => props.TryGetValue(n, out object v) && v is Vector4 c ? c : Vector4.zero;
         public void SetTexture(string n, Texture v) => props[n] = v;
         public void SetTextureOffset(string n, Vector2 v) => props[n + "_ST_Offset"] = v;
-        public Vector2 GetTextureOffset(string n) => props.TryGetValue(n + "_ST_Offset", out object v) && v is Vector2 o ? o : Vector2.zero;
         public Texture GetTexture(string n) => props.TryGetValue(n, out object v) ? v as Texture : null;
-        public bool HasProperty(string n) => props.ContainsKey(n);
         public void CopyPropertiesFromMaterial(Material m) { foreach (KeyValuePair<string, object> kv in m.props) props[kv.Key] = kv.Value; renderQueue = m.renderQueue; }
         public void EnableKeyword(string k) { List<string> l = new List<string>(shaderKeywords); if (!l.Contains(k)) l.Add(k); shaderKeywords = l.ToArray(); }
-        public void DisableKeyword(string k) { List<string> l = new List<string>(shaderKeywords); l.Remove(k); shaderKeywords = l.ToArray(); }
     }
 
     public sealed class Shader : Object

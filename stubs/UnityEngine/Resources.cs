@@ -60,7 +60,7 @@ namespace UnityEngine
                         return new TextAsset { name = Path.GetFileName(name), bytes = File.ReadAllBytes(file + ext) };
             if (type == typeof(Object) || type == typeof(TextAsset) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
                 return null;
-            Object blank = (Object)Activator.CreateInstance(type, true);
+            Object blank = (Object)Serialized.New(type);
             blank.name = Path.GetFileName(name);
             return blank;
         }

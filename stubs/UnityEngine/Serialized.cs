@@ -36,6 +36,10 @@ namespace UnityEngine
         static bool Plain(Type t) => t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
             || (t.IsDefined(typeof(SerializableAttribute), false) && !t.IsArray && !t.IsGenericType && !typeof(Delegate).IsAssignableFrom(t) && !t.IsInterface && !t.IsAbstract);
 
+        // A new instance by the parameterless constructor, or uninitialised when the type has none.
+        internal static object New(Type t) => t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+            ? Activator.CreateInstance(t, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
+
         internal static void CopyFields(Component from, Component to, Dictionary<object, object> map)
         {
             foreach (FieldInfo f in Fields(from.GetType()))
@@ -60,23 +64,26 @@ namespace UnityEngine
                 foreach (object e in list) r.Add(Copy(e, map, depth + 1));
                 return r;
             }
-            object c = t.IsValueType ? v : Activator.CreateInstance(t, true);
+            object c = t.IsValueType ? v : New(t);
             foreach (FieldInfo f in Fields(t)) f.SetValue(c, Copy(f.GetValue(v), map, depth + 1));
             return c;
         }
 
-        // Each serialized field of the project's own component, of a Component or GameObject type (or an array or
-        // List of them) that is still null, gets a blank child object named after the field (an empty array or List).
+        // As Unity's serializer leaves them: a serialized string, array, List or [Serializable] class field is never
+        // null. And each serialized field of the project's own component, of a Component or GameObject type, that is
+        // still null gets a blank child object named after the field.
         internal static void FillEmpty(Component c)
         {
-            if (c.GetType().Assembly == typeof(Serialized).Assembly) return;
+            bool own = c.GetType().Assembly != typeof(Serialized).Assembly;
             foreach (FieldInfo f in Fields(c.GetType()))
             {
-                if (f.DeclaringType.Assembly == typeof(Serialized).Assembly || f.GetValue(c) != null) continue;
+                if (f.GetValue(c) != null || f.FieldType.IsValueType) continue;
                 Type t = f.FieldType;
-                if (t.IsArray && IsRef(t.GetElementType())) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
-                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && IsRef(t.GetGenericArguments()[0])) f.SetValue(c, Activator.CreateInstance(t));
-                else if (IsRef(t)) f.SetValue(c, Blank(c.gameObject, f.Name, t));
+                if (t == typeof(string)) f.SetValue(c, "");
+                else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+                else if (t.IsGenericType) f.SetValue(c, Activator.CreateInstance(t));
+                else if (!typeof(Object).IsAssignableFrom(t)) f.SetValue(c, New(t));
+                else if (own && f.DeclaringType.Assembly != typeof(Serialized).Assembly && IsRef(t)) f.SetValue(c, Blank(c.gameObject, f.Name, t));
             }
         }
 

@@ -11,7 +11,6 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get; internal set; }
         public static float time { get; internal set; }
         public static float unscaledTime => (float)unscaledClock;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount { get; internal set; }
         public static float timeScale { get { return scale; } set { scale = value; } }
         public static float realtimeSinceStartup => (float)(unscaledClock + sinceFrame.Elapsed.TotalSeconds);

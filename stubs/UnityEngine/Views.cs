@@ -100,19 +100,16 @@ namespace UnityEngine
         internal static Type FindType(string name)
         {
             if (types.TryGetValue(name, out Type t)) return t;
-            Type global = null, unity = null;
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type[] all;
                 try { all = a.GetTypes(); } catch (ReflectionTypeLoadException e) { all = Array.FindAll(e.Types, x => x != null); }
                 foreach (Type x in all)
-                {
-                    if (x.Name != name || !typeof(Component).IsAssignableFrom(x)) continue;
-                    if (x.Namespace == null) global ??= x;
-                    else if (x.Namespace == "UnityEngine") unity ??= x;
-                }
+                    if (!typeof(Component).IsAssignableFrom(x)) continue;
+                    else if (x.Namespace == null) types[x.Name] = x;
+                    else if (x.Namespace == "UnityEngine" && !types.ContainsKey(x.Name)) types[x.Name] = x;
             }
-            return types[name] = global ?? unity;
+            return types.TryGetValue(name, out t) ? t : null;
         }
 
         static object Convert(string v, Type type, GameObject root)
@@ -216,7 +213,7 @@ namespace UnityEngine
                 string line = lines[r].TrimEnd('\r');
                 if (line.Trim().Length == 0) continue;
                 string[] cells = line.Split('\t');
-                object row = Activator.CreateInstance(element, true);
+                object row = Serialized.New(element);
                 for (int i = 0; i < cells.Length && i < fields.Length; i++)
                 {
                     if (fields[i] == null || cells[i].Length == 0) continue;

@@ -1,4 +1,5 @@
 using System;
+using FengBao;
 using UnityEngine;
 using Xunit;
 
@@ -75,5 +76,62 @@ public class BattleTests : IDisposable
         // Inside the L-shaped area's arm, and in the notch it leaves out.
         Assert.True(PathfindingCenter.IsPointInMoveableArea(new Vector3(100, 0, 60)));
         Assert.False(PathfindingCenter.IsPointInMoveableArea(new Vector3(20, 0, 50)));
+    }
+
+    static MonsterAI Monster(int id, Vector3 position)
+    {
+        GameObject go = new GameObject("Monster" + id);
+        go.transform.position = position;
+        MonsterAI monster = go.AddComponent<MonsterAI>();
+        monster.Init(id);
+        return monster;
+    }
+
+    [Fact]
+    public void ASkillCastInBattleAddsItsCountsToTheReport()
+    {
+        // The shipped tables, as DownloadManager.InitLocalDataCenter loads them, plus two monsters
+        // and a skill that hits the caster's target for 250.
+        GameObject loader = PlayerLoopHost.Spawn("AssetBundleLoader", typeof(AssetBundleLoader));
+        bool loaded = false;
+        loader.GetComponent<AssetBundleLoader>().StartCoroutine(AssetBundleLoader.LoadStaticDataCenter(() => loaded = true));
+        Assert.True(PlayerLoopHost.RunUntil(() => loaded, 100, 0.02f));
+        UnityEngine.Object.Instantiate(AssetBundleLoader.staticDataCenterAssetBundle.mainAsset as GameObject);
+        StaticDataCenter.InitDataMap();
+        MonsterTemplateVODataCenter.instance.array = new[]
+        {
+            new MonsterTemplateVO { monsterID = 9001, hp = 1000, attack = 100, skill1 = 9101 },
+            new MonsterTemplateVO { monsterID = 9002, hp = 1000, attack = 100 },
+        };
+        MonsterTemplateVODataCenter.instance.Init();
+        SkillTemplateVODataCenter.instance.array = new[] { new SkillTemplateVO { skillId = 9101, effectId1 = 9201, targetId1 = 9301 } };
+        SkillTemplateVODataCenter.instance.Init();
+        SkillControlTemplateVODataCenter.instance.array = new[] { new SkillControlTemplateVO { skillId = 9101 } };
+        SkillControlTemplateVODataCenter.instance.Init();
+        SkillEffectTemplateVODataCenter.instance.array = new[] { new SkillEffectTemplateVO { effectId = 9201, type = (int)SkillEffectPoint.Damage, numberValue = 250, amount = 1, attribute = (int)AttackProperty.Real } };
+        SkillEffectTemplateVODataCenter.instance.Init();
+        // castCenter 3: the caster's target.
+        SkillTargetTemplateVODataCenter.instance.array = new[] { new SkillTargetTemplateVO { targetId = 9301, targetType = (int)SkillTargetType.Target, castCenter = 3 } };
+        SkillTargetTemplateVODataCenter.instance.Init();
+
+        // As LevelManagerBattle starts a wave.
+        LevelManagerBattle.enemyHpRatio = LevelManagerBattle.enemyAttackRatio = 100;
+        WaveRecord.Init(10101);
+        MonsterAI caster = Monster(9001, Vector3.zero);
+        MonsterAI target = Monster(9002, new Vector3(50, 0, 0));
+        caster.SetAttackTarget(target);
+        Assert.True(caster.skillAI.PlayActiveSkill(target.transform.position));
+
+        Assert.Equal(750L, (long)target.actorInfo.curHp);
+        WarReportSkill skill = Assert.Single(WaveRecord.GetMonster(9001).reportActor.reportSkillList);
+        Assert.Equal(9101, skill.skillId);
+        Assert.Equal(1, skill.castCount);
+        WarReportSkillEffect effect = Assert.Single(skill.reportSkillEffectList);
+        Assert.Equal(1, effect.effectCount);
+        Assert.Equal(1, effect.hitCount);
+        Assert.Equal(250L, effect.totalValue);
+        WarReportActor hit = WaveRecord.GetMonster(9002).reportActor;
+        Assert.Equal(1, hit.beSkillCount);
+        Assert.Equal(250L, hit.beSkillTotal);
     }
 }

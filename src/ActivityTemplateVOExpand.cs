@@ -1,0 +1,9 @@
+using FengBao_StaticData;
+
+public class ActivityTemplateVOExpand
+{
+    public static bool IsFunctionOpen(ActivityTemplateVO activityData)
+    {
+        return RoleDataCenter.IsFunctionOpened(activityData.functionId);
+    }
+}

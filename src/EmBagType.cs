@@ -1,0 +1,4 @@
+public enum EmBagType
+{
+    Hero = (int)EItemType.Hero,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// First argument of Global/OrnamentDetailPanel (OrnamentDetailPanel.OrnamentInBag).
+/// </summary>
+public enum EmEquipmentDetailType
+{
+    Ornament = 1,
+}

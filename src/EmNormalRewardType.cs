@@ -1,0 +1,4 @@
+public enum EmNormalRewardType
+{
+    YuanBao = (int)EItemType.Diamond,
+}

@@ -1,0 +1,4 @@
+public enum EmPlatformRype
+{
+    QUICK_SDK = PlatformType.PTT_QUICKSDK,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Ids of MysticalShopSettingTemplateVO rows.
+/// </summary>
+public enum MysticalShopType
+{
+    MYsteriousShop = 1,
+}

@@ -1,0 +1,4 @@
+public enum OpenFuncEnum
+{
+    COMPETITION = (int)EmFunctionID.LeiTaiSai,
+}
