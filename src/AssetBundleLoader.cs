@@ -593,7 +593,7 @@ public class AssetBundleLoader : AssetBundlePath
         if (!mark.isLoaded)
             return;
 
-        for (int i = 0; i < mark.assetNames.Length; i++)
+        for (int i = 0; i < mark.assetNames.Count; i++)
         {
             RemoveAssetRefCount(mark.assetNames[i]);
         }

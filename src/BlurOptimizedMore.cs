@@ -130,7 +130,7 @@ public class BlurOptimizedMore : PostEffectsBase
         RenderTexture.ReleaseTemporary (rt);
     }
     
-    public void PlayBlurAnimation(VoidDelegate callback)
+    public void PlayBlurAnimation(VoidDelegate callback = null)
     {
         // Re-enables the component so Update runs, and restarts the fade from full blur even when
         // called during a fade.

@@ -53,7 +53,7 @@ public class ForceInputCtrl : MonoBehaviour
         return instance.gameObject.activeSelf;
     }
 
-    public static void ShowForceInputPanel(bool isShow, string showStr = null, bool isrecharge = false, float closeAuto = 0f)
+    public static void ShowForceInputPanel(bool isShow = false, string showStr = null, bool isrecharge = false, float closeAuto = 0f)
     {
         instance.isShowPanel = isShow;
         instance.objRechargeNotice.SetActive(isrecharge);

@@ -925,7 +925,7 @@ public static class MUtils
         }
     }
 
-    public static void ShowNotice(string info, GameObject HandleObj, string OkFuncName, string CancelFuncName,string okbtnText="",string cancelText="")
+    public static void ShowNotice(string info, GameObject HandleObj = null, string OkFuncName = "", string CancelFuncName = "",string okbtnText="",string cancelText="")
     {
         UIPanelManagerGlobal.instance.OpenPanel("Global/UILogPanel", new object[] { info, HandleObj, OkFuncName, CancelFuncName, okbtnText, cancelText});
     }

@@ -157,7 +157,7 @@ public class RechargeManager : MonoBehaviour
 				closeforcure = 3f;
 			}
 		}
-		ForceInputCtrl.ShowForceInputPanel(open: true, StormLocalization.Get("Call_Platform_Charge"), fixedBg: false, closeforcure);
+		ForceInputCtrl.ShowForceInputPanel(isShow: true, StormLocalization.Get("Call_Platform_Charge"), isrecharge: false, closeforcure);
 		string passportId = LoginManager.GetInstance().userID;
 		string humanId = RoleDataCenter.roleInfoData.roleInfoBean.roleKey.ToString();
 		string productId = chargeTemp.appstoreType;

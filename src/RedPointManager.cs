@@ -831,7 +831,7 @@ public class RedPointManager
         List<DailyTaskData> taskList = DailyTaskDatacenter.GetDailyTaskList();
         foreach (DailyTaskData task in taskList)
         {
-            if (task.GetTaskStatus() != DailyTaskData.DailyTaskStatus.NOT_FINIDSHED)
+            if (task.GetTaskStatus() != DailyTaskData.DailyTaskStatus.unfinish)
             {
                 haveCanDoTask = true;
                 break;

@@ -91,11 +91,6 @@ public class UIClubContributionPanel : UIPanelCtrlBase
         {
             return;
         }
-        if (RoleDataCenter.roleInfoData.roleInfoBean.vipLv < vo.vipLevel)
-        {
-            UIPopTipsManager.PopText(string.Format(StormLocalization.Get("Club_Contribute_NeedVip"), vo.vipLevel), true, "ffffff");
-            return;
-        }
         ClubCGMessage.CG_Contribution(vo.feeID, ClubDataCenter.clubInfo.id);
     }
 

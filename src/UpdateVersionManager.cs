@@ -24,7 +24,7 @@ public class UpdateVersionManager : MonoBehaviour
         instance = this;
     }
 
-    public bool SetUpdateInfo(string version, string size, string downloadUrl, string desc)
+    public bool SetUpdateInfo(string version, string size, string downloadUrl, string desc = "")
     {
         appVersion = version;
         forceUpdate = true;

@@ -47,7 +47,7 @@ public static class Program
         bool stop = false;
         Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop = true; };
         int run = 0;
-        while (!stop && (frames < 0 || run < frames))
+        while (!stop && !PlayerLoopHost.QuitRequested && (frames < 0 || run < frames))
         {
             PlayerLoopHost.Frame();
             run++;

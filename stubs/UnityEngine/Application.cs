@@ -43,7 +43,13 @@ namespace UnityEngine
         }
 
         public static void OpenURL(string url) => Debug.Log("Application.OpenURL " + url);
-        public static void Quit() => Debug.Log("Application.Quit");
+        internal static bool quitRequested;
+
+        public static void Quit()
+        {
+            Debug.Log("Application.Quit");
+            quitRequested = true;
+        }
     }
 
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }

@@ -46,15 +46,17 @@ namespace UnityEngine
             return Run(mb, m, m.GetParameters().Length == 1 ? new[] { value } : null);
         }
 
+        // With no value a method without parameters comes first; with one, a method taking it.
         static MethodInfo Pick(MethodInfo[] ms, object value)
         {
+            MethodInfo none = Array.Find(ms, m => m.GetParameters().Length == 0);
+            if (value == null && none != null) return none;
             foreach (MethodInfo m in ms)
             {
                 ParameterInfo[] p = m.GetParameters();
                 if (p.Length == 1 && (value == null ? !p[0].ParameterType.IsValueType : p[0].ParameterType.IsInstanceOfType(value))) return m;
             }
-            foreach (MethodInfo m in ms) if (m.GetParameters().Length == 0) return m;
-            return null;
+            return none;
         }
 
         // SendMessage to every script of the object; true when one had the method.

@@ -8,6 +8,9 @@ namespace UnityEngine
     {
         static readonly System.Diagnostics.Stopwatch sinceStart = System.Diagnostics.Stopwatch.StartNew();
 
+        // Set once the game has called Application.Quit: the player stops its loop.
+        public static bool QuitRequested => Application.quitRequested;
+
         // One frame with the real time passed since the last one.
         public static void Frame() => Frame((float)Math.Max(0.0, sinceStart.Elapsed.TotalSeconds - Time.unscaledClock));
 
