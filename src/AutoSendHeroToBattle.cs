@@ -34,11 +34,11 @@ public class AutoSendHeroToBattle
         {
             // Only the first enemy-offset template sets the checkpoint; later ones of the same
             // type are neither stored here nor queued.
-            if (enemyEndDistCheckPoint == int.MinValue && tmpl.heroAutoEnterBattleType == (int)EmAutoSendHeroToBattleType.EnemyMoveOffset)
+            if (enemyEndDistCheckPoint == int.MinValue && tmpl.heroAutoEnterBattleType == (int)EmAutoSendHeroToBattleType.EnemyCloseToEn)
             {
                 enemyEndDistCheckPoint = tmpl.heroAutoEnterBattleArg;
             }
-            else if (tmpl.heroAutoEnterBattleType == (int)EmAutoSendHeroToBattleType.LevelWaveStartBattleTimeMore)
+            else if (tmpl.heroAutoEnterBattleType == (int)EmAutoSendHeroToBattleType.TimeCountdown)
             {
                 autoSendHeroByTimeList.Add(tmpl);
             }
@@ -76,7 +76,7 @@ public class AutoSendHeroToBattle
             }
 
             //推进到战场
-            if (tmpl.heroAutoEnterBattleType == (int)EmAutoSendHeroToBattleType.EnemyMoveOffset)
+            if (tmpl.heroAutoEnterBattleType == (int)EmAutoSendHeroToBattleType.EnemyCloseToEn)
             {
                 // The checkpoint is reset once an enemy-offset trigger fires so it is not checked
                 // again.
@@ -87,7 +87,7 @@ public class AutoSendHeroToBattle
             //需要播放对话
             if (tmpl.speakID > 0)
             {
-                DialogueLogic.PlayDialog(tmpl.speakID);
+                DialogueLogic.PlayDialog(tmpl.speakID, true, null);
             }
         }
     }
@@ -116,7 +116,7 @@ public class AutoSendHeroToBattle
             //需要播放对话
             if (tmpl.speakID > 0)
             {
-                DialogueLogic.PlayDialog(tmpl.speakID);
+                DialogueLogic.PlayDialog(tmpl.speakID, true, null);
             }
             autoSendHeroByTimeList.RemoveAt(i);
             i--;

@@ -165,7 +165,7 @@ public class BattleTip : MonoBehaviour
 		if (font != null)
 			tips.bitmapFont = font;
 		
-		flowType = (int)BattleTipBehaviorType.BreatheWhite;
+		flowType = (int)BattleTipBehaviorType.Breathe;
 		tips.color = color;
 		sizeScale = size;
 		tips.text = text;
@@ -263,7 +263,7 @@ public class BattleTipBehaviorMgr : MonoBehaviour
 			return new BattleTipBlowOutBehavior(flowType);
 		case BattleTipBehaviorType.Combo:
 				return new BattleTipComboBehavior(flowType);
-		// Any type not listed, including BreatheWhite, gets the breathe behaviour.
+		// Any type not listed gets the breathe behaviour.
 		default:
 			return new BattleTipBreatheBehavior(flowType);
 		}

@@ -26,7 +26,7 @@ public class BoxAI : ActorAIBase
         actorInfoBackUp.myId = actorInfo.myId = boxTemp.boxID;
         // One hp, so any clear of curHp counts as dead.
         actorInfoBackUp.curHp = actorInfoBackUp.maxHp = actorInfo.curHp = actorInfo.maxHp = 1;
-        actorInfoBackUp.camp = actorInfo.camp = CampType.FriendMonster;
+        actorInfoBackUp.camp = actorInfo.camp = CampType.SceneInteractive;
         actorInfoBackUp.moveSpeed = actorInfo.moveSpeed = 0;
         // An existing SphereCollider keeps its radius; only a newly added one gets 100.
         SphereCollider collider = GetComponent<SphereCollider>();

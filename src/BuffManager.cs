@@ -671,10 +671,10 @@ public class BuffManager
 		}
 		// Real-damage modifiers apply to physical and magic hits too, each buff applied in turn so
 		// they multiply.
-		int buffType = attackProperty == AttackProperty.Physical ? (int)BuffType.ModifyPhysicalDamage : (int)BuffType.ModifyMagicDamage;
+		int buffType = attackProperty == AttackProperty.Physical ? (int)BuffType.PhyAddition : (int)BuffType.MagAddition;
 		for(int i = 0; i < buffInfoList.Count; i++)
 		{
-			if(buffInfoList[i].buffTempVO.type == buffType || buffInfoList[i].buffTempVO.type == (int)BuffType.ModifyRealDamage)
+			if(buffInfoList[i].buffTempVO.type == buffType || buffInfoList[i].buffTempVO.type == (int)BuffType.DamAddition)
 			{
 				damage = buffInfoList[i].GetModifyPercentValue(damage);
 			}

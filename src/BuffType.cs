@@ -32,5 +32,7 @@ public enum BuffType
         Confusion,
         Temptation,//魅惑
         DamAddition,
-        Banish
+        Banish,
+        Poison,
+        SELF_REBORN
     }

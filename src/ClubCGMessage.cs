@@ -201,4 +201,38 @@ public class ClubCGMessage : CGMessage
         msgWriter.writeShort(0);
         msgWriter.SendPackage(needWait);
     }
+
+    public static void CG_Quit_Club(int clubId, bool needWait = true)
+    {
+        msgWriter = ObtainWriter(NetMessageType.CG_Quit_Club);
+        msgWriter.writeInt(clubId);
+        msgWriter.writeShort(0);
+        msgWriter.SendPackage(needWait);
+    }
+
+    public static void CG_Dissolve_Club(int clubId, bool needWait = true)
+    {
+        msgWriter = ObtainWriter(NetMessageType.CG_Dissolve_Club);
+        msgWriter.writeInt(clubId);
+        msgWriter.writeShort(0);
+        msgWriter.SendPackage(needWait);
+    }
+
+    public static void CG_Contribution(int contributeId, int clubId, bool needWait = true)
+    {
+        msgWriter = ObtainWriter(NetMessageType.CG_Contribution);
+        msgWriter.writeInt(contributeId);
+        msgWriter.writeInt(clubId);
+        msgWriter.writeShort(0);
+        msgWriter.SendPackage(needWait);
+    }
+
+    public static void CG_Get_Score_Reward(int scoreId, int clubId, bool needWait = true)
+    {
+        msgWriter = ObtainWriter(NetMessageType.CG_Get_Score_Reward);
+        msgWriter.writeInt(scoreId);
+        msgWriter.writeInt(clubId);
+        msgWriter.writeShort(0);
+        msgWriter.SendPackage(needWait);
+    }
 }

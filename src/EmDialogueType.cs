@@ -6,6 +6,7 @@ public enum EmDialogueType
 	/// <summary>
 	/// Values are explicit, 1 to 5, and 0 names no dialogue type.
 	/// </summary>
+	none = 0,
 	waveOpenDlg = 1,
 	startBattleDlg = 2,
 	battlingDlg = 3,

@@ -155,7 +155,7 @@ public class HeroAI : ActorAIBase
         
         SetType(heroTemp.heroType, 3);
 
-        actorInfoBackUp.camp = actorInfo.camp = CampType.Fri;
+        actorInfoBackUp.camp = actorInfo.camp = CampType.Hero;
         actorInfoBackUp.moveSpeed = actorInfo.moveSpeed = heroTemp.moveSpeed;
 
         // These checks only log an error. The template values are still used as they are.
@@ -470,7 +470,7 @@ public class HeroAI : ActorAIBase
                     pathFindingList.Clear();
                 }
                 EmPathfindingError error = PathfindingCenter.CalculatePath(myTransform.position, newGuardPos, pathFindingList);
-                if (error == EmPathfindingError.Success)
+                if (error == EmPathfindingError.success)
                 {
                     // The guard position changes only when a path is found. The hero starts moving
                     // only if it is free to act, with no screen effect and no stun.
@@ -934,7 +934,7 @@ public class HeroAI : ActorAIBase
                 if (IsTargetInMobileRange(attackTarget, towerPos))
                 {
                     EmPathfindingError error = PathfindingCenter.CalculatePath(myTransform.position, attackTarget.myTransform.position, pathFindingList);
-                    if (error == EmPathfindingError.Success)
+                    if (error == EmPathfindingError.success)
                     {
                         ChangeState(ActorStatus.Assault);
                         return true;

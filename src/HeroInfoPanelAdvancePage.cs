@@ -41,9 +41,10 @@ public class HeroInfoPanelAdvancePage : MonoBehaviour
         // The same id as HeroDataCenter.CouldAdvance: grade, last digit of the hero type, next step.
         int advanceId = data.heroTmpl.grade * 1000 + (data.heroTmpl.heroType % 10) * 100 + data.heroServerData.stepLv + 1;
         advanceTmpl = GrowupAdvanceTemplateVODataCenter.GetTemplateVO(advanceId);
-        lblAttributeUp.text = string.Format(StormLocalization.Get("Id_HeroSystem_AdvanceAttribute"),
-            advanceTmpl.attackUp, advanceTmpl.hpUp, advanceTmpl.armorUp, advanceTmpl.magicResistanceUp);
-        lblNeedLevel.text = string.Format(StormLocalization.Get("Id_HeroSystem_AdvanceLevel"), advanceTmpl.level);
+        lblAttributeUp.text = string.Format("{0}+{1} {2}+{3} {4}+{5} {6}+{7}",
+            StormLocalization.Get("EquipRefineType1"), advanceTmpl.attackUp, StormLocalization.Get("EquipRefineType3"), advanceTmpl.hpUp,
+            StormLocalization.Get("EquipRefineType2"), advanceTmpl.armorUp, StormLocalization.Get("EquipRefineType10"), advanceTmpl.magicResistanceUp);
+        lblNeedLevel.text = "Lv." + advanceTmpl.level;
         lblSpendMoney.text = MUtils.FormatNumber(advanceTmpl.spendMoney);
         SetMaterialList();
     }
@@ -88,7 +89,7 @@ public class HeroInfoPanelAdvancePage : MonoBehaviour
         }
         if (heroData.heroServerData.lv < advanceTmpl.level)
         {
-            UIPopTipsManager.PopText(string.Format(StormLocalization.Get("Id_HeroSystem_AdvanceLevel"), advanceTmpl.level), true);
+            UIPopTipsManager.PopText(string.Format(StormLocalization.Get("Id_HeroSystem_UpgradeLevel_Insufficient"), advanceTmpl.level), true);
             return;
         }
         if (!isMaterialEnough)

@@ -103,7 +103,7 @@ public class ImpressPanel : UIPanelCtrlBase
 
     void ShowWorship()
     {
-        lblWorshipTimes.text = worshipInfo == null ? string.Empty : string.Format(StormLocalization.Get("Impress_Worship_Times"), worshipInfo.useWorship);
+        lblWorshipTimes.text = worshipInfo == null ? string.Empty : worshipInfo.useWorship.ToString();
     }
 
     void ShowBallot()

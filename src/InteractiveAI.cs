@@ -54,7 +54,7 @@ public class InteractiveAI : ActorAIBase
         actorInfoBackUp.name = actorInfo.name = sceneInteractiveTemp.name;
         actorInfoBackUp.myId = actorInfo.myId = sceneInteractiveTemp.sceneID;
         actorInfoBackUp.curHp = actorInfoBackUp.maxHp = actorInfo.curHp = actorInfo.maxHp = 1;
-        actorInfoBackUp.camp = actorInfo.camp = CampType.OBJ;
+        actorInfoBackUp.camp = actorInfo.camp = CampType.SceneInteractive;
         actorInfoBackUp.moveSpeed = actorInfo.moveSpeed = 0;
         // The alert range used by IsInTargetAlertRange comes from castRange in the template.
         actorInfoBackUp.warning = actorInfo.warning = sceneInteractiveTemp.castRange;

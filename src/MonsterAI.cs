@@ -76,7 +76,7 @@ public class MonsterAI : ActorAIBase
 		actorInfoBackUp.myId = actorInfo.myId = enemyTemp.monsterID;
 		SetType(enemyTemp.monsterType, enemyTemp.target);
 
-		actorInfoBackUp.camp = actorInfo.camp = CampType.Enmey;
+		actorInfoBackUp.camp = actorInfo.camp = CampType.Enemy;
 		actorInfoBackUp.moveSpeed = actorInfo.moveSpeed = enemyTemp.moveSpeed;
 		actorInfoBackUp.warning = actorInfo.warning = enemyTemp.warning;
 		actorInfoBackUp.range = actorInfo.range = enemyTemp.range;
@@ -594,7 +594,7 @@ public class MonsterAI : ActorAIBase
 				preCastSkillTime = 0;
 			} else {
 				HpSliderMgr.instance.ShowCastSlider(this.gameObject, stateTimer / preCastSkillTime, actorHeight, 
-				    isBoss ? ESliderType.BOSS_CAST:ESliderType.MONSTER_CAST);
+				    isBoss ? ESliderType.SliderBossCastSkill:ESliderType.SliderEnemyCastSkill);
 			}
 		}
 
@@ -813,7 +813,7 @@ public class MonsterAI : ActorAIBase
 			if (preCastSkillTime > 0) {
 				// cast
 				HpSliderMgr.instance.ShowCastSlider(this.gameObject, 0, actorHeight, 
-						isBoss ? ESliderType.BOSS_CAST:ESliderType.MONSTER_CAST);
+						isBoss ? ESliderType.SliderBossCastSkill:ESliderType.SliderEnemyCastSkill);
 
                 
 				if (skill.skillEffectAI1 != null) {

@@ -66,4 +66,12 @@ public class OrnamentCGMessage : CGMessage
         msgWriter.writeShort(0);
         msgWriter.SendPackage(needWait);
     }
+
+    public static void CG_Refine_Ornaments(long ornamentsKey, bool needWait = true)
+    {
+        msgWriter = ObtainWriter(NetMessageType.CG_Refine_Ornaments);
+        msgWriter.writeLong(ornamentsKey);
+        msgWriter.writeShort(0);
+        msgWriter.SendPackage(needWait);
+    }
 }

@@ -31,7 +31,7 @@ public class SignInPanel : UIPanelCtrlBase
         {
             int[] days = SignInLogic.PraseSignInfo(info);
             int signed = System.Array.FindAll(days, d => d == (int)EmSigInStatus.SignedIn).Length;
-            sb.AppendLine(string.Format(StormLocalization.Get("SignIn_Days_" + info.type), signed, days.Length));
+            sb.AppendLine(StormLocalization.Get("SignIn_Type_" + info.type) + " " + signed + "/" + days.Length);
         }
         lblSignInInfo.text = sb.ToString().TrimEnd();
         btnSignIn.SetState(GetSignableInfo() != null);

@@ -337,12 +337,12 @@ public class SkillEffectAI
 		
 		castWarningRange = skillTargetTemp.castRadius;
 		
-		if (skillTargetTemp.castCenter == (int)SkillRangeCenter.Mine)
+		if (skillTargetTemp.castCenter == (int)SkillRangeCenter.mine)
 		{
 			return myActor;
 		}
 		
-		if (skillTargetTemp.castCenter == (int)SkillRangeCenter.Target 
+		if (skillTargetTemp.castCenter == (int)SkillRangeCenter.target 
 			&& myActor.attackTarget != null)
 		{
 			return myActor.attackTarget;
@@ -366,13 +366,13 @@ public class SkillEffectAI
 		SkillRangeCenter rangeCenter = (SkillRangeCenter)skillTargetTemp.castCenter;
 		switch (rangeCenter)
 		{
-		case SkillRangeCenter.Mine:
+		case SkillRangeCenter.mine:
 			vec = targetActor.transform.position - myActor.transform.position;
 			break;
-		case SkillRangeCenter.Pos:
+		case SkillRangeCenter.worldPoint:
 			vec = targetActor.transform.position - posTarget;
 			break;
-		case SkillRangeCenter.Target:
+		case SkillRangeCenter.target:
 			if (myActor.attackTarget != null)
 			{
 				// The attack target always counts as in range for target-centered skills, even
@@ -474,13 +474,13 @@ public class SkillEffectAI
 		SkillRangeCenter rangeCenter = (SkillRangeCenter)skillTargetTemp.castCenter;
 		switch (rangeCenter)
 		{
-		case SkillRangeCenter.Mine:
+		case SkillRangeCenter.mine:
 			posTarget = myActor.transform.position;
 			break;
-		case SkillRangeCenter.Pos:
+		case SkillRangeCenter.worldPoint:
 			posTarget = pos;
 			break;
-		case SkillRangeCenter.Target:
+		case SkillRangeCenter.target:
 			if (myActor.attackTarget != null)
 			{
 				posTarget = myActor.attackTarget.transform.position;
@@ -491,7 +491,7 @@ public class SkillEffectAI
 				return false;
 			}
 			break;
-		case SkillRangeCenter.Path:
+		case SkillRangeCenter.enemyPath:
 			{
 				MonsterAI monster = myActor as MonsterAI;
 				if (monster == null)

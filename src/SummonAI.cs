@@ -78,7 +78,7 @@ public class SummonAI : ActorAIBase
 		this.actorInfoBackUp.name = (this.actorInfo.name = StormLocalization.Get(this.enemyTemp.nameID));
 		this.actorInfoBackUp.myId = (this.actorInfo.myId = this.enemyTemp.monsterID);
 		this.SetType(this.enemyTemp.monsterType, this.enemyTemp.target);
-		this.actorInfoBackUp.camp = (this.actorInfo.camp = CampType.Monster);
+		this.actorInfoBackUp.camp = (this.actorInfo.camp = CampType.Enemy);
 		this.actorInfoBackUp.moveSpeed = (this.actorInfo.moveSpeed = this.enemyTemp.moveSpeed);
 		this.actorInfoBackUp.mobile = (this.actorInfo.mobile = this.enemyTemp.warning);
 		this.actorInfoBackUp.warning = (this.actorInfo.warning = this.enemyTemp.warning);

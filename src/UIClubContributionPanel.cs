@@ -49,7 +49,7 @@ public class UIClubContributionPanel : UIPanelCtrlBase
         {
             ClubFeeTemplateVO vo = contributeList[i];
             bool done = vo != null && stateMsg.contributeFinishIdList.Contains(vo.feeID);
-            lblContributes[i].text = vo == null ? string.Empty : string.Format(StormLocalization.Get("Club_Contribute_Info"), vo.costNum, vo.clubexp);
+            lblContributes[i].text = vo == null ? string.Empty : string.Format("{0} {1} +{2}", StormLocalization.Get(vo.feeName), vo.costNum, vo.clubexp);
             btnContributes[i].SetState(vo != null && !done);
         }
 

@@ -84,7 +84,7 @@ public class UIClubFbEntrancePanel : UIPanelCtrlBase
     public void UpdateFirstKill()
     {
         GC_Club_Battle_FirstKill_Msg msg = ClubBattleDataCenter.firstKillMsg;
-        lblFirstKill.text = msg == null ? string.Empty : string.Format(StormLocalization.Get("clubfb_firstkill"), msg.clubName, msg.clubLordName);
+        lblFirstKill.text = msg == null ? string.Empty : msg.clubName + " " + msg.clubLordName;
     }
 
     public void OnSelectLevelBtnClicked()

@@ -137,7 +137,7 @@ public class UIEquipEnhanceAndRefiningPanel : UIPanelCtrlBase
 
     public void OnStrengthenSucced(GC_Streng_Equip_Msg msg)
     {
-        ShowTips(msg.isCrit == 1 ? string.Format(StormLocalization.Get("Equip_Strengthen_Crit"), msg.lvUp) : StormLocalization.Get("Equip_Strengthen_Success"));
+        ShowTips(msg.isCrit == 1 ? StormLocalization.Get("Equip_Strengthen_Crit") + " +" + msg.lvUp : StormLocalization.Get("Equip_Strengthen_Success"));
         SetEnhanceData();
     }
 

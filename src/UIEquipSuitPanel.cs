@@ -59,7 +59,7 @@ public class UIEquipSuitPanel : MonoBehaviour
             }
             StringBuilder sb = new StringBuilder();
             sb.Append(wornCount >= needs[i] ? "[5eff19]" : "[a0a0a0]");
-            sb.Append(string.Format(StormLocalization.Get("EquipSuit_Pieces"), needs[i]));
+            sb.Append("(" + needs[i] + ")");
             foreach (string s in bonus[i])
             {
                 if (s.Length > 0)

@@ -102,7 +102,7 @@ public class WarGCHandler
             }
             else
             {
-                TalkingDataScript.TalkingGame.GameMissionFailed(msg.waveId.ToString());
+                TalkingDataScript.TalkingGame.GameMissionFailed(msg.waveId.ToString(), null);
             }
 
             // The win dialog comes first; the result panel opens only when no dialog was opened,
@@ -111,7 +111,7 @@ public class WarGCHandler
             if (BattleFieldDataCenter.battleJieSuanMsg.win == 1 && ( null != LevelManagerBattle.instance ) )
             {
                 BeginnersGuideLogic.ProcessEvent(EmGuideEvent.MissionCompleted, Main.waveID);
-                isOpenDialog = LevelManagerBattle.instance.TryOpenDialog(Main.waveID, EmDialogueType.battleWinDlg);
+                isOpenDialog = LevelManagerBattle.instance.TryOpenDialog(Main.waveID, EmDialogueType.battleWinDlg, 0);
             }
 
             if ( isOpenDialog == false && null != LevelManagerBattle.instance)

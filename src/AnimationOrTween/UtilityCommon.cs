@@ -151,7 +151,8 @@ public enum SkillEffectPoint
     /// <summary>
     /// Value 14 is skipped, so a stored 14 converts to an unnamed SkillEffectPoint.
     /// </summary>
-    SummonShow = 15
+    SummonShow = 15,
+    MaxHpCure = 16
     
 }
 public enum SkillType
@@ -159,7 +160,8 @@ public enum SkillType
     Normal = 0,
     Active = 1,
     Passive = 2,
-    Buff = 3
+    Buff = 3,
+    None = -1
 }
 public enum SkillTargetType
 {

@@ -11,6 +11,7 @@ namespace FengBao
 		/// </summary>
 		Physical,
 		Magic,
-		Real
+		Real,
+		NONE = -1
 	}
 }

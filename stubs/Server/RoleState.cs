@@ -1,0 +1,42 @@
+// Stand-in for the game's servers: one role's state, kept in memory while the server runs. An area that keeps more of
+// a role adds its fields in its own file: `public partial class RoleState` in namespace ServerStandIn.
+using System.Collections.Generic;
+
+namespace ServerStandIn
+{
+    public partial class RoleState
+    {
+        public long Key;
+        public string Name = string.Empty;
+        public int Image;
+        public int Lv = 1;
+        public int Exp;
+        public int VipLv;
+        public int Diamond;
+        public long Gold;
+        public int MaxWave;
+        public long CreateTime;
+        public int GuideStep;
+        public int GuideDetailedStep;
+        // Until the role has been loaded once (GC_FirstLogin).
+        public bool New = true;
+
+        public RoleInfoBean InfoBean() => new RoleInfoBean
+        {
+            roleKey = Key, name = Name, image = Image, lv = Lv, curExp = Exp, vipLv = VipLv, creatTime = CreateTime
+        };
+
+        public RoleResBean ResBean() => new RoleResBean { diamond = Diamond, gold = Gold };
+
+        public RoleWarBean WarBean() => new RoleWarBean { maxWave = MaxWave };
+
+        // The functions NewFunctionTemplateVO opens at the role's level and wave.
+        public List<int> OpenFunctions()
+        {
+            List<int> ids = new List<int>();
+            foreach (Dictionary<string, string> row in Tables.Rows("NewFunctionTemplateVODataCenter"))
+                if (int.Parse(row["openLv"]) <= Lv && int.Parse(row["openWave"]) <= MaxWave) ids.Add(int.Parse(row["ID"]));
+            return ids;
+        }
+    }
+}
