@@ -87,7 +87,7 @@ public class AutoSendHeroToBattle
             //需要播放对话
             if (tmpl.speakID > 0)
             {
-                DialogueLogic.PlayDialog(tmpl.speakID, true, null);
+                DialogueLogic.PlayDialog(tmpl.speakID);
             }
         }
     }
@@ -116,7 +116,7 @@ public class AutoSendHeroToBattle
             //需要播放对话
             if (tmpl.speakID > 0)
             {
-                DialogueLogic.PlayDialog(tmpl.speakID, true, null);
+                DialogueLogic.PlayDialog(tmpl.speakID);
             }
             autoSendHeroByTimeList.RemoveAt(i);
             i--;

@@ -693,7 +693,7 @@ public class BattleFieldDataCenter
     /// <summary>
     /// 根据id获得章节模版数据
     /// </summary>
-    public static BattleChapterTemplateVO GetBattleChapterTemplateVO(int chapterID, bool isElite)
+    public static BattleChapterTemplateVO GetBattleChapterTemplateVO(int chapterID, bool isElite = false)
     {
         // Chapter template levelType is 1 for elite and 2 for everything else.
         int levelType = isElite ? 1 : 2;

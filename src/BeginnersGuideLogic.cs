@@ -287,7 +287,7 @@ public static class BeginnersGuideLogic
     /// the current step is either shown or advanced, and finally UI-state events resume or pause
     /// the guide.
     /// </summary>
-    public static void ProcessEvent(EmGuideEvent e, int arg)
+    public static void ProcessEvent(EmGuideEvent e, int arg = 0)
     {
         if (!isInited || hasLogout)
         {

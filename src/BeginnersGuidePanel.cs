@@ -154,14 +154,14 @@ public class BeginnersGuidePanel : UIPanelCtrlBase
 	/// </summary>
 	public void FastOpen()
 	{
-		MUtils.SetActive(base.transform, is_active: true);
+		MUtils.SetActive(base.transform, bActive: true);
 		_OnOpen();
 	}
 
 	public void FastClose()
 	{
 		_OnClose();
-		MUtils.SetActive(base.transform, is_active: false);
+		MUtils.SetActive(base.transform, bActive: false);
 	}
 
 	public void OnBgClicked()

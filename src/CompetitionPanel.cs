@@ -43,7 +43,7 @@ public class CompetitionPanel : UIPanelCtrlBase
 		{
 			tabCtrl.SelectTab(0);
 		}
-		ContestCGMessage.CG_Get_ContestStatus(needWaiting: true);
+		ContestCGMessage.CG_Get_ContestStatus(needWait: true);
 		DynamicDataCenter.RequestData(EmDataType.Competition_YesterdayTop3, ShowTop3Model);
 		CheckBeginnersGuide();
 		SystemCGMessage.CG_Sys_GetTime(true);

@@ -101,7 +101,7 @@ public static class DialogueLogic
     /// </summary>
     /// <param name="dialogID"></param>
     /// <param name="endCallback">播放完毕的回调，无论是否被强制中断播放完毕，都会触发回调</param>
-    public static bool PlayDialog(int dialogID, bool _pauseGame, VoidDelegate endCallback)
+    public static bool PlayDialog(int dialogID, bool _pauseGame = true, VoidDelegate endCallback = null)
     {
         if(!isInited)
         {

@@ -14,7 +14,7 @@ public class DialogueStorytellingCtrl : MonoBehaviour
 
 	private bool isBgTweenFinished;
 
-	public void Show( DialogueTemplateVO tmpl, bool fadeBg )
+	public void Show( DialogueTemplateVO tmpl, bool fadeBg = true )
 	{
 		// Ends any typing still running from the previous text before the label is swapped.
 		typeEffect.Finish();

@@ -183,7 +183,7 @@ public class DisplayModelManager : MonoBehaviour {
     /// <param name="niceModel">是否高质量模型</param>
     /// <param name="displayType">显示类型</param>
     /// <param name="callback">显示完成时的回调</param>
-    public static void ShowModel(int modelID, bool niceModel, EmModelDisplayType displayType, CheckModelAnimTime callback = null) {
+    public static void ShowModel(int modelID, bool niceModel, EmModelDisplayType displayType = EmModelDisplayType.Normal, CheckModelAnimTime callback = null) {
         // Ignored while the manager is missing or inactive, so nothing loads into a hidden scene.
         if (instance == null || !instance.gameObject.activeInHierarchy) {
             return;

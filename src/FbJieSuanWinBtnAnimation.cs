@@ -59,7 +59,7 @@ public class FbJieSuanWinBtnAnimation : MonoBehaviour
         myStatus = newStatus;
     }
 
-    public void Play(bool isshow, AnimationPlayEndDelegate del)
+    public void Play(bool isshow, AnimationPlayEndDelegate del = null)
     {
         callBackDel = del;
         gameObject.SetActive(true);

@@ -123,11 +123,11 @@ public class FbJieSuanWinUIPanel : MonoBehaviour
 
         // Wave 100001 is excluded here, the same wave the refight button sends to the rename panel
         // in place of a fight.
-        if (Main.battleType == BattleType.EXPERIENCE_BATTLE 
+        if (Main.battleType == BattleType.NORMAL_BATTLE 
             && Main.waveID != 100001)
         {
             BattleNormalSetVO battleWave = BattleNormalSetVODataCenter.GetTemplateVO(resultMsg.waveId);          
-            doubleRewardTip.SetActive(battleWave.IsNormal() && OperationActivityDataCenter.IsActivityOpen(ActivityType.WAR_REWARD_DOUBLE));
+            doubleRewardTip.SetActive(EnumCollection.IsNormal(battleWave) && OperationActivityDataCenter.IsActivityOpen(ActivityType.WAR_REWARD_DOUBLE));
         }
         else
         {
@@ -351,17 +351,17 @@ public class FbJieSuanWinUIPanel : MonoBehaviour
         {
             Main.StartLevelMapScene();
         }
-        else if (Main.battleType == BattleType.EXPERIENCE_BATTLE)
+        else if (Main.battleType == BattleType.NORMAL_BATTLE)
         {
             BattleNormalSetVO battleWave = BattleNormalSetVODataCenter.GetTemplateVO(resultMsg.waveId);
 
             // Elite and nightmare waves reopen the map at their linked wave IDs without the flag
             // the normal path can pass.
-            if (battleWave.IsElite())
+            if (EnumCollection.IsElite(battleWave))
             {
                 Main.StartLevelMapScene(battleWave.xtremeWave, battleWave.xtremeWave, false);
             }
-            else if (battleWave.IsNightmare())
+            else if (EnumCollection.IsNightmare(battleWave))
             {
                 Main.StartLevelMapScene(battleWave.hardWaveID, battleWave.hardWaveID, false);
             }

@@ -37,7 +37,7 @@ public class FbLevelMark : MonoBehaviour {
 		}
 	}
 
-	public void EnableGuideMountPoints(bool bEnable) {
+	public void EnableGuideMountPoints(bool bEnable = true) {
 		foreach (var gmp in guideMountPoints) {
 			gmp.enabled = bEnable;
 			if (bEnable)

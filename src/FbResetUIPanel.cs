@@ -107,7 +107,7 @@ public class FbResetUIPanel : UIPanelCtrlBase
 				text3 = StormLocalization.Get("FB_RemainResetTimes");
 				// Reset mode picks the VIP privilege by difficulty; buy mode always shows the
 				// elite buy privilege.
-				this.vipPrivilegeCtrl.vipPrivilege = (this.isElite ? EmVipPriVilege.EliteInstanceResetTimes : (this.isNightmare ? EmVipPriVilege.NightmareInstanceResetTimes : EmVipPriVilege.NormalInstanceResetTimes));
+				this.vipPrivilegeCtrl.vipPrivilege = (this.isElite ? EmVipPriVilege.EliteInstanceResetTimes : (this.isNightmare ? EmVipPriVilege.NightmareInstanceResetTimes : EmVipPriVilege.NormalInsanceResetTimes));
 				this.vipPrivilegeCtrl.tipTextTemplateID = "FB_HigherVIPMoreResetTimes";
 			}
 			else

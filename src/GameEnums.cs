@@ -375,6 +375,7 @@ public enum EmRedPointType
 
 public enum EmSceneType
 {
+    None = -1,
     MainCity = 0,
     PVEBattle = 1,
     PvpPlayer = 2,

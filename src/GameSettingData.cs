@@ -87,7 +87,7 @@ public class GameSettingData : MonoBehaviour
         // save is triggered.
         SetGraphicsType(gameGraphicsType);
 
-        showBattleNumberType = (ShowBattleNumberType)PlayerPrefs.GetInt("ShowBattleNumberType", (int)ShowBattleNumberType.COMPLETE);
+        showBattleNumberType = (ShowBattleNumberType)PlayerPrefs.GetInt("ShowBattleNumberType", (int)ShowBattleNumberType.SHOW);
         SetBattleNumberType(showBattleNumberType);
 
         Main.myIcon = PlayerPrefs.GetInt("MyIcon", 0);

@@ -26,7 +26,7 @@ public class HaremInteractDialog : MonoBehaviour
     /// Runs the callback once, then puts both panels back at their fixed start positions so the
     /// entrance animation can replay.
     /// </summary>
-    public void ClosePanel(GameObject go) {
+    public void ClosePanel(GameObject go = null) {
         if (null != callBack)
         {
             callBack();

@@ -510,7 +510,7 @@ public class LevelManagerBattle : LevelManagerBase
         
         if (DialogueLogic.waveOpenDlg > 0)
         {
-            DialogueLogic.PlayDialog(DialogueLogic.waveOpenDlg, true, null);
+            DialogueLogic.PlayDialog(DialogueLogic.waveOpenDlg);
             DialogueLogic.waveOpenDlg = -1;
         }
         TryOpenDialog(Main.waveID, EmDialogueType.enterBattleDlg, 0);

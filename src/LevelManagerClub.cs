@@ -102,7 +102,7 @@ public class LevelManagerClub : LevelManagerBase
 
             if (mark != null)
             {
-                string assetName = InstanceMarkManager.GetClubNPCAssetBundleNameByMark(mark);
+                bool assetName = InstanceMarkManager.GetClubNPCAssetBundleNameByMark(mark);
                 // Each mark loads asynchronously; CreateModel runs once for every loaded mark.
                 AssetBundleLoader.GetInstance().LoadAssetMark(mark, CreateModel);
             }

@@ -764,7 +764,7 @@ public class LoginManager : MonoBehaviour
     /// <summary>
     /// 设置登陆信息
     /// </summary>
-    public static void SetLoginInfo(bool isYK, string account, string password)
+    public static void SetLoginInfo(bool isYK = false, string account = "", string password = "")
     {
         isYKLogin = isYK;
         loginAccount = account;

@@ -938,7 +938,7 @@ public static class MUtils
         obj.SetClickFunc(okfunc, cancelfunc);
     }
 
-    public static void ShowNotice(string info, UILogPanel.handlefunc okfunc, UILogPanel.handlefunc cancelfunc)
+    public static void ShowNotice(string info, UILogPanel.handlefunc okfunc, UILogPanel.handlefunc cancelfunc = null)
     {
         UILogPanel obj = UIPanelManagerGlobal.instance.OpenPanel("Global/UILogPanel", new object[] { info, null, null, null }) as UILogPanel;
         obj.SetClickFunc(okfunc, cancelfunc);
@@ -1352,7 +1352,7 @@ public static class MUtils
         return count;
     }
 
-    public static string TruncateString(string orgText, int maxCharactorCount, string suffix)
+    public static string TruncateString(string orgText, int maxCharactorCount, string suffix = "...")
     {
         int count = 0;
         for (var i = 0; i < orgText.Length; i++)

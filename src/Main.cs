@@ -736,7 +736,7 @@ public class Main : MonoBehaviour
     /// </summary>
     /// <param name="sendToServer"></param>
     /// <param name="clearPreUser"></param>
-    public static void ReturnTOLogin(bool sendToServer, bool clearPreUser)
+    public static void ReturnTOLogin(bool sendToServer = true, bool clearPreUser = false)
     {
         // Ignored while loading, and in the splash or login state. This keeps a logout from
         // running twice or interrupting a scene load.

@@ -111,7 +111,7 @@ public class MainCityUIPanel : UIPanelCtrlBase
         }
     }
 
-    public void EnableFunctionBtn(int functionID, bool bEnable, bool bShow)
+    public void EnableFunctionBtn(int functionID, bool bEnable = true, bool bShow = true)
     {
         // Stops at the first group that owns the function id, so an id should live in only one
         // group.

@@ -148,7 +148,7 @@ public class MaterialOriginPanel : UIPanelCtrlBase
     /// </summary>
     /// <param name="itemType">传入EItemType</param>
     /// <param name="itemId">传入物品ID</param>
-    public static CommonItemInfoBundle GetCommonItemInfo(int itemType, int itemId, bool getOwnCount)
+    public static CommonItemInfoBundle GetCommonItemInfo(int itemType, int itemId, bool getOwnCount = true)
     {
         workBundle.itemID = itemId;
         workBundle.itemType = itemType;

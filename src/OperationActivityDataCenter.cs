@@ -307,7 +307,7 @@ public static class OperationActivityDataCenter
         {
             if (activityList[i].activityListData.type == (int)ActivityType.ActivityType_TimeLimited
                 || activityList[i].activityListData.type == (int)ActivityType.ActivityType_LimitRecruitRank
-                || activityList[i].activityListData.type == (int)ActivityType.ActivityType_LimitRecruit
+                || activityList[i].activityListData.type == (int)ActivityType.LIMIT_RECRUIT
                 || activityList[i].activityListData.type == (int)ActivityType.ActivityType_SilentEmissary)
             {
                 continue;
@@ -346,7 +346,7 @@ public static class OperationActivityDataCenter
             foreach (var item in activityList)
             {
                 if (item.activityListData.type != (int)ActivityType.ActivityType_LimitRecruitRank
-                    && item.activityListData.type != (int)ActivityType.ActivityType_LimitRecruit)
+                    && item.activityListData.type != (int)ActivityType.LIMIT_RECRUIT)
                 {
                     isHasOperation = true;
                     break;

@@ -115,7 +115,7 @@ public class OtherPlayerDataCenter
 	/// With require set, a detail request is sent at most once per hero key until the next
 	/// RequireOtherPlayInfo; the basic data is returned at once either way.
 	/// </summary>
-	public static HeroData GetOthersHeroData(long heroKey, bool require)
+	public static HeroData GetOthersHeroData(long heroKey, bool require = false)
 	{
 		if (othersInfo == null)
 		{

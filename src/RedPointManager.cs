@@ -976,7 +976,7 @@ public class RedPointManager
         msg.redPointsList = new List<RedPointInfo>();
         RedPointInfo redInfo = new RedPointInfo();
         redInfo.isLight = isLight;
-        redInfo.type = (int)EmRedPointType.OperationActiviy;
+        redInfo.type = (int)EmRedPointType.OperationActiviyModeExchange;
         redInfo.param1 = activityId;
         msg.redPointsList.Add(redInfo);
         HandleRedPointMessage(msg);
@@ -990,7 +990,7 @@ public class RedPointManager
         msg.redPointsList = new List<RedPointInfo>();
         RedPointInfo redInfo = new RedPointInfo();
         redInfo.isLight = isLight;
-        redInfo.type = (int)EmRedPointType.ClubContribut;
+        redInfo.type = (int)EmRedPointType.ClubRedPoint;
         redInfo.param1 = 2;
         msg.redPointsList.Add(redInfo);
         HandleRedPointMessage(msg);

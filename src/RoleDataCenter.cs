@@ -256,7 +256,7 @@ public class RoleDataCenter
                 if (vo.isPrompt == 1)
                 {
                     RedPointManager.GetInstance().NewFunctionOpen(true);
-                    if (vo.ID == (int)EmFunctionID.SpecialWaveFunctionID)
+                    if (vo.ID == (int)EmFunctionID.JingYingFuBen)
                     {
                         isSpecialWaveFunctionOpened = true;
                     }
@@ -308,7 +308,7 @@ public class RoleDataCenter
                 case 30:
 					BossCGMessage.CG_Get_BossList(true);
 					break;
-				case (int)EmFunctionID.DailyInstanceType631Function:
+				case (int)EmFunctionID.DailyInstance:
 					WarDailyCGMessage.CG_WarDaily_ChallengeTimes(DailyInstanceDataCenter.GetCurrentInstanceType(), true);
 					break;
 				case 28:

@@ -70,6 +70,16 @@ public class ShareDataCenter {
         return list;
     }
 
+    public static void ShowShareJumpPanel() {
+        List<Share> list = GetSharePromptList();
+        if(list.Count > 0) {
+            UIShareJumpPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.UIShareJumpPanel) as UIShareJumpPanel;
+            if(panel != null) {
+                panel.SetInfo(list[0]);
+            }
+        }
+    }
+
     public static void RemoveAllDatas() {
         shareList.Clear();
         promptShareList.Clear();

@@ -39,7 +39,7 @@ public class SignInLogic
         {
             // For the total sign-in type, a not-yet-signed status shows zero progress; only the
             // first such entry is checked.
-            if (i.type == (int)EmSignInType.TotalSignIn)
+            if (i.type == (int)EmSignInType.thirtyDays)
             {
                 if(i.status == (int)EmSigInStatus.UnSignedIn)
                 {
@@ -91,7 +91,7 @@ public class SignInLogic
     {
         int[] ret = null;
         int i = 0;
-        if (info.type == (int)(EmSignInType.SevenSignIn))
+        if (info.type == (int)(EmSignInType.sevenDays))
             ret = new int[7];
         else
             ret = new int[30];
@@ -132,7 +132,7 @@ public class SignInLogic
         SignInInfo info = null;
         if (signInDataList.Count == 0)
             return 0;
-        if (type == (int)EmSignInType.SevenSignIn || type == (int)EmSignInType.TotalSignIn)
+        if (type == (int)EmSignInType.sevenDays || type == (int)EmSignInType.thirtyDays)
         {
             info = signInDataList[0];
         }

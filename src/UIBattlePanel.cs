@@ -366,7 +366,7 @@ public class UIBattlePanel : UIPanelCtrlBase
 		}
 	}
 
-    public void ShowSkillBar(bool bShow)
+    public void ShowSkillBar(bool bShow = true)
     {
         isSkillBarVisible = bShow;
 

@@ -11,7 +11,7 @@ public class UIClubScoreBox : MonoBehaviour
 
     public GameObject redpoint;
 
-    ClubScoreRewardState status = ClubScoreRewardState.Unfinished;
+    ClubScoreRewardState status = ClubScoreRewardState.UnReach;
     ClubScoreData data;
 
     /// <summary>
@@ -30,7 +30,7 @@ public class UIClubScoreBox : MonoBehaviour
         this.data = data;
         // Only Finished shows the open box; every other state, including unknown ones, shows it
         // closed.
-        if (data.state == ClubScoreRewardState.Unfinished)
+        if (data.state == ClubScoreRewardState.UnReach)
         {
             openBoxGo.SetActive(false);
             closeBoxGo.SetActive(true);

@@ -64,7 +64,7 @@ public class UICountDownTimer : MonoBehaviour {
 	/// <summary>
 	/// time and warningTime are in ms.
 	/// </summary>
-	public void StartCountDown(long time, GameObject handler, string endfunc, UICountDownTimer.TimerType type, long warningTime=0, string warningFunc=null) {
+	public void StartCountDown(long time, GameObject handler, string endfunc = "TimeOver", UICountDownTimer.TimerType type = UICountDownTimer.TimerType.SystemTime, long warningTime=0, string warningFunc=null) {
 		this.time = time;
 		this.handler = handler;
 		this.endfunc = endfunc;

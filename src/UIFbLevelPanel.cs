@@ -470,7 +470,7 @@ public class UIFbLevelPanel : UIPanelCtrlBase
         awardBoxItems[2].PlayOpenEffect();
     }
 
-    public void ShowLevelAwardBoxItemEffect(bool show) {
+    public void ShowLevelAwardBoxItemEffect(bool show = true) {
         awardGameObject.SetActive(show);
         foreach (var item in awardBoxItems) {
             if (item != null) {

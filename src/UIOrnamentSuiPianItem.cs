@@ -92,7 +92,7 @@ public class UIOrnamentSuiPianItem : MonoBehaviour {
 	{
 		if (chipsData != null)
 		{
-			UIPanelManagerGlobal.instance.OpenPanel("Global/OrnamentDetailPanel", (int)UIPanelManagerGlobal.enHorOrnamentDetailPanelType.eOrnamentChip, ornamentTempVO);
+			UIPanelManagerGlobal.instance.OpenPanel("Global/OrnamentDetailPanel", OrnamentDetailPanel.OrnamentChips, ornamentTempVO);
 		}
 		else if (ornamentTempVO != null)
 		{

@@ -51,7 +51,7 @@ public class UIPriceShopItem : UISuperGridItemCtrl
             return;
         }
 
-        CommonItemInfoBundle bundle = MaterialOriginPanel.GetCommonItemInfo((EItemType)tmpl.itemType, tmpl.itemID, false);
+        CommonItemInfoBundle bundle = MaterialOriginPanel.GetCommonItemInfo((int)tmpl.itemType, tmpl.itemID, false);
         bundle.ownCount = tmpl.theNumber;
         iconCtrl.SetInfoWithJudge(bundle);
         iconCtrl.showTipsOnClick = true;
@@ -59,7 +59,7 @@ public class UIPriceShopItem : UISuperGridItemCtrl
         nameLabel.text = MUtils.GetItemQualityColor(bundle.grade) + bundle.myName + "[-]";
 
         // Item ID 0 asks for the currency's own info so its icon is shown.
-        bundle = MaterialOriginPanel.GetCommonItemInfo((EItemType)tmpl.coinType, 0, false);
+        bundle = MaterialOriginPanel.GetCommonItemInfo((int)tmpl.coinType, 0, false);
         costImage.SetImage(bundle.iconID);
         costNum.text = tmpl.price.ToString();
 

@@ -59,7 +59,7 @@ public class UIRetrieveHeroSplitPanel : UIRetrieveTab
         List<ItemInfo> list = GetAutoHeroAndFragmentList();
         if (list.Count <= 0)
         {
-            MUtils.ShowNotice(StormLocalization.Get("RetrieveNoPurpleHero"), null);
+            MUtils.ShowNotice(StormLocalization.Get("RetrieveNoPurpleHero"), (GameObject)null);
             return;
         }
 
@@ -294,7 +294,7 @@ public class UIRetrieveHeroSplitPanel : UIRetrieveTab
         List<ItemInfo> list = new List<ItemInfo>();
         foreach (ItemInfo itemInfo in autoHeroList)
         {
-            if (itemInfo.grade < 3 && itemInfo.heroType == ItemInfo.HeroType.UnUse)
+            if (itemInfo.grade < 3 && itemInfo.heroType == ItemInfo.HeroType.None)
             {
                 list.Add(itemInfo);
             }

@@ -39,7 +39,7 @@ public class UIRetrieveOrnamentRebronPanel : UIRetrieveTab
 
         if (templist.Count <= 0)
         {
-            MUtils.ShowNotice(StormLocalization.Get("RetrieveNoPowerOrnament"), null);
+            MUtils.ShowNotice(StormLocalization.Get("RetrieveNoPowerOrnament"), (GameObject)null);
             return;
         }
 

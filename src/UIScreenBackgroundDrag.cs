@@ -225,7 +225,7 @@ public class UIScreenBackgroundDrag : MonoBehaviour
 
             this.transform.position = nextPosition;
         }
-        else if (this.screenAdaption.sceneType == EmSceneType.Main ||this.screenAdaption.sceneType == EmSceneType.Club) { 
+        else if (this.screenAdaption.sceneType == EmSceneType.MainCity ||this.screenAdaption.sceneType == EmSceneType.Club) { 
             // 只能纵向移动的界面
             this.viewWidth = Camera.main.orthographicSize * Screen.width / Screen.height * 2;
 
@@ -358,7 +358,7 @@ public class UIScreenBackgroundDrag : MonoBehaviour
 
     public void AutoMove(Vector2 delta)
     {
-        if (this.screenAdaption.sceneType != EmSceneType.Main) { return; }
+        if (this.screenAdaption.sceneType != EmSceneType.MainCity) { return; }
 
         ForceInputCtrl.ShowForceInputPanel(true);
 

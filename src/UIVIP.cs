@@ -234,8 +234,8 @@ public class VipPrivilegeTipCtrl : MonoBehaviour {
     /// </summary>
     public void OnClick() {
         // 首冲系统未解锁
-        if (!RoleDataCenter.IsFunctionOpened(EmFunctionID.FunctionID_ChargeReward)) {
-            var templateVo = NewFunctionTemplateVODataCenter.GetTemplateVO((int)EmFunctionID.FunctionID_ChargeReward);
+        if (!RoleDataCenter.IsFunctionOpened((int)EmFunctionID.Recharge)) {
+            var templateVo = NewFunctionTemplateVODataCenter.GetTemplateVO((int)EmFunctionID.Recharge);
             MUtils.ShowNotice(StormLocalization.Get(templateVo.clickTips));
             return;
         }

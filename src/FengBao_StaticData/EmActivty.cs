@@ -124,6 +124,9 @@ namespace FengBao_StaticData
         /// 限定宠物包
         /// </summary>
         SEND_PACKET=361,
+        ActivityType_TimeLimited = 22,
+        ActivityType_LimitRecruitRank = 23,
+        ActivityType_SilentEmissary = 24,
     }
     /// <summary>
     /// 活动模板类型

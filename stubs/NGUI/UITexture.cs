@@ -5,4 +5,6 @@ public class UITexture : UIBasicSprite
 {
     public Texture mainTexture;
     public Shader shader;
+    Material mMat;
+    public Material material { get { return mMat ?? (mMat = new Material(shader)); } set { mMat = value; } }
 }

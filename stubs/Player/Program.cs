@@ -1,6 +1,6 @@
 // Stand-in for the Unity player: makes what the start scene holds (the main camera, the UI root carrying
 // UIPanelManagerGlobal with its camera, the object carrying Main) and runs the frame loop until --frames N have run
-// or it is stopped (Ctrl-C).
+// or it is stopped (Ctrl-C, or the quit step); between frames the person at the screen acts (Script.cs).
 using System;
 using System.Linq;
 using System.Reflection;
@@ -15,16 +15,49 @@ public static class Program
         int at = Array.IndexOf(args, "--frames");
         if (at >= 0 && (at + 1 >= args.Length || !int.TryParse(args[at + 1], out frames)))
         {
-            Console.Error.WriteLine("usage: Player [--frames N]");
+            Console.Error.WriteLine(Usage);
+            return 1;
+        }
+        Script script;
+        try { script = Script.FromArgs(args); }
+        catch (Exception e) when (e is ArgumentException || e is System.IO.IOException)
+        {
+            Console.Error.WriteLine(e.Message + "\n" + Usage);
             return 1;
         }
 
+        Type main = StartScene();
+        if (main == null) return 2;
+
+        bool stop = false;
+        Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop = true; };
+        int run = 0;
+        while (!stop && !script.Quit && !PlayerLoopHost.QuitRequested && (frames < 0 || run < frames))
+        {
+            PlayerLoopHost.Frame();
+            run++;
+            try { script.Step(); }
+            catch (ArgumentException e) { Console.Error.WriteLine("player: " + e.Message); break; }
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+            int fps = Application.targetFrameRate > 0 ? Application.targetFrameRate : 60;
+            Thread.Sleep(1000 / fps);
+        }
+
+        if (script.PrintAtEnd) Script.PrintOpenPanels();
+        object state = main.GetField("curState", BindingFlags.Public | BindingFlags.Static)?.GetValue(null);
+        Console.Error.WriteLine("player: " + run + " frames run" + (state != null ? ", game state " + state : "") + ".");
+        return 0;
+    }
+
+    // Makes what the start scene holds; the type of Main, or null while Main is left out of the build.
+    public static Type StartScene()
+    {
         Assembly game = Assembly.Load("Game");
         Type main = game.GetTypes().FirstOrDefault(t => t.Name == "Main" && t.Namespace == null);
         if (main == null)
         {
             Console.Error.WriteLine("player: class Main is still left out of the build (src/NotYetBuilding.props); nothing to start.");
-            return 2;
+            return null;
         }
 
         int ui = LayerMask.NameToLayer("UI");
@@ -43,22 +76,11 @@ public static class Program
         }
 
         Make("Main", "Untagged", 0, null, main);
-
-        bool stop = false;
-        Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop = true; };
-        int run = 0;
-        while (!stop && !PlayerLoopHost.QuitRequested && (frames < 0 || run < frames))
-        {
-            PlayerLoopHost.Frame();
-            run++;
-            int fps = Application.targetFrameRate > 0 ? Application.targetFrameRate : 60;
-            Thread.Sleep(1000 / fps);
-        }
-
-        object state = main.GetField("curState", BindingFlags.Public | BindingFlags.Static)?.GetValue(null);
-        Console.Error.WriteLine("player: " + run + " frames run" + (state != null ? ", game state " + state : "") + ".");
-        return 0;
+        return main;
     }
+
+    const string Usage = "usage: Player [--frames N] [--guest | --account NAME PASSWORD | --register NAME PASSWORD] [--name ROLE]\n" +
+        "              [--click PANEL/METHOD]... [--script FILE] [--print]";
 
     static Type Ngui(string name) => Type.GetType(name + ", Stubs");
 

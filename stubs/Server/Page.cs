@@ -6,11 +6,13 @@ namespace ServerStandIn
     public class Page
     {
         public readonly StandIn Server;
+        public readonly string Script;
         readonly NameValueCollection query;
 
-        public Page(StandIn server, NameValueCollection query)
+        public Page(StandIn server, string script, NameValueCollection query)
         {
             Server = server;
+            Script = script;
             this.query = query;
         }
 

@@ -25,6 +25,8 @@ namespace ServerStandIn
         readonly Dictionary<string, Func<Page, string>> pages = new Dictionary<string, Func<Page, string>>();
         readonly Dictionary<short, Action<Call>> handlers = new Dictionary<short, Action<Call>>();
         readonly Dictionary<long, User> users = new Dictionary<long, User>();
+        // What the areas send while a role loads, after GC_Loading_Role and before GC_Enter_Game.
+        public readonly List<Action<Call>> Loading = new List<Action<Call>>();
         static readonly Dictionary<short, string> names = new Dictionary<short, string>();
 
         public StandIn(int port, bool guideFinished = true)
@@ -110,8 +112,8 @@ namespace ServerStandIn
                     context.Response.StatusCode = 404;
                     return;
                 }
-                string text = answer(new Page(this, context.Request.QueryString));
-                Log(script + " -> " + (text.Length > 120 ? text.Substring(0, 120) + "..." : text));
+                string text = answer(new Page(this, script, context.Request.QueryString));
+                if (text.Length > 0) Log(script + " -> " + (text.Length > 120 ? text.Substring(0, 120) + "..." : text));
                 body = Encoding.UTF8.GetBytes(text);
             }
             context.Response.OutputStream.Write(body, 0, body.Length);
