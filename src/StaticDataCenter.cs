@@ -38,6 +38,7 @@ public class StaticDataCenter
         // instead of appending to the old ones.
         battleNormalWaveInEachChapterDic.Clear();
         battleSpecialWaveInEachChapterDic.Clear();
+        battleNightmareWaveInEachChapterDic.Clear();
         cardDC = null;
         // Resetting the total to zero lets the card branch run again. The card weights in the
         // array are already cumulative from the first pass, so a second pass adds them up again.

@@ -1,6 +1,7 @@
 // Stand-in for the Unity player: makes what the start scene holds (the main camera, the UI root carrying
-// UIPanelManagerGlobal with its camera, the object carrying Main) and runs the frame loop until --frames N have run
-// or it is stopped (Ctrl-C, or the quit step); between frames the person at the screen acts (Script.cs).
+// UIPanelManagerGlobal with its camera, the object carrying Main and the game's managers that no code adds: TDDebug,
+// AssetBundleLoader, ResourceManager, DownloadCondition, GameSettingData) and runs the frame loop until --frames N have
+// run or it is stopped (Ctrl-C, or the quit step); between frames the person at the screen acts (Script.cs).
 using System;
 using System.Linq;
 using System.Reflection;
@@ -75,9 +76,14 @@ public static class Program
             uiCamera.clearFlags = CameraClearFlags.Depth;
         }
 
-        Make("Main", "Untagged", 0, null, main);
+        GameObject mainObject = Make("Main", "Untagged", 0, null, game.GetType("TDDebug"), game.GetType("AssetBundleLoader"),
+            game.GetType("ResourceManager"), game.GetType("DownloadCondition"), game.GetType("GameSettingData"), main);
+        main.GetField("BundleVersion").SetValue(mainObject.GetComponent(main), BundleVersion);
         return main;
     }
+
+    // The app's version, as the start scene's Main holds it.
+    const string BundleVersion = "2.5.0";
 
     const string Usage = "usage: Player [--frames N] [--guest | --account NAME PASSWORD | --register NAME PASSWORD] [--name ROLE]\n" +
         "              [--click PANEL/METHOD]... [--script FILE] [--print]";

@@ -70,6 +70,9 @@ public class Script
         return s;
     }
 
+    // More steps, run after those already queued.
+    public void Enqueue(params string[] lines) { foreach (string line in lines) steps.Enqueue(line); }
+
     void Answer(string panel, params string[] commands) => answers.Add(new KeyValuePair<string, string[]>(panel, commands));
 
     // After each frame: answers the panels that have opened since the last frame, then runs the steps that can run.

@@ -60,10 +60,9 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        public float speed { get; set; } = 1f;
         public void Play(string stateName) { }
+        public void Play(int stateNameHash) { }
         public void Stop() { }
-        public void Play(string stateName, int layer) { }
     }
 
     public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }

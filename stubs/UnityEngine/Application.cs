@@ -19,7 +19,8 @@ namespace UnityEngine
         public static int targetFrameRate { get; set; } = -1;
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
 
-        // UNITY_ASSETS names the Assets folder; else it is Assets/ of the first folder upward from here that holds src/Game.csproj.
+        // UNITY_ASSETS names the Assets folder; else it is Assets/ of the first folder upward from here that holds
+        // src/Game.csproj, or of the project these stand-ins were built in.
         public static string dataPath
         {
             get
@@ -28,6 +29,8 @@ namespace UnityEngine
                 if (!string.IsNullOrEmpty(env)) return Path.GetFullPath(env);
                 for (DirectoryInfo d = new DirectoryInfo(Directory.GetCurrentDirectory()); d != null; d = d.Parent)
                     if (File.Exists(Path.Combine(d.FullName, "src", "Game.csproj"))) return Path.Combine(d.FullName, "Assets");
+                foreach (System.Reflection.AssemblyMetadataAttribute a in typeof(Application).Assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyMetadataAttribute), false))
+                    if (a.Key == "ProjectRoot") return Path.Combine(a.Value, "Assets");
                 return Path.Combine(Directory.GetCurrentDirectory(), "Assets");
             }
         }

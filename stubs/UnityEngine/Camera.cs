@@ -23,7 +23,7 @@ namespace UnityEngine
         {
             get
             {
-                foreach (Object o in Scene.FindObjects(typeof(Camera), false))
+                foreach (Object o in Scene.FindObjects(typeof(Camera)))
                     if (((Camera)o).enabled && ((Camera)o).gameObject.tag == "MainCamera") return (Camera)o;
                 return null;
             }
@@ -34,7 +34,7 @@ namespace UnityEngine
             get
             {
                 List<Camera> l = new List<Camera>();
-                foreach (Object o in Scene.FindObjects(typeof(Camera), false)) if (((Camera)o).enabled) l.Add((Camera)o);
+                foreach (Object o in Scene.FindObjects(typeof(Camera))) if (((Camera)o).enabled) l.Add((Camera)o);
                 return l.ToArray();
             }
         }

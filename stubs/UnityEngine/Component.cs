@@ -7,6 +7,8 @@ namespace UnityEngine
     public class Component : Object
     {
         internal GameObject owner;
+        // Reference fields a view leaves empty on purpose ("- field = null"): no blank child is given to them.
+        internal HashSet<string> leftEmpty;
 
         public GameObject gameObject => owner;
         public Transform transform => owner?.transform;

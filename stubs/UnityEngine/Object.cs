@@ -52,7 +52,7 @@ namespace UnityEngine
             if (go != null) go.transform.root.gameObject.keepOnLoad = true;
         }
 
-        public static Object[] FindObjectsOfType(Type type) => Scene.FindObjects(type, false).ToArray();
-        public static T[] FindObjectsOfType<T>() where T : Object => Scene.FindObjects(typeof(T), false).ConvertAll(o => (T)o).ToArray();
+        public static Object[] FindObjectsOfType(Type type) => Scene.FindObjects(type).ToArray();
+        public static T[] FindObjectsOfType<T>() where T : Object => Scene.FindObjects(typeof(T)).ConvertAll(o => (T)o).ToArray();
     }
 }

@@ -25,9 +25,10 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
         public static Object Load(string path, Type systemTypeInstance)
         {
-            string key = path + "|" + systemTypeInstance.FullName;
+            string folder = Path.Combine(Application.dataPath, "Resources");
+            string key = Path.Combine(folder, path) + "|" + systemTypeInstance.FullName;
             if (loaded.TryGetValue(key, out Object o) && o != null) return o;
-            o = Assets.Load(Path.Combine(Application.dataPath, "Resources"), path, systemTypeInstance, null);
+            o = Assets.Load(folder, path, systemTypeInstance, null);
             if (o != null) loaded[key] = o;
             return o;
         }

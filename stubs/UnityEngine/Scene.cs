@@ -63,12 +63,12 @@ namespace UnityEngine
             return l;
         }
 
-        internal static List<Object> FindObjects(Type type, bool includeInactive)
+        internal static List<Object> FindObjects(Type type)
         {
             List<Object> l = new List<Object>();
             foreach (GameObject g in Objects())
             {
-                if (!includeInactive && !g.activeInHierarchy) continue;
+                if (!g.activeInHierarchy) continue;
                 if (type.IsInstanceOfType(g)) l.Add(g);
                 foreach (Component c in g.components) if (!c.destroyed && type.IsInstanceOfType(c)) l.Add(c);
             }
@@ -187,7 +187,11 @@ namespace UnityEngine
             Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             GameObject copy = CopyTree(src, map);
             foreach (KeyValuePair<object, object> kv in map)
-                if (kv.Key is Component from && !(from is Transform)) Serialized.CopyFields(from, (Component)kv.Value, map);
+                if (kv.Key is Component from && !(from is Transform))
+                {
+                    Serialized.CopyFields(from, (Component)kv.Value, map);
+                    ((Component)kv.Value).leftEmpty = from.leftEmpty;
+                }
             copy.name = src.name + "(Clone)";
             copy.activeSelfFlag = src.activeSelfFlag;
             if (parent != null)

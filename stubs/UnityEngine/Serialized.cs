@@ -71,19 +71,21 @@ namespace UnityEngine
 
         // As Unity's serializer leaves them: a serialized string, array, List or [Serializable] class field is never
         // null. And each serialized field of the project's own component, of a Component or GameObject type, that is
-        // still null gets a blank child object named after the field.
+        // still null gets a blank child object named after the field, unless the field is [HideInInspector] (a scene
+        // cannot set it: only the code does).
         internal static void FillEmpty(Component c)
         {
             bool own = c.GetType().Assembly != typeof(Serialized).Assembly;
             foreach (FieldInfo f in Fields(c.GetType()))
             {
-                if (f.GetValue(c) != null || f.FieldType.IsValueType) continue;
+                if (f.GetValue(c) != null || f.FieldType.IsValueType || (c.leftEmpty != null && c.leftEmpty.Contains(f.Name))) continue;
                 Type t = f.FieldType;
                 if (t == typeof(string)) f.SetValue(c, "");
                 else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
                 else if (t.IsGenericType) f.SetValue(c, Activator.CreateInstance(t));
                 else if (!typeof(Object).IsAssignableFrom(t)) f.SetValue(c, New(t));
-                else if (own && f.DeclaringType.Assembly != typeof(Serialized).Assembly && IsRef(t)) f.SetValue(c, Blank(c.gameObject, f.Name, t));
+                else if (own && f.DeclaringType.Assembly != typeof(Serialized).Assembly && IsRef(t) && !f.IsDefined(typeof(HideInInspector), false))
+                    f.SetValue(c, Blank(c.gameObject, f.Name, t));
             }
         }
 

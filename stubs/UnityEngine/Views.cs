@@ -9,7 +9,9 @@
 // @path (an object of this view by its path from the root, e.g. @Panel/Close; @ alone is the root; for a field of a
 // Component type, that object's component of the field's type), [v, v, ...] (an array or List).
 // An enum field takes its member's name or number. Component types are looked up by name in all loaded assemblies,
-// the global namespace first, then UnityEngine.
+// the global namespace first, then UnityEngine. "- localPosition = [x, y, z]" places the object in its parent;
+// "- field = null" leaves a reference field empty, as a prefab may (Instantiate gives it no blank child);
+// "- active = false" makes it inactive (as a prefab's template objects are: a clone of one of its children is active).
 //
 // A table of the static data bundle: when a component of an object of a bundle's view has a public field `array`,
 // an array of a [Serializable] class, and the bundle folder holds <ObjectName>.txt, `array` is read from it:
@@ -49,9 +51,21 @@ namespace UnityEngine
                     int eq = text.IndexOf('=');
                     if (eq < 0) throw Bad(file, lineNo, "no '=' in a field line");
                     string name = text.Substring(2, eq - 2).Trim(), value = text.Substring(eq + 1).Trim();
+                    if (name == "active")
+                    {
+                        owner.activeSelfFlag = bool.Parse(value);
+                        continue;
+                    }
+                    if (name == "localPosition")
+                    {
+                        float[] xyz = (float[])Convert(value, typeof(float[]), null);
+                        owner.transform.localPosition = new Vector3(xyz[0], xyz[1], xyz[2]);
+                        continue;
+                    }
                     (Component c, FieldInfo f) = FindField(owner, name);
                     if (f == null) throw Bad(file, lineNo, "no component of " + owner.name + " has a field " + name);
-                    if (value.Contains("@")) refs.Add((c, f, value));
+                    if (value == "null") (c.leftEmpty ??= new HashSet<string>()).Add(f.Name);
+                    else if (value.Contains("@")) refs.Add((c, f, value));
                     else f.SetValue(c, Convert(value, f.FieldType, null));
                     continue;
                 }

@@ -13,6 +13,7 @@ public class BattleTests : IDisposable
     public BattleTests()
     {
         PlayerLoopHost.Reset();
+        PlayerLoopHost.Spawn("TDDebug", typeof(TDDebug));
         GameObject level = new GameObject("Level");
         GameObject path = Child(level, "Path1", Vector3.zero);
         foreach (Vector3 p in road)

@@ -7,12 +7,16 @@ namespace ServerStandIn
     public class CenterArea : Area
     {
         public const int ServerId = 1;
+        // The newest app the center server offers: the one the player runs (its Main.BundleVersion), so no update.
+        public const string AppVersion = "2.5.0";
         readonly DateTime started = DateTime.Now;
 
         public override void Register(StandIn server)
         {
-            // 100;login server;resource host;statistics server;resource branch (the branch of the client's batch).
-            server.Page("serverInfo.py", page => "100;" + server.Address + "login/;" + StandIn.Host + ":" + server.Port + ";" + server.Address + "stat;" + page["clientBatch"]);
+            // 100;login server;resource host;statistics server;resource branch (the branch of the client's batch);
+            // newest app version;0;its package's address;its size.
+            server.Page("serverInfo.py", page => "100;" + server.Address + "login/;" + StandIn.Host + ":" + server.Port + ";" + server.Address + "stat;"
+                + page["clientBatch"] + ";" + AppVersion + ";0;" + server.Address + "app;0");
             // EServerListStatus.CODE; id,name,ip,port,tag (LoginManager.imageTag),working (LoginManager.imageStatus).
             server.Page("clientGameServerData.py", page => (int)EServerListStatus.CODE + ";" + ServerId + ",Local " + server.Port + "," + StandIn.Host + "," + server.Port + ",1,1");
             // The resource server holds no files newer than the client's: the list of a branch names the branch alone.

@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using ServerStandIn;
+using UnityEngine;
+
+// The program as a person meets it: a copy of Assets/ whose setting file names a free port, the server stand-in on that
+// port in this process, the player's start scene, and the player's person (Script) answering the panels. A job's test
+// derives from it, reaches the main city, then plays the job's steps.
+public abstract class GameSession : IDisposable
+{
+    readonly string assets = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+    readonly string assetsBefore = Environment.GetEnvironmentVariable("UNITY_ASSETS");
+    protected readonly StandIn server;
+    protected Script person;
+
+    protected GameSession(bool guideFinished = true)
+    {
+        string real = Application.dataPath;
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        Directory.CreateDirectory(Path.Combine(assets, "StreamingAssets"));
+        Directory.CreateSymbolicLink(Path.Combine(assets, "Resources"), Path.Combine(real, "Resources"));
+        foreach (string entry in Directory.GetDirectories(Path.Combine(real, "StreamingAssets")))
+            Directory.CreateSymbolicLink(Path.Combine(assets, "StreamingAssets", Path.GetFileName(entry)), entry);
+        string setting = File.ReadAllText(Path.Combine(real, "StreamingAssets", "setting.txt"));
+        File.WriteAllText(Path.Combine(assets, "StreamingAssets", "setting.txt"), setting.Replace(":" + StandIn.SettingPort() + "/", ":" + port + "/"));
+        Environment.SetEnvironmentVariable("UNITY_ASSETS", assets);
+        server = new StandIn(port, guideFinished);
+        server.Start();
+    }
+
+    public void Dispose()
+    {
+        PlayerLoopHost.Reset();
+        server.Dispose();
+        Environment.SetEnvironmentVariable("UNITY_ASSETS", assetsBefore);
+        Directory.Delete(assets, true);
+    }
+
+    // Starts the program with the player's options (a new guest by default) and runs it until the main city is open.
+    protected bool ReachCity(params string[] args)
+    {
+        person = Script.FromArgs(args.Length > 0 ? args : new[] { "--guest", "--name", "Tester" });
+        if (global::Program.StartScene() == null) return false;
+        return Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 5000);
+    }
+
+    // Plays the person's steps, one frame at a time, until the condition holds; the server answers in real time.
+    protected bool Run(Func<bool> until, int maxFrames = 2000)
+    {
+        return PlayerLoopHost.RunUntil(() =>
+        {
+            person.Step();
+            Thread.Sleep(2);
+            return until();
+        }, maxFrames, 0.02f);
+    }
+
+    // Runs a few frames more, so that the replies of what was asked last have arrived.
+    protected void Settle(int frames = 20) => Run(() => false, frames);
+
+    // Queues the person's steps (the player's script lines: "click PANEL/Method", "input PANEL/field TEXT", "wait N" ...).
+    protected void Do(params string[] steps) => person.Enqueue(steps);
+
+    // The open panel at the path, or null.
+    protected static T Panel<T>(string path) where T : UIPanelCtrlBase
+    {
+        UIPanelCtrlBase panel = UIPanelManagerLocal.instance != null ? UIPanelManagerLocal.instance.GetPanelSimply(path) : null;
+        if (panel == null && UIPanelManagerGlobal.instance != null) panel = UIPanelManagerGlobal.instance.GetPanelSimply(path);
+        return panel != null && panel.isUIActive ? panel as T : null;
+    }
+}
