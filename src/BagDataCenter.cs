@@ -8,7 +8,7 @@ using UnityEngine;
 public class BagDataCenter
 {
 	public static int Item = 2;
-	public static int Fragment = 1;
+	private const int Fragment = 1;
 
 	/// <summary>
 	/// Status codes carried by equipment updates.

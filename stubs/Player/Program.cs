@@ -40,6 +40,7 @@ public static class Program
             try { script.Step(); }
             catch (ArgumentException e) { Console.Error.WriteLine("player: " + e.Message); break; }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+            if (run % 50 == 0) { var g = Assembly.Load("Game"); Console.Error.WriteLine("DBG " + run + " state=" + main.GetField("curState").GetValue(null) + " local=" + g.GetType("UIPanelManagerLocal").GetField("instance").GetValue(null) + " levelinfo=" + g.GetType("LevelInfo").GetMethod("GetInstance").Invoke(null,null) + " ls=" + g.GetType("LoadingManager").GetField("loadState", BindingFlags.NonPublic|BindingFlags.Public|BindingFlags.Instance|BindingFlags.Static)?.GetValue(g.GetType("LoadingManager").GetMethod("GetInstance").Invoke(null,null)) + " step=" + g.GetType("LoadingManager").GetField("loadingStep")?.GetValue(null) + " dm=" + g.GetType("DownloadManager").GetField("state").GetValue(null) + " objs=" + string.Join(",", Array.ConvertAll(UnityEngine.Object.FindObjectsOfType(typeof(Transform)), o => ((Transform)o).parent == null ? o.name : null).Where(n => n != null))); }
             int fps = Application.targetFrameRate > 0 ? Application.targetFrameRate : 60;
             Thread.Sleep(1000 / fps);
         }

@@ -1,4 +1,11 @@
 using System;
+using System.Buffers.Binary;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
 using FengBao;
 using UnityEngine;
 using Xunit;
@@ -79,6 +86,17 @@ public class BattleTests : IDisposable
         Assert.False(PathfindingCenter.IsPointInMoveableArea(new Vector3(20, 0, 50)));
     }
 
+    // As DownloadManager loads the static data bundle and InitLocalDataCenter reads it.
+    static void LoadStaticData()
+    {
+        GameObject loader = PlayerLoopHost.Spawn("AssetBundleLoader", typeof(AssetBundleLoader));
+        bool loaded = false;
+        loader.GetComponent<AssetBundleLoader>().StartCoroutine(AssetBundleLoader.LoadStaticDataCenter(() => loaded = true));
+        Assert.True(PlayerLoopHost.RunUntil(() => loaded, 100, 0.02f));
+        UnityEngine.Object.Instantiate(AssetBundleLoader.staticDataCenterAssetBundle.mainAsset as GameObject);
+        StaticDataCenter.InitDataMap();
+    }
+
     static MonsterAI Monster(int id, Vector3 position)
     {
         GameObject go = new GameObject("Monster" + id);
@@ -91,14 +109,8 @@ public class BattleTests : IDisposable
     [Fact]
     public void ASkillCastInBattleAddsItsCountsToTheReport()
     {
-        // The shipped tables, as DownloadManager.InitLocalDataCenter loads them, plus two monsters
-        // and a skill that hits the caster's target for 250.
-        GameObject loader = PlayerLoopHost.Spawn("AssetBundleLoader", typeof(AssetBundleLoader));
-        bool loaded = false;
-        loader.GetComponent<AssetBundleLoader>().StartCoroutine(AssetBundleLoader.LoadStaticDataCenter(() => loaded = true));
-        Assert.True(PlayerLoopHost.RunUntil(() => loaded, 100, 0.02f));
-        UnityEngine.Object.Instantiate(AssetBundleLoader.staticDataCenterAssetBundle.mainAsset as GameObject);
-        StaticDataCenter.InitDataMap();
+        // The shipped tables, plus two monsters and a skill that hits the caster's target for 250.
+        LoadStaticData();
         MonsterTemplateVODataCenter.instance.array = new[]
         {
             new MonsterTemplateVO { monsterID = 9001, hp = 1000, attack = 100, skill1 = 9101 },
@@ -134,5 +146,117 @@ public class BattleTests : IDisposable
         WarReportActor hit = WaveRecord.GetMonster(9002).reportActor;
         Assert.Equal(1, hit.beSkillCount);
         Assert.Equal(250L, hit.beSkillTotal);
+    }
+
+    static byte[] Frame(short id, Action<MsgWriter> write)
+    {
+        MsgWriter writer = new MsgWriter();
+        write(writer);
+        byte[] frame = new byte[6 + writer.ms.Length];
+        BinaryPrimitives.WriteInt16BigEndian(frame, id);
+        BinaryPrimitives.WriteInt32BigEndian(frame.AsSpan(2), (int)writer.ms.Length);
+        writer.ms.ToArray().CopyTo(frame, 6);
+        return frame;
+    }
+
+    [Fact]
+    public void TheFirstWaveIsFoughtUntilItsMonstersAreDeadAndTheReportBringsTheResult()
+    {
+        // What the start scene and the splash hold, a logged-in role of level 1, and the package's resource list.
+        PlayerLoopHost.Reset();
+        PlayerLoopHost.Spawn("TDDebug", typeof(TDDebug));
+        LoadStaticData();
+        ResourceManager resources = PlayerLoopHost.Spawn("ResourceManager", typeof(ResourceManager)).GetComponent<ResourceManager>();
+        int listed = 0;
+        resources.StartCoroutine(resources.LoadPackageVersion(() => listed++));
+        resources.StartCoroutine(resources.LoadPersistentVersion(() => listed++));
+        Assert.True(PlayerLoopHost.RunUntil(() => listed == 2, 100, 0.02f));
+        PlayerLoopHost.Spawn("Main Camera", typeof(Camera)).tag = "MainCamera";
+        PlayerLoopHost.Spawn("UI Root", typeof(UIRoot), typeof(UIPanel), typeof(UIPanelManagerGlobal));
+        GameObject main = new GameObject("Main");
+        main.SetActive(false);
+        main.AddComponent<Main>().enabled = false;
+        PlayerLoopHost.FillEmptyFields(main);
+        main.SetActive(true);
+        PlayerLoopHost.Spawn("LoadingMgr", typeof(LoadingManager));
+        UnityEngine.Object.Instantiate(Resources.Load("GameCtrl/AudioMgrPrefab"));
+        RoleDataCenter.roleInfoData.roleInfoBean.lv = 1;
+
+        // The game server: the level's info, the start of the wave it is asked for, and a win for the report.
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        using HttpListener server = new HttpListener();
+        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        server.Start();
+        NetService.ClearAllData();
+        NetService.instance.SetUrl("http://127.0.0.1:" + port + "/hr?uid=7");
+        List<WarReportMonster> reported = null;
+        Task<HttpListenerContext> next = server.GetContextAsync();
+        Func<bool> serve = () =>
+        {
+            Thread.Sleep(2);
+            if (!next.IsCompleted) return false;
+            MemoryStream body = new MemoryStream(), answer = new MemoryStream();
+            next.Result.Request.InputStream.CopyTo(body);
+            byte[] data = body.ToArray();
+            for (int at = 0; at < data.Length; at += 6 + BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(at + 2)))
+            {
+                short id = BinaryPrimitives.ReadInt16BigEndian(data.AsSpan(at));
+                MsgReader reader = new MsgReader(data.AsSpan(at + 6, BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(at + 2))).ToArray());
+                byte[] reply = null;
+                if (id == NetMessageType.CG_War_Info)
+                    reply = Frame(NetMessageType.GC_War_Info, new GC_War_Info_Msg { feedback = 1000, LevelId = reader.readInt() }.Write);
+                else if (id == NetMessageType.CG_War_Start)
+                {
+                    reader.readInt();
+                    reply = Frame(NetMessageType.GC_War_Start, new GC_War_Start_Msg { feedback = 1000, waveId = reader.readInt() }.Write);
+                }
+                else if (id == NetMessageType.CG_War_Report)
+                {
+                    reader.readLong();
+                    reader.readUTF();
+                    WarReportInfo info = new WarReportInfo();
+                    info.Read(reader);
+                    new WarReportUser().Read(reader);
+                    for (int i = reader.readInt(); i > 0; i--) new WarReportHero().Read(reader);
+                    for (int i = reader.readInt(); i > 0; i--) new WarReportMonster().Read(reader);
+                    reported = new List<WarReportMonster>();
+                    for (int i = reader.readInt(); i > 0; i--)
+                    {
+                        reported.Add(new WarReportMonster());
+                        reported[reported.Count - 1].Read(reader);
+                    }
+                    reply = Frame(NetMessageType.GC_War_End, new GC_War_End_Msg { feedback = 1000, waveId = info.waveId, win = 1, star = 3 }.Write);
+                }
+                if (reply != null) answer.Write(reply);
+                answer.Write(Frame(NetMessageType.GC_Aync_Request, new GC_Aync_Request_Msg { feedback = 1000 }.Write));
+            }
+            next.Result.Response.OutputStream.Write(answer.ToArray());
+            next.Result.Response.Close();
+            next = server.GetContextAsync();
+            return true;
+        };
+
+        BattleFieldDataCenter.StartFirstBattle();
+        Assert.True(PlayerLoopHost.RunUntil(() => { serve(); return LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(); }, 1000, 0.05f));
+        Assert.Equal(10101, Main.waveID);
+
+        // The shipped wave: two monsters walk the path past the hero that the wave puts on tower 1.
+        UIBattlePostedPanel.instance.Fight();
+        Assert.True(PlayerLoopHost.RunUntil(() => { serve(); return LevelManagerBattle.IsEnd(); }, 2000, 0.05f));
+        Assert.True(LevelManagerBattle.isBattleWin);
+        Assert.Equal(2, (int)LevelManagerBattle.instance.enemyKilledNum);
+        Assert.Equal(10, (int)EndPointAI.heart);
+
+        Assert.True(PlayerLoopHost.RunUntil(() => { serve(); return UIPanelManagerLocal.instance.TryGetPanel("Battle/FbJieSuanUIpanel") != null; }, 1000, 0.05f));
+        WarReportMonster monster = Assert.Single(reported);
+        Assert.Equal(20001, monster.monsterId);
+        Assert.Equal(2, monster.monsterCount);
+        FbJieSuanUIpanel result = (FbJieSuanUIpanel)UIPanelManagerLocal.instance.TryGetPanel("Battle/FbJieSuanUIpanel");
+        Assert.True(result.winPanel.gameObject.activeSelf);
+        Assert.False(result.losePanel.gameObject.activeSelf);
+        Assert.True(PlayerLoopHost.RunUntil(() => result.winPanel.backBtnAnimation.gameObject.activeSelf, 400, 0.05f));
     }
 }
