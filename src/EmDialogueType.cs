@@ -4,7 +4,7 @@
 public enum EmDialogueType
 {
 	/// <summary>
-	/// Values are explicit, 1 to 5, and 0 names no dialogue type.
+	/// Values are explicit, 0 to 5, and none (0) names no dialogue type.
 	/// </summary>
 	none = 0,
 	waveOpenDlg = 1,

@@ -3,5 +3,5 @@
 /// </summary>
 public class PushType
 {
-    public const int STRENGTH = 17;
+    public const int STRENGTH = 1;
 }

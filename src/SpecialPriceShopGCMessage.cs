@@ -20,9 +20,6 @@ public class SpecialPriceShopGCMessage : GCMessage
     {
         GC_Buy_SpecialPriceShop_Msg msg = new GC_Buy_SpecialPriceShop_Msg();
         msg.Read(reader);
-        if (MUtils.ShowGCMessageError(msg.feedback) == false)
-        {
-            SpecialPriceShopGCHandler.GC_Buy_SpecialPriceShop(msg);
-        }
+        SpecialPriceShopGCHandler.GC_Buy_SpecialPriceShop(msg);
     }
 }

@@ -21,7 +21,7 @@ public class UIDailyTaskBox : MonoBehaviour
     {
         tmplData = tmpl;
         panel = taskPanel;
-        if (DailyTaskDatacenter.boxList.Contains(tmpl.id))
+        if (DailyTaskDatacenter.boxList.Contains(tmpl.code))
         {
             status = BoxStaus.Opened;
         }

@@ -58,9 +58,10 @@ public class UIFirstRechargePanel : UIPanelCtrlBase
         var data = ChargeDataCenter.GetFirstRechargeInfo();
         if (data != null)
         {
-            // The first-recharge state reuses EmMonthCardStatus values. After claiming, the
-            // recharge button returns and no claim button shows.
-            switch (data.chargeFirst)
+            // The first-recharge state (1 not charged, 2 gift not taken, 3 taken) less one matches the
+            // EmMonthCardStatus values. After claiming, the recharge button returns and no claim
+            // button shows.
+            switch (data.chargeFirst - 1)
             {
                 case (int)EmMonthCardStatus.NOT_BUY:
                     btnRecharge.gameObject.SetActive(true);

@@ -261,6 +261,10 @@ public class UIHeroInfoPanel : UIPanelCtrlBase
         StopAttributeChangingAnimation();
 
         curSelTab = select;
+        strengthenPage.gameObject.SetActive(select == TAB_INDEX_STRENGTHEN_PAGE);
+        upgradePage.gameObject.SetActive(select == TAB_INDEX_UPGRADE_PAGE);
+        advancePage.gameObject.SetActive(select == TAB_INDEX_ADVANCE_PAGE);
+        fatePage.gameObject.SetActive(select == TAB_INDEX_FATE_PAGE);
         if (select == TAB_INDEX_ATTRIBUTE_PAGE)
         {
             attributePage.rightGroup.SetActive(true);

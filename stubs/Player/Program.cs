@@ -40,7 +40,6 @@ public static class Program
             try { script.Step(); }
             catch (ArgumentException e) { Console.Error.WriteLine("player: " + e.Message); break; }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
-            if (run % 50 == 0) { var g = Assembly.Load("Game"); Console.Error.WriteLine("DBG " + run + " state=" + main.GetField("curState").GetValue(null) + " local=" + g.GetType("UIPanelManagerLocal").GetField("instance").GetValue(null) + " levelinfo=" + g.GetType("LevelInfo").GetMethod("GetInstance").Invoke(null,null) + " ls=" + g.GetType("LoadingManager").GetField("loadState", BindingFlags.NonPublic|BindingFlags.Public|BindingFlags.Instance|BindingFlags.Static)?.GetValue(g.GetType("LoadingManager").GetMethod("GetInstance").Invoke(null,null)) + " step=" + g.GetType("LoadingManager").GetField("loadingStep")?.GetValue(null) + " dm=" + g.GetType("DownloadManager").GetField("state").GetValue(null) + " objs=" + string.Join(",", Array.ConvertAll(UnityEngine.Object.FindObjectsOfType(typeof(Transform)), o => ((Transform)o).parent == null ? o.name : null).Where(n => n != null))); }
             int fps = Application.targetFrameRate > 0 ? Application.targetFrameRate : 60;
             Thread.Sleep(1000 / fps);
         }
@@ -70,6 +69,10 @@ public static class Program
         else
         {
             GameObject root = Make("UI Root", "Untagged", ui, null, Ngui("UIRoot"), Ngui("UIPanel"), manager);
+            // The loading flower and the full-screen input blocker wait hidden until the game shows them.
+            Component global = root.GetComponent(manager);
+            ((GameObject)manager.GetField("flowerGo").GetValue(global)).SetActive(false);
+            ((Component)manager.GetField("forceInputCtrl").GetValue(global)).gameObject.SetActive(false);
             Camera uiCamera = Make("Camera", "Untagged", ui, root.transform, typeof(Camera), Ngui("UICamera")).GetComponent<Camera>();
             uiCamera.orthographic = true;
             uiCamera.orthographicSize = 1f;
@@ -92,7 +95,8 @@ public static class Program
     static Type Ngui(string name) => Type.GetType(name + ", Stubs");
 
     // An object as a scene file holds it: its components added while it is inactive, its empty serialized
-    // fields filled as Instantiate fills them, then activated (Awake, OnEnable).
+    // fields filled as Instantiate fills them (and those of the objects that gives them: the blocker's label ...), then
+    // activated (Awake, OnEnable).
     static GameObject Make(string name, string tag, int layer, Transform parent, params Type[] components)
     {
         GameObject g = new GameObject(name);
@@ -101,6 +105,7 @@ public static class Program
         g.layer = layer;
         if (parent != null) g.transform.SetParent(parent, false);
         foreach (Type t in components) if (t != null) g.AddComponent(t);
+        PlayerLoopHost.FillEmptyFields(g);
         PlayerLoopHost.FillEmptyFields(g);
         g.SetActive(true);
         return g;

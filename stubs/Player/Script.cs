@@ -75,9 +75,11 @@ public class Script
 
     void Answer(string panel, params string[] commands) => answers.Add(new KeyValuePair<string, string[]>(panel, commands));
 
-    // After each frame: answers the panels that have opened since the last frame, then runs the steps that can run.
+    // After each frame: answers the panels that have opened since the last frame, then runs the steps that can run; not
+    // while the game blocks the screen (the loading flower, the full-screen input blocker).
     public void Step()
     {
+        if (Blocked()) return;
         foreach (KeyValuePair<string, string[]> answer in answers)
         {
             bool open = Panel(answer.Key) != null;
@@ -153,6 +155,13 @@ public class Script
         }
     }
 
+    static bool Blocked()
+    {
+        Type global = Type.GetType("UIPanelManagerGlobal, Game"), blocker = Type.GetType("ForceInputCtrl, Game");
+        if (global?.GetField("instance").GetValue(null) == null) return false;
+        return (bool)global.GetProperty("isFlower").GetValue(null) || (bool)blocker.GetMethod("IsActive").Invoke(null, null);
+    }
+
     // The open panel of that path (its UIPanelCtrlBase), in the global or the scene's panel manager; else null.
     static Component Panel(string path)
     {
@@ -161,10 +170,14 @@ public class Script
             Type type = Type.GetType(manager + ", Game");
             object instance = type?.GetField("instance")?.GetValue(null);
             IDictionary map = instance == null ? null : type.GetField("panelMap").GetValue(instance) as IDictionary;
-            if (map != null && map.Contains(path) && map[path] is Component panel && panel != null && panel.gameObject.activeInHierarchy) return panel;
+            if (map != null && map.Contains(path) && map[path] is Component panel && Shown(panel)) return panel;
         }
         return null;
     }
+
+    // A panel is shown while its object is active and the manager has not moved it aside (UIPanelCtrlBase.isUIActive).
+    static bool Shown(Component panel) =>
+        panel != null && panel.gameObject.activeInHierarchy && (bool)panel.GetType().GetProperty("isUIActive").GetValue(panel);
 
     // What a dotted member path leads to, up to its last part: the first part names one of the panel's components, or is
     // a member of the first of them (the active ones first) that has it.
@@ -217,7 +230,7 @@ public class Script
             object instance = type?.GetField("instance")?.GetValue(null);
             if (instance == null) continue;
             foreach (DictionaryEntry entry in (IDictionary)type.GetField("panelMap").GetValue(instance))
-                if (entry.Value is Component panel && panel != null && panel.gameObject.activeInHierarchy) Print((string)entry.Key, panel);
+                if (entry.Value is Component panel && Shown(panel)) Print((string)entry.Key, panel);
         }
     }
 }

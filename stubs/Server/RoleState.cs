@@ -23,12 +23,13 @@ namespace ServerStandIn
 
         public RoleInfoBean InfoBean() => new RoleInfoBean
         {
-            roleKey = Key, name = Name, image = Image, lv = Lv, curExp = Exp, vipLv = VipLv, creatTime = CreateTime
+            roleKey = Key, name = Name, image = Image, lv = Lv, curExp = Exp, vipLv = VipLv, vipIntegral = VipIntegral, creatTime = CreateTime,
+            clubId = ClubId, clubLv = ClubLv, myInfo = new MyInfoBean { title = ClubTitle, curContribute = ClubContribute }
         };
 
-        public RoleResBean ResBean() => new RoleResBean { diamond = Diamond, gold = Gold };
+        public RoleResBean ResBean() => new RoleResBean { diamond = Diamond, gold = Gold, expPool = ExpPool, herosoul = Herosoul };
 
-        public RoleWarBean WarBean() => new RoleWarBean { maxWave = MaxWave };
+        public RoleWarBean WarBean() => new RoleWarBean { maxWave = MaxWave, rankLv = RankLv };
 
         // The functions NewFunctionTemplateVO opens at the role's level and wave.
         public List<int> OpenFunctions()

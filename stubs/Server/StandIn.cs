@@ -64,6 +64,8 @@ namespace ServerStandIn
 
         public User FindUser(long id) => users.TryGetValue(id, out User user) ? user : null;
 
+        public IEnumerable<User> Users => users.Values;
+
         public void Start()
         {
             listener.Prefixes.Add(Address);

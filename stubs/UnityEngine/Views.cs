@@ -228,6 +228,9 @@ namespace UnityEngine
                 if (line.Trim().Length == 0) continue;
                 string[] cells = line.Split('\t');
                 object row = Serialized.New(element);
+                // As Unity's serializer leaves them, a row's strings are never null.
+                foreach (FieldInfo sf in element.GetFields(BindingFlags.Instance | BindingFlags.Public))
+                    if (sf.FieldType == typeof(string) && sf.GetValue(row) == null) sf.SetValue(row, "");
                 for (int i = 0; i < cells.Length && i < fields.Length; i++)
                 {
                     if (fields[i] == null || cells[i].Length == 0) continue;

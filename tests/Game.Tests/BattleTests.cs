@@ -240,7 +240,7 @@ public class BattleTests : IDisposable
         };
 
         BattleFieldDataCenter.StartFirstBattle();
-        Assert.True(PlayerLoopHost.RunUntil(() => { serve(); return LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(); }, 1000, 0.05f));
+        Assert.True(PlayerLoopHost.RunUntil(() => { serve(); return LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(); }, 1000, 0.05f), "state " + Main.curState + ", loading " + LoadingManager.loadState + " " + LoadingManager.loadingStep);
         Assert.Equal(10101, Main.waveID);
 
         // The shipped wave: two monsters walk the path past the hero that the wave puts on tower 1.
@@ -254,6 +254,7 @@ public class BattleTests : IDisposable
         WarReportMonster monster = Assert.Single(reported);
         Assert.Equal(20001, monster.monsterId);
         Assert.Equal(2, monster.monsterCount);
+        Assert.Equal(2, monster.reportActor.dieCount);
         FbJieSuanUIpanel result = (FbJieSuanUIpanel)UIPanelManagerLocal.instance.TryGetPanel("Battle/FbJieSuanUIpanel");
         Assert.True(result.winPanel.gameObject.activeSelf);
         Assert.False(result.losePanel.gameObject.activeSelf);

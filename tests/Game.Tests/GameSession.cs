@@ -36,6 +36,9 @@ public abstract class GameSession : IDisposable
 
     public void Dispose()
     {
+        // The game's statics outlive the scene, as they do in the program: a load still under way is let finish, so
+        // that the next test doesn't start behind it.
+        PlayerLoopHost.RunUntil(() => !LoadingManager.IsLoading() && AssetBundleLoader.IsLoadAssetOver(), 500, 0.02f);
         PlayerLoopHost.Reset();
         server.Dispose();
         Environment.SetEnvironmentVariable("UNITY_ASSETS", assetsBefore);

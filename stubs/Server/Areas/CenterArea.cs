@@ -21,6 +21,8 @@ namespace ServerStandIn
             server.Page("clientGameServerData.py", page => (int)EServerListStatus.CODE + ";" + ServerId + ",Local " + server.Port + "," + StandIn.Host + "," + server.Port + ",1,1");
             // The resource server holds no files newer than the client's: the list of a branch names the branch alone.
             server.Page("md5InfoFile_*", page => "<" + page.Script.Substring("md5InfoFile_".Length).Replace(".txt", "") + ">\n");
+            // The resources the battle fields need beyond the package: none.
+            server.Page("downloadres.txt", page => string.Empty);
             // title&text&sort index&NoticeType
             server.Page("clientNotice.py", page => "Local server&This game server runs on " + server.Address + " since " + started.ToString("yyyy-MM-dd HH:mm") + ".&1&" + (int)NoticeType.NEW);
             server.Page("clientConfig.py", page => (int)EmClientSettingInfoReturnCode.CLIENTCONFIG_SUCC + "|" + server.Address + "qq|" + server.Address + "bbs|" + server.Address + "bug");

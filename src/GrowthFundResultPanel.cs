@@ -1,0 +1,6 @@
+/// <summary>
+/// Shown once the growth fund has been bought.
+/// </summary>
+public class GrowthFundResultPanel : UIPanelCtrlBase
+{
+}

@@ -1,0 +1,29 @@
+// Stand-in for the game's servers: gift codes (CDK). Each code the operators handed out gives its rewards once to a
+// role; the answer's cdkCode is the client's CDKError<n> text: 1 redeemed, 2 no such code, 3 already redeemed.
+using System;
+using System.Collections.Generic;
+
+namespace ServerStandIn
+{
+    public class CdkArea : Area
+    {
+        public const int Redeemed = 1, NoSuchCode = 2, AlreadyRedeemed = 3;
+
+        public static readonly Dictionary<string, RewardData[]> Codes = new Dictionary<string, RewardData[]>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["WELCOME2025"] = new[] { RoleState.Reward(EItemType.Diamond, 0, 100), RoleState.Reward(EItemType.Silver, 0, 20000) },
+            ["GROWUP25"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 490000) },
+        };
+
+        public override void Register(StandIn server)
+        {
+            server.On(NetMessageType.CG_Draw_Cdk, call =>
+            {
+                string code = call.Reader.readUTF().Trim();
+                int result = !Codes.TryGetValue(code, out RewardData[] rewards) ? NoSuchCode : !call.Role.RedeemedCodes.Add(code.ToUpperInvariant()) ? AlreadyRedeemed : Redeemed;
+                call.Reply(NetMessageType.GC_Draw_Cdk, new GC_Draw_Cdk_Msg { feedback = 1000, cdkCode = result }.Write);
+                if (result == Redeemed) call.Role.Grant(call, new List<RewardData>(rewards));
+            });
+        }
+    }
+}

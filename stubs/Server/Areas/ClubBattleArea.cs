@@ -1,0 +1,159 @@
+// Stand-in for the game's servers: the club battle (ClubBattleCGMessage): the castles of the level the club chose
+// (ClubBattleTemplateVO rows of that level, ClubLevelTemplateVO's openLevel reached), the heroes members send to help
+// in them (a castle at most ClubConstantTemplateVO helpNum), and the battle's status: fighting from the battleTime to the
+// closeTime hour of the day, preparing otherwise; a challenge is taken only while fighting.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ServerStandIn
+{
+    public class ClubBattleArea : Area
+    {
+        public const int Prepare = 1, Fighting = 2;
+        public const int NotFighting = -5501, NoSuchCastle = -5502, CastleFull = -5503, LevelClosed = -5504, NotHelping = -5505;
+
+        public override void Register(StandIn server)
+        {
+            server.On(NetMessageType.CG_Club_Enter_Battle, call =>
+            {
+                Club club = Mine(call);
+                if (club == null) return;
+                Castles(club);
+                LevelInfo(call, club);
+                call.Reply(NetMessageType.GC_Club_Battle_Status, new GC_Club_Battle_Status_Msg { feedback = 1000, status = Status() }.Write);
+                HelpList(call, club);
+                Club first = club.World.FirstKills.TryGetValue(club.BattleLevel, out Club c) ? c : null;
+                if (first != null) call.Reply(NetMessageType.GC_Club_Battle_FirstKill, new GC_Club_Battle_FirstKill_Msg { feedback = 1000, clubName = first.Name, clubLordName = first.Lead.Name }.Write);
+                GC_Club_Enter_Battle_Msg enter = new GC_Club_Enter_Battle_Msg { feedback = 1000 };
+                foreach (ClubCastleInfo castle in club.Castles.Values)
+                {
+                    castle.isHelp = (byte)(club.Helpers.Exists(h => h.Role == call.Role && h.CastleId == castle.castleId) ? 1 : 0);
+                    enter.clubCastleInfoList.Add(castle);
+                }
+                call.Reply(NetMessageType.GC_Club_Enter_Battle, enter.Write);
+            });
+            server.On(NetMessageType.CG_Club_Battle_Status, call =>
+            {
+                if (Mine(call) != null) call.Reply(NetMessageType.GC_Club_Battle_Status, new GC_Club_Battle_Status_Msg { feedback = 1000, status = Status() }.Write);
+            });
+            server.On(NetMessageType.CG_Club_Battle_Show_Help_Hero, call =>
+            {
+                Club club = Mine(call);
+                if (club != null) HelpList(call, club);
+            });
+            server.On(NetMessageType.CG_Club_Get_Help_Hero, call =>
+            {
+                Club club = Mine(call);
+                long key = call.Reader.readLong();
+                CastleHelp help = club?.Helpers.Find(h => h.Role.Key == key);
+                if (club == null) return;
+                if (help == null) { Goods.Refuse(call, NotHelping); return; }
+                call.Reply(NetMessageType.GC_Club_Help_Hero, new GC_Club_Help_Hero_Msg { feedback = 1000, clubHeroHelpInfo = Info(help) }.Write);
+            });
+            server.On(NetMessageType.CG_Club_Level_Info, call =>
+            {
+                Club club = Mine(call);
+                int level = call.Reader.readInt();
+                if (club == null) return;
+                if (!call.Role.ClubMay("chooseCopy")) { Goods.Refuse(call, ClubArea.NoRight); return; }
+                Dictionary<string, string> row = Goods.Row("ClubLevelTemplateVODataCenter", "levelID", level);
+                if (row == null || Goods.Int(row, "openLevel") > club.Lv) { Goods.Refuse(call, LevelClosed); return; }
+                if (club.BattleLevel != level)
+                {
+                    club.BattleLevel = level;
+                    club.Castles.Clear();
+                    club.Helpers.Clear();
+                    Castles(club);
+                }
+                LevelInfo(call, club);
+            });
+            server.On(NetMessageType.CG_Club_Battle_Show_Inspire, call =>
+            {
+                Club club = Mine(call);
+                int castleId = call.Reader.readInt();
+                if (club == null) return;
+                GC_Club_Battle_InspireList_Msg list = new GC_Club_Battle_InspireList_Msg { feedback = 1000 };
+                foreach (CastleHelp h in club.Helpers.Where(h => h.CastleId == castleId))
+                    list.clubHeroInspireInfoList.Add(new ClubHeroInspireInfo { rolekey = h.Role.Key, inspireCount = h.Inspires });
+                call.Reply(NetMessageType.GC_Club_Battle_InspireList, list.Write);
+            });
+            server.On(NetMessageType.CG_Club_Battle_Pve_HeroIn, call =>
+            {
+                Club club = Mine(call);
+                int castleId = call.Reader.readInt();
+                List<long> keys = new List<long>();
+                for (int n = call.Reader.readInt(); n > 0; n--)
+                {
+                    keys.Add(call.Reader.readLong());
+                    call.Reader.readInt();
+                }
+                if (club == null) return;
+                if (!club.Castles.ContainsKey(castleId)) { Goods.Refuse(call, NoSuchCastle); return; }
+                HeroAttributeBean hero = call.Role.Heroes.Where(h => keys.Contains(h.key)).OrderByDescending(h => h.fightPower).FirstOrDefault();
+                if (hero == null) { Goods.Refuse(call, ClubbossArea.NoLineup); return; }
+                CastleHelp help = club.Helpers.Find(h => h.Role == call.Role);
+                if (help?.CastleId != castleId && club.Helpers.Count(h => h.CastleId == castleId) >= Goods.Int(ClubWorld.Constants, "helpNum")) { Goods.Refuse(call, CastleFull); return; }
+                if (help == null) club.Helpers.Add(help = new CastleHelp { Role = call.Role });
+                help.CastleId = castleId;
+                help.Hero = hero;
+                call.Reply(NetMessageType.GC_Club_Battle_HeroIn, new GC_Club_Battle_HeroIn_Msg { feedback = 1000, castleId = castleId, clubWaveType = 1 }.Write);
+                call.Reply(NetMessageType.GC_Club_Help_Hero, new GC_Club_Help_Hero_Msg { feedback = 1000, clubHeroHelpInfo = Info(help) }.Write);
+            });
+            server.On(NetMessageType.CG_Club_Battle_Challenge, call =>
+            {
+                Club club = Mine(call);
+                int castleId = call.Reader.readInt(), type = call.Reader.readInt();
+                if (club == null) return;
+                if (!club.Castles.ContainsKey(castleId)) { Goods.Refuse(call, NoSuchCastle); return; }
+                if (Status() != Fighting) { Goods.Refuse(call, NotFighting); return; }
+                call.Reply(NetMessageType.GC_Club_Battle_Challenge, new GC_Club_Battle_Challenge_Msg { feedback = 1000, castleId = castleId, clubWaveType = type }.Write);
+            });
+        }
+
+        public static int Status()
+        {
+            Dictionary<string, string> constants = ClubWorld.Constants;
+            int hour = DateTime.Now.Hour;
+            return hour >= Goods.Int(constants, "battleTime") && hour < Goods.Int(constants, "closeTime") ? Fighting : Prepare;
+        }
+
+        // The castles of the club's level; a club that chose none takes the first level it has reached.
+        static void Castles(Club club)
+        {
+            if (club.BattleLevel == 0)
+                club.BattleLevel = Tables.Rows("ClubLevelTemplateVODataCenter").Where(r => Goods.Int(r, "openLevel") <= club.Lv).Select(r => Goods.Int(r, "levelID")).DefaultIfEmpty(0).Min();
+            foreach (Dictionary<string, string> row in Tables.Rows("ClubBattleTemplateVODataCenter").Where(r => Goods.Int(r, "level") == club.BattleLevel))
+            {
+                int id = Goods.Int(row, "castleID");
+                if (!club.Castles.ContainsKey(id))
+                    club.Castles[id] = new ClubCastleInfo { castleId = id, challenge = (byte)Goods.Int(ClubWorld.Constants, "clubBattleNum"), waveId = Goods.Int(row, "PVELevelID"), bossId = Goods.Int(row, "PVPBossID") };
+            }
+        }
+
+        static void LevelInfo(Call call, Club club)
+        {
+            int open = Tables.Rows("ClubLevelTemplateVODataCenter").Where(r => Goods.Int(r, "openLevel") <= club.Lv).Select(r => Goods.Int(r, "levelID")).DefaultIfEmpty(0).Max();
+            call.Reply(NetMessageType.GC_Club_Level_Info, new GC_Club_Level_Info_Msg { feedback = 1000, openLevel = open, activeLevel = club.BattleLevel, selectLevel = club.BattleLevel }.Write);
+        }
+
+        static void HelpList(Call call, Club club)
+        {
+            GC_Club_HeroHelpList_Show_Msg list = new GC_Club_HeroHelpList_Show_Msg { feedback = 1000 };
+            foreach (CastleHelp h in club.Helpers) list.clubHeroHelpInfoList.Add(Info(h));
+            call.Reply(NetMessageType.GC_Club_HeroHelpList_Show, list.Write);
+        }
+
+        static ClubHeroHelpInfo Info(CastleHelp h) => new ClubHeroHelpInfo
+        {
+            rolekey = h.Role.Key, roleName = h.Role.Name, castleId = h.CastleId, heroDetailed = h.Hero, insprieCount = h.Inspires, isComplete = h.Complete
+        };
+
+        static Club Mine(Call call)
+        {
+            int clubId = call.Reader.readInt();
+            if (call.Role.Club == null || call.Role.ClubId != clubId) { Goods.Refuse(call, ClubArea.NotInClub); return null; }
+            return call.Role.Club;
+        }
+    }
+}

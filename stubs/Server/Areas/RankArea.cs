@@ -1,0 +1,80 @@
+// Stand-in for the game's servers: the rankings (RankCGMessage) of this server's players (the users' roles and the
+// clubs' other players), each board of a tier (RoleWarBean.rankLv) holding the players of that tier: power (the
+// lineup's heroes' power) and the strongest hero. The boards of values this stand-in keeps nowhere (stars, arena,
+// equipment, ornaments, tower) are empty; a player's own rank is 0 when it is not on the board.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ServerStandIn
+{
+    public class RankArea : Area
+    {
+        public const int BoardSize = 50;
+
+        public override void Register(StandIn server)
+        {
+            server.On(NetMessageType.CG_Show_Rank, call =>
+            {
+                ERankingType type = (ERankingType)call.Reader.readInt();
+                List<RoleState> board = Board(server, type);
+                if (IsHeroBoard(type))
+                {
+                    GC_HeroShow_Rank_Msg heroes = new GC_HeroShow_Rank_Msg { feedback = 1000 };
+                    for (int i = 0; i < board.Count; i++)
+                    {
+                        HeroAttributeBean hero = board[i].Heroes.OrderByDescending(h => h.fightPower).First();
+                        heroes.rankInfoList.Add(new HeroRankInfo
+                        {
+                            rank = i + 1, roleKey = board[i].Key, name = board[i].Name, vip = board[i].VipLv, heroId = hero.heroId, heroLv = hero.lv, traitLv = hero.traitLv,
+                            heroFightPower = hero.fightPower
+                        });
+                    }
+                    call.Reply(NetMessageType.GC_HeroShow_Rank, heroes.Write);
+                }
+                else if (type >= ERankingType.EquipLowRanking && type <= ERankingType.OrnamentAdvanceRanking)
+                    call.Reply(NetMessageType.GC_EquipOrnamentsShow_Rank, new GC_EquipOrnamentsShow_Rank_Msg { feedback = 1000, rankType = (int)type }.Write);
+                else
+                {
+                    GC_Show_Rank_Msg rank = new GC_Show_Rank_Msg { feedback = 1000, rankType = (int)type };
+                    for (int i = 0; i < board.Count; i++)
+                        rank.rankInfoList.Add(new RankInfo
+                        {
+                            roleKey = board[i].Key, name = board[i].Name, image = board[i].Image, lv = board[i].Lv, vip = board[i].VipLv, fightPower = board[i].FightPower(),
+                            rank = i + 1, rankType = (short)type
+                        });
+                    call.Reply(NetMessageType.GC_Show_Rank, rank.Write);
+                }
+            });
+            server.On(NetMessageType.CG_Self_Rank, call =>
+            {
+                ERankingType type = (ERankingType)call.Reader.readInt();
+                int at = Board(server, type).IndexOf(call.Role);
+                call.Reply(NetMessageType.GC_Self_Rank, new GC_Self_Rank_Msg { feedback = 1000, rank = at + 1, rankValue = (int)Value(call.Role, type) }.Write);
+            });
+        }
+
+        // Every player of this server: the users' roles and the clubs' other players.
+        public static IEnumerable<RoleState> Players(StandIn server) =>
+            server.Users.Where(u => u.Role != null).Select(u => u.Role).Concat(ClubWorld.Of(server).Clubs.SelectMany(c => c.Members)).Distinct();
+
+        static bool IsHeroBoard(ERankingType type) => type >= ERankingType.HeroFightLowRanking && type <= ERankingType.HeroFightAdvanceRanking;
+
+        static int Tier(ERankingType type)
+        {
+            if (type >= ERankingType.FightPowerLowRanking && type <= ERankingType.OrnamentAdvanceRanking) return ((int)type - (int)ERankingType.FightPowerLowRanking) % 3 + 1;
+            return 0;
+        }
+
+        static long Value(RoleState role, ERankingType type)
+        {
+            if (IsHeroBoard(type)) return role.Heroes.Count == 0 ? 0 : role.Heroes.Max(h => h.fightPower);
+            if (type >= ERankingType.FightPowerLowRanking && type <= ERankingType.FightPowerAdvanceRanking) return role.FightPower();
+            return 0;
+        }
+
+        // The players on a board, best first: those of its tier with a value on it.
+        static List<RoleState> Board(StandIn server, ERankingType type) => Players(server)
+            .Where(p => p.RankLv == Tier(type) && Value(p, type) > 0 && (!IsHeroBoard(type) || p.Heroes.Count > 0))
+            .OrderByDescending(p => Value(p, type)).ThenBy(p => p.Key).Take(BoardSize).ToList();
+    }
+}
