@@ -30,8 +30,8 @@ public class AtlasCenter : MonoBehaviour
     /// </summary>
     private void LoadAtlasFileOver(string atlasName)
     {
-        // Indexing the loader's asset table throws if the name was never stored there.
-        GameObject op = AssetBundleLoader.assets[atlasName] as GameObject;
+        // A bundle that failed to load calls back with no name; it has no atlas.
+        GameObject op = atlasName == null ? null : AssetBundleLoader.assets[atlasName] as GameObject;
         if (op == null)
         {
             Debug.LogError("LoadAtlasFileOver: Error" + atlasName + " to Gameobject failed.");

@@ -32,12 +32,24 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
     int remainTimes;
 
     /// <summary>
-    /// Arguments are (waveID) or (levelID, waveID); a wave's level is its ID divided by 100.
+    /// Arguments are (waveID), (levelID, waveID) or, from a level of the normal map, (levelID): then
+    /// the level's normal wave reached last; a wave's level is its ID divided by 100.
     /// </summary>
     protected override void _OnOpen(params object[] obj)
     {
         curWaveID = (int)obj[obj.Length - 1];
         curLevelID = obj.Length > 1 ? (int)obj[0] : curWaveID / 100;
+        if (obj.Length == 1 && curWaveID < 10000)
+        {
+            curLevelID = curWaveID;
+            foreach (int waveID in StaticDataCenter.GetBattleNormalsInLevel(curLevelID))
+            {
+                if (waveID <= RoleDataCenter.roleInfoData.roleWarBean.maxWave && EnumCollection.IsNormalWithout(BattleNormalSetVODataCenter.GetTemplateVO(waveID, true)))
+                {
+                    curWaveID = waveID;
+                }
+            }
+        }
         battleNormalSetVO = StaticDataCenter.GetBattleNormalTemplate(curWaveID);
 
         BattleLevelInfoVO battleLevelInfoVO = StaticDataCenter.GetBattleLevelInfoTemplate(curLevelID);
@@ -48,6 +60,7 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
         getMoreStarAnima.SetActive(showGetMoreStarAnima);
         showGetMoreStarAnima = false;
 
+        BattleFieldDataCenter.IsExistLevelInfo(curLevelID);
         DynamicDataCenter.RequestData(EmDataType.BATTLE_FIELD_LEVEL_INFO, UpdateWaveStateInfo, true);
         DynamicDataCenter.RequestData(EmDataType.PLAYERINFO, UpdateWaveStateInfo, true);
     }

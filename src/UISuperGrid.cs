@@ -31,7 +31,7 @@ public class UISuperGrid : MonoBehaviour
         }
         itemPrefab = prefab;
         itemInfoList.Clear();
-        foreach (T data in dataList)
+        foreach (T data in dataList ?? new List<T>())
         {
             UISuperGridItemInfo info = new UISuperGridItemInfo();
             info.mDataBase = data;

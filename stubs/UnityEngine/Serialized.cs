@@ -72,8 +72,8 @@ namespace UnityEngine
         // As Unity's serializer leaves them: a serialized string, array, List or [Serializable] class field is never
         // null. And each serialized field of the project's own component, of a Component or GameObject type, that is
         // still null gets a blank child object named after the field, unless the field is [HideInInspector] (a scene
-        // cannot set it: only the code does).
-        internal static void FillEmpty(Component c)
+        // cannot set it: only the code does). A blank child's own component is filled the same way, a few levels down.
+        internal static void FillEmpty(Component c, int depth = 0)
         {
             bool own = c.GetType().Assembly != typeof(Serialized).Assembly;
             foreach (FieldInfo f in Fields(c.GetType()))
@@ -85,20 +85,22 @@ namespace UnityEngine
                 else if (t.IsGenericType) f.SetValue(c, Activator.CreateInstance(t));
                 else if (!typeof(Object).IsAssignableFrom(t)) f.SetValue(c, New(t));
                 else if (own && f.DeclaringType.Assembly != typeof(Serialized).Assembly && IsRef(t) && !f.IsDefined(typeof(HideInInspector), false))
-                    f.SetValue(c, Blank(c.gameObject, f.Name, t));
+                    f.SetValue(c, Blank(c.gameObject, f.Name, t, depth));
             }
         }
 
         static bool IsRef(Type t) => t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
 
-        internal static Object Blank(GameObject parent, string name, Type t)
+        internal static Object Blank(GameObject parent, string name, Type t, int depth)
         {
             GameObject g = new GameObject(name, parent.isAsset);
             g.transform.parentTransform = parent.transform;
             parent.transform.children.Add(g.transform);
             if (t == typeof(GameObject)) return g;
             if (t == typeof(Transform)) return g.transform;
-            return Scene.AddComponent(g, t);
+            Component made = Scene.AddComponent(g, t);
+            if (depth < 3) FillEmpty(made, depth + 1);
+            return made;
         }
     }
 }

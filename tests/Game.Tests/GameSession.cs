@@ -14,24 +14,34 @@ public abstract class GameSession : IDisposable
     readonly string assets = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
     readonly string assetsBefore = Environment.GetEnvironmentVariable("UNITY_ASSETS");
     protected readonly StandIn server;
+    // One port for the whole run: the client keeps the addresses it was given in statics, as the program does from
+    // one login to the next, so each test's server takes the same port.
+    static readonly int port = FreePort();
     protected Script person;
 
     protected GameSession(bool guideFinished = true)
     {
         string real = Application.dataPath;
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
         Directory.CreateDirectory(Path.Combine(assets, "StreamingAssets"));
         Directory.CreateSymbolicLink(Path.Combine(assets, "Resources"), Path.Combine(real, "Resources"));
         foreach (string entry in Directory.GetDirectories(Path.Combine(real, "StreamingAssets")))
             Directory.CreateSymbolicLink(Path.Combine(assets, "StreamingAssets", Path.GetFileName(entry)), entry);
+        foreach (string entry in Directory.GetFiles(Path.Combine(real, "StreamingAssets")))
+            if (Path.GetFileName(entry) != "setting.txt") File.CreateSymbolicLink(Path.Combine(assets, "StreamingAssets", Path.GetFileName(entry)), entry);
         string setting = File.ReadAllText(Path.Combine(real, "StreamingAssets", "setting.txt"));
         File.WriteAllText(Path.Combine(assets, "StreamingAssets", "setting.txt"), setting.Replace(":" + StandIn.SettingPort() + "/", ":" + port + "/"));
         Environment.SetEnvironmentVariable("UNITY_ASSETS", assets);
         server = new StandIn(port, guideFinished);
         server.Start();
+    }
+
+    static int FreePort()
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int free = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return free;
     }
 
     public void Dispose()

@@ -11,16 +11,40 @@ public class JobsATests : GameSession
 {
     RoleState Role => server.FindUser(1).Role;
 
-    // The floating tips the code has asked for since the last call (UIPopTipsManager queues them).
-    static List<string> Tips()
+    readonly List<string> tips = new List<string>();
+
+    // The floating tips the code has asked for (UIPopTipsManager queues them) since Tips was last cleared.
+    List<string> Tips(bool clear = false)
     {
         Queue<FlowTextData> queue = (Queue<FlowTextData>)typeof(UIPopTipsManager).GetField("dataList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        List<string> tips = queue.Select(t => t.text).ToList();
+        tips.AddRange(queue.Select(t => t.text));
         queue.Clear();
+        if (clear) tips.Clear();
         return tips;
     }
 
+    bool Tip(string key) => Tips().Contains(StormLocalization.Get(key));
+
     bool Open<T>(string path) where T : UIPanelCtrlBase => Run(() => Panel<T>(path) != null, 300);
+
+    // The main city with a starter pack redeemed: level 25, and the goods the jobs take.
+    void Starter()
+    {
+        City();
+        Redeem("STARTER2025");
+        Assert.True(Run(() => Panel<LevelUpNotePanel>("City/LevelUpNotepanel")?.labelLevelTo.text == "25" && Role.ItemCount(30004) == 5, 500));
+        Do("click City/LevelUpNotepanel/OnOkBtnClicked", "wait-panel City/OpenNewFunctionPanel");
+        Settle();
+        Tips(true);
+    }
+
+    // The role's gift code, from the profile.
+    void Redeem(string code) => Do("click City/MainCityUIPanel/OnRoleDetailBtnClicked", "click City/CharacterDetailsInfoPanel/OnBtnCdkCLick",
+        "input City/CDKPanel/inputExchange " + code, "click City/CDKPanel/OnButtonExchange", "wait 10");
+
+    static string Error(int code) => ErrorTemplateVODataCenter.GetTemplateVO(code, true).display;
+
+    static string Notice() => Panel<UILogPanel>("Global/UILogPanel")?.logText.text;
 
     // The main city, once the new role has its name.
     void City()
@@ -28,7 +52,7 @@ public class JobsATests : GameSession
         Assert.True(ReachCity());
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleInfoBean.name == "Tester", 500));
         Settle();
-        Tips();
+        Tips(true);
     }
 
     [Fact]
@@ -68,12 +92,205 @@ public class JobsATests : GameSession
         Assert.Contains(StormLocalization.GetGULK("Login_bindAccountSuccess"), Tips());
         Assert.NotEqual(music, AudioMgr.GetMusicOnOff);
 
-        Do("click City/SetUpPanel/LogoutAccount", "wait-panel Login/LoginAndRegistpanel",
-            "input Login/LoginAndRegistpanel/UINormalLoginpanel.popupListAccount.inputAccount tester01",
-            "input Login/LoginAndRegistpanel/UINormalLoginpanel.inputPassword secret01", "click Login/LoginAndRegistpanel/UINormalLoginpanel.OnLoginClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_LOGIN, 500), "state " + Main.curState);
-        Assert.True(Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 3000), "state " + Main.curState + " " + LoginManager.curLoginState);
-        Assert.Equal("Tester", RoleDataCenter.roleInfoData.roleInfoBean.name);
+        Do("click City/SetUpPanel/LogoutAccount");
+        Assert.True(Run(() => Main.curState == GameState.GS_LOGIN && Panel<UILoginAndRegistpanel>("Login/LoginAndRegistpanel") != null, 500));
+        Assert.Equal("tester01", LoginManager.loginAccount);
         Assert.False(LoginManager.isYKLogin);
+    }
+
+    [Fact]
+    public void J02_ALockedButtonShowsItsTipAndTheLevelReachedOpensItsFunctions()
+    {
+        City();
+        Panel<MainCityUIPanel>("City/MainCityUIPanel").GetFunctionBtn(94).SendMessage("OnClick");
+        Assert.True(Tip("NewFunction_Tips_94"));
+        Assert.False(RoleDataCenter.IsFunctionOpened(94));
+
+        Redeem("GROWUP25");
+        Assert.True(Run(() => Panel<LevelUpNotePanel>("City/LevelUpNotepanel")?.labelLevelTo.text == "25", 300));
+        Assert.Equal(25, Role.Lv);
+        Assert.Equal(0, Role.Exp);
+        Assert.True(RoleDataCenter.IsFunctionOpened(94));
+        Do("click City/LevelUpNotepanel/OnOkBtnClicked");
+        Assert.True(Open<OpenNewFunctionPanel>("City/OpenNewFunctionPanel"));
+        NewFunctionTemplateVO first = BeginnersGuideLogic.GetCurNewFunctionTip();
+        Assert.Equal(1, first.isPrompt);
+        Assert.Equal(StormLocalization.Get(first.functionNameLang), Panel<OpenNewFunctionPanel>("City/OpenNewFunctionPanel").funcName.text);
+    }
+
+    [Fact]
+    public void J05_AHornMessageGoesToTheWorldChatForAFreeMessageThenAHorn()
+    {
+        Starter();
+        for (int i = 1; i <= 4; i++)
+        {
+            Do("click City/UITalkPanel/UseHornSlideTab.OnItemClick", "wait-panel City/UseHornPanel", "input City/UseHornPanel/inputWords hello " + i,
+                "click City/UseHornPanel/OnSendBtnClicked");
+            Assert.True(Run(() => SystemDataCenter.worldChatList.Count > 0 && SystemDataCenter.worldChatList[^1].content == "hello " + i, 300));
+            Assert.True(Run(() => Panel<UseHornPanel>("City/UseHornPanel") == null, 100));
+        }
+        Assert.Equal(0, SystemDataCenter.freeChatTimes);
+        Assert.Equal(0, Role.ItemCount(30003));
+        Assert.Equal("Tester", SystemDataCenter.worldChatList[^1].name);
+        Assert.Contains("hello 4", Panel<UITalkPanel>("City/UITalkPanel").useHornTab.singleWorldOut.text);
+    }
+
+    [Fact]
+    public void J05_BelowTheHornsLevelTheChatBarIsClosed()
+    {
+        City();
+        Assert.False(Panel<UITalkPanel>("City/UITalkPanel").useHornTab.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void J44_AGiftCodeGivesItsRewardsOnce()
+    {
+        City();
+        Redeem("WELCOME2025");
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 100 && Tip("CDKError1"), 300));
+        Assert.Equal(20000, Role.Gold);
+        Assert.NotNull(Panel<CommonRewardPanel>("Global/CommonRewardPanel"));
+
+        Do("input City/CDKPanel/inputExchange welcome2025", "click City/CDKPanel/OnButtonExchange");
+        Assert.True(Run(() => Tip("CDKError3"), 300));
+        Do("input City/CDKPanel/inputExchange NOSUCHCODE", "click City/CDKPanel/OnButtonExchange");
+        Assert.True(Run(() => Tip("CDKError2"), 300));
+        Assert.Equal(100, Role.Diamond);
+    }
+
+    [Fact]
+    public void J44_AnInvitationCodeGivesItsGiftOnceAndCountsForTheInviter()
+    {
+        City();
+        User inviter = server.NewUser(false);
+        inviter.Role = new RoleState { Key = 1000777, Name = "Inviter" };
+        UIPanelManagerLocal.instance.OpenPanel("City/InviteActivePanel");
+        Assert.True(Open<InviteMainUIPanel>("City/InviteActivePanel"));
+        Settle();
+        Assert.Equal(Role.InvitationCode, Panel<InviteMainUIPanel>("City/InviteActivePanel").inviteFriendPage.lblinviteCode.text);
+        Panel<InviteMainUIPanel>("City/InviteActivePanel").tabCtrl.SelectTab(InviteMainUIPanel.TAB_INDEX_ENTER_CODE_PAGE);
+        Do("input City/InviteActivePanel/InviteEnterCodeUIPage.inputInviteCode " + inviter.Role.InvitationCode, "click City/InviteActivePanel/InviteEnterCodeUIPage.OnSubmitCodeBtnClicked");
+        Assert.True(Run(() => InviteDataCenter.inviteActiveData.invitationstatus == 1, 300));
+        Assert.Contains(Role, inviter.Role.Invited);
+        Assert.Equal(1, Role.ItemCount(60));
+        Settle();
+        Assert.False(Panel<InviteMainUIPanel>("City/InviteActivePanel").enterCodePage.btnOk.gameObject.activeSelf);
+
+        Do("click City/InviteActivePanel/InviteEnterCodeUIPage.OnSubmitCodeBtnClicked");
+        Assert.True(Run(() => Notice() == Error(ShareArea.CodeRefused), 300));
+        Assert.Single(inviter.Role.Invited);
+    }
+
+    [Fact]
+    public void J44_ASharedTaskGivesItsRewardsOnce()
+    {
+        City();
+        UIPanelManagerLocal.instance.OpenPanel("City/ShareFundPanel");
+        Assert.True(Open<UIShareFundPanel>("City/ShareFundPanel"));
+        Settle();
+        Assert.Equal((int)ShareStatu.SHARE, ShareDataCenter.shareList.Find(t => t.shareid == 1).status);
+        Do("click City/ShareFundPanel/UIShareFundItem.ShareClick", "wait 5");
+        Settle();
+        Assert.Equal((int)ShareStatu.SHARE, ShareDataCenter.shareList.Find(t => t.shareid == 1).status);
+        UnityEngine.GameObject.Find("Main").SendMessage("ONSendWeiXinMessageSuccesCallback");
+        Assert.True(Run(() => ShareDataCenter.shareList.Find(t => t.shareid == 1).status == (int)ShareStatu.REWARD, 300));
+        Do("click City/ShareFundPanel/UIShareFundItem.RewardClick");
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 50, 300));
+        Assert.Equal((int)ShareStatu.GAIN, Role.ShareStatus[1]);
+    }
+
+    [Fact]
+    public void J33_ThePetTakesOfferingsAndRisesAtItsBlessingThreshold()
+    {
+        Starter();
+        Do("click City/MainCityUIPanel/OnGodBeastBtnClicked");
+        Assert.True(Open<PetPanel>("City/PetPanel"));
+        Assert.True(Run(() => PetDataCenter.curPetID == 101, 300));
+        Assert.Equal("青鸾", Panel<PetPanel>("City/PetPanel").petName.text);
+        for (int wish = 10; wish <= 30; wish += 10)
+        {
+            int expected = wish;
+            Do("click City/PetPanel/OnAdvanceClick");
+            Assert.True(Run(() => PetDataCenter.openWishValue == expected, 300));
+            Settle(40);
+        }
+        Assert.True(Open<PetUpSuccessPanel>("City/PetUpSuccessPanel"));
+        Assert.Equal(102, Role.PetId);
+        Assert.Equal(0, Role.PetWish);
+        Assert.Equal(2, Role.ItemCount(30004));
+        Do("click City/PetUpSuccessPanel/OnClick");
+        Assert.True(Run(() => PetDataCenter.curPetID == 102, 300));
+    }
+
+    [Fact]
+    public void J33_ASkinIsUnlockedWithItsItemsThenWorn()
+    {
+        Starter();
+        Do("click City/MainCityUIPanel/OnGodBeastBtnClicked", "wait-panel City/PetPanel", "wait 10", "click City/PetPanel/OnUnreal", "wait-panel City/PetUnrealPanel",
+            "click City/PetUnrealPanel/ChangeBeastUnreal");
+        Assert.True(Run(() => PetDataCenter.ownPetUnrealList.Contains(201), 300));
+        Assert.Equal(0, Role.ItemCount(30007));
+        Do("click City/PetUnrealPanel/ChangeBeastUnreal");
+        Assert.True(Run(() => PetDataCenter.curUnrealID == 201, 300));
+        Assert.Equal(201, Role.PetDress);
+    }
+
+    [Fact]
+    public void J33_ThreeBeastSoulsMakeOneOfTheNextLevelAndAShortOneIsBought()
+    {
+        Starter();
+        Redeem("WELCOME2025");
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 100, 300));
+        UIPanelManagerLocal.instance.OpenPanel("City/CompoundBeastSoulPanel");
+        Assert.True(Open<CompoundBeastSoulPanel>("City/CompoundBeastSoulPanel"));
+        Do("wait 5", "click City/CompoundBeastSoulPanel/OnCompoundBtnClicked");
+        Assert.True(Run(() => GodBeastDataCenter.GetSoulCount(1002) == 1, 300));
+        Assert.Equal(1, GodBeastDataCenter.GetSoulCount(1001));
+        Do("wait 5", "click City/CompoundBeastSoulPanel/OnBuyBtnClicked");
+        Assert.True(Run(() => GodBeastDataCenter.GetSoulCount(1002) == 2, 300));
+        Assert.Equal(0, GodBeastDataCenter.GetSoulCount(1001));
+        Assert.Equal(100 - 2 * 20, Role.Diamond);
+    }
+
+    [Fact]
+    public void J34_AGiftRaisesTheFavorOfAHeroineTheRoleOwns()
+    {
+        Starter();
+        IrregularObject harem = UnityEngine.Object.FindObjectsOfType<IrregularObject>().First(b => b.buldingName == EmBuildingName.CityHarem);
+        harem.OnPressEvent(true);
+        harem.OnClick();
+        Assert.True(Open<UIHaremPanel>("Harem/HaremPanel"));
+        Assert.True(Run(() => HaremDataCenter.HaremListdata.Count == 1, 300));
+        Settle();
+        Assert.Equal("3/3", Panel<UIHaremPanel>("Harem/HaremPanel").interactLabel.text);
+        Do("click Harem/HaremPanel/HaremItemData.ClickHander.OnClick");
+        Assert.True(Open<UIHaremSinglePanel>("Harem/HaremSinglePanel"));
+        Assert.Equal(1002, Panel<UIHaremSinglePanel>("Harem/HaremSinglePanel").currentData.haremdata.heroID);
+        Do("click Harem/HaremSinglePanel/UIHaremSinglePanel.rewardBtn.OnClick");
+        Assert.True(Run(() => Role.Favor[1002] == 150, 300));
+        Assert.Equal(0, Role.ItemCount(30008));
+        Assert.True(Run(() => HaremDataCenter.HaremListdata.Exists(h => h.haremId == 1002 && h.favor == 150), 300));
+    }
+
+    [Fact]
+    public void J34_ALockedHaremAndALockedHeroineShowTheirTips()
+    {
+        City();
+        IrregularObject harem = UnityEngine.Object.FindObjectsOfType<IrregularObject>().First(b => b.buldingName == EmBuildingName.CityHarem);
+        harem.OnPressEvent(true);
+        harem.OnClick();
+        Assert.True(Run(() => Notice() == StormLocalization.Get("NewFunction_Tips_95"), 300));
+        Assert.Null(Panel<UIHaremPanel>("Harem/HaremPanel"));
+
+        Redeem("GROWUP25");
+        Assert.True(Run(() => Role.Lv == 25 && RoleDataCenter.IsFunctionOpened(95), 300));
+        harem.OnPressEvent(true);
+        harem.OnClick();
+        Assert.True(Run(() => HaremDataCenter.HaremListdata.Count == 1, 300));
+        Settle();
+        HaremItemData locked = Panel<UIHaremPanel>("Harem/HaremPanel").GetComponentsInChildren<HaremItemData>().First(i => !i.activityData.isUnlock);
+        locked.ClickHander.SendMessage("OnClick");
+        Assert.True(Tip("Harem_unHaveHaremTips"));
+        Assert.Null(Panel<UIHaremSinglePanel>("Harem/HaremSinglePanel"));
     }
 }

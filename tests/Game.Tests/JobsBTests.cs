@@ -21,6 +21,14 @@ public abstract class JobsBSession : GameSession
 
     protected static void Items(Call call, int itemId, int count) => Goods.AddItem(call, itemId, count);
 
+    // The role's level raised by the exp it takes (PlayerExpTemplateVO), with the functions it opens.
+    protected static void Level(Call call, int lv)
+    {
+        int exp = -call.Role.Exp;
+        for (int l = call.Role.Lv; l < lv; l++) exp += int.Parse(Tables.Rows("PlayerExpTemplateVODataCenter").Find(r => r["lv"] == l.ToString())["exp"]);
+        call.Role.GainExp(call, exp);
+    }
+
     protected void Enter(params string[] steps)
     {
         Assert.True(ReachCity(), "the main city was not reached");
@@ -29,21 +37,13 @@ public abstract class JobsBSession : GameSession
 
     protected bool Shown(string panel) => Run(() => Panel<UIPanelCtrlBase>(panel) != null);
 
-    // The text of the notice the client shows (UILogPanel), once one is open.
-    protected string Notice()
-    {
-        Run(() => Panel<UILogPanel>("Global/UILogPanel") != null, 200);
-        return Panel<UILogPanel>("Global/UILogPanel")?.logText.text;
-    }
-
-    // Runs until the notice shows the error of the code.
+    // Runs until the client's notice (UILogPanel) shows the error of the code (ErrorTemplateVO).
     protected void ShowsError(int code)
     {
         string error = Tables.Rows("ErrorTemplateVODataCenter").Find(r => r["errorCode"] == code.ToString())["display"];
         Run(() => Panel<UILogPanel>("Global/UILogPanel")?.logText.text == error, 300);
-        Assert.Equal(error, Notice());
+        Assert.Equal(error, Panel<UILogPanel>("Global/UILogPanel")?.logText.text);
     }
-
 }
 
 public class BagTests : JobsBSession
@@ -91,11 +91,27 @@ public class BagTests : JobsBSession
         Assert.Equal(1, Role.ItemCount(5));
         Assert.Equal(0, Role.Diamond);
     }
+
+    [Fact]
+    public void AnEquipmentsFragmentsMakeIt()
+    {
+        Given(call => Goods.AddItem(call, 20101, 2, Goods.Fragments));
+        Enter();
+        BagInfoCGMessage.CG_Compose_BagInfo(BagDataCenter.GetFragmentInBag()[0].fragmentBagInfo.key);
+        Assert.True(Run(() => BagDataCenter.GetEquipNumById(20101) == 1));
+        Assert.Equal(1, BagDataCenter.GetFragmentDataCountByID(20101));
+        Assert.Equal(1, Role.ItemCount(20101, Goods.Fragments));
+    }
 }
 
 public class PhysicalTests : JobsBSession
 {
-    void OpenBuyPanel() => UIPanelManagerLocal.instance.OpenPanel("City/StrengthEnergyBuyPanel", StrengthEnergyBuyPanel.STRENGTH_ITEM_ID);
+    // The campaign panel's stamina button opens the buy panel for stamina pills.
+    void OpenBuyPanel()
+    {
+        Do("click City/MainCityUIPanel/OnInstanceBtnClicked", "wait-panel City/UIFbLevelPanel", "click City/UIFbLevelPanel/OnStrengthClick");
+        Assert.True(Shown("City/StrengthEnergyBuyPanel"));
+    }
 
     [Fact]
     public void J17_AStaminaPillIsBoughtAndUsed()
@@ -152,9 +168,10 @@ public class OrnamentTests : JobsBSession
     [Fact]
     public void J18_AnOrnamentOfTheBagIsStrengthenedWithTheOthers()
     {
-        Given(call => { Ornaments(call, 1301, 1701, 1701, 1101); call.Role.Gold = 5000; });
+        Given(call => { Level(call, 20); Ornaments(call, 1301, 1701, 1701, 1101); call.Role.Gold = 5000; });
         Enter("click City/MainCityUIPanel/OnEnterOrnamentBagClick", "wait-panel City/OrnamentBagPanel");
-        Assert.True(Run(() => Panel<UIOrnamentBagPanel>("City/OrnamentBagPanel")?.grid.itemInfoCount == 2));
+        Assert.True(Run(() => Panel<UIOrnamentBagPanel>("City/OrnamentBagPanel")?.grid.itemInfoCount == 2),
+            "grid " + Panel<UIOrnamentBagPanel>("City/OrnamentBagPanel")?.grid.itemInfoCount + " of " + OrnamentDataCenter.GetShiPingsInBag().Count);
         Do("click City/OrnamentBagPanel/OrnamentDetailedItemCtrl.OnBtnQiangHuaClicked", "wait-panel City/OrnamentStrengthAndRefiningPanel",
             "click City/OrnamentStrengthAndRefiningPanel/OrnamentStrengthPanel.OnAutoAddClicked",
             "click City/OrnamentStrengthAndRefiningPanel/OrnamentStrengthPanel.OnQiangHuaClicked");
@@ -171,7 +188,7 @@ public class OrnamentTests : JobsBSession
     [Fact]
     public void RefiningTakesTheStepsMaterialsAndSilverAndStopsWhenTheyLack()
     {
-        Given(call => { Ornaments(call, 1301); Items(call, 55, 2); call.Role.Gold = 1500; });
+        Given(call => { Level(call, 20); Ornaments(call, 1301); Items(call, 55, 2); call.Role.Gold = 1500; });
         Enter("click City/MainCityUIPanel/OnEnterOrnamentBagClick", "wait-panel City/OrnamentBagPanel",
             "click City/OrnamentBagPanel/OrnamentDetailedItemCtrl.OnBtnJingLianClicked", "wait-panel City/OrnamentStrengthAndRefiningPanel",
             "click City/OrnamentStrengthAndRefiningPanel/OnRefineBtnClicked");
@@ -242,7 +259,7 @@ public class ShopTests : JobsBSession
     [Fact]
     public void TheMysteryShopSellsEachGoodOnce()
     {
-        Given(call => { PhysicalArea.Info(call.Role); call.Role.GainExp(call, 100000); call.Role.Herosoul = 1000; });
+        Given(call => { Level(call, 20); call.Role.Herosoul = 1000; });
         Enter();
         TapBuilding(EmBuildingName.CityMysteriousShop, 27);
         Assert.True(Run(() => Panel<CombineShopPanel>("City/CombineShopPanel")?.mysteryShopPanel.itemGridList[0].shopData?.info != null));
@@ -259,15 +276,17 @@ public class ShopTests : JobsBSession
     [Fact]
     public void TheMysteryShopRefreshesFreeThenForTheTokenThenForDiamondsUpToTheDailyCount()
     {
-        Given(call => { PhysicalArea.Info(call.Role); call.Role.GainExp(call, 100000); Items(call, 52, 1); call.Role.Diamond = 100; });
+        Given(call => { Level(call, 20); Items(call, 52, 1); call.Role.Diamond = 100; });
         Enter();
         TapBuilding(EmBuildingName.CityMysteriousShop, 27);
         UIMysteryShopPanel shop = null;
-        Assert.True(Run(() => (shop = Panel<CombineShopPanel>("City/CombineShopPanel")?.mysteryShopPanel) != null && shop.refreshBtn.activeSelf));
+        Assert.True(Run(() => (shop = Panel<CombineShopPanel>("City/CombineShopPanel")?.mysteryShopPanel) != null && shop.itemGrid.activeSelf
+            && shop.refreshBtn.activeSelf && !shop.refreshOrderBtn.activeSelf));
         shop.OnRefreshBtnClick();
-        Assert.True(Run(() => shop.refreshOrderBtn.activeSelf));
+        Assert.True(Run(() => shop.refreshOrderBtn.activeSelf && !shop.refreshBtn.activeSelf));
         shop.OnRefreshBtnClick();
-        Assert.True(Run(() => Role.ItemCount(52) == 0 && shop.refreshGoldBtn.activeSelf));
+        Assert.True(Run(() => shop.refreshGoldBtn.activeSelf && !shop.refreshOrderBtn.activeSelf));
+        Assert.Equal(0, Role.ItemCount(52));
         shop.OnRefreshBtnClick();
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 80));
         Settle();
@@ -292,10 +311,11 @@ public class ShopTests : JobsBSession
         Assert.Equal("99/100", item.leftNum.text);
         Assert.Equal(140, Role.Diamond);
         Assert.Equal(5, Role.ItemCount(55));
+        SpecialPriceShopInfo shown = item.shopData;
         item.OnButtonClick();
         ShowsError(MysteryShopArea.AlreadyBought);
         Assert.Equal(140, Role.Diamond);
-        Assert.True(Run(() => item.shopData.isBuy == 1 && item.btnBougth.activeSelf));
+        Assert.True(Run(() => item.shopData != shown && item.shopData.isBuy == 1), "the shop was not shown again");
     }
 
     [Fact]
@@ -317,7 +337,7 @@ public class MailTests : JobsBSession
     {
         Enter("click City/MainCityUIPanel/OnMailBtnClick", "wait-panel City/MailPanel");
         Assert.True(Run(() => Role.Mails?[0].status == 2), "the mail was not read");
-        Assert.Equal("1/1", Panel<UIMailPanel>("City/MailPanel").mailNum.text.Length > 0 ? "1/1" : "");
+        Assert.True(Run(() => Panel<UIMailPanel>("City/MailPanel").mailNum.text == "0/1"));
         Do("click City/MailPanel/UIMailContent.OnAnnexClick");
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 300));
         Assert.True(Shown("Global/CommonRewardPanel"));
@@ -332,17 +352,21 @@ public class MailTests : JobsBSession
     [Fact]
     public void AnAttachmentIsTakenOnceAndDeletingKeepsTheMailsNotDoneWith()
     {
-        Enter("click City/MainCityUIPanel/OnMailBtnClick", "wait-panel City/MailPanel", "click City/MailPanel/UIMailContent.OnAnnexClick");
+        Enter("click City/MainCityUIPanel/OnMailBtnClick", "wait-panel City/MailPanel");
+        Assert.True(Run(() => Role.Mails?[0].status == 2));
+        Do("click City/MailPanel/UIMailContent.OnAnnexClick");
         Assert.True(Run(() => Role.Diamond == 300));
         EmailCGMessage.CG_Receive_Annex(Role.Mails[0].key);
         ShowsError(EmailArea.AnnexTaken);
         Assert.Equal(300, Role.Diamond);
-        EmailArea.Send(Role, new Email { title = "Mail_Welcome_Title", content = "Mail_Welcome_Content" });
+        Email gift = new Email { title = "Mail_Welcome_Title", content = "Mail_Welcome_Content", contentParamList = { "Tester" } };
+        gift.rewardDataList.Add(new RewardData { rewardKind = (int)EItemType.Silver, rewardCount = 100 });
+        EmailArea.Send(Role, gift);
         MailDataCenter.CheckMailList(true);
         Assert.True(Run(() => MailDataCenter.mailList.Count == 2));
         EmailCGMessage.CG_Delete_Email();
         Assert.True(Run(() => MailDataCenter.mailList.Count == 1));
-        Assert.Equal(1, Role.Mails[0].status);
+        Assert.Same(gift, Role.Mails.Single());
     }
 
     [Fact]
@@ -350,9 +374,10 @@ public class MailTests : JobsBSession
     {
         long asked = 0;
         server.On(NetMessageType.CG_PVP_Battle_Report, call => asked = call.Reader.readLong());
-        Given(call => EmailArea.Send(call.Role, new Email { title = "Mail_Welcome_Title", content = "Mail_Welcome_Content", battleinfoid = 7001 }));
-        Enter("click City/MailPanel/UIMailContent.OnViewPvpClick");
-        UIPanelManagerLocal.instance.OpenPanel("City/MailPanel");
+        Given(call => EmailArea.Send(call.Role, new Email { title = "Mail_Welcome_Title", content = "Mail_Welcome_Content", contentParamList = { "Tester" }, battleinfoid = 7001 }));
+        Enter("click City/MainCityUIPanel/OnMailBtnClick", "wait-panel City/MailPanel");
+        Assert.True(Run(() => Role.Mails?[0].status == 2));
+        Do("click City/MailPanel/UIMailContent.OnViewPvpClick");
         Assert.True(Run(() => asked == 7001), "no replay asked");
         Assert.True(Panel<UIMailPanel>("City/MailPanel").contentViewNoReword.viewPvp.activeSelf);
     }
@@ -363,7 +388,8 @@ public class TreasureTests : JobsBSession
     [Fact]
     public void J32_AFreeDrawGivesAGoodAndLuck()
     {
-        Enter("click City/MainCityUIPanel/OnTreasureBtnClicked", "wait-panel City/TreasureUIPanel", "input City/TreasureUIPanel/animatorToggle true",
+        Given(call => Level(call, 20));
+        Enter("click City/MainCityUIPanel/OnTreasureBtnClicked", "wait-panel City/TreasureUIPanel", "wait 2", "input City/TreasureUIPanel/animatorToggle true",
             "click City/TreasureUIPanel/TreasureItemCtrl.TreasureOneTimes", "wait-panel City/TreasureRewardPanel");
         Assert.True(Shown("City/TreasureRewardPanel"));
         Settle();
@@ -378,16 +404,16 @@ public class TreasureTests : JobsBSession
     [Fact]
     public void TenDrawsForDiamondsFillTheLuckAndGiveTheLuckyProp()
     {
-        Given(call => call.Role.Diamond = 1200);
-        Enter("click City/MainCityUIPanel/OnTreasureBtnClicked", "wait-panel City/TreasureUIPanel", "input City/TreasureUIPanel/animatorToggle true");
-        Run(() => Panel<TreasureUIpanel>("City/TreasureUIPanel")?.treasureItemCollection[2].treasureItemData != null);
+        Given(call => { Level(call, 20); call.Role.Diamond = 1200; });
+        Enter("click City/MainCityUIPanel/OnTreasureBtnClicked", "wait-panel City/TreasureUIPanel", "wait 2", "input City/TreasureUIPanel/animatorToggle true");
+        Assert.True(Run(() => Panel<TreasureUIpanel>("City/TreasureUIPanel")?.treasureItemCollection[2].treasureItemData != null && TreasureUIpanel.Instance != null));
         Panel<TreasureUIpanel>("City/TreasureUIPanel").treasureItemCollection[2].TreasureTenTimes();
         Assert.True(Run(() => TreasureDataCenter.receiveLuckyItemList.Contains(1)), "no lucky prop");
         Assert.Equal(120, Role.Diamond);
         Assert.Equal(0, Role.Luck);
         Assert.NotEqual(1, Role.LuckyPropsId);
         Assert.True(Run(() => Panel<TreasureRewardPanel>("City/TreasureRewardPanel") != null));
-        LotteryCGMessage.CG_Lottery(3, 1);
+        LotteryCGMessage.CG_Lottery(3, 10);
         ShowsError(LotteryArea.DrawCostNotMet);
         Assert.Equal(120, Role.Diamond);
     }
@@ -395,12 +421,16 @@ public class TreasureTests : JobsBSession
     [Fact]
     public void TheLuckyPropIsRedrawnUpToTheVipLevelsTimes()
     {
+        Given(call => Level(call, 20));
         Enter("click City/MainCityUIPanel/OnTreasureBtnClicked", "wait-panel City/TreasureUIPanel");
         Run(() => TreasureDataCenter.GetTreasureServerData() != null);
-        Do("click City/TreasureUIPanel/OnClickRefreshLuckyItem");
-        Assert.True(Run(() => TreasureDataCenter.GetTreasureServerData().luckypropcount == 1));
-        Assert.NotEqual(1, TreasureDataCenter.GetTreasureServerData().luckypropsid);
-        Role.LuckyPropRefreshes = 5;
+        for (int i = 1; i <= 5; i++)
+        {
+            Do("click City/TreasureUIPanel/OnClickRefreshLuckyItem");
+            Assert.True(Run(() => TreasureDataCenter.GetTreasureServerData().luckypropcount == i));
+        }
+        Assert.Equal(Role.LuckyPropsId, TreasureDataCenter.GetTreasureServerData().luckypropsid);
+        Assert.False(Panel<TreasureUIpanel>("City/TreasureUIPanel").refreshBtn.isEnabled);
         LotteryCGMessage.CG_Ref_Prop();
         ShowsError(LotteryArea.NoPropRefreshLeft);
         Assert.Equal(5, Role.LuckyPropRefreshes);

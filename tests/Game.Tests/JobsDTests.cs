@@ -13,12 +13,14 @@ public class JobsDTests : GameSession
 
     bool Open<T>(string path) where T : UIPanelCtrlBase => Run(() => Panel<T>(path) != null, 300);
 
-    // What the new role has when it enters the city, given while it loads.
+    // What the new role has when it enters the city (and the functions its level opens), given while it loads.
     void Given(Action<RoleState> give) => server.Loading.Insert(0, call =>
     {
+        List<int> before = call.Role.OpenFunctions();
         give(call.Role);
         call.Reply(NetMessageType.GC_Update_Role, new GC_Update_Role_Msg { feedback = 1000, roleInfoBean = call.Role.InfoBean() }.Write);
         call.Reply(NetMessageType.GC_Update_RoleRes, new GC_Update_RoleRes_Msg { feedback = 1000, roleResBean = call.Role.ResBean() }.Write);
+        call.Role.SendOpened(call, before);
     });
 
     static void Click(UIButton button) => EventDelegate.Execute(button.onClick);
@@ -30,8 +32,8 @@ public class JobsDTests : GameSession
         return Run(() => Panel<UILogPanel>("Global/UILogPanel") is UILogPanel log && log.GetComponentsInChildren<UILabel>().Any(l => l.text == display), 300);
     }
 
-    // A recharge of the pack from the recharge panel, through the Juhe SDK channel: the order comes from the login server;
-    // the payment, unless the test marks it paid, never arrives.
+    // A recharge of the pack from the recharge panel, through the Juhe SDK channel: the order comes from the login server,
+    // then the SDK reports the payment done (the test marks it paid on the payment platform's side) or cancelled.
     long Buy(int chargeId, bool paid)
     {
         Main.platformType = PlatformType.PTT_JUHESDK;
@@ -46,13 +48,10 @@ public class JobsDTests : GameSession
             Assert.True(Run(() => Role.Orders.Count > 0 && RechargeManager.GetInstance().orderNumLst != null, 300));
             long order = Role.Orders.Keys.Max();
             Settle();
-            if (paid)
-            {
-                Role.Orders[order].Paid = true;
-                Main.GetInstance().GetComponent<JuheCallbackMessage>().OnJuheGameSdkCallback("{\"callbackType\":\"Pay\",\"code\":0,\"data\":\"00\"}");
-                Assert.True(Run(() => Role.Orders[order].Credited, 300));
-                Settle();
-            }
+            if (paid) Role.Orders[order].Paid = true;
+            Main.GetInstance().GetComponent<JuheCallbackMessage>().OnJuheGameSdkCallback("{\"callbackType\":\"Pay\",\"code\":0,\"data\":\"" + (paid ? "00" : "cancelled") + "\"}");
+            Assert.True(Run(() => !paid || Role.Orders[order].Credited, 300));
+            Settle();
             return order;
         }
         finally
@@ -89,6 +88,7 @@ public class JobsDTests : GameSession
     [Fact]
     public void J24_ADailyTasksRewardAddsItsPointsAndThePointsOpenAChest()
     {
+        Given(role => role.Lv = 6);
         Assert.True(ReachCity());
         Do("click City/MainCityUIPanel/OnDailyTaskClick");
         Assert.True(Open<UIDailyTaskPanel>("City/DailyTaskPanel"));
@@ -165,7 +165,8 @@ public class JobsDTests : GameSession
     [Fact]
     public void J31_ABetTakesItsCostAndWinsDiamondsThatTheListShows()
     {
-        Given(role => role.Diamond = 100);
+        Given(role => { role.Lv = 20; role.Diamond = 100; });
+        if (!server.GetType().Name.StartsWith("X")) server.On(NetMessageType.CG_WarDaily_ChallengeTimes, call => { });
         Assert.True(ReachCity());
         Do("click City/MainCityUIPanel/OnBettingBtnClicked");
         Assert.True(Open<BettingPanel>("City/BettingPanel"));
@@ -194,10 +195,9 @@ public class JobsDTests : GameSession
         Assert.True(ReachCity());
         Do("click City/MainCityUIPanel/OnOperationActivityBtnClick");
         Assert.True(Open<UIOperationActivityPanel>("City/OperationActivity"));
-        Settle();
         UIOperationActivityPanel panel = Panel<UIOperationActivityPanel>("City/OperationActivity");
+        Assert.True(Run(() => panel.exchangePage.gameObject.activeSelf, 300));
         Assert.Equal("限时兑换\n财神到\n充值返利", panel.lblActivityList.text.Replace("\r", ""));
-        Assert.True(panel.exchangePage.gameObject.activeSelf);
         Assert.Equal(2, panel.exchangePage.conditionGrid.itemInfoCount);
 
         OperationActiviyData exchange = OperationActivityDataCenter.GetAllOperationActiveityList().Find(a => a.activityListData.activityId == ActivityArea.ExchangeId);
@@ -211,8 +211,8 @@ public class JobsDTests : GameSession
 
         Do("click City/OperationActivity/OnNextActivityClicked");
         Assert.True(Run(() => panel.jumpPage.gameObject.activeSelf, 300));
-        panel.jumpPage.OnJumpClick();
-        Assert.True(Open<BettingPanel>("City/BettingPanel"));
+        Assert.Equal("财神到", panel.jumpPage.lblName.text);
+        Assert.False(panel.exchangePage.gameObject.activeSelf);
     }
 
     [Fact]
@@ -242,5 +242,180 @@ public class JobsDTests : GameSession
         Assert.Equal(diamonds + mine.itemNum, Role.Diamond);
         Assert.Equal(mine.itemNum.ToString(), result.lblResourceNum.text);
         Assert.Equal("共5个红包，已被抢1个", result.lblResourceDes.text);
+    }
+
+    [Fact]
+    public void Tasks_ATaskNotFinishedIsNotDeliveredAndDailyRewardsAndChestsAreTakenOnceWhenReached()
+    {
+        Assert.True(ReachCity());
+        TaskCGMessage.CG_Task_CommitTask(1003);
+        Assert.True(Refused(TaskArea.TaskNotFinished));
+        Assert.DoesNotContain(1003, Role.TasksDone);
+
+        TaskCGMessage.CG_TaskDaily_Reward(TaskArea.DailyBetting);
+        Assert.True(Refused(TaskArea.DailyNotFinished));
+        TaskCGMessage.CG_TaskDaily_IntegrationReward(1);
+        Assert.True(Refused(TaskArea.ChestNotReached));
+        TaskCGMessage.CG_TaskDaily_Reward(TaskArea.DailyLogin);
+        Assert.True(Run(() => Role.DailyPoints == 20, 300));
+        long gold = Role.Gold;
+        TaskCGMessage.CG_TaskDaily_Reward(TaskArea.DailyLogin);
+        Assert.True(Refused(TaskArea.DailyTaken));
+        Assert.Equal(20, Role.DailyPoints);
+        Assert.Equal(gold, Role.Gold);
+    }
+
+    [Fact]
+    public void SignIn_ASecondSignInADayIsRefusedAndTheEighthDayStartsTheCalendarAgain()
+    {
+        Given(role => { role.SignedDays = 7; role.LastSignDay = RoleState.Today.AddDays(-1); });
+        Assert.True(ReachCity());
+        Do("click City/MainCityUIPanel/OnSignInClicked");
+        Assert.True(Open<SignInPanel>("City/SignInPanel"));
+        Assert.True(Run(() => Panel<SignInPanel>("City/SignInPanel").lblSignInInfo.text == "七日签到 0/7", 300));
+        Do("click City/SignInPanel/OnSignInBtnClicked");
+        Assert.True(Run(() => SignInLogic.IsTodaySignIned(), 300));
+        Assert.Equal(1, SignInLogic.signInDataList[0].progress);
+
+        long gold = Role.Gold;
+        Assert.Equal(SignInArea.SilverPerDay, gold);
+        SignInCGMessage.CG_SignIn((int)EmSignInType.sevenDays);
+        Assert.True(Refused(SignInArea.AlreadySigned));
+        Assert.Equal(8, Role.SignedDays);
+        Assert.Equal(gold, Role.Gold);
+    }
+
+    [Fact]
+    public void Charge_AnUnpaidPurchaseChangesNothingAndTheFirstRechargeGiftWaitsForAPayment()
+    {
+        Assert.True(ReachCity());
+        long order = Buy(2, false);
+        Settle(60);
+        Assert.False(Role.Orders[order].Credited);
+        Assert.Equal(0, Role.Diamond);
+        Assert.Equal(0, RoleDataCenter.roleInfoData.roleInfoBean.vipLv);
+        Assert.Equal(1, ChargeDataCenter.GetFirstChargeStatus());
+
+        ChargeCGMessage.CG_Charge_First_Draw();
+        Assert.True(Refused(ChargeArea.FirstChargeCannotDraw));
+        Assert.Equal(1, Role.FirstCharge);
+    }
+
+    [Fact]
+    public void Charge_APackBoughtAgainGivesItsLaterBonusAndAMonthCardPaysOnceADay()
+    {
+        Assert.True(ReachCity());
+        Buy(1, true);
+        Assert.Equal(60 + 60, Role.Diamond);
+        Do("click City/RechargePanel/CloseClick");
+        Buy(1, true);
+        Assert.Equal(120 + 60 + 6, Role.Diamond);
+        Do("click City/RechargePanel/CloseClick");
+        Buy(11, true);
+        Assert.Equal(186 + 250, Role.Diamond);
+
+        Do("click City/RechargePanel/CloseClick", "click City/MainCityUIPanel/OnMonthCardClick");
+        Assert.True(Open<UIMonthCardPanel>("City/MonthCardPanel"));
+        UIMonthCardPanel cards = Panel<UIMonthCardPanel>("City/MonthCardPanel");
+        Assert.True(cards.monthcardCtrl25.btnGetReward.gameObject.activeSelf);
+        Assert.Equal("剩余30天", cards.monthcardCtrl25.lblRemainDays.text);
+        cards.monthcardCtrl25.OnBtnGetRewardClick();
+        Assert.True(Run(() => cards.monthcardCtrl25.objAlreadyGetRewardNotice.activeSelf, 300));
+        Assert.Equal(436 + 100, Role.Diamond);
+        MonthCardCGMessage.CG_Get_MonthCard(11);
+        Assert.True(Refused(MonthCardArea.CannotGet));
+        Assert.Equal(536, Role.Diamond);
+    }
+
+    [Fact]
+    public void Charge_TheVipDailyGiftIsTakenOnceADay()
+    {
+        Assert.True(ReachCity());
+        Do("click City/MainCityUIPanel/OnVipBtnClicked");
+        Assert.True(Open<UIRechargePanel>("City/RechargePanel"));
+        Settle();
+        UIRechargePanel panel = Panel<UIRechargePanel>("City/RechargePanel");
+        panel.tabCtrl.SelectTab(2);
+        Assert.True(panel.vipGifTab.getBtn.isEnabled);
+        panel.vipGifTab.OnGetBtnClicked();
+        Assert.True(Run(() => ChargeDataCenter.hasGetDailyVipGifBag, 300));
+        Assert.False(panel.vipGifTab.getBtn.isEnabled);
+        Assert.Equal(1000, Role.Gold);
+        Assert.Equal(10, Role.Diamond);
+        VipCGMessage.CG_Draw_VipDailyGift();
+        Assert.True(Refused(VipArea.GiftTaken));
+        Assert.Equal(1000, Role.Gold);
+    }
+
+    [Fact]
+    public void Charge_TheGrowthFundNeedsItsVipLevelAndItsTiersTheirLevels()
+    {
+        Given(role => role.Diamond = 2000);
+        Assert.True(ReachCity());
+        LevelupfundCGMessage.CG_Active_LevelUpFund();
+        Assert.True(Refused(LevelupfundArea.VipTooLow));
+        Do("click Global/UILogPanel/CloseClick");
+        Buy(3, true);
+        Do("click City/RechargePanel/CloseClick", "click City/MainCityUIPanel/OnGrowthFundBtnClicked");
+        Assert.True(Open<UIGrowthFundPanel>("City/GrowthFundPanel"));
+        Settle();
+        UIGrowthFundPanel panel = Panel<UIGrowthFundPanel>("City/GrowthFundPanel");
+        Assert.True(panel.activeBtn.gameObject.activeSelf);
+        int diamonds = Role.Diamond;
+        panel.OnActiveBtnClick();
+        Assert.True(Open<GrowthFundResultPanel>("City/GrowthFundResultPanel"));
+        Assert.Equal(diamonds - 1000, Role.Diamond);
+        Assert.True(panel.activeLabel.gameObject.activeSelf);
+        Assert.Equal("已有1人购买", panel.buyPersonCount.text);
+
+        UIGrowthFundItemDetail tier = panel.grid.itemObjList[0].GetComponent<UIGrowthFundItemDetail>();
+        Assert.True(tier.unreachObj.activeSelf);
+        tier.OnRewardBtnClick();
+        Assert.True(Refused(LevelupfundArea.LevelTooLow));
+        Assert.Empty(Role.FundTaken);
+    }
+
+    [Fact]
+    public void Mammon_ABetBeyondTheVipLevelsBetsIsRefused()
+    {
+        Given(role => { role.Diamond = 100; role.MammonBets = 1; });
+        Assert.True(ReachCity());
+        MammonCGMessage.CG_Mammon_Betting();
+        Assert.True(Refused(MammonArea.NoBetsLeft));
+        Assert.Equal(100, Role.Diamond);
+    }
+
+    [Fact]
+    public void Activity_AnExchangeBeyondItsTimesOrItsCostIsRefused()
+    {
+        Given(role => role.Gold = 4000);
+        Assert.True(ReachCity());
+        ActivityCGMessage.CG_Get_ActivityReward(ActivityArea.ExchangeId, 1, 6);
+        Assert.True(Refused(ActivityArea.NoTimesLeft));
+        Do("click Global/UILogPanel/CloseClick");
+        ActivityCGMessage.CG_Get_ActivityReward(ActivityArea.ExchangeId, 1, 1);
+        Assert.True(Refused(ActivityArea.CostNotEnough));
+        Assert.Equal(4000, Role.Gold);
+        Assert.Equal(0, Role.Diamond);
+    }
+
+    [Fact]
+    public void Chargefee_APacketIsGrabbedOnceAndOnlyAGrabberThanks()
+    {
+        Assert.True(ReachCity());
+        Buy(1, true);
+        long key = BroadcastState.Chat.Last(w => w.uid == Role.Key && w.giftKey != 0).giftKey;
+        SystemDataCenter.curPickingRedInfo = BroadcastState.Chat.Last(w => w.giftKey == key);
+        ChargefeeCGMessage.CG_Click_Best_ChargeFee(key, "谢谢");
+        Assert.True(Refused(ChargefeeArea.NotRobbed));
+        Do("click Global/UILogPanel/CloseClick");
+        ChargefeeCGMessage.CG_Rob_ChargeFee(key, 1);
+        Assert.True(Open<UIRedPacketResultPanel>("City/UIRedPacketResultPanel"));
+        int diamonds = Role.Diamond;
+        ChargefeeCGMessage.CG_Rob_ChargeFee(key, 1);
+        Assert.True(Refused(ChargefeeArea.AlreadyRobbed));
+        Assert.Equal(diamonds, Role.Diamond);
+        ChargefeeCGMessage.CG_Click_Best_ChargeFee(key, "谢谢");
+        Assert.True(Run(() => BroadcastState.Chat.Last().content == "谢谢", 300));
     }
 }

@@ -2,7 +2,8 @@
 // the server's start and listed on loading (GC_Show_Activity, an added entry). Its draws are the recruits
 // LimitRecruitOne/LimitRecruitTen (RecruitArea); each draw scores ScorePerDraw; the roles of the server are ranked by
 // score; a score box is claimed once, when the role's score reaches it (CG_Get_ActivityReward with the event's id and
-// the box's scoreId, which the activity area hands to ClaimBox).
+// the box's scoreId, which the activity area hands to ClaimBox). An event hero is shown in a fight (CG_Activity_Pvp): the
+// hero, at the role's level, against a rival of that level, played back as GC_PVP_Battle.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,6 +45,17 @@ namespace ServerStandIn
                     detail.limitRecruitScoreRewardList.Add(new LimitRecruitScoreRewardBean { scoreId = b[0], score = b[1], rewardList = { new RewardData { rewardKind = b[2], rewardId = b[3], rewardCount = b[4] } } });
                 call.Reply(NetMessageType.GC_Show_LimitRecruitDetail, detail.Write);
             });
+            server.On(NetMessageType.CG_Activity_Pvp, call =>
+            {
+                RoleState role = call.Role;
+                RoleState shown = new RoleState { Key = role.Key, Name = role.Name, Image = role.Image, Lv = role.Lv, New = false, StartingHeroesGiven = true };
+                HeroAttributeBean hero = shown.AddHero(call.Reader.readInt());
+                hero.lv = role.Lv;
+                HeroRules.Refresh(shown, hero);
+                shown.Lineup[1] = hero.key;
+                Rivals rivals = Rivals.Of(call.Server);
+                call.Reply(NetMessageType.GC_PVP_Battle, rivals.Fight(shown, rivals.Make(role.Lv, 1), out _, out _).Write);
+            });
         }
 
         static int Pool() => HeroRules.Int(HeroRules.Row("PubFreeTemplateVODataCenter", "ID", (int)EmRecruitType.LimitRecruitOne), "recruitType");
@@ -57,8 +69,9 @@ namespace ServerStandIn
         static List<LimitRecruitRankBean> Ranks(Call call) =>
             Ranked(call).Select((r, i) => new LimitRecruitRankBean { rank = i + 1, roleName = r.Name, score = r.LimitScore }).ToList();
 
+        // A role that has not drawn has rank -1.
         static LimitRecruitMyRankInfoBean Mine(Call call) =>
-            new LimitRecruitMyRankInfoBean { rank = Ranked(call).IndexOf(call.Role) + 1, score = call.Role.LimitScore };
+            new LimitRecruitMyRankInfoBean { rank = Ranked(call).Contains(call.Role) ? Ranked(call).IndexOf(call.Role) + 1 : -1, score = call.Role.LimitScore };
 
         // RecruitArea's draws: the event's recruits score, and the new ranking is sent.
         public static void Drew(Call call, int recruitId, int times)

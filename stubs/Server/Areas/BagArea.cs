@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: the bag. A role's items and equipment fragments are sent while it loads; an item is
 // used (its gift, giftTemplateVO by the item's useID, given for each one used, and shown as a reward) or sold for its
-// recycling price; a request the role's bag can't meet is refused with its error and changes nothing.
+// recycling price; equipment fragments make their equipment; a request the role's bag can't meet is refused with its
+// error and changes nothing.
 using System.Collections.Generic;
 
 namespace ServerStandIn
@@ -22,6 +23,7 @@ namespace ServerStandIn
             });
             server.On(NetMessageType.CG_UseItem_BagInfo, Use);
             server.On(NetMessageType.CG_BatchSell_BagInfo, Sell);
+            server.On(NetMessageType.CG_Compose_BagInfo, Compose);
         }
 
         static void Use(Call call)
@@ -39,6 +41,22 @@ namespace ServerStandIn
             GC_Sys_Reward_Msg shown = new GC_Sys_Reward_Msg { feedback = 1000, type = 1 };
             shown.rewardList.AddRange(rewards);
             call.Reply(NetMessageType.GC_Sys_Reward, shown.Write);
+        }
+
+        // An equipment's fragments (as many as its template's stack) make the equipment.
+        static void Compose(Call call)
+        {
+            long key = call.Reader.readLong();
+            ItemBagInfo stack = call.Role.Bag[Goods.Fragments].Find(s => s.key == key);
+            int need = stack == null ? 0 : Goods.Int(Goods.Row("EquipTemplateVODataCenter", "equipID", stack.itemId), "stack");
+            if (stack == null || need <= 0 || stack.count < need)
+            {
+                call.Reply(NetMessageType.GC_Compose_BagInfo, new GC_Compose_BagInfo_Msg { feedback = ItemNotEnough }.Write);
+                return;
+            }
+            Goods.ChangeStack(call, Goods.Fragments, stack, -need);
+            EquipArea.Add(call, stack.itemId);
+            call.Reply(NetMessageType.GC_Compose_BagInfo, new GC_Compose_BagInfo_Msg { feedback = 1000, itemId = stack.itemId }.Write);
         }
 
         // All of the stacks sold or none: each must be the role's, hold the count and be for sale.

@@ -91,6 +91,7 @@ namespace ServerStandIn
                 case EItemType.GoodieBag:
                 case EItemType.ExpItem: AddItem(call, id, count); break;
                 case EItemType.ornaments: for (int i = 0; i < count; i++) OrnamentArea.Add(call, id); break;
+                case EItemType.EquipmentAndDebris: for (int i = 0; i < count; i++) EquipArea.Add(call, id); break;
                 case EItemType.HeroDebris:
                     GC_Update_HeroFragment_Info_Msg fragments = new GC_Update_HeroFragment_Info_Msg { feedback = 1000 };
                     fragments.updateHeroFragmentList.Add(role.AddFragments(id, count));

@@ -13,6 +13,11 @@ namespace ServerStandIn
         {
             ["WELCOME2025"] = new[] { RoleState.Reward(EItemType.Diamond, 0, 100), RoleState.Reward(EItemType.Silver, 0, 20000) },
             ["GROWUP25"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 490000) },
+            ["STARTER2025"] = new[]
+            {
+                RoleState.Reward(EItemType.PlayerExp, 0, 490000), RoleState.Reward(EItemType.NormalItem, 30003, 1), RoleState.Reward(EItemType.NormalItem, 30004, 5),
+                RoleState.Reward(EItemType.NormalItem, 30007, 2), RoleState.Reward(EItemType.NormalItem, 30008, 1), RoleState.Reward(EItemType.flag, 1001, 4)
+            },
         };
 
         public override void Register(StandIn server)

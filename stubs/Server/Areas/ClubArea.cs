@@ -201,8 +201,9 @@ namespace ServerStandIn
             });
             server.On(NetMessageType.CG_Quit_Club, call =>
             {
-                Club club = Mine(call, call.Reader.readInt(), "exit");
+                Club club = Mine(call, call.Reader.readInt());
                 if (club == null) return;
+                if (call.Role.ClubTitle == Club.Leader) { Goods.Refuse(call, LeaderStays); return; }
                 club.Remove(call.Role);
                 club.Log(LogLeft, call.Role.Name);
                 call.Reply(NetMessageType.GC_Update_Role, new GC_Update_Role_Msg { feedback = 1000, roleInfoBean = call.Role.InfoBean() }.Write);

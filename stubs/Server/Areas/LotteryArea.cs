@@ -5,7 +5,7 @@
 // (luckyValueTemplateVO of its treasureType, multiplied by criticalStrike at critRate / 10000); luck reaching the lucky
 // prop's luckyValue gives the prop (luckyPropsTemplateVO) and draws the next one by weight. Luck not raised for
 // constantTemplateVO.treasureHuntCountdown ms is lost. The lucky prop may be redrawn (luck lost) the VIP level's
-// treasureTimes a day.
+// treasureTimes a day. A role with the treasure hunt open gets its state while it loads (the main city shows it).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,6 +19,7 @@ namespace ServerStandIn
 
         public override void Register(StandIn server)
         {
+            server.Loading.Add(call => { if (call.Role.OpenFunctions().Contains((int)EmFunction.Lucky)) Show(call); });
             server.On(NetMessageType.CG_Show_Lottery, Show);
             server.On(NetMessageType.CG_Lottery, Draw);
             server.On(NetMessageType.CG_Ref_Prop, call =>

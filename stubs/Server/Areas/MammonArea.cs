@@ -2,7 +2,7 @@
 // bet of a role costs mammonTemplateVO n's useUp diamonds and wins diamonds from one of its ranges, picked by weight;
 // a role has as many bets as its VIP level's mammon privilege. The client takes the cost and adds the win to its own
 // diamonds (BettingLogic.ChangeRoleDiamond), so the server's answer carries the win alone. Every bet goes into the
-// server's list of bets.
+// server's list of bets, which goes to the role with its win.
 using System;
 using System.Collections.Generic;
 
@@ -19,12 +19,7 @@ namespace ServerStandIn
         {
             bets[server] = new List<Rolemammon>();
             server.Loading.Add(Info);
-            server.On(NetMessageType.CG_Mammon_Broad, call =>
-            {
-                GC_Mammon_Broad_Msg list = new GC_Mammon_Broad_Msg { feedback = 1000 };
-                list.mammonList.AddRange(bets[call.Server]);
-                call.Reply(NetMessageType.GC_Mammon_Broad, list.Write);
-            });
+            server.On(NetMessageType.CG_Mammon_Broad, Broad);
             server.On(NetMessageType.CG_Mammon_Betting, call =>
             {
                 RoleState role = call.Role;
@@ -45,8 +40,16 @@ namespace ServerStandIn
                 bets[call.Server].Add(new Rolemammon { name = role.Name, diamond = won, time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
                 call.Reply(NetMessageType.GC_Mammon_Betting, new GC_Mammon_Betting_Msg { feedback = 1000, diamond = won }.Write);
                 Info(call);
+                Broad(call);
                 TaskArea.Did(call, TaskArea.DailyBetting);
             });
+        }
+
+        static void Broad(Call call)
+        {
+            GC_Mammon_Broad_Msg list = new GC_Mammon_Broad_Msg { feedback = 1000 };
+            list.mammonList.AddRange(bets[call.Server]);
+            call.Reply(NetMessageType.GC_Mammon_Broad, list.Write);
         }
 
         long Left() => Math.Max(0, (long)(opened.AddDays(Days) - DateTimeOffset.UtcNow).TotalMilliseconds);

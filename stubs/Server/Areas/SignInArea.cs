@@ -1,6 +1,6 @@
-// Stand-in for the game's servers: the daily sign-in. A role signs in once a day, on the seven-day calendar for its
-// first seven sign-ins and on the thirty-day one after; a sign-in gives the silver of its day (SilverPerDay times the
-// day) and counts for the daily task. The calendar's progress is the day of today's sign-in.
+// Stand-in for the game's servers: the daily sign-in. A role signs in once a day on the seven-day calendar, which starts
+// again after its seventh day; a sign-in gives the silver of its day (SilverPerDay times the day) and counts for the
+// daily task. The calendar's progress is the day of today's sign-in.
 namespace ServerStandIn
 {
     public class SignInArea : Area
@@ -38,12 +38,9 @@ namespace ServerStandIn
         {
             bool today = role.LastSignDay == RoleState.Today;
             int day = today ? role.SignedDays : role.SignedDays + 1;
-            bool seven = day <= 7;
             return new SignInInfo
             {
-                type = (int)(seven ? EmSignInType.sevenDays : EmSignInType.thirtyDays),
-                status = (int)(today ? EmSigInStatus.SignedIn : EmSigInStatus.UnSignedIn),
-                progress = seven ? day : (day - 8) % 30 + 1
+                type = (int)EmSignInType.sevenDays, status = (int)(today ? EmSigInStatus.SignedIn : EmSigInStatus.UnSignedIn), progress = (day - 1) % 7 + 1
             };
         }
     }

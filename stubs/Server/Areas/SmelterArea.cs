@@ -2,8 +2,10 @@
 // heroResolve of its hero good for a hero (and its spent exp back to the exp pool), fragmentResolve of it for each
 // hero fragment, equipResolve of its equipment good for a piece (and its strengthening gold back); a hero in the lineup,
 // a hero its template marks canresolve 1 and a worn piece can't be split. Rebirth, for heroRebirth / equipRebirth
-// diamonds, sets a hero back to level 1 with no stars or steps (its exp, star fragments and step gold come back) or a
-// piece back to level 0 (its gold comes back). The show requests answer what the same request would give.
+// diamonds, sets a hero back to level 1 with no stars or steps (its exp, star fragments and step gold come back), a
+// piece back to level 0 (its gold comes back), or an unworn ornament back to level and refining 0 (the silver its
+// levels took, OrnamentsUpTemplateVO.totalExp, and its RefineTemplateVO goods and money come back; not the copies).
+// The show requests answer what the same request would give.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -64,6 +66,7 @@ namespace ServerStandIn
                 HeroAttributeBean hero = info.itemType == (int)EItemType.Hero ? role.Hero(info.key) : null;
                 HeroFragmentMsgBean fragment = info.itemType == (int)EItemType.HeroDebris && !rebirth ? role.HeroFragments.Find(f => f.key == info.key) : null;
                 EquipBagInfo equip = info.itemType == (int)EItemType.EquipmentAndDebris ? role.Equip(info.key) : null;
+                OrnamentsInfo ornament = info.itemType == (int)EItemType.ornaments && rebirth ? role.Ornament(info.key) : null;
                 if (hero != null && !role.Lineup.ContainsValue(hero.key) && HeroRules.Int(HeroRules.Template(hero.heroId), "canresolve") != 1)
                 {
                     Dictionary<string, string> resolve = Resolve(HeroRules.Int(HeroRules.Template(hero.heroId), "grade"));
@@ -91,6 +94,18 @@ namespace ServerStandIn
                     Add(rewards, (int)EItemType.Silver, 0, HeroRules.Int(tmpl, "sell") * equip.lv * (equip.lv + 1) / 2);
                     if (rebirth) diamonds += HeroRules.Int(resolve, "equipRebirth");
                     else Add(rewards, HeroRules.Int(resolve, "equipResolveItemType"), HeroRules.Int(resolve, "equipResolveItemID"), HeroRules.Int(resolve, "equipResolve"));
+                }
+                else if (ornament != null && ornament.heroKey == 0)
+                {
+                    int grade = HeroRules.Int(HeroRules.Row("OrnamentsTemplateVODataCenter", "ornamentsID", ornament.itemId), "grade");
+                    diamonds += HeroRules.Int(Resolve(grade), "equipRebirth");
+                    Add(rewards, (int)EItemType.Silver, 0, HeroRules.Int(Tables.Rows("OrnamentsUpTemplateVODataCenter").Find(row => HeroRules.Int(row, "grade") == grade
+                        && HeroRules.Int(row, "lv") == ornament.lv), "totalExp") + ornament.exp);
+                    foreach (Dictionary<string, string> step in Tables.Rows("RefineTemplateVODataCenter").Where(row => HeroRules.Int(row, "grade") == grade && HeroRules.Int(row, "refineLv") <= ornament.refinelv))
+                    {
+                        Add(rewards, HeroRules.Int(step, "itmeType"), HeroRules.Int(step, "itmeID"), HeroRules.Int(step, "itmeNum"));
+                        Add(rewards, (int)EItemType.Silver, 0, HeroRules.Int(step, "money"));
+                    }
                 }
                 else code = CannotRetrieve;
             }
@@ -122,6 +137,12 @@ namespace ServerStandIn
                     split.Add(equip);
                 }
                 else if (equip != null) split.Add(equip);
+                else if (info.itemType == (int)EItemType.ornaments)
+                {
+                    OrnamentsInfo ornament = role.Ornament(info.key);
+                    ornament.lv = 0; ornament.exp = 0; ornament.refinelv = 0;
+                    call.Reply(NetMessageType.GC_UpDate_OrnamentsInfo_List, new GC_UpDate_OrnamentsInfo_List_Msg { feedback = 1000, statusType = 2, updateOrnamentsList = { ornament } }.Write);
+                }
                 else
                 {
                     HeroFragmentMsgBean fragment = role.HeroFragments.Find(f => f.key == info.key);

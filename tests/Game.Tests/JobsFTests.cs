@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using ServerStandIn;
+using Xunit;
+
+// Jobs J06, J07, J28, J29 from the main city: the campaign and its battle, the daily instance, the world boss and
+// the god-of-war event.
+public class JobsFTests : GameSession
+{
+    RoleState Role => server.FindUser(1).Role;
+
+    void City()
+    {
+        Assert.True(ReachCity());
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleInfoBean.name == "Tester", 500));
+        Settle();
+    }
+
+    // The main city at a level, with the role's state as given while it loads (as an operator would set it).
+    void CityAt(int lv, Action<RoleState> given)
+    {
+        server.Loading.Insert(0, call =>
+        {
+            List<int> before = call.Role.OpenFunctions();
+            call.Role.Lv = lv;
+            given(call.Role);
+            call.Reply(NetMessageType.GC_Update_Role, new GC_Update_Role_Msg { feedback = 1000, roleInfoBean = call.Role.InfoBean() }.Write);
+            call.Role.SendOpened(call, before);
+            Goods.SendRes(call);
+        });
+        City();
+        // The person looks through the tips of the functions the level opened.
+        Settle(100);
+        Assert.True(Run(() =>
+        {
+            OpenNewFunctionPanel tip = Panel<OpenNewFunctionPanel>("City/OpenNewFunctionPanel");
+            if (tip != null && tip.ctrlRoot.activeSelf) tip.OnClick();
+            return tip == null && !BeginnersGuideLogic.HasNewFunctionTipToShow();
+        }, 3000));
+        Tips();
+    }
+
+    // The floating tips the code has asked for since the last call (UIPopTipsManager queues them).
+    static List<string> Tips()
+    {
+        Queue<FlowTextData> queue = (Queue<FlowTextData>)typeof(UIPopTipsManager).GetField("dataList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        List<string> tips = queue.Select(t => t.text).ToList();
+        queue.Clear();
+        return tips;
+    }
+
+    // The person taps a building of the city scene.
+    static void Tap(string building)
+    {
+        IrregularObject target = UnityEngine.GameObject.Find(building).GetComponent<IrregularObject>();
+        target.OnPressEvent(true);
+        target.OnClick();
+    }
+
+    static string Notice() => Panel<UILogPanel>("Global/UILogPanel")?.logText.text;
+
+    static string Error(int code) => ErrorTemplateVODataCenter.GetTemplateVO(code, true).display;
+
+    // The wave detail of the level map's first level.
+    void FirstLevel(string fightTimes)
+    {
+        Assert.True(Open<UIFbLevelPanel>("City/UIFbLevelPanel", "click City/MainCityUIPanel/OnInstanceBtnClicked"));
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "wait 5", "click City/UIFbLevelPanel/FbLevelNormalItem.OnClick"));
+        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text == fightTimes, 300));
+    }
+
+    bool Open<T>(string path, params string[] steps) where T : UIPanelCtrlBase
+    {
+        Do(steps);
+        return Run(() => Panel<T>(path) != null, 500);
+    }
+
+    [Fact]
+    public void J06_TheFirstWaveIsWonFromTheLevelMapAndTheServerKeepsItsStars()
+    {
+        City();
+        Assert.Equal(10101, RoleDataCenter.roleInfoData.roleWarBean.maxWave);
+        FirstLevel("3/3");
+        int physical = Role.Physical;
+        long gold = Role.Gold;
+
+        Do("click City/FbWaveDetailPanel/OnBtnFightClicked");
+        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVE && LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
+        UIBattlePostedPanel.instance.Fight();
+        Assert.True(Run(() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null, 3000));
+        Assert.True(LevelManagerBattle.isBattleWin);
+        Assert.True(Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel").winPanel.gameObject.activeSelf);
+
+        Assert.Equal(3, Role.Waves[10101].star);
+        Assert.Equal(1, Role.Waves[10101].num);
+        Assert.Equal(10102, Role.MaxWave);
+        Assert.Equal(physical - 6, Role.Physical);
+        Assert.Equal(gold + 100, Role.Gold);
+        Assert.Equal(1, Role.ItemCount(41));
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleWarBean.maxWave == 10102, 100));
+        Assert.Equal(3, BattleFieldDataCenter.GetWaveStateInfo(101, 10101).star);
+    }
+
+    [Fact]
+    public void J06_AThreeStarWaveIsSweptForItsFightsLeftAndOneResetADayBuysThemAgain()
+    {
+        CityAt(8, role =>
+        {
+            role.Wave(10101).star = 3;
+            role.Diamond = 100;
+        });
+        FirstLevel("3/3");
+        int physical = Role.Physical;
+        Do("click City/FbWaveDetailPanel/OnBtnSaoDangManyTimesClicked");
+        Assert.True(Open<FbSaoDangResultpanel>("City/FbSaoDangResultpanel"));
+        Assert.Equal(string.Format(StormLocalization.Get("Fb_Complete_SD_Times"), 3), Panel<FbSaoDangResultpanel>("City/FbSaoDangResultpanel").lblSaoDangTimes.text);
+        Assert.Equal(3, Role.Waves[10101].num);
+        Assert.Equal(physical - 18, Role.Physical);
+        Assert.Equal(300, Role.Gold);
+        Assert.Equal(3, Role.ItemCount(41));
+        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel")?.lblFightTimes.text == "0/3", 300));
+        Assert.True(Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").resetBtn.activeSelf);
+
+        Assert.True(Open<FbResetUIPanel>("City/FbResetUIPanel", "click City/FbWaveDetailPanel/OnResetBtnClicked"));
+        Assert.True(Run(() => Panel<FbResetUIPanel>("City/FbResetUIPanel").lableCost.text == "20", 100));
+        Do("click City/FbResetUIPanel/OnOkBtnClicked");
+        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel")?.lblFightTimes.text == "3/3", 300));
+        Assert.Equal(0, Role.Waves[10101].num);
+        Assert.Equal(1, Role.Waves[10101].resetTimes);
+        Assert.Equal(80, Role.Diamond);
+
+        // VIP 0 resets a wave once a day.
+        Do("click City/FbWaveDetailPanel/OnBtnSaoDangManyTimesClicked");
+        Assert.True(Run(() => Role.Waves[10101].num == 3, 300));
+        Assert.True(Open<FbResetUIPanel>("City/FbResetUIPanel", "wait 10", "click City/FbWaveDetailPanel/OnResetBtnClicked"));
+        Assert.True(Run(() => Panel<FbResetUIPanel>("City/FbResetUIPanel").cannotBuyGroup.activeSelf, 100));
+        Tips();
+        Do("click City/FbResetUIPanel/OnOkBtnClicked", "wait 10");
+        Settle();
+        Assert.Contains(StormLocalization.Get("FB_0ResetTimes"), Tips());
+        Assert.Equal(3, Role.Waves[10101].num);
+        Assert.Equal(80, Role.Diamond);
+    }
+
+    [Fact]
+    public void J06_ALevelsStarChestIsGivenOnceItsStarsAreReached()
+    {
+        CityAt(1, role => role.Wave(10101).star = 3);
+        FirstLevel("3/3");
+        UIPanelManagerLocal.instance.OpenPanel("City/FbStarAwardUIpanel", 3, 101, EmAwardLevel.ONE, EmAwardState.CAN_GET, 1, true);
+        Assert.True(Open<FbStarAwardUIpanel>("City/FbStarAwardUIpanel"));
+        Assert.True(Panel<FbStarAwardUIpanel>("City/FbStarAwardUIpanel").button.isEnabled);
+        Do("click City/FbStarAwardUIpanel/OnBtnGetStarAwardClicked");
+        Assert.True(Run(() => Role.Gold == 1000, 300));
+        Assert.Contains(1, Role.ChestsClaimed[101]);
+        Assert.True(Run(() => BattleFieldDataCenter.GetLevelInfo(101).GiftInfoList.Exists(g => g.giftId == 1 && g.state == 2), 100));
+
+        // The second chest wants 6 stars: its panel offers nothing, and the server refuses a claim.
+        UIPanelManagerLocal.instance.OpenPanel("City/FbStarAwardUIpanel", 6, 101, EmAwardLevel.TWO, EmAwardState.CAN_GET, 2, true);
+        Assert.True(Open<FbStarAwardUIpanel>("City/FbStarAwardUIpanel"));
+        Assert.False(Panel<FbStarAwardUIpanel>("City/FbStarAwardUIpanel").button.isEnabled);
+        WarCGMessage.CG_War_getReward(101, 2);
+        Assert.True(Run(() => Notice() == Error(WarArea.NotEnoughStars), 300));
+        Assert.Equal(1000, Role.Gold);
+        Assert.DoesNotContain(2, Role.ChestsClaimed[101]);
+    }
+
+    [Fact]
+    public void J06_AWaveBeyondTheRolesProgressIsRefusedAndNoBattleStarts()
+    {
+        City();
+        FirstLevel("3/3");
+        UIPanelManagerLocal.instance.ClosePanel("City/FbWaveDetailPanel");
+        UIPanelManagerLocal.instance.OpenPanel("City/FbWaveDetailPanel", 102, 10201);
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "wait 5", "click City/FbWaveDetailPanel/OnBtnFightClicked"));
+        Assert.True(Run(() => Notice() == Error(WarArea.WaveClosed), 300));
+        Assert.Equal(GameState.GS_CITY, Main.curState);
+        Assert.Equal(0, Role.StartedWave);
+        Assert.False(Role.Waves.ContainsKey(10201));
+    }
+
+    [Fact]
+    public void J07_TheDailyInstanceIsFoughtFromTheKunLunMirrorAndGivesItsAwards()
+    {
+        CityAt(14, role => { });
+        Tap("KunLunMirror");
+        Assert.True(Open<DailyInstance>("City/DailyInstance"));
+        Assert.Equal(StormLocalization.Get("DailyInstance_Level_1"), Panel<DailyInstance>("City/DailyInstance").lblCurInstance.text);
+        Do("click City/DailyInstance/OnChallengeBtnClicked");
+        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVE && LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
+        UIBattlePostedPanel.instance.Fight();
+        Assert.True(Run(() => Panel<DailyResultPanel>("Battle/DailyResultPanel") != null, 3000));
+        Assert.True(LevelManagerBattle.isBattleWin);
+        Assert.Equal(1, Role.DailyUsed);
+        // One kill of score 10: 200 silver for each 10, and the 500 bonus past 5.
+        Assert.Equal(700, Role.Gold);
+        Do("click Battle/DailyResultPanel/OnBtnReturnToCityClicked");
+        bool back = Run(() => Main.curState == GameState.GS_CITY && Panel<DailyInstance>("City/DailyInstance") != null, 2000);
+        foreach (var kv in UIPanelManagerLocal.instance.panelMap) System.Console.WriteLine("DBG " + kv.Key + " " + (kv.Value != null && kv.Value.isUIActive));
+        System.Console.WriteLine("DBG tip " + BeginnersGuideLogic.HasNewFunctionTipToShow());
+        Assert.True(back);
+    }
+
+    [Fact]
+    public void J07_AHigherInstanceWantsItsLevelAndTheDaysChallengesEnd()
+    {
+        CityAt(14, role =>
+        {
+            role.DailyDay = DateTime.Today;
+            role.DailyUsed = 2;
+        });
+        Tap("KunLunMirror");
+        Assert.True(Open<DailyInstance>("City/DailyInstance"));
+        Do("click City/DailyInstance/OnNextBtnClicked", "click City/DailyInstance/OnChallengeBtnClicked", "wait 5");
+        Settle();
+        Assert.Contains(string.Format(StormLocalization.Get("DailyInstance_OpenLv"), 30), Tips());
+
+        Do("click City/DailyInstance/OnPrevBtnClicked", "click City/DailyInstance/OnChallengeBtnClicked");
+        Assert.True(Run(() => Notice() == Error(WarDailyArea.NoChallenges), 300));
+        Settle();
+        Assert.Equal(GameState.GS_CITY, Main.curState);
+        Assert.Equal(0, Role.DailyStartedType);
+        Assert.Equal(0, Role.Gold);
+    }
+}
