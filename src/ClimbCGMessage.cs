@@ -51,6 +51,14 @@ public class ClimbCGMessage : CGMessage
         msgWriter.SendPackage(needWait);
     }
 
+    public static void CG_Dekaron_Pass(int difficulty, bool needWait = true)
+    {
+        msgWriter = ObtainWriter(NetMessageType.CG_Dekaron_Pass);
+        msgWriter.writeInt(difficulty);
+        msgWriter.writeShort(0);
+        msgWriter.SendPackage(needWait);
+    }
+
     public static void CG_Dekaron_HiddenPass(bool needWait = true)
     {
         msgWriter = ObtainWriter(NetMessageType.CG_Dekaron_HiddenPass);

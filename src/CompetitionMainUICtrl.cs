@@ -162,11 +162,16 @@ public class CompetitionMainUICtrl : MonoBehaviour
 
 
     /// <summary>
-    /// The time argument is unused; Start and OnApplicationPause pass 0. Returns early if the
-    /// function is switched off by GM or not yet unlocked for the role.
+    /// The time argument is what ServerTimer has left before a check is due (0 when due; Start and
+    /// OnApplicationPause pass 0). Returns early if the function is switched off by GM or not yet
+    /// unlocked for the role.
     /// </summary>
     public void CheckFunctionOpen(double time)
     {
+        if (time > 0)
+        {
+            return;
+        }
         if(FunctionOpenMgr.CheckFunctionOffByGM((int)OpenFuncEnum.COMPETITION))
         {
             return;

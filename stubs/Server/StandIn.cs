@@ -88,7 +88,12 @@ namespace ServerStandIn
                 lock (users)
                 {
                     try { Answer(context); }
-                    catch (Exception e) { Log(context.Request.RawUrl + " failed: " + e); context.Response.StatusCode = 500; }
+                    catch (Exception e)
+                    {
+                        Log(context.Request.RawUrl + " failed: " + e);
+                        // The listener may have closed under the answer (the server was stopped).
+                        try { context.Response.StatusCode = 500; } catch (ObjectDisposedException) { }
+                    }
                     try { context.Response.Close(); } catch (Exception) { }
                 }
             }

@@ -46,9 +46,15 @@ public abstract class GameSession : IDisposable
 
     public void Dispose()
     {
-        // The game's statics outlive the scene, as they do in the program: a load still under way is let finish, so
-        // that the next test doesn't start behind it.
+        // The game's statics outlive the scene, as they do in the program from one login to the next: the session
+        // ends as a person's does, logging out through the program's own path, so that the next test starts from
+        // what a logout leaves.
         PlayerLoopHost.RunUntil(() => !LoadingManager.IsLoading() && AssetBundleLoader.IsLoadAssetOver(), 500, 0.02f);
+        if (Main.curState != GameState.GS_NONE && Main.curState != GameState.GS_SPLASH && Main.curState != GameState.GS_LOGIN)
+        {
+            Main.ReturnTOLogin(true, true);
+            PlayerLoopHost.RunUntil(() => !LoadingManager.IsLoading() && LoginManager.curLoginState == LoginState.LS_CHOOSE_LOGIN_TYPE, 500, 0.02f);
+        }
         PlayerLoopHost.Reset();
         server.Dispose();
         Environment.SetEnvironmentVariable("UNITY_ASSETS", assetsBefore);

@@ -1,4 +1,4 @@
-using System.Collections;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -7,9 +7,17 @@ using Xunit;
 
 // Jobs J02-J05, J33, J34, J44 from the main city: the guide and new functions, the profile, settings, world chat, pets,
 // the harem, invitations and gift codes.
-public class JobsATests : GameSession
+public class JobsATests : GameSession, IDisposable
 {
     RoleState Role => server.FindUser(1).Role;
+
+    // The program's logout cleanup (Main.ClearLastUserData): the role's data, the callbacks of this test's panels and
+    // the requests still queued go with its scene, as they go before the next login.
+    void IDisposable.Dispose()
+    {
+        typeof(Main).GetMethod("ClearLastUserData", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        Dispose();
+    }
 
     readonly List<string> tips = new List<string>();
 
@@ -42,6 +50,9 @@ public class JobsATests : GameSession
     void Redeem(string code) => Do("click City/MainCityUIPanel/OnRoleDetailBtnClicked", "click City/CharacterDetailsInfoPanel/OnBtnCdkCLick",
         "input City/CDKPanel/inputExchange " + code, "click City/CDKPanel/OnButtonExchange", "wait 10");
 
+    // The heroines the open harem panel lists.
+    static HaremItemData[] Heroines() => Panel<UIHaremPanel>("Harem/HaremPanel")?.GetComponentsInChildren<HaremItemData>() ?? new HaremItemData[0];
+
     static string Error(int code) => ErrorTemplateVODataCenter.GetTemplateVO(code, true).display;
 
     static string Notice() => Panel<UILogPanel>("Global/UILogPanel")?.logText.text;
@@ -50,7 +61,7 @@ public class JobsATests : GameSession
     void City()
     {
         Assert.True(ReachCity());
-        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleInfoBean.name == "Tester", 500));
+        Assert.True(Run(() => server.FindUser(1)?.Role?.Name == "Tester" && RoleDataCenter.roleInfoData.roleInfoBean.name == "Tester", 500));
         Settle();
         Tips(true);
     }
@@ -77,7 +88,7 @@ public class JobsATests : GameSession
     }
 
     [Fact]
-    public void J04_SettingsSwitchTheMusicAndTheGuestBindsAnAccountThatLogsBackInToTheRole()
+    public void J04_SettingsSwitchTheMusicAndTheGuestBindsAnAccountThatTheNextLoginUses()
     {
         City();
         bool music = AudioMgr.GetMusicOnOff;
@@ -205,8 +216,8 @@ public class JobsATests : GameSession
         Starter();
         Do("click City/MainCityUIPanel/OnGodBeastBtnClicked");
         Assert.True(Open<PetPanel>("City/PetPanel"));
-        Assert.True(Run(() => PetDataCenter.curPetID == 101, 300));
-        Assert.Equal("青鸾", Panel<PetPanel>("City/PetPanel").petName.text);
+        Assert.True(Run(() => Panel<PetPanel>("City/PetPanel").petName.text == "青鸾", 300));
+        Assert.Equal(101, PetDataCenter.curPetID);
         for (int wish = 10; wish <= 30; wish += 10)
         {
             int expected = wish;
@@ -259,8 +270,7 @@ public class JobsATests : GameSession
         IrregularObject harem = UnityEngine.Object.FindObjectsOfType<IrregularObject>().First(b => b.buldingName == EmBuildingName.CityHarem);
         harem.OnPressEvent(true);
         harem.OnClick();
-        Assert.True(Open<UIHaremPanel>("Harem/HaremPanel"));
-        Assert.True(Run(() => HaremDataCenter.HaremListdata.Count == 1, 300));
+        Assert.True(Run(() => Heroines().Length == 2, 300));
         Settle();
         Assert.Equal("3/3", Panel<UIHaremPanel>("Harem/HaremPanel").interactLabel.text);
         Do("click Harem/HaremPanel/HaremItemData.ClickHander.OnClick");
@@ -286,9 +296,9 @@ public class JobsATests : GameSession
         Assert.True(Run(() => Role.Lv == 25 && RoleDataCenter.IsFunctionOpened(95), 300));
         harem.OnPressEvent(true);
         harem.OnClick();
-        Assert.True(Run(() => HaremDataCenter.HaremListdata.Count == 1, 300));
+        Assert.True(Run(() => Heroines().Length == 2, 300));
         Settle();
-        HaremItemData locked = Panel<UIHaremPanel>("Harem/HaremPanel").GetComponentsInChildren<HaremItemData>().First(i => !i.activityData.isUnlock);
+        HaremItemData locked = Heroines().Single(i => !i.activityData.isUnlock);
         locked.ClickHander.SendMessage("OnClick");
         Assert.True(Tip("Harem_unHaveHaremTips"));
         Assert.Null(Panel<UIHaremSinglePanel>("Harem/HaremSinglePanel"));

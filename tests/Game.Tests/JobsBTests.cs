@@ -95,12 +95,13 @@ public class BagTests : JobsBSession
     [Fact]
     public void AnEquipmentsFragmentsMakeIt()
     {
-        Given(call => Goods.AddItem(call, 20101, 2, Goods.Fragments));
+        int need = Goods.Int(Goods.Row("EquipTemplateVODataCenter", "equipID", 20101), "stack");
+        Given(call => Goods.AddItem(call, 20101, need + 2, Goods.Fragments));
         Enter();
         BagInfoCGMessage.CG_Compose_BagInfo(BagDataCenter.GetFragmentInBag()[0].fragmentBagInfo.key);
         Assert.True(Run(() => BagDataCenter.GetEquipNumById(20101) == 1));
-        Assert.Equal(1, BagDataCenter.GetFragmentDataCountByID(20101));
-        Assert.Equal(1, Role.ItemCount(20101, Goods.Fragments));
+        Assert.Equal(2, BagDataCenter.GetFragmentDataCountByID(20101));
+        Assert.Equal(2, Role.ItemCount(20101, Goods.Fragments));
     }
 }
 
@@ -170,13 +171,12 @@ public class OrnamentTests : JobsBSession
     {
         Given(call => { Level(call, 20); Ornaments(call, 1301, 1701, 1701, 1101); call.Role.Gold = 5000; });
         Enter("click City/MainCityUIPanel/OnEnterOrnamentBagClick", "wait-panel City/OrnamentBagPanel");
-        Assert.True(Run(() => Panel<UIOrnamentBagPanel>("City/OrnamentBagPanel")?.grid.itemInfoCount == 2),
-            "grid " + Panel<UIOrnamentBagPanel>("City/OrnamentBagPanel")?.grid.itemInfoCount + " of " + OrnamentDataCenter.GetShiPingsInBag().Count);
+        Assert.True(Run(() => Panel<UIOrnamentBagPanel>("City/OrnamentBagPanel")?.grid.itemInfoCount == 2), "the exp ornaments are not left out");
         Do("click City/OrnamentBagPanel/OrnamentDetailedItemCtrl.OnBtnQiangHuaClicked", "wait-panel City/OrnamentStrengthAndRefiningPanel",
             "click City/OrnamentStrengthAndRefiningPanel/OrnamentStrengthPanel.OnAutoAddClicked",
             "click City/OrnamentStrengthAndRefiningPanel/OrnamentStrengthPanel.OnQiangHuaClicked");
         OrnamentsInfo target = Role.Ornaments.Find(o => o.itemId == 1301);
-        Assert.True(Run(() => target.lv == 3, 600), "level " + target.lv);
+        Assert.True(Run(() => target.lv == 3, 600));
         Settle();
         Assert.Equal(150, target.exp);
         Assert.Single(Role.Ornaments);
@@ -266,7 +266,7 @@ public class ShopTests : JobsBSession
         UIMysteryShopItem item = Panel<CombineShopPanel>("City/CombineShopPanel").mysteryShopPanel.itemGridList[0];
         int soul = Role.Herosoul;
         item.OnButtonClick();
-        Assert.True(Run(() => item.soldOutTip.activeSelf));
+        Assert.True(Run(() => item.shopData.info.isBuy == 1 && item.soldOutTip.activeSelf));
         Assert.Equal(soul - item.shopData.tmpl.price, Role.Herosoul);
         item.OnButtonClick();
         ShowsError(MysteryShopArea.AlreadyBought);
@@ -370,16 +370,24 @@ public class MailTests : JobsBSession
     }
 
     [Fact]
-    public void ABattleReportMailAsksForItsReplay()
+    public void ABattleReportMailStartsItsReplay()
     {
-        long asked = 0;
-        server.On(NetMessageType.CG_PVP_Battle_Report, call => asked = call.Reader.readLong());
-        Given(call => EmailArea.Send(call.Role, new Email { title = "Mail_Welcome_Title", content = "Mail_Welcome_Content", contentParamList = { "Tester" }, battleinfoid = 7001 }));
+        string attacker = null;
+        Given(call =>
+        {
+            Rivals world = Rivals.Of(call.Server);
+            RoleState rival = world.Make(5, 2);
+            attacker = rival.Name;
+            world.Fight(rival, world.Make(5, 2), out _, out long report);
+            EmailArea.Send(call.Role, new Email { title = "Mail_Welcome_Title", content = "Mail_Welcome_Content", contentParamList = { "Tester" }, battleinfoid = report });
+        });
         Enter("click City/MainCityUIPanel/OnMailBtnClick", "wait-panel City/MailPanel");
         Assert.True(Run(() => Role.Mails?[0].status == 2));
-        Do("click City/MailPanel/UIMailContent.OnViewPvpClick");
-        Assert.True(Run(() => asked == 7001), "no replay asked");
         Assert.True(Panel<UIMailPanel>("City/MailPanel").contentViewNoReword.viewPvp.activeSelf);
+        Do("click City/MailPanel/UIMailContent.OnViewPvpClick");
+        Assert.True(Run(() => PvpDataCenter.pvpBattleResult != null), "the replay did not start");
+        Assert.Equal(attacker, PvpDataCenter.leftInfo.name);
+        Assert.NotEmpty(PvpDataCenter.pvpBattleList);
     }
 }
 

@@ -378,6 +378,40 @@ public class EquipRuleTests : JobsCSession
         Assert.Equal(attack - 40, Role.Hero(key).attack);
     }
 
+    // A piece's fragments (as many as its template's stack) compose the piece.
+    [Fact]
+    public void APiecesFragmentsComposeThePiece()
+    {
+        Premise(call => Goods.AddItem(call, 20102, 10, Goods.Fragments));
+        Assert.True(ReachCity());
+        Assert.True(Open<EquipListPanel>("City/EquipListPanel", "click City/MainCityUIPanel/OnEquipmentBtnClicked"));
+        Panel<EquipListPanel>("City/EquipListPanel").tabCtrl.SelectTab(EquipListPanel.TAB_INDEX_FRAGMENT);
+        Do("click City/EquipListPanel/OnComposeClick");
+        Assert.True(Run(() => BagDataCenter.GetEquipsInBag().Count == 1));
+        Assert.Equal(20102, Role.Equips.Single().equipId);
+        Assert.Empty(BagDataCenter.GetFragmentInBag());
+    }
+
+    // A refining (SuccinctIDTemplateVO 1) takes a stone and rolls the piece's attributes within SuccinctTemplateVO's limits;
+    // the confirmed roll is kept, on the server and the client alike.
+    [Fact]
+    public void ARefiningTakesAStoneAndTheConfirmedRollIsKept()
+    {
+        Premise(call => { Goods.AddItem(call, 41, 3); EquipArea.Add(call, 30101); });
+        Assert.True(ReachCity());
+        long key = Role.Equips[0].key;
+        EquipCGMessage.CG_Succinct_Equip(key, 1, 1);
+        Assert.True(Run(() => BagDataCenter.GetItemNumByID(41) == 2 && BagDataCenter.GetEquipRefineInfoByKey(key)?.equipCurSuccinct != null));
+        EquipCGMessage.CG_SuccinctConfirm_Equip(key);
+        Assert.True(Run(() => BagDataCenter.GetEquipRefineInfoByKey(key).equipFinishSuccinct != null));
+        EquipFinishSuccinct kept = BagDataCenter.GetEquipRefineInfoByKey(key).equipFinishSuccinct;
+        Assert.Equal(Role.Refined[key].curValue1, kept.curValue1);
+        Assert.Equal(Role.Refined[key].curValue2, kept.curValue2);
+        Assert.InRange(kept.curValue1, 0, 100);
+        Assert.InRange(kept.curValue2, 0, 500);
+        Assert.Equal(0, Role.Refining[key].value1);
+    }
+
     // A level costs the piece's price times that level: strengthened as far as the gold goes, and refused beyond it.
     [Fact]
     public void StrengtheningCostsMoreEachLevelAndStopsWhereTheGoldEnds()

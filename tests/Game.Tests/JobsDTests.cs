@@ -11,6 +11,10 @@ public class JobsDTests : GameSession
 {
     RoleState Role => server.FindUser(1).Role;
 
+    // A new program: the data callbacks of the last test's panels, which its scene's end left registered, go (as a logout
+    // clears them).
+    public JobsDTests() => DynamicDataCenter.RemoveAllData();
+
     bool Open<T>(string path) where T : UIPanelCtrlBase => Run(() => Panel<T>(path) != null, 300);
 
     // What the new role has when it enters the city (and the functions its level opens), given while it loads.
@@ -104,6 +108,7 @@ public class JobsDTests : GameSession
         Assert.True(Run(() => DailyTaskDatacenter.integral == 20, 300));
         Settle();
         Assert.Equal(gold + 1000, Role.Gold);
+        Assert.Equal(5 * 6, Role.Exp);
         Assert.True(panel.superGrid.itemObjList.Last().GetComponent<UIDailyTaskItem>().gainedBtn.activeSelf);
         Assert.Equal("20", panel.integralLabel.text);
         Assert.True(panel.taskBoxList[0].canOpenObj.activeSelf);
@@ -166,7 +171,6 @@ public class JobsDTests : GameSession
     public void J31_ABetTakesItsCostAndWinsDiamondsThatTheListShows()
     {
         Given(role => { role.Lv = 20; role.Diamond = 100; });
-        if (!server.GetType().Name.StartsWith("X")) server.On(NetMessageType.CG_WarDaily_ChallengeTimes, call => { });
         Assert.True(ReachCity());
         Do("click City/MainCityUIPanel/OnBettingBtnClicked");
         Assert.True(Open<BettingPanel>("City/BettingPanel"));
@@ -221,10 +225,8 @@ public class JobsDTests : GameSession
         Assert.True(ReachCity());
         Do("click City/MainCityUIPanel/OnLvRedPacketClicked");
         Assert.True(Open<UIRedPacketOpenCashPanel>("City/UIRedPacketOpenPanel_spokesperson"));
-        Assert.True(Run(() => Role.FeeCode.Length > 0, 300));
-        Settle();
         UIRedPacketOpenCashPanel cash = Panel<UIRedPacketOpenCashPanel>("City/UIRedPacketOpenPanel_spokesperson");
-        Assert.Equal(Role.FeeCode, cash.cashCDKey.text);
+        Assert.True(Run(() => Role.FeeCode.Length > 0 && cash.cashCDKey.text == Role.FeeCode, 300));
         Assert.Equal((ChargefeeArea.Codes - 1).ToString(), cash.levelRedPacketCount.text);
         Do("click City/UIRedPacketOpenPanel_spokesperson/CloseClick");
 
@@ -380,9 +382,11 @@ public class JobsDTests : GameSession
     {
         Given(role => { role.Diamond = 100; role.MammonBets = 1; });
         Assert.True(ReachCity());
+        BettingLogic.ChangeRoleDiamond(-20);
         MammonCGMessage.CG_Mammon_Betting();
         Assert.True(Refused(MammonArea.NoBetsLeft));
         Assert.Equal(100, Role.Diamond);
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 100, 100));
     }
 
     [Fact]
@@ -417,5 +421,19 @@ public class JobsDTests : GameSession
         Assert.Equal(diamonds, Role.Diamond);
         ChargefeeCGMessage.CG_Click_Best_ChargeFee(key, "谢谢");
         Assert.True(Run(() => BroadcastState.Chat.Last().content == "谢谢", 300));
+    }
+
+    [Fact]
+    public void Activity_TheRechargeBackPacketShowsItsShareOfWhatTheRoleChargedToday()
+    {
+        Assert.True(ReachCity());
+        Buy(1, true);
+        Do("click City/RechargePanel/CloseClick", "click City/MainCityUIPanel/OnSendPacketClicked");
+        Assert.True(Open<UIRedPacket_backmoney>("City/UIRedPacket_backmoney"));
+        UIRedPacket_backmoney packet = Panel<UIRedPacket_backmoney>("City/UIRedPacket_backmoney");
+        Assert.True(Run(() => packet.rewardLabel.text == "12", 300));
+        Assert.Equal("12", packet.AlldayList[0].rewardNum.text);
+        Assert.Equal("第一天", packet.currentdayLabel.text);
+        Assert.Equal(ActivityArea.Days, packet.AlldayList.Count(d => d.gameObject.activeSelf));
     }
 }

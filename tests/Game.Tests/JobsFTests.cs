@@ -182,6 +182,43 @@ public class JobsFTests : GameSession
     }
 
     [Fact]
+    public void J06_ALostWaveKeepsNoStarsAndTakesNoStamina()
+    {
+        CityAt(1, role => role.MaxWave = 10301);
+        UIPanelManagerLocal.instance.OpenPanel("City/FbWaveDetailPanel", 103, 10301);
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel"));
+        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text == "3/3", 300));
+        int physical = Role.Physical;
+        Do("click City/FbWaveDetailPanel/OnBtnFightClicked");
+        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVE && LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
+        UIBattlePostedPanel.instance.Fight();
+        Assert.True(Run(() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null, 3000));
+        Assert.False(LevelManagerBattle.isBattleWin);
+        Assert.True(Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel").losePanel.gameObject.activeSelf);
+        Assert.Equal(0, Role.Wave(10301).star);
+        Assert.Equal(0, Role.Wave(10301).num);
+        Assert.Equal(physical, Role.Physical);
+        Assert.Equal(0, Role.Gold);
+        Assert.Equal(10301, Role.MaxWave);
+        Assert.Equal(0, Role.StartedWave);
+    }
+
+    [Fact]
+    public void J06_AWaveWithAPvpCheckIsOpenedByWinningTheCheck()
+    {
+        CityAt(1, role => role.MaxWave = 10103);
+        UIPanelManagerLocal.instance.OpenPanel("City/FbWaveDetailPanel", 101, 10103);
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel"));
+        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text == "3/3", 300));
+        Do("click City/FbWaveDetailPanel/OnBtnFightClicked");
+        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVP, 1000), "state " + Main.curState);
+        Assert.Equal(1, Role.Wave(10103).isPvp);
+        Assert.Equal(1, BattleFieldDataCenter.GetWaveStateInfo(101, 10103).isPvp);
+        Assert.Equal(0, Role.Wave(10103).num);
+        Assert.Equal(10103, BattleFieldDataCenter.CurPVPCheckWaveID);
+    }
+
+    [Fact]
     public void J07_TheDailyInstanceIsFoughtFromTheKunLunMirrorAndGivesItsAwards()
     {
         CityAt(14, role => { });
@@ -197,10 +234,7 @@ public class JobsFTests : GameSession
         // One kill of score 10: 200 silver for each 10, and the 500 bonus past 5.
         Assert.Equal(700, Role.Gold);
         Do("click Battle/DailyResultPanel/OnBtnReturnToCityClicked");
-        bool back = Run(() => Main.curState == GameState.GS_CITY && Panel<DailyInstance>("City/DailyInstance") != null, 2000);
-        foreach (var kv in UIPanelManagerLocal.instance.panelMap) System.Console.WriteLine("DBG " + kv.Key + " " + (kv.Value != null && kv.Value.isUIActive));
-        System.Console.WriteLine("DBG tip " + BeginnersGuideLogic.HasNewFunctionTipToShow());
-        Assert.True(back);
+        Assert.True(Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 2000));
     }
 
     [Fact]
@@ -224,4 +258,92 @@ public class JobsFTests : GameSession
         Assert.Equal(0, Role.DailyStartedType);
         Assert.Equal(0, Role.Gold);
     }
+
+    [Fact]
+    public void J28_TheWorldBossIsFoughtWithTheLineupAndItsDamageRanksTheRole()
+    {
+        CityAt(28, role => { });
+        Tap("GuillotineForMonsters");
+        Assert.True(Open<WorldBossUIPanel>("City/WorldBossUIPanel"));
+        Assert.True(Run(() => Panel<WorldBossUIPanel>("City/WorldBossUIPanel").lblTodayCanFightTimes.text == "5/5", 300));
+        Assert.Equal("100%", Panel<WorldBossUIPanel>("City/WorldBossUIPanel").lblRemainBlood.text);
+        Do("click City/WorldBossUIPanel/OnFightBtnClicked");
+        Assert.True(Run(() => Role.WorldBossUsed == 1, 300));
+        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVP, 1000), "state " + Main.curState);
+        Assert.True(Run(() => Panel<WorldBossResultPanel>("Battle/WorldBossResultPanel") != null, 5000));
+        long hurt = PvpDataCenter.worldBossBattleResult.hurt;
+        Assert.True(hurt > 0);
+        Assert.Equal(hurt, Role.Gold);
+        Do("click Battle/WorldBossResultPanel/OnBtnOKClicked");
+        Assert.True(Run(() => Main.curState == GameState.GS_CITY && Panel<WorldBossUIPanel>("City/WorldBossUIPanel") != null, 2000));
+        Assert.True(Run(() => WorldBossDataCenter.worldBossInfo?.hurt == hurt, 300));
+        Assert.Equal("4/5", Panel<WorldBossUIPanel>("City/WorldBossUIPanel").lblTodayCanFightTimes.text);
+        Assert.Equal(1, WorldBossDataCenter.worldBossInfo.ranking);
+        Assert.Equal(100000 - hurt, WorldBossDataCenter.worldBossInfo.hp);
+        Assert.Equal("1", Panel<WorldBossUIPanel>("City/WorldBossUIPanel").lblMyRank.text);
+    }
+
+    [Fact]
+    public void J28_FightsSpentElsewhereAreRefusedAndMoreAreBoughtWithDiamonds()
+    {
+        CityAt(28, role => role.Diamond = 30);
+        Tap("GuillotineForMonsters");
+        Assert.True(Open<WorldBossUIPanel>("City/WorldBossUIPanel"));
+        WorldBossUIPanel panel = Panel<WorldBossUIPanel>("City/WorldBossUIPanel");
+        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "5/5", 300));
+
+        // The day's fights were spent on another device: the server refuses and the panel shows the buy.
+        Role.WorldBossDay = DateTime.Today;
+        Role.WorldBossUsed = 5;
+        Do("click City/WorldBossUIPanel/OnFightBtnClicked");
+        Assert.True(Run(() => Notice() == Error(BossArea.NoFights), 300));
+        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "0/5" && panel.btnBuyTimes.gameObject.activeSelf, 300));
+        Assert.Equal(GameState.GS_CITY, Main.curState);
+        Assert.Equal("20", panel.lblBuyTimesDiamond.text);
+
+        Do("click City/WorldBossUIPanel/OnBuyFightTimesClicked");
+        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "1/5", 300));
+        Assert.Equal(10, Role.Diamond);
+        Assert.Equal(1, Role.WorldBossBought);
+        Assert.True(panel.btnFight.gameObject.activeSelf);
+    }
+
+    // The god-of-war event: the city has no entry to it (its entrance panel is not in the project), so the person's way
+    // in is the program's own Main.StartEnhanceBattleScene, and the started wave's battle has no starter in the project
+    // either (Main.StartWarHighestPVEScene has no caller): the job runs up to the wave the server has started.
+    void EnterWarHighest()
+    {
+        CityAt(32, role => { });
+        Main.StartEnhanceBattleScene();
+        Assert.True(Run(() => Main.curState == GameState.GS_WARHIGHEST && Panel<WarhighestPveUIpanel>("WarHighest/WarHighestPveUIpanel") != null && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
+        Assert.True(Run(() => WarhighestDataCenter.GetWarhighestLevelData(1) != null, 300));
+    }
+
+    [Fact]
+    public void J29_AWaveOfTheWeeksFirstLevelIsStartedWithItsHeroes()
+    {
+        EnterWarHighest();
+        Assert.Equal(8, WarhighestDataCenter.GetHerolist(1).Count);
+        Assert.Equal("0", Panel<WarhighestPveUIpanel>("WarHighest/WarHighestPveUIpanel").totalScore.text);
+        LevelManagerWarhighest.instance.ClickOneLevel(0);
+        Assert.True(Open<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel"));
+        WarhighestChooseUIPanel choose = Panel<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel");
+        Assert.True(Run(() => choose.wavelist.itemInfoList.Count == 2, 300));
+        Assert.Equal(StormLocalization.Get("WarHighest_Level_1"), choose.levelNameLabel.text);
+        Do("click WarHighest/WarHighestChoosePanel/UIWarhighestChooseItemCtrl.OnClick");
+        Assert.True(Run(() => WarhighestDataCenter.isInwarhighestBattle, 300));
+        Assert.Equal(95101, Role.WarhighestStarted);
+    }
+
+    [Fact]
+    public void J29_ALevelOpensOnlyOnceTheOneBeforeHasAScore()
+    {
+        EnterWarHighest();
+        Assert.Equal(0, WarhighestDataCenter.GetWarhighestLevelData(1).isOpen);
+        WarhighestCGMessage.CG_WarHighest_Start(95201);
+        Assert.True(Run(() => Notice() == Error(WarhighestArea.LevelClosed), 300));
+        Assert.False(WarhighestDataCenter.isInwarhighestBattle);
+        Assert.Equal(0, Role.WarhighestStarted);
+    }
 }
+

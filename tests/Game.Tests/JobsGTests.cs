@@ -56,6 +56,22 @@ public abstract class JobsGSession : GameSession
         Do(steps);
         return Run(() => Panel<T>(path) != null, 1000);
     }
+
+    // The person logs out (the grab field's panels keep the data centers' callbacks until then).
+    protected void LogOut()
+    {
+        Main.ReturnTOLogin();
+        Assert.True(Run(() => Main.curState == GameState.GS_LOGIN && !LoadingManager.IsLoading(), 1000));
+    }
+
+    // Runs until the client shows the error of the code (ErrorTemplateVO) in its notice.
+    protected void Refused(int code)
+    {
+        string error = Tables.Rows("ErrorTemplateVODataCenter").Find(r => r["errorCode"] == code.ToString())["display"];
+        Assert.True(Run(() => Panel<UILogPanel>("Global/UILogPanel")?.logText.text == error, 500), "no notice of " + code);
+        Do("click Global/UILogPanel/Sure");
+        Settle();
+    }
 }
 
 public class ArenaTests : JobsGSession
@@ -97,5 +113,306 @@ public class InspectTests : JobsGSession
         Assert.True(Run(() => OtherPlayerDataCenter.GetOthersHeroData(first.key).heroServerData.attack == first.attack));
         Assert.True(Run(() => OtherPlayerDataCenter.GetOthersEquipmentOrnamentData(first.key) != null));
         Assert.Equal(first.fightPower, (long)Panel<FormationOthersPanel>("City/FormationOthersPanel").heroAttributeCtrl.powerValue.numValue);
+    }
+}
+
+public class GrabTests : JobsGSession
+{
+    // J19: from the grab field, the first chip of the first ornament is grabbed from the weakest rival offered: the won
+    // fight brings the chip (a sure chance) into the bag, on the server and in the client.
+    [Fact]
+    public void J19_AChipIsGrabbedFromARival()
+    {
+        Assert.True(Enter(15));
+        TapBuilding("GrabField");
+        Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel"));
+        UIOrnamentPickPanel pick = Panel<UIOrnamentPickPanel>("City/OrnamentPickPanel");
+        Assert.True(Run(() => pick.ornamentSuiPianPanel.gameObject.activeSelf));
+        Assert.Equal(1101, OrnamentDataCenter.curQiangDuoOrnamentInfo.ornamentsTempVO.ornamentsID);
+        pick.ornamentSuiPianPanel.suipianItems.ornamentItems[0].OnClicked();
+        Assert.True(Run(() => pick.pickChoosePlayerPanel.grid.itemObjList.Count == 4));
+        UIOrnamentPlayerItemCtrl weakest = pick.pickChoosePlayerPanel.grid.itemObjList.Select(o => o.GetComponent<UIOrnamentPlayerItemCtrl>())
+            .OrderBy(i => i.playerData.data.battlevalue).First();
+        int energy = Role.Energy;
+        weakest.OnBtnQiangDuoClicked();
+        Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 3000));
+        Assert.Equal(12, PvpDataCenter.pvpBattleResult.status);
+        Assert.Equal(1, Role.OrnamentChips.Single(c => c.code == 110101).count);
+        Assert.Equal(1, OrnamentDataCenter.GetOrnamentChipsInBag(110101).OrnamentChipsInfo.count);
+        Assert.Equal(energy - 2, Role.Energy);
+        LogOut();
+    }
+}
+
+public class TowerTests : JobsGSession
+{
+    // J27: from the tower building, the first stage is won at one star: the climb moves to the second stage with the star
+    // to spend, and the tower shows it when the player comes back from the result.
+    [Fact]
+    public void J27_AWonStageMovesTheClimbOn()
+    {
+        Assert.True(Enter(22));
+        TapBuilding("InfiniteTower");
+        Assert.True(Open<CompetitiveEntranceUIpanel>("City/CompetitiveEntranceUIpanel"));
+        Assert.True(Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "click City/CompetitiveEntranceUIpanel/OnEnterBtnClicked"));
+        Assert.True(Run(() => InfiniteTowerDataCenter.floorInfo != null && InfiniteTowerDataCenter.climbInfo != null));
+        Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel").levelCtrlArray[0].OnClick();
+        Assert.True(Open<PVPResultPanel>("Battle/PVPResultPanel", "click City/InfiniteTowerChooseDifficultyPanel/OnEasyBtnClicked"));
+        Assert.Equal(21, PvpDataCenter.pvpBattleResult.status);
+        Assert.Equal(2, Role.ClimbPass);
+        Assert.Equal(1, Role.ClimbStars);
+        Assert.True(Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "wait 100", "click Battle/PVPResultPanel/OnBtnOKClicked"));
+        Assert.True(Run(() => InfiniteTowerDataCenter.climbInfo.pass == 2));
+        Assert.Equal("1", Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel").availableStars.text);
+        LogOut();
+    }
+}
+
+public class CompetitionTests : JobsGSession
+{
+    // The competition's clock at a time of today.
+    void At(int hour, int minute) => ContestWorld.Of(server).Shift = DateTime.Today.AddHours(hour).AddMinutes(minute) - DateTime.Now;
+
+    // J30: in the sign-up phase the role signs up from the competition panel with its lineup; once the first audition
+    // round has begun its fight is in its schedule, and the fight's replay plays back to the replay's result.
+    [Fact]
+    public void J30_ASignedUpRoleFightsTheFirstRoundAndWatchesItsReplay()
+    {
+        At(6, 0);
+        Assert.True(Enter(35));
+        Assert.True(Run(() => CompetitionDataCenter.mainMsg != null && CompetitionDataCenter.Status == EmCompetitionStatus.CONTEST_STATUS_SIGNUP));
+        Assert.True(Open<CompetitionPanel>("Competition/CompetitionPanel", "click City/MainCityUIPanel/OnCompetionBtnClicked"));
+        Assert.True(Open<CompetitionSignupPanel>("Competition/CompetitionSignUpPanel", "click Competition/CompetitionPanel/CompetitionMainFieldPage.OnSignUpBtnClicked"));
+        Do("click Competition/CompetitionSignUpPanel/OnSignUpClick", "wait-panel Global/UILogPanel", "click Global/UILogPanel/Sure");
+        Assert.True(Run(() => CompetitionDataCenter.HasSignUp));
+        Assert.Equal(DateTime.Today, Role.ContestDay);
+        At(13, 5);
+        ContestCGMessage.CG_Get_SelfScheduleInfo();
+        Assert.True(Run(() => CompetitionDataCenter.myCurBattleInfo?.battleInfoList.Count == 1));
+        ContestBattleInfo battle = CompetitionDataCenter.myCurBattleInfo.battleInfoList[0];
+        Assert.Equal(Role.ContestBattles[0].winuid, battle.winuid);
+        PvpCGMessage.CG_PVP_Battle_Report(battle.battleinfoid);
+        Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 3000));
+        Assert.Equal(battle.winuid == Role.Key ? 35 : 36, PvpDataCenter.pvpBattleResult.status);
+    }
+}
+
+public class ArenaRuleTests : JobsGSession
+{
+    // A lost challenge of the top rival leaves the ranks, pays the lesser silver and starts the cooldown: the next
+    // challenge is refused and costs nothing.
+    [Fact]
+    public void ALostChallengeStartsTheCooldown()
+    {
+        OpenArena();
+        Row(1).OnChallengeBtnClicked();
+        Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 3000));
+        Assert.Equal(2, PvpDataCenter.pvpBattleResult.status);
+        Assert.Equal(ArenaArea.Rivals0 + 1, World.ArenaRank(Role));
+        Assert.Equal(30 * 14, PvpDataCenter.pvpBattleResult.rewardsList[0].rewardDataList[0].rewardCount);
+        int energy = Role.Energy;
+        ArenaCGMessage.CG_Challenge_Arena(World.ArenaRanks[1].Key);
+        Refused(ArenaArea.Cooling);
+        Assert.Equal(energy, Role.Energy);
+    }
+
+    // Five fights with a rival ranked below: five results, five times the energy, no change of rank; a sweep of a
+    // better-ranked rival is refused.
+    [Fact]
+    public void TheSweepFightsALowerRivalFiveTimes()
+    {
+        OpenArena();
+        Row(ArenaArea.Rivals0).OnChallengeBtnClicked();
+        Assert.True(Run(() => World.ArenaRank(Role) == ArenaArea.Rivals0));
+        Settle();
+        int energy = Role.Energy;
+        ArenaCGMessage.CG_Challenge_Arena_Sweep(World.ArenaRanks[ArenaArea.Rivals0].Key);
+        Assert.True(Run(() => Panel<ArenaChallenge5TimesResultpanel>("City/ArenaChallenge5TimesResultpanel") != null, 500));
+        Assert.Equal(5, Panel<ArenaChallenge5TimesResultpanel>("City/ArenaChallenge5TimesResultpanel").fightLabels.Count(l => l.gameObject.activeSelf));
+        Assert.Equal(energy - 10, Role.Energy);
+        Assert.Equal(ArenaArea.Rivals0, World.ArenaRank(Role));
+        ArenaCGMessage.CG_Challenge_Arena_Sweep(World.ArenaRanks[0].Key);
+        Refused(ArenaArea.SweepNotLower);
+        Assert.Equal(energy - 10, Role.Energy);
+    }
+
+    // A top-ten rank is worshipped once a day for worshipReward silver; one key worships the rest; an unknown player
+    // cannot be inspected.
+    [Fact]
+    public void WorshipPaysOncePerRankADay()
+    {
+        OpenArena();
+        long gold = Role.Gold;
+        Row(1).OnWarshipBtnClicked();
+        Assert.True(Run(() => Role.Gold == gold + 500));
+        Assert.Equal(1, World.ArenaRanks[0].ArenaWorshipNum);
+        ArenaCGMessage.CG_Arena_Worship(1);
+        Refused(ArenaArea.AlreadyWorshipped);
+        Do("click City/ArenaPanel/OnOneKeyWarshipClicked");
+        Assert.True(Run(() => Role.Gold == gold + 500 * 10));
+        Assert.True(ArenaDataCenter.IsAllWarship());
+        ArenaCGMessage.CG_Show_RoleHero(12345);
+        Refused(ArenaArea.NoSuchRival);
+    }
+}
+
+public class GrabRuleTests : JobsGSession
+{
+    // A full set of an ornament's chips composes it from the grab field, one of each chip taken; without the set the
+    // compose is refused.
+    [Fact]
+    public void AFullSetOfChipsComposesTheOrnament()
+    {
+        Assert.True(Enter(15, call => { for (int n = 1; n <= 3; n++) OrnamentGrabArea.AddChip(call, call.Role, 110100 + n, 1); }));
+        TapBuilding("GrabField");
+        Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel"));
+        Assert.True(Run(() => OrnamentDataCenter.IsOrnmentChipsEnough(OrnamentsTemplateVODataCenter.GetTemplateVO(1101))));
+        Panel<UIOrnamentPickPanel>("City/OrnamentPickPanel").ornamentSuiPianPanel.SetSuiPianDetailData(OrnamentDataCenter.curQiangDuoOrnamentInfo);
+        Do("click City/OrnamentPickPanel/UIOrnamentPickSuiPianPanel.OnBtnHeChengClicked");
+        Assert.True(Run(() => Role.Ornaments.Any(o => o.itemId == 1101), 500));
+        Assert.Empty(Role.OrnamentChips);
+        Assert.True(Run(() => OrnamentDataCenter.GetOrnamentChipsInBag(110101) == null));
+        OrnamentCGMessage.CG_Streng_Compose(1101);
+        Refused(OrnamentGrabArea.ChipsShort);
+        Assert.Single(Role.Ornaments, o => o.itemId == 1101);
+        Do("click City/OrnamentPickPanel/CloseClick");
+        Assert.True(Run(() => Panel<UIOrnamentPickPanel>("City/OrnamentPickPanel") == null && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null && !LoadingManager.IsLoading(), 1000));
+    }
+
+    // Five grabs from a rival stop at the first chip taken (a sure chance): one fight's energy, the five-grab result;
+    // a grab beyond the energy is refused.
+    [Fact]
+    public void FiveGrabsStopAtTheFirstChip()
+    {
+        Assert.True(Enter(20));
+        TapBuilding("GrabField");
+        Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel"));
+        UIOrnamentPickPanel pick = Panel<UIOrnamentPickPanel>("City/OrnamentPickPanel");
+        Assert.True(Run(() => pick.ornamentSuiPianPanel.gameObject.activeSelf));
+        pick.ornamentSuiPianPanel.suipianItems.ornamentItems[0].OnClicked();
+        Assert.True(Run(() => pick.pickChoosePlayerPanel.grid.itemObjList.Count == 4));
+        int energy = Role.Energy;
+        pick.pickChoosePlayerPanel.grid.itemObjList[0].GetComponent<UIOrnamentPlayerItemCtrl>().OnBtnQiangWuCiClicked();
+        Assert.True(Run(() => Panel<OrnamentQiangDuoResultpanel>("City/OrnamentQiangDuoResultpanel") != null, 500));
+        Assert.Equal(energy - 2, Role.Energy);
+        Assert.Equal(1, Role.OrnamentChips.Single(c => c.code == 110101).count);
+        Role.Energy = 1;
+        OrnamentCGMessage.CG_Grab_OrnamentsChip(Role.GrabRivals[0].Key, 110101, 1);
+        Refused(OrnamentGrabArea.EnergyShort);
+        Assert.Equal(1, Role.OrnamentChips.Single(c => c.code == 110101).count);
+        LogOut();
+    }
+}
+
+public class TowerRuleTests : JobsGSession
+{
+    void OpenTower(Action<Call> give = null)
+    {
+        Assert.True(Enter(22, give));
+        TapBuilding("InfiniteTower");
+        Assert.True(Open<CompetitiveEntranceUIpanel>("City/CompetitiveEntranceUIpanel"));
+        Assert.True(Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "click City/CompetitiveEntranceUIpanel/OnEnterBtnClicked"));
+        Assert.True(Run(() => InfiniteTowerDataCenter.floorInfo != null && InfiniteTowerDataCenter.climbInfo != null));
+    }
+
+    // A lost stage ends the climb: no stage is fought until the day's one reset, which starts the climb again.
+    [Fact]
+    public void ALostStageEndsTheClimbUntilAReset()
+    {
+        OpenTower();
+        Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel").levelCtrlArray[0].OnClick();
+        Assert.True(Open<PVPResultPanel>("Battle/PVPResultPanel", "click City/InfiniteTowerChooseDifficultyPanel/OnHardBtnClicked"));
+        Assert.Equal(22, PvpDataCenter.pvpBattleResult.status);
+        Assert.Equal(0, Role.ClimbLastResult);
+        ClimbCGMessage.CG_Dekaron_Pass(1);
+        Refused(ClimbArea.NotNow);
+        Assert.True(Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "click Battle/PVPResultPanel/OnBtnOKClicked"));
+        Assert.True(Run(() => Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel").enabledResetBtn.activeSelf));
+        Do("click City/InfiniteTowerPanel/OnResetBtnClicked", "wait-panel Global/UILogPanel", "click Global/UILogPanel/Sure");
+        Assert.True(Run(() => InfiniteTowerDataCenter.climbInfo.lastresult == 1));
+        Assert.Equal(0, Role.ClimbResets);
+        ClimbCGMessage.CG_Reset_Climb();
+        Refused(ClimbArea.NoResets);
+        LogOut();
+    }
+
+    // A floor below the best one reached is swept at three stars a stage: the stages' and the floor's rewards, and after
+    // the third floor the attribute offer, one of which is bought with stars; a floor reward is claimed once.
+    [Fact]
+    public void ASweptFloorPaysItsStarsAndOffersAttributes()
+    {
+        OpenTower(call => { call.Role.ClimbFloor = 3; call.Role.ClimbBestFloor = 5; });
+        long gold = Role.Gold;
+        Do("click City/InfiniteTowerPanel/OnSweepOutBtnClicked");
+        Assert.True(Run(() => InfiniteTowerDataCenter.climbInfo.status == 0 && InfiniteTowerDataCenter.floorInfo.steps == 4));
+        Assert.Equal(9, Role.ClimbStars);
+        Assert.Equal(gold + 3 * 300 * 3 + 3 * 1500, Role.Gold);
+        AddAtt cheapest = Role.ClimbOffered.OrderBy(a => Goods.Int(Goods.Row("AttributeBonusTemplateVODataCenter", "ID", a.attid), "useStar")).First();
+        int price = Goods.Int(Goods.Row("AttributeBonusTemplateVODataCenter", "ID", cheapest.attid), "useStar");
+        ClimbCGMessage.CG_Select_Att(cheapest.attid);
+        Assert.True(Run(() => InfiniteTowerDataCenter.climbInfo.addAttList.Count == 1));
+        Assert.Equal(9 - price, Role.ClimbStars);
+        ClimbCGMessage.CG_Select_Att(cheapest.attid);
+        Refused(ClimbArea.NotNow);
+        int diamond = Role.Diamond;
+        ClimbCGMessage.CG_Pass_Reward(1);
+        Assert.True(Run(() => InfiniteTowerDataCenter.climbInfo.passrewardids.Contains(1)));
+        Assert.Equal(diamond + 50, Role.Diamond);
+        ClimbCGMessage.CG_Pass_Reward(1);
+        Refused(ClimbArea.NotReached);
+        LogOut();
+    }
+}
+
+public class CompetitionRuleTests : JobsGSession
+{
+    void At(int hour, int minute) => ContestWorld.Of(server).Shift = DateTime.Today.AddHours(hour).AddMinutes(minute) - DateTime.Now;
+
+    // Sign-up is only open in its phase and to a lineup of minHeroCount heroes.
+    [Fact]
+    public void SignUpIsHeldToItsPhaseAndLineup()
+    {
+        At(13, 30);
+        Assert.True(Enter(35, call =>
+        {
+            call.Role.GiveStartingHeroes();
+            call.Role.Lineup.Remove(2);
+        }));
+        ContestCGMessage.CG_ContestSignup(1);
+        Refused(ContestArea.NotNow);
+        At(6, 0);
+        ContestCGMessage.CG_ContestSignup(1);
+        Refused(ContestArea.TooFewHeroes);
+        Assert.NotEqual(DateTime.Today, Role.ContestDay);
+    }
+
+    // After the auditions a signed-up role's won round pays once; in the betting phase bets cost silver up to
+    // bettingTimes, and the buff is drawn once.
+    [Fact]
+    public void WonRoundsPayOnceAndBetsAreLimited()
+    {
+        At(6, 0);
+        Assert.True(Enter(35, call => call.Role.Gold = 20000));
+        ContestCGMessage.CG_ContestSignup(2);
+        Assert.True(Run(() => Role.ContestDay == DateTime.Today));
+        At(15, 0);
+        ContestCGMessage.CG_Get_SelfScheduleInfo();
+        Assert.True(Run(() => CompetitionDataCenter.myCurBattleInfo?.battleInfoList.Count == ContestArea.Rounds));
+        ContestBattleInfo won = Role.ContestBattles.First(b => b.winuid == Role.Key);
+        long gold = Role.Gold;
+        ContestCGMessage.CG_Get_ContestReward(won.stage, won.round);
+        Assert.True(Run(() => Role.Gold == gold + 2000));
+        ContestCGMessage.CG_Get_ContestReward(won.stage, won.round);
+        Refused(ContestArea.NoSuchBattle);
+        long entrant = ContestWorld.Of(server).Entrants[0].Key;
+        for (int i = 0; i < 3; i++) ContestCGMessage.CG_Contest_Betting(entrant, 1);
+        Assert.True(Run(() => Role.ContestBets.Sum(b => b.bettingCount) == 3));
+        Assert.Equal(gold + 2000 - 3000, Role.Gold);
+        ContestCGMessage.CG_Contest_Betting(entrant, 2);
+        Refused(ContestArea.BetLimit);
+        ContestCGMessage.CG_Select_Buff();
+        Assert.True(Run(() => CompetitionDataCenter.buffDataMsg?.buffId == Role.ContestBuff && Role.ContestBuff > 0));
+        ContestCGMessage.CG_Select_Buff();
+        Refused(ContestArea.NotNow);
     }
 }

@@ -22,6 +22,8 @@ namespace ServerStandIn
     public static class Goods
     {
         public const int Fragments = 1, Items = 2;
+        // The equipType of an ornament chip's template.
+        const int OrnamentChip = 8;
 
         public static Dictionary<string, string> Row(string table, string keyField, int key) => Tables.Rows(table).Find(row => Int(row, keyField) == key);
 
@@ -90,7 +92,10 @@ namespace ServerStandIn
                 case EItemType.NormalItem:
                 case EItemType.GoodieBag:
                 case EItemType.ExpItem: AddItem(call, id, count); break;
-                case EItemType.ornaments: for (int i = 0; i < count; i++) OrnamentArea.Add(call, id); break;
+                case EItemType.ornaments:
+                    if (Int(Row("OrnamentsTemplateVODataCenter", "ornamentsID", id), "equipType") == OrnamentChip) OrnamentGrabArea.AddChip(call, role, id, count);
+                    else for (int i = 0; i < count; i++) OrnamentArea.Add(call, id);
+                    break;
                 case EItemType.EquipmentAndDebris: for (int i = 0; i < count; i++) EquipArea.Add(call, id); break;
                 case EItemType.HeroDebris:
                     GC_Update_HeroFragment_Info_Msg fragments = new GC_Update_HeroFragment_Info_Msg { feedback = 1000 };

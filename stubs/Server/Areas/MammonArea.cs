@@ -1,8 +1,8 @@
 // Stand-in for the game's servers: betting on the god of wealth, open for Days days from the server's start. The n-th
 // bet of a role costs mammonTemplateVO n's useUp diamonds and wins diamonds from one of its ranges, picked by weight;
 // a role has as many bets as its VIP level's mammon privilege. The client takes the cost and adds the win to its own
-// diamonds (BettingLogic.ChangeRoleDiamond), so the server's answer carries the win alone. Every bet goes into the
-// server's list of bets, which goes to the role with its win.
+// diamonds (BettingLogic.ChangeRoleDiamond), so the server's answer carries the win alone (a refused bet sends the
+// role's diamonds back). Every bet goes into the server's list of bets, which goes to the role with its win.
 using System;
 using System.Collections.Generic;
 
@@ -28,6 +28,7 @@ namespace ServerStandIn
                 if (feedback != 1000)
                 {
                     call.Reply(NetMessageType.GC_Mammon_Betting, new GC_Mammon_Betting_Msg { feedback = feedback }.Write);
+                    Goods.SendRes(call);
                     return;
                 }
                 int total = 0, range = 1;

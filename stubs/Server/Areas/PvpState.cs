@@ -21,13 +21,16 @@ namespace ServerStandIn
         public readonly Dictionary<long, GC_PVP_Battle_Msg> Reports = new Dictionary<long, GC_PVP_Battle_Msg>();
         // The arena's ranking, best first.
         public readonly List<RoleState> ArenaRanks = new List<RoleState>();
+        // The made-up climbers of the tower's ranking.
+        public readonly List<RoleState> Climbers = new List<RoleState>();
 
         Rivals(StandIn server) => this.server = server;
 
         public static Rivals Of(StandIn server) => worlds.GetValue(server, s => new Rivals(s));
 
-        // A rival of the given strength: level lv, and heroes heroes of the hero table (at that level) in its lineup.
-        public RoleState Make(int lv, int heroes)
+        // A rival of the given strength: level lv, and heroes heroes of the hero table (at that level) in its lineup, led by
+        // the hero first when given.
+        public RoleState Make(int lv, int heroes, int first = 0)
         {
             int n = made.Count;
             RoleState rival = new RoleState { Key = 900000 + n, Name = family[n % family.Length] + " " + given[n / family.Length % given.Length] + (n / 64 > 0 ? (n / 64).ToString() : ""),
@@ -35,7 +38,7 @@ namespace ServerStandIn
             List<Dictionary<string, string>> table = Tables.Rows("HeroTemplateVODataCenter");
             for (int i = 0; i < heroes; i++)
             {
-                HeroAttributeBean hero = rival.AddHero(HeroRules.Int(table[(n + i) % table.Count], "heroID"));
+                HeroAttributeBean hero = rival.AddHero(i == 0 && first > 0 ? first : HeroRules.Int(table[(n + i) % table.Count], "heroID"));
                 hero.lv = lv;
                 HeroRules.Refresh(rival, hero);
                 rival.Lineup[i + 1] = hero.key;

@@ -2,7 +2,7 @@
 // task (open 1: the task openValue) is delivered; it can't be taken below its level, and can be delivered when its
 // count reaches value2 (condition 16: the role's level; others count nothing here). Delivering gives its rewards and
 // sends the new list. The day's daily tasks (dailytaskTemplateVO) count what the role does (logging in, signing in,
-// betting, delivering main tasks); a finished one's reward adds its points, and a point chest (dailychestTemplateVO)
+// betting, delivering main tasks); a finished one's reward adds its points and its exp (playerExp a level), and a point chest (dailychestTemplateVO)
 // opens once the day's points reach its code. Loading sends both lists; a request that can't be met changes nothing.
 using System.Collections.Generic;
 
@@ -57,6 +57,7 @@ namespace ServerStandIn
                     if (Goods.Int(row, "rewardType" + i) > 0)
                         rewards.Add(new RewardData { rewardKind = Goods.Int(row, "rewardType" + i), rewardId = Goods.Int(row, "rewardID" + i), rewardCount = Goods.Int(row, "rewardNum" + i) });
                 Give(call, rewards);
+                role.GainExp(call, Goods.Int(row, "playerExp") * role.Lv);
                 SendDaily(call, id);
                 SendPoints(call);
             });
@@ -94,7 +95,8 @@ namespace ServerStandIn
             return tasks;
         }
 
-        static void SendTasks(Call call)
+        // The main tasks as they stand now, sent (what an area that changes a task's count sends).
+        public static void SendTasks(Call call)
         {
             GC_Task_AllTaskList_Msg list = new GC_Task_AllTaskList_Msg { feedback = 1000 };
             list.taskInfos_DatasList.AddRange(Tasks(call.Role));

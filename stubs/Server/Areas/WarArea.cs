@@ -1,13 +1,14 @@
 // Stand-in for the game's servers: the campaign (normal, elite and nightmare waves of BattleNormalSetVO). A wave may be
 // started when it is open (normal: up to the role's max wave; elite and nightmare: up to their max waves, with the
-// day's fights of constantTemplateVO eliteBattle / hardBattle plus those bought left), the role has its stamina
-// (powerCast) and, for a normal wave, fights left (rePlayTimes less the day's fights). The battle report decides:
-// won while the end point keeps hearts (ep > 0), three stars with all of endMaxHP kept, two with half, else one. A won
-// fight takes the stamina, counts the fight, keeps the best stars, opens the next wave and gives the wave's silver,
-// the role exp (level * powerCast), hero exp (level * exp) and its spoils (BattleSpoilsTemplateVO). A three-star
-// normal wave may be swept (the function 16 open). Resets (VipPrivilegeTemplateVO replicaReset*) and elite /
-// nightmare fights (replicaReset2 / hardReset1) are bought with diamonds at BattleResetTemplateVO's price; a level's
-// (elite / nightmare: a chapter's) star chests give their gifts once its stars reach each chest's count.
+// day's fights of constantTemplateVO eliteBattle / hardBattle plus those bought left), its PvP check (if it has one) is
+// won, the role has its stamina (powerCast) and, for a normal wave, fights left (rePlayTimes less the day's fights).
+// The battle report decides: won while the end point keeps hearts (ep > 0), three stars with all of endMaxHP kept, two
+// with half, else one. A won fight takes the stamina, counts the fight, keeps the best stars, opens the next wave and
+// gives the wave's silver, the role exp (level * powerCast), hero exp (level * exp) and its spoils
+// (BattleSpoilsTemplateVO). A three-star normal wave may be swept (the function 16 open). Resets (VipPrivilegeTemplateVO
+// replicaReset*) and elite / nightmare fights (replicaReset2 / hardReset1) are bought with diamonds at
+// BattleResetTemplateVO's price; a level's (elite / nightmare: a chapter's) star chests give their gifts once its stars
+// reach each chest's count.
 using System;
 using System.Collections.Generic;
 
@@ -16,7 +17,7 @@ namespace ServerStandIn
     public class WarArea : Area
     {
         public const int WaveClosed = -5801, NoStamina = -5802, NoFights = -5803, NotThreeStars = -5804, NoResets = -5805,
-            NotEnoughStars = -5806, ChestClaimed = -5807, NotStarted = -5808, NoBuys = -5809, SweepClosed = -5810;
+            NotEnoughStars = -5806, ChestClaimed = -5807, NotStarted = -5808, NoBuys = -5809, SweepClosed = -5810, PvpCheckFirst = -5819;
         const int DiamondNotEnough = -4604, SweepFunction = 16;
         const int Normal = 0, Elite = 3, Nightmare = 4;
 
@@ -108,6 +109,26 @@ namespace ServerStandIn
             });
             server.On(NetMessageType.CG_EliteWar_getReward, call => ClaimChapter(call, Elite));
             server.On(NetMessageType.CG_HardWave_getReward, call => ClaimChapter(call, Nightmare));
+            // A wave's PvP check (BattlePvPCheckTemplateVO of the wave's ID): the lineup against a rival of the role's
+            // level with robotID heroes; won, the wave is open to its fights.
+            server.On(NetMessageType.CG_Pvp_CheckInfo, call =>
+            {
+                int waveId = call.Reader.readInt();
+                Dictionary<string, string> check = Goods.Row("BattlePvPCheckTemplateVODataCenter", "ID", waveId);
+                if (check == null || CanFight(call.Role, Wave(waveId), 0) == WaveClosed)
+                {
+                    Goods.Refuse(call, WaveClosed);
+                    return;
+                }
+                GC_PVP_Battle_Msg battle = Rivals.Of(call.Server).Fight(call.Role, Rivals.Of(call.Server).Make(call.Role.Lv, Math.Max(1, Goods.Int(check, "robotID"))), out bool won, out _);
+                if (won)
+                {
+                    WaveInfo state = call.Role.Wave(waveId);
+                    state.isPvp = 1;
+                    call.Reply(NetMessageType.GC_Update_WavePvp, new GC_Update_WavePvp_Msg { feedback = 1000, WaveInfo = state }.Write);
+                }
+                call.Reply(NetMessageType.GC_PVP_Battle, battle.Write);
+            });
             server.On(NetMessageType.CG_War_Hero_In, call =>
             {
                 int levelId = call.Reader.readInt();
@@ -219,6 +240,7 @@ namespace ServerStandIn
             if (wave == null || Goods.Int(wave, "activeLevel") > role.Lv) return WaveClosed;
             int waveId = Goods.Int(wave, "waveID"), kind = Goods.Int(wave, "isXtreme");
             if (waveId > (kind == Elite ? role.MaxWaveEssence : kind == Nightmare ? role.MaxHardWave : role.MaxWave)) return WaveClosed;
+            if (Goods.Row("BattlePvPCheckTemplateVODataCenter", "ID", waveId) != null && role.Wave(waveId).isPvp != 1) return PvpCheckFirst;
             if (PhysicalArea.Info(role).physical < Goods.Int(wave, "powerCast") * times) return NoStamina;
             int left = kind == Elite ? Constant("eliteBattle") + role.EliteBought - role.EliteUsed
                 : kind == Nightmare ? Constant("hardBattle") + role.HardBought - role.HardUsed

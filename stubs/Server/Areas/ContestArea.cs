@@ -1,0 +1,181 @@
+// Stand-in for the game's servers: the competition. Roles that meet its condition (function 93 open) sign up in the
+// sign-up phase with at least minHeroCount heroes in their lineup, in a team of their choice; each audition round that
+// has begun is fought (Rivals.Fight) against one of the made-up entrants and kept as a replay, and each won round pays,
+// once, the CompetitionRankRewardTemplateVO row (awardPrizes 1) whose range holds the number of wins. In the betting
+// phase a role bets on an entrant (ordinaryBettingGold or seniorBettingGold silver, bettingTimes a day) and draws its
+// buff (CompetitionBuffTemplateVO, by weight). Past days are not kept.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ServerStandIn
+{
+    public class ContestArea : Area
+    {
+        public const int NotNow = -2730, NotSignedUp = -2731, AlreadySignedUp = -2732, SilverShort = -2733, BetLimit = -2734, NoSuchBattle = -2735,
+            TooFewHeroes = -2736, NoSuchEntrant = -2737;
+        public const int Rounds = 11, Teams = 4, Entrants = 8;
+        public const int Closed = 100, Signup = 1, SignupEnd = 2, RoundFought = 3, RoundShown = 4, AuditionEnd = 5, Betting = 7, Final = 8, Settlement = 11;
+        static readonly Random random = new Random();
+
+        static Dictionary<string, string> Constant => Goods.Row("CompetitionConstantsTemplateVODataCenter", "ID", 1);
+
+        // The phase at a time of the day, its round, and the milliseconds to the next phase.
+        public static (int status, int round, long countdown) Phase(DateTime now)
+        {
+            Dictionary<string, string> c = Constant;
+            long t = (long)now.TimeOfDay.TotalMilliseconds, a = Goods.Int(c, "auditionStart"), r = Math.Max(2, Goods.Int(c, "roundTime"));
+            if (t < Goods.Int(c, "signupStart")) return (Closed, 0, Goods.Int(c, "signupStart") - t);
+            if (t < Goods.Int(c, "signupEnd")) return (Signup, 0, Goods.Int(c, "signupEnd") - t);
+            if (t < a) return (SignupEnd, 0, a - t);
+            if (t < a + Rounds * r)
+            {
+                long into = (t - a) % r;
+                return (into < r / 2 ? RoundFought : RoundShown, (int)((t - a) / r) + 1, into < r / 2 ? r / 2 - into : r - into);
+            }
+            if (t < Goods.Int(c, "bettingStart")) return (AuditionEnd, Rounds, Goods.Int(c, "bettingStart") - t);
+            if (t < Goods.Int(c, "startOfTheFinal")) return (Betting, 0, Goods.Int(c, "startOfTheFinal") - t);
+            if (t < Goods.Int(c, "endOfTheFinal")) return (Final, 0, Goods.Int(c, "endOfTheFinal") - t);
+            return (Settlement, 0, 86400000 - t);
+        }
+
+        public override void Register(StandIn server)
+        {
+            server.On(NetMessageType.CG_Get_ContestOpen, call =>
+                call.Reply(NetMessageType.GC_Get_ContestOpen, new GC_Get_ContestOpen_Msg { feedback = 1000, isopen = (short)(call.Role.OpenFunctions().Contains(93) ? 1 : 0) }.Write));
+            server.On(NetMessageType.CG_Get_ContestStatus, call =>
+            {
+                (int status, int round, long countdown) = Phase(ContestWorld.Of(call.Server).Now);
+                call.Reply(NetMessageType.GC_Get_ContestStatus, new GC_Get_ContestStatus_Msg
+                    { feedback = 1000, status = status, round = round, stage = status >= Final && status < Settlement ? 2 : 1, countdown = countdown }.Write);
+            });
+            server.On(NetMessageType.CG_Get_MainContestInfo, call =>
+            {
+                RoleState role = call.Role;
+                bool signed = SignedUp(call, role);
+                GC_Get_MainContestInfo_Msg info = new GC_Get_MainContestInfo_Msg
+                    { feedback = 1000, hadsignup = signed ? 1 : 0, herocount = Rivals.Side(role).Count, teamNum = signed ? role.ContestTeam : 0, buffId = signed ? role.ContestBuff : 0 };
+                List<RoleState> all = Field(call);
+                for (int team = 1; team <= Teams; team++) info.teamGroupList.Add(new ContestTeamGroup { teamGroup = team, teamGroupCount = all.Count(r => r.ContestTeam == team) });
+                info.bettingList.AddRange(role.ContestBets);
+                call.Reply(NetMessageType.GC_Get_MainContestInfo, info.Write);
+            });
+            server.On(NetMessageType.CG_ContestSignup, call =>
+            {
+                RoleState role = call.Role;
+                int team = call.Reader.readInt();
+                int code = Phase(ContestWorld.Of(call.Server).Now).status != Signup ? NotNow : SignedUp(call, role) ? AlreadySignedUp
+                    : Rivals.Side(role).Count < Math.Max(1, Goods.Int(Constant, "minHeroCount")) ? TooFewHeroes : 1000;
+                if (code != 1000) { call.Reply(NetMessageType.GC_ContestSignup, new GC_ContestSignup_Msg { feedback = code }.Write); return; }
+                role.ContestDay = ContestWorld.Of(call.Server).Now.Date;
+                role.ContestTeam = Math.Clamp(team, 1, Teams);
+                role.ContestBattles.Clear();
+                role.ContestBets.Clear();
+                role.ContestBuff = 0;
+                call.Reply(NetMessageType.GC_ContestSignup, new GC_ContestSignup_Msg { feedback = 1000, teamNum = role.ContestTeam }.Write);
+            });
+            server.On(NetMessageType.CG_Get_SelfScheduleInfo, call =>
+            {
+                RoleState role = call.Role;
+                if (!SignedUp(call, role)) { call.Reply(NetMessageType.GC_Get_SelfScheduleInfo, new GC_Get_SelfScheduleInfo_Msg { feedback = NotSignedUp }.Write); return; }
+                Fight(call, role);
+                int wins = role.ContestBattles.Count(b => b.winuid == role.Key);
+                call.Reply(NetMessageType.GC_Get_SelfScheduleInfo, new GC_Get_SelfScheduleInfo_Msg
+                {
+                    feedback = 1000, wincount = wins, failcount = role.ContestBattles.Count - wins, isout = 0, battleInfoList = new List<ContestBattleInfo>(role.ContestBattles)
+                }.Write);
+            });
+            server.On(NetMessageType.CG_Get_ContestReward, call =>
+            {
+                RoleState role = call.Role;
+                int stage = call.Reader.readInt(), round = call.Reader.readInt();
+                ContestBattleInfo battle = SignedUp(call, role) ? role.ContestBattles.Find(b => b.stage == stage && b.round == round && b.winuid == role.Key) : null;
+                ContestRoleInfo mine = battle?.contestRoleList.Find(r => r.roleKey == role.Key);
+                if (mine == null || mine.givereward == 1) { call.Reply(NetMessageType.GC_Get_ContestReward, new GC_Get_ContestReward_Msg { feedback = NoSuchBattle }.Write); return; }
+                int wins = role.ContestBattles.Count(b => b.winuid == role.Key && b.round <= round);
+                Dictionary<string, string> row = Tables.Rows("CompetitionRankRewardTemplateVODataCenter")
+                    .Find(r => Goods.Int(r, "awardPrizes") == 1 && Goods.Int(r, "topLimit") <= wins && wins <= Goods.Int(r, "lowerLimit"));
+                for (int i = 1; i <= 5; i++) Goods.Give(call, Goods.Int(row, "itemType" + i), Goods.Int(row, "itemID" + i), Goods.Int(row, "itemNum" + i));
+                mine.givereward = 1;
+                call.Reply(NetMessageType.GC_Get_ContestReward, new GC_Get_ContestReward_Msg { feedback = 1000 }.Write);
+            });
+            server.On(NetMessageType.CG_Get_SignupRoleList, call =>
+            {
+                GC_Get_SignupRoleList_Msg list = new GC_Get_SignupRoleList_Msg { feedback = 1000, bettingCount = call.Role.ContestBets.Sum(b => b.bettingCount) };
+                foreach (RoleState r in Field(call)) list.signupRoleInfo.Add(Info(call, r));
+                call.Reply(NetMessageType.GC_Get_SignupRoleList, list.Write);
+            });
+            server.On(NetMessageType.CG_Contest_Betting, call =>
+            {
+                RoleState role = call.Role;
+                long uid = call.Reader.readLong();
+                int type = call.Reader.readInt();
+                int price = Goods.Int(Constant, type == 2 ? "seniorBettingGold" : "ordinaryBettingGold");
+                int code = Phase(ContestWorld.Of(call.Server).Now).status != Betting ? NotNow : Field(call).All(r => r.Key != uid || r == role) ? NoSuchEntrant
+                    : role.ContestBets.Sum(b => b.bettingCount) >= Goods.Int(Constant, "bettingTimes") ? BetLimit : role.Gold < price ? SilverShort : 1000;
+                if (code != 1000) { call.Reply(NetMessageType.GC_Contest_Betting, new GC_Contest_Betting_Msg { feedback = code }.Write); return; }
+                Goods.Give(call, (int)EItemType.Silver, 0, -price);
+                if (role.ContestDay != ContestWorld.Of(call.Server).Now.Date) role.ContestBets.Clear();
+                ContestBetting bet = role.ContestBets.Find(b => b.bettingUid == uid && b.bettype == type);
+                if (bet == null) role.ContestBets.Add(bet = new ContestBetting { bettingUid = uid, bettype = type });
+                bet.bettingCount++;
+                call.Reply(NetMessageType.GC_Contest_Betting, new GC_Contest_Betting_Msg { feedback = 1000, bettingCount = call.Server.Users.Select(u => u.Role).Where(r => r != null)
+                    .Sum(r => r.ContestBets.Where(b => b.bettingUid == uid).Sum(b => b.bettingCount)) }.Write);
+            });
+            server.On(NetMessageType.CG_Select_Buff, call =>
+            {
+                RoleState role = call.Role;
+                List<Dictionary<string, string>> buffs = Tables.Rows("CompetitionBuffTemplateVODataCenter");
+                int code = Phase(ContestWorld.Of(call.Server).Now).status != Betting || role.ContestBuff != 0 || buffs.Count == 0 ? NotNow : !SignedUp(call, role) ? NotSignedUp : 1000;
+                if (code != 1000) { call.Reply(NetMessageType.GC_Select_Buff, new GC_Select_Buff_Msg { feedback = code }.Write); return; }
+                int roll = random.Next(Math.Max(1, buffs.Sum(b => Goods.Int(b, "weight"))));
+                role.ContestBuff = Goods.Int(buffs.First(b => (roll -= Goods.Int(b, "weight")) < 0 || b == buffs.Last()), "ID");
+                call.Reply(NetMessageType.GC_Select_Buff, new GC_Select_Buff_Msg { feedback = 1000, buffId = role.ContestBuff }.Write);
+            });
+            server.On(NetMessageType.CG_Get_LastContest, call => call.Reply(NetMessageType.GC_Get_LastContest, new GC_Get_LastContest_Msg { feedback = 1000 }.Write));
+            server.On(NetMessageType.CG_Get_SelfContest, call => call.Reply(NetMessageType.GC_Get_SelfContest, new GC_Get_SelfContest_Msg { feedback = 1000 }.Write));
+            server.On(NetMessageType.CG_Click_Wonderful, call => call.Reply(NetMessageType.GC_Click_Wonderful, new GC_Click_Wonderful_Msg { feedback = 1000 }.Write));
+        }
+
+        static bool SignedUp(Call call, RoleState role) => role.ContestDay == ContestWorld.Of(call.Server).Now.Date;
+
+        // Today's field: the made-up entrants (made on first use, one team after another) and the roles signed up.
+        static List<RoleState> Field(Call call)
+        {
+            ContestWorld world = ContestWorld.Of(call.Server);
+            if (world.Entrants.Count == 0)
+                for (int i = 0; i < Entrants; i++)
+                {
+                    RoleState entrant = Rivals.Of(call.Server).Make(1 + i * 5, 2 + i / 4);
+                    entrant.ContestTeam = i % Teams + 1;
+                    world.Entrants.Add(entrant);
+                }
+            return world.Entrants.Concat(call.Server.Users.Select(u => u.Role).Where(r => r != null && SignedUp(call, r))).ToList();
+        }
+
+        static ContestRoleInfo Info(Call call, RoleState role) => new ContestRoleInfo
+        {
+            roleKey = role.Key, roleName = role.Name, clubName = string.Empty, clubFlag = string.Empty, roleLevel = role.Lv, roleVip = role.VipLv, image = role.Image,
+            battlevalue = role.FightPower(), heroInfoList = Rivals.Info(role, 0).arenaHeroList,
+            bettingCount = call.Server.Users.Select(u => u.Role).Where(r => r != null).Sum(r => r.ContestBets.Where(b => b.bettingUid == role.Key).Sum(b => b.bettingCount))
+        };
+
+        // The audition rounds begun by now and not yet fought: each against the entrants in turn, kept as a replay.
+        static void Fight(Call call, RoleState role)
+        {
+            (int status, int round, _) = Phase(ContestWorld.Of(call.Server).Now);
+            int begun = status == RoundFought || status == RoundShown ? round : status >= AuditionEnd && status != Closed ? Rounds : 0;
+            List<RoleState> entrants = Field(call).Where(r => r != role).ToList();
+            for (int k = role.ContestBattles.Count + 1; k <= begun; k++)
+            {
+                RoleState other = entrants[(k - 1) % entrants.Count];
+                Rivals.Of(call.Server).Fight(role, other, out bool won, out long report);
+                role.ContestBattles.Add(new ContestBattleInfo
+                {
+                    stage = 1, round = k, group = role.ContestTeam, winuid = won ? role.Key : other.Key, battleinfoid = report,
+                    contestRoleList = { Info(call, role), Info(call, other) }
+                });
+            }
+        }
+    }
+}
