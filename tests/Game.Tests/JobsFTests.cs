@@ -59,6 +59,14 @@ public class JobsFTests : GameSession
         target.OnClick();
     }
 
+    // Back to the main city by the program's own way out of a battle or a scene (the session ends with a logout from
+    // the city).
+    void BackToCity(params string[] steps)
+    {
+        Do(steps);
+        Assert.True(Run(() => Main.curState == GameState.GS_CITY && !LoadingManager.IsLoading() && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 2000), "state " + Main.curState);
+    }
+
     static string Notice() => Panel<UILogPanel>("Global/UILogPanel")?.logText.text;
 
     static string Error(int code) => ErrorTemplateVODataCenter.GetTemplateVO(code, true).display;
@@ -88,7 +96,7 @@ public class JobsFTests : GameSession
 
         Do("click City/FbWaveDetailPanel/OnBtnFightClicked");
         Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVE && LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
-        UIBattlePostedPanel.instance.Fight();
+        Do("click Battle/UIBattlePostedPanel/Fight");
         Assert.True(Run(() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null, 3000));
         Assert.True(LevelManagerBattle.isBattleWin);
         Assert.True(Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel").winPanel.gameObject.activeSelf);
@@ -101,6 +109,7 @@ public class JobsFTests : GameSession
         Assert.Equal(1, Role.ItemCount(41));
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleWarBean.maxWave == 10102, 100));
         Assert.Equal(3, BattleFieldDataCenter.GetWaveStateInfo(101, 10101).star);
+        BackToCity("click Battle/FbJieSuanUIpanel/FbJieSuanWinUIPanel.OnBtnReturnToCityClicked");
     }
 
     [Fact]
@@ -120,6 +129,7 @@ public class JobsFTests : GameSession
         Assert.Equal(physical - 18, Role.Physical);
         Assert.Equal(300, Role.Gold);
         Assert.Equal(3, Role.ItemCount(41));
+        Do("click City/FbSaoDangResultpanel/OnClick");
         Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel")?.lblFightTimes.text == "0/3", 300));
         Assert.True(Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").resetBtn.activeSelf);
 
@@ -134,6 +144,7 @@ public class JobsFTests : GameSession
         // VIP 0 resets a wave once a day.
         Do("click City/FbWaveDetailPanel/OnBtnSaoDangManyTimesClicked");
         Assert.True(Run(() => Role.Waves[10101].num == 3, 300));
+        Assert.True(Open<FbSaoDangResultpanel>("City/FbSaoDangResultpanel", "click City/FbSaoDangResultpanel/OnClick"));
         Assert.True(Open<FbResetUIPanel>("City/FbResetUIPanel", "wait 10", "click City/FbWaveDetailPanel/OnResetBtnClicked"));
         Assert.True(Run(() => Panel<FbResetUIPanel>("City/FbResetUIPanel").cannotBuyGroup.activeSelf, 100));
         Tips();
@@ -184,23 +195,24 @@ public class JobsFTests : GameSession
     [Fact]
     public void J06_ALostWaveKeepsNoStarsAndTakesNoStamina()
     {
-        CityAt(1, role => role.MaxWave = 10301);
-        UIPanelManagerLocal.instance.OpenPanel("City/FbWaveDetailPanel", 103, 10301);
+        CityAt(1, role => role.MaxWave = 10401);
+        UIPanelManagerLocal.instance.OpenPanel("City/FbWaveDetailPanel", 104, 10401);
         Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel"));
         Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text == "3/3", 300));
         int physical = Role.Physical;
         Do("click City/FbWaveDetailPanel/OnBtnFightClicked");
         Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVE && LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
-        UIBattlePostedPanel.instance.Fight();
+        Do("click Battle/UIBattlePostedPanel/Fight");
         Assert.True(Run(() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null, 3000));
         Assert.False(LevelManagerBattle.isBattleWin);
         Assert.True(Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel").losePanel.gameObject.activeSelf);
-        Assert.Equal(0, Role.Wave(10301).star);
-        Assert.Equal(0, Role.Wave(10301).num);
+        Assert.Equal(0, Role.Wave(10401).star);
+        Assert.Equal(0, Role.Wave(10401).num);
         Assert.Equal(physical, Role.Physical);
         Assert.Equal(0, Role.Gold);
-        Assert.Equal(10301, Role.MaxWave);
+        Assert.Equal(10401, Role.MaxWave);
         Assert.Equal(0, Role.StartedWave);
+        BackToCity("click Battle/FbJieSuanUIpanel/FbJieSuanLoseUIPanel.OnBtnReturnToCityClicked");
     }
 
     [Fact]
@@ -216,6 +228,13 @@ public class JobsFTests : GameSession
         Assert.Equal(1, BattleFieldDataCenter.GetWaveStateInfo(101, 10103).isPvp);
         Assert.Equal(0, Role.Wave(10103).num);
         Assert.Equal(10103, BattleFieldDataCenter.CurPVPCheckWaveID);
+        Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 5000));
+        // The result's way back is the level map (Main.StartLevelMapScene); the level views hold their UI root, so the
+        // map's panel goes with the battle's level, and the person leaves the map as its back button does.
+        Do("click Battle/PVPResultPanel/OnBtnOKClicked");
+        Assert.True(Run(() => Main.curState == GameState.GS_LEVELMAP && !LoadingManager.IsLoading(), 1000), "state " + Main.curState);
+        Main.StartCityScene();
+        BackToCity();
     }
 
     [Fact]
@@ -227,7 +246,7 @@ public class JobsFTests : GameSession
         Assert.Equal(StormLocalization.Get("DailyInstance_Level_1"), Panel<DailyInstance>("City/DailyInstance").lblCurInstance.text);
         Do("click City/DailyInstance/OnChallengeBtnClicked");
         Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVE && LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
-        UIBattlePostedPanel.instance.Fight();
+        Do("click Battle/UIBattlePostedPanel/Fight");
         Assert.True(Run(() => Panel<DailyResultPanel>("Battle/DailyResultPanel") != null, 3000));
         Assert.True(LevelManagerBattle.isBattleWin);
         Assert.Equal(1, Role.DailyUsed);
@@ -333,6 +352,7 @@ public class JobsFTests : GameSession
         Do("click WarHighest/WarHighestChoosePanel/UIWarhighestChooseItemCtrl.OnClick");
         Assert.True(Run(() => WarhighestDataCenter.isInwarhighestBattle, 300));
         Assert.Equal(95101, Role.WarhighestStarted);
+        BackToCity("click WarHighest/WarHighestPveUIpanel/CloseClick");
     }
 
     [Fact]
@@ -344,6 +364,7 @@ public class JobsFTests : GameSession
         Assert.True(Run(() => Notice() == Error(WarhighestArea.LevelClosed), 300));
         Assert.False(WarhighestDataCenter.isInwarhighestBattle);
         Assert.Equal(0, Role.WarhighestStarted);
+        BackToCity("click WarHighest/WarHighestPveUIpanel/CloseClick");
     }
 }
 

@@ -57,11 +57,12 @@ public abstract class JobsGSession : GameSession
         return Run(() => Panel<T>(path) != null, 1000);
     }
 
-    // The person logs out (the grab field's panels keep the data centers' callbacks until then).
-    protected void LogOut()
+    // Back to the main city through the program's own scene change, as a session ends where a logout can take it.
+    protected void BackToCity()
     {
-        Main.ReturnTOLogin();
-        Assert.True(Run(() => Main.curState == GameState.GS_LOGIN && !LoadingManager.IsLoading(), 1000));
+        Assert.True(Run(() => !LoadingManager.IsLoading(), 500));
+        Main.StartCityScene();
+        Assert.True(Run(() => Main.curState == GameState.GS_CITY && !LoadingManager.IsLoading() && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 1000));
     }
 
     // Runs until the client shows the error of the code (ErrorTemplateVO) in its notice.
@@ -93,6 +94,7 @@ public class ArenaTests : JobsGSession
         Assert.Equal(1, PvpDataCenter.pvpBattleResult.status);
         Assert.Equal(1, ArenaDataCenter.breakRecordAward.upRank);
         Assert.True(Panel<PVPResultPanel>("Battle/PVPResultPanel").winOBJ.activeSelf);
+        BackToCity();
     }
 }
 
@@ -140,7 +142,7 @@ public class GrabTests : JobsGSession
         Assert.Equal(1, Role.OrnamentChips.Single(c => c.code == 110101).count);
         Assert.Equal(1, OrnamentDataCenter.GetOrnamentChipsInBag(110101).OrnamentChipsInfo.count);
         Assert.Equal(energy - 2, Role.Energy);
-        LogOut();
+        BackToCity();
     }
 }
 
@@ -164,7 +166,7 @@ public class TowerTests : JobsGSession
         Assert.True(Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "wait 100", "click Battle/PVPResultPanel/OnBtnOKClicked"));
         Assert.True(Run(() => InfiniteTowerDataCenter.climbInfo.pass == 2));
         Assert.Equal("1", Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel").availableStars.text);
-        LogOut();
+        BackToCity();
     }
 }
 
@@ -194,6 +196,7 @@ public class CompetitionTests : JobsGSession
         PvpCGMessage.CG_PVP_Battle_Report(battle.battleinfoid);
         Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 3000));
         Assert.Equal(battle.winuid == Role.Key ? 35 : 36, PvpDataCenter.pvpBattleResult.status);
+        BackToCity();
     }
 }
 
@@ -214,6 +217,7 @@ public class ArenaRuleTests : JobsGSession
         ArenaCGMessage.CG_Challenge_Arena(World.ArenaRanks[1].Key);
         Refused(ArenaArea.Cooling);
         Assert.Equal(energy, Role.Energy);
+        BackToCity();
     }
 
     // Five fights with a rival ranked below: five results, five times the energy, no change of rank; a sweep of a
@@ -234,6 +238,7 @@ public class ArenaRuleTests : JobsGSession
         ArenaCGMessage.CG_Challenge_Arena_Sweep(World.ArenaRanks[0].Key);
         Refused(ArenaArea.SweepNotLower);
         Assert.Equal(energy - 10, Role.Energy);
+        BackToCity();
     }
 
     // A top-ten rank is worshipped once a day for worshipReward silver; one key worships the rest; an unknown player
@@ -300,7 +305,7 @@ public class GrabRuleTests : JobsGSession
         OrnamentCGMessage.CG_Grab_OrnamentsChip(Role.GrabRivals[0].Key, 110101, 1);
         Refused(OrnamentGrabArea.EnergyShort);
         Assert.Equal(1, Role.OrnamentChips.Single(c => c.code == 110101).count);
-        LogOut();
+        BackToCity();
     }
 }
 
@@ -333,7 +338,7 @@ public class TowerRuleTests : JobsGSession
         Assert.Equal(0, Role.ClimbResets);
         ClimbCGMessage.CG_Reset_Climb();
         Refused(ClimbArea.NoResets);
-        LogOut();
+        BackToCity();
     }
 
     // A floor below the best one reached is swept at three stars a stage: the stages' and the floor's rewards, and after
@@ -360,7 +365,7 @@ public class TowerRuleTests : JobsGSession
         Assert.Equal(diamond + 50, Role.Diamond);
         ClimbCGMessage.CG_Pass_Reward(1);
         Refused(ClimbArea.NotReached);
-        LogOut();
+        BackToCity();
     }
 }
 

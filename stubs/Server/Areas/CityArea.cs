@@ -1,7 +1,6 @@
-// Stand-in for the game's servers: what the main city asks on entry (jobs.md "City-entry preloads"), answered with a
-// role's own state; a new role has no red points or broadcasts yet. The rest of the preloads
-// ask for functions that open at higher levels, and come with their jobs.
-using System.Collections.Generic;
+// Stand-in for the game's servers: what the main city asks on entry (jobs.md "City-entry preloads") that no job's area
+// answers: the red points, and the promotion figures sent while a role loads; the stand-in keeps neither, so both are
+// empty lists.
 
 namespace ServerStandIn
 {

@@ -3,12 +3,12 @@
 // day's fights of constantTemplateVO eliteBattle / hardBattle plus those bought left), its PvP check (if it has one) is
 // won, the role has its stamina (powerCast) and, for a normal wave, fights left (rePlayTimes less the day's fights).
 // The battle report decides: won while the end point keeps hearts (ep > 0), three stars with all of endMaxHP kept, two
-// with half, else one. A won fight takes the stamina, counts the fight, keeps the best stars, opens the next wave and
-// gives the wave's silver, the role exp (level * powerCast), hero exp (level * exp) and its spoils
-// (BattleSpoilsTemplateVO). A three-star normal wave may be swept (the function 16 open). Resets (VipPrivilegeTemplateVO
-// replicaReset*) and elite / nightmare fights (replicaReset2 / hardReset1) are bought with diamonds at
-// BattleResetTemplateVO's price; a level's (elite / nightmare: a chapter's) star chests give their gifts once its stars
-// reach each chest's count.
+// with half, else one. A won fight takes the stamina, counts the fight, keeps the best stars, opens the next wave (a
+// normal wave also its linked elite and nightmare waves, xtremeWave / hardWaveID) and gives the wave's silver, the role
+// exp (level * powerCast), hero exp (level * exp) and its spoils (BattleSpoilsTemplateVO). A three-star normal wave may
+// be swept (the function 16 open). Resets (VipPrivilegeTemplateVO replicaReset*) and elite / nightmare fights
+// (replicaReset2 / hardReset1) are bought with diamonds at BattleResetTemplateVO's price; a level's (elite / nightmare:
+// a chapter's) star chests give their gifts once its stars reach each chest's count.
 using System;
 using System.Collections.Generic;
 
@@ -128,6 +128,7 @@ namespace ServerStandIn
                     call.Reply(NetMessageType.GC_Update_WavePvp, new GC_Update_WavePvp_Msg { feedback = 1000, WaveInfo = state }.Write);
                 }
                 call.Reply(NetMessageType.GC_PVP_Battle, battle.Write);
+                call.Reply(NetMessageType.GC_Grab_Result, Rivals.Result(won ? 23 : 24, new List<RewardData>()).Write);
             });
             server.On(NetMessageType.CG_War_Hero_In, call =>
             {
@@ -262,6 +263,11 @@ namespace ServerStandIn
             if (next > 0 && kind == Elite && waveId == role.MaxWaveEssence) role.MaxWaveEssence = next;
             else if (next > 0 && kind == Nightmare && waveId == role.MaxHardWave) role.MaxHardWave = next;
             else if (next > 0 && kind != Elite && kind != Nightmare && waveId == role.MaxWave) role.MaxWave = next;
+            if (kind != Elite && kind != Nightmare)
+            {
+                role.MaxWaveEssence = Math.Max(role.MaxWaveEssence, Goods.Int(wave, "xtremeWave"));
+                role.MaxHardWave = Math.Max(role.MaxHardWave, Goods.Int(wave, "hardWaveID"));
+            }
             SendWar(call);
             if (kind != Elite && kind != Nightmare)
             {
