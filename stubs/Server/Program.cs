@@ -1,5 +1,5 @@
 // Stand-in for the game's servers: starts them on 127.0.0.1 at the port of the packaged setting file's
-// centerServerAddress (or --port N) and runs until stopped (Ctrl-C, or the end of its input with --until-eof).
+// centerServerAddress (or --port N) and runs until stopped (Ctrl-C, or a kill).
 // --new-guide: new roles start the beginners' guide (the tutorial battle) instead of having it done.
 using System;
 using System.Threading;
@@ -14,14 +14,13 @@ namespace ServerStandIn
             int at = Array.IndexOf(args, "--port");
             if (at >= 0 && (at + 1 >= args.Length || !int.TryParse(args[at + 1], out port)))
             {
-                Console.Error.WriteLine("usage: Server [--port N] [--new-guide] [--until-eof]");
+                Console.Error.WriteLine("usage: Server [--port N] [--new-guide]");
                 return 1;
             }
             using StandIn server = new StandIn(port, Array.IndexOf(args, "--new-guide") < 0);
             server.Start();
             ManualResetEvent stop = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
-            if (Array.IndexOf(args, "--until-eof") >= 0) new Thread(() => { while (Console.In.ReadLine() != null) { } stop.Set(); }) { IsBackground = true }.Start();
             stop.WaitOne();
             return 0;
         }

@@ -39,7 +39,10 @@ namespace UnityEngine
         {
             get
             {
-                string p = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "unity-player-standin");
+                // UNITY_PERSISTENT names the folder (a test's own device); else a folder of the user's.
+                string p = Environment.GetEnvironmentVariable("UNITY_PERSISTENT");
+                if (string.IsNullOrEmpty(p))
+                    p = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "unity-player-standin");
                 Directory.CreateDirectory(p);
                 return p;
             }

@@ -31,6 +31,8 @@ public abstract class GameSession : IDisposable
         string setting = File.ReadAllText(Path.Combine(real, "StreamingAssets", "setting.txt"));
         File.WriteAllText(Path.Combine(assets, "StreamingAssets", "setting.txt"), setting.Replace(":" + StandIn.SettingPort() + "/", ":" + port + "/"));
         Environment.SetEnvironmentVariable("UNITY_ASSETS", assets);
+        // The test's own device: its saved settings and the game's error file stay with the test.
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT", Path.Combine(assets, "persistent"));
         server = new StandIn(port, guideFinished);
         server.Start();
     }
@@ -58,6 +60,7 @@ public abstract class GameSession : IDisposable
         PlayerLoopHost.Reset();
         server.Dispose();
         Environment.SetEnvironmentVariable("UNITY_ASSETS", assetsBefore);
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT", null);
         Directory.Delete(assets, true);
     }
 

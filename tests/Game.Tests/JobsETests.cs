@@ -29,7 +29,7 @@ public class JobsETests : GameSession
     // an operator would), and sent again as its load.
     void CityAt(int lv, int diamond = 0, int silver = 0)
     {
-        server.Loading.Add(call =>
+        server.Loading.Insert(0, call =>
         {
             RoleState role = call.Role;
             role.Lv = lv;

@@ -53,7 +53,8 @@ namespace ServerStandIn
             server.On(NetMessageType.CG_Select_Att, call =>
             {
                 RoleState role = Role(call);
-                AddAtt att = role.ClimbOffered.Find(a => a.attid == call.Reader.readInt());
+                int attId = call.Reader.readInt();
+                AddAtt att = role.ClimbOffered.Find(a => a.attid == attId);
                 int stars = Goods.Int(Goods.Row("AttributeBonusTemplateVODataCenter", "ID", att?.attid ?? 0), "useStar");
                 int code = role.ClimbStatus != 0 || att == null ? NotNow : role.ClimbStars < stars ? StarsShort : 1000;
                 if (code != 1000) { call.Reply(NetMessageType.GC_Select_Att, new GC_Select_Att_Msg { feedback = code }.Write); return; }
