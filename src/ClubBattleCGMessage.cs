@@ -26,6 +26,38 @@ public class ClubBattleCGMessage : CGMessage
         msgWriter.SendPackage(needWait);
     }
 
+    public static void CG_Club_Battle_Pvp_HeroIn(int clubId, int castleId, List<HeroXYInfo> heroXYInfoList, bool needWait = true)
+    {
+        msgWriter = ObtainWriter(NetMessageType.CG_Club_Battle_Pvp_HeroIn);
+        msgWriter.writeInt(clubId);
+        msgWriter.writeInt(castleId);
+        msgWriter.writeInt(heroXYInfoList.Count);
+        foreach (HeroXYInfo item in heroXYInfoList)
+        {
+            item.Write(msgWriter);
+        }
+        msgWriter.writeShort(0);
+        msgWriter.SendPackage(needWait);
+    }
+
+    public static void CG_Club_Battle_Rank(int clubId, bool needWait = true)
+    {
+        msgWriter = ObtainWriter(NetMessageType.CG_Club_Battle_Rank);
+        msgWriter.writeInt(clubId);
+        msgWriter.writeShort(0);
+        msgWriter.SendPackage(needWait);
+    }
+
+    public static void CG_Club_Help_Hero(int clubId, int castleId, long heroKey, bool needWait = true)
+    {
+        msgWriter = ObtainWriter(NetMessageType.CG_Club_Help_Hero);
+        msgWriter.writeInt(clubId);
+        msgWriter.writeInt(castleId);
+        msgWriter.writeLong(heroKey);
+        msgWriter.writeShort(0);
+        msgWriter.SendPackage(needWait);
+    }
+
     public static void CG_Club_Battle_Show_Help_Hero(int clubId, bool needWait = true)
     {
         msgWriter = ObtainWriter(NetMessageType.CG_Club_Battle_Show_Help_Hero);

@@ -30,8 +30,8 @@ public class LevelManagerWarhighest : LevelManagerBase
     }
 
     /// <summary>
-    /// An existing local panel manager is released; the main panel opens in StartLevel, on the new
-    /// scene's panel manager.
+    /// An existing local panel manager is released before the main panel is opened through
+    /// UIPanelManagerLocal.instance.
     /// </summary>
     public override void InitUIPanel()
     {
@@ -39,6 +39,7 @@ public class LevelManagerWarhighest : LevelManagerBase
         {
             UIPanelManagerLocal.Release();
         }
+        warhighestmainPanel = UIPanelManagerLocal.instance.OpenPanel("WarHighest/WarHighestPveUIpanel") as WarhighestPveUIpanel;
     }
 
     public override void Release(bool half = false)
@@ -66,7 +67,7 @@ public class LevelManagerWarhighest : LevelManagerBase
     public override void StartLevel()
     {
         AudioMgr.PlayBackGround(100005);
-        warhighestmainPanel = UIPanelManagerLocal.instance.OpenPanel("WarHighest/WarHighestPveUIpanel") as WarhighestPveUIpanel;
+        Debug.Log("open main panel here");
         CreateBosses();
     }
 

@@ -58,6 +58,8 @@ public class UITotalRankItemDetail : UICollapsibleListItemCtrlBase
 
     public void OnTabSelected(int tempSelectID)
     {
+      // Only the league-tier tab has sub-boards; a template tab keeps the board it chose.
+      if (rankingType != ERankingType.None) return;
       // The tier is read again at click time, so if it changes while the list is open, clicks go
       // to the new tier's rankings.
       switch (RoleDataCenter.roleInfoData.roleWarBean.rankLv)

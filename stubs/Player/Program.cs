@@ -1,6 +1,7 @@
-// Stand-in for the Unity player: makes what the start scene holds (the main camera, the UI root carrying
-// UIPanelManagerGlobal with its camera, the object carrying Main and the game's managers that no code adds: TDDebug,
-// AssetBundleLoader, ResourceManager, DownloadCondition, GameSettingData) and runs the frame loop until --frames N have
+// Stand-in for the Unity player: makes what the start scene holds (the main camera, the UI roots carrying
+// UIPanelManagerGlobal (with the floating tips' UIPopTipsManager) and UIPanelManagerLocal with their cameras, the
+// object carrying Main and the game's managers that no code adds: TDDebug, AssetBundleLoader, ResourceManager,
+// DownloadCondition, GameSettingData, SplashManager) and runs the frame loop until --frames N have
 // run or it is stopped (Ctrl-C, or the quit step); between frames the person at the screen acts (Script.cs).
 using System;
 using System.Linq;
@@ -78,11 +79,48 @@ public static class Program
             uiCamera.orthographicSize = 1f;
             uiCamera.cullingMask = 1 << ui;
             uiCamera.clearFlags = CameraClearFlags.Depth;
+            // The money bar that the pages show above themselves (UIMoneyPanel.ShowMoney).
+            UnityEngine.Object.Instantiate(Resources.Load("GameCtrl/UIMoneyPanel"), root.transform);
+
+            // The floating tips, made from the fly-tip template as they rise above the panels.
+            Type tips = game.GetType("UIPopTipsManager");
+            GameObject pop = new GameObject("PopTips");
+            pop.SetActive(false);
+            pop.layer = ui;
+            pop.transform.SetParent(root.transform, false);
+            Component popTips = pop.AddComponent(tips);
+            tips.GetField("flyTipsPrefab").SetValue(popTips, Resources.Load("GameCtrl/FlyTips"));
+            PlayerLoopHost.FillEmptyFields(pop);
+            ((Component)tips.GetField("popTipsCtrl").GetValue(popTips)).gameObject.SetActive(false);
+            pop.SetActive(true);
+        }
+
+        Type local = game.GetTypes().FirstOrDefault(t => t.Name == "UIPanelManagerLocal");
+        if (local != null)
+        {
+            // The scenes' panels: it outlives the levels, whose managers only release its panels.
+            GameObject root = Make("UI Root (Local)", "Untagged", ui, null, Ngui("UIRoot"), Ngui("UIPanel"), local);
+            Camera localCamera = Make("Camera", "Untagged", ui, root.transform, typeof(Camera), Ngui("UICamera")).GetComponent<Camera>();
+            localCamera.orthographic = true;
+            localCamera.orthographicSize = 1f;
+            localCamera.cullingMask = 1 << ui;
+            localCamera.clearFlags = CameraClearFlags.Depth;
+            localCamera.depth = -1f;
         }
 
         GameObject mainObject = Make("Main", "Untagged", 0, null, game.GetType("TDDebug"), game.GetType("AssetBundleLoader"),
             game.GetType("ResourceManager"), game.GetType("DownloadCondition"), game.GetType("GameSettingData"), main);
         main.GetField("BundleVersion").SetValue(mainObject.GetComponent(main), BundleVersion);
+
+        // The splash object makes the loading and download managers from their templates, and leaves the input, atlas
+        // and audio managers to the Resources prefabs it falls back to.
+        Type splashType = game.GetType("SplashManager");
+        GameObject splash = new GameObject("Splash");
+        splash.SetActive(false);
+        Component splashManager = splash.AddComponent(splashType);
+        splashType.GetField("loadingMgrPrefab").SetValue(splashManager, Resources.Load("GameCtrl/LoadingMgr"));
+        splashType.GetField("downloadMgrPrefab").SetValue(splashManager, Resources.Load("GameCtrl/DownloadMgr"));
+        splash.SetActive(true);
         return main;
     }
 

@@ -18,12 +18,14 @@ namespace ServerStandIn
         public long CreateTime;
         public int GuideStep;
         public int GuideDetailedStep;
+        // Namings done: the first is free, each later one costs PlayerRenameTemplateVO's row of this count.
+        public int RenameCount;
         // Until the role has been loaded once (GC_FirstLogin).
         public bool New = true;
 
         public RoleInfoBean InfoBean() => new RoleInfoBean
         {
-            roleKey = Key, name = Name, image = Image, lv = Lv, curExp = Exp, vipLv = VipLv, vipIntegral = VipIntegral, creatTime = CreateTime,
+            roleKey = Key, name = Name, image = Image, lv = Lv, curExp = Exp, vipLv = VipLv, vipIntegral = VipIntegral, creatTime = CreateTime, renamecount = RenameCount,
             clubId = ClubId, clubLv = ClubLv, myInfo = new MyInfoBean { title = ClubTitle, curContribute = ClubContribute }
         };
 

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: AssetBundle and AssetBundleManifest. A bundle is a folder under
 // Assets/StreamingAssets, read through WWW("file://.../<folder>").assetBundle: LoadAsset(name) reads
-// <folder>/<name>.prefab (a view, see Views.cs, with its tables) or <name>.txt; mainAsset is <folder>/main.prefab.
+// <folder>/<name>.prefab (a view, see Views.cs, with its tables) or <name>.txt, or gives a blank sound for <name>.ogg
+// and a blank texture for <name>.png (art is not shipped: those files are empty); mainAsset is <folder>/main.*.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,7 +15,7 @@ namespace UnityEngine
 
         internal AssetBundle(string folder) { this.folder = folder; name = Path.GetFileName(folder); }
 
-        public Object mainAsset => LoadAsset("main", typeof(GameObject));
+        public Object mainAsset => LoadAsset("main", typeof(Object));
 
         public Object LoadAsset(string name) => LoadAsset(name, typeof(Object));
         public T LoadAsset<T>(string name) where T : Object => (T)LoadAsset(name, typeof(T));
@@ -22,8 +23,7 @@ namespace UnityEngine
         {
             string key = name + "|" + type.FullName;
             if (loaded.TryGetValue(key, out Object o) && o != null) return o;
-            o = File.Exists(Path.Combine(folder, name + ".prefab")) || File.Exists(Path.Combine(folder, name + ".txt")) || File.Exists(Path.Combine(folder, name + ".bytes"))
-                ? Assets.Load(folder, name, type, folder) : null;
+            o = Directory.GetFiles(folder, name + ".*").Length > 0 ? Assets.Load(folder, name, type, folder) : null;
             if (o != null) loaded[key] = o;
             return o;
         }

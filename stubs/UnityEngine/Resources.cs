@@ -45,7 +45,8 @@ namespace UnityEngine
             return Encoding.UTF8.GetString(b, skip, b.Length - skip);
         }
 
-        // <folder>/<name>.prefab as a view, .txt/.bytes as a TextAsset; else a blank placeholder for art types.
+        // <folder>/<name>.prefab as a view, .txt/.bytes as a TextAsset; .ogg/.png (art files, not decoded) and art types
+        // asked for give a blank placeholder.
         internal static Object Load(string folder, string name, Type type, string tableFolder)
         {
             string file = Path.Combine(folder, name);
@@ -59,6 +60,9 @@ namespace UnityEngine
                 foreach (string ext in new[] { ".txt", ".bytes" })
                     if (File.Exists(file + ext))
                         return new TextAsset { name = Path.GetFileName(name), bytes = File.ReadAllBytes(file + ext) };
+            foreach ((string ext, Type art) in new[] { (".ogg", typeof(AudioClip)), (".png", typeof(Texture2D)) })
+                if ((type == typeof(Object) || type == art) && File.Exists(file + ext))
+                    type = art;
             if (type == typeof(Object) || type == typeof(TextAsset) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
                 return null;
             Object blank = (Object)Serialized.New(type);

@@ -173,6 +173,7 @@ public class BattleTests : IDisposable
         Assert.True(PlayerLoopHost.RunUntil(() => listed == 2, 100, 0.02f));
         PlayerLoopHost.Spawn("Main Camera", typeof(Camera)).tag = "MainCamera";
         PlayerLoopHost.Spawn("UI Root", typeof(UIRoot), typeof(UIPanel), typeof(UIPanelManagerGlobal));
+        PlayerLoopHost.Spawn("UI Root (Local)", typeof(UIRoot), typeof(UIPanel), typeof(UIPanelManagerLocal));
         GameObject main = new GameObject("Main");
         main.SetActive(false);
         main.AddComponent<Main>().enabled = false;

@@ -21,12 +21,10 @@ public class JobsATests : GameSession, IDisposable
 
     readonly List<string> tips = new List<string>();
 
-    // The floating tips the code has asked for (UIPopTipsManager queues them) since Tips was last cleared.
+    // The floating tips the code has shown or queued since Tips was last cleared.
     List<string> Tips(bool clear = false)
     {
-        Queue<FlowTextData> queue = (Queue<FlowTextData>)typeof(UIPopTipsManager).GetField("dataList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        tips.AddRange(queue.Select(t => t.text));
-        queue.Clear();
+        tips.AddRange(TakeTips());
         if (clear) tips.Clear();
         return tips;
     }

@@ -217,17 +217,43 @@ public class OrnamentTests : JobsBSession
     public void AHeroWearsOneOrnamentOfAKindAndTakesItOff()
     {
         Given(call => Ornaments(call, 1101, 1301, 1701));
-        Enter();
-        long hero = HeroDataCenter.GetHeroDataByIndex(0).heroServerData.key;
-        long first = Role.Ornaments[0].key, second = Role.Ornaments[1].key;
-        OrnamentCGMessage.CG_Dress_Ornaments(hero, first);
-        Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(first).OrnamentBagInfo.heroKey == hero));
-        OrnamentCGMessage.CG_Dress_Ornaments(hero, second);
+        Enter("click City/MainCityUIPanel/OnFormationBtnClicked");
+        Assert.True(Shown("City/FormationPanel"));
+        FormationPanelHeroAttributeCtrl attributes = Panel<FormationPanel>("City/FormationPanel").heroAttributeCtrl;
+        long hero = Role.Lineup[1];
+        HeroChooseEquimentPanel Choose()
+        {
+            attributes.OnEquipSlotClicked(attributes.equipSlotInHero[4]);
+            Assert.True(Shown("City/HeroChooseEquimentPanel"));
+            return Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel");
+        }
+        bool Closed() => Run(() => Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") == null);
+
+        HeroChooseEquimentPanel chooser = Choose();
+        Assert.Equal(2, chooser.gridOrnament.itemInfoCount);
+        long first = chooser.ornamentDetailPage.curSlectedOrnamentData.OrnamentBagInfo.key;
+        Do("click City/HeroChooseEquimentPanel/HeroChooseEquimentOrnamentPage.OnBtnZhuangBeiClicked");
+        Assert.True(Closed());
+        Assert.Equal(hero, Role.Ornaments.Find(o => o.key == first).heroKey);
+
+        chooser = Choose();
+        Assert.True(chooser.ornamentDetailPage.btnOrnamentXieXia.gameObject.activeSelf);
+        chooser.gridOrnament.GetComponentsInChildren<HeroChooseOrnamentItemCtrl>().First(i => i.ornamentData.OrnamentBagInfo.key != first).OnClick();
+        long second = chooser.ornamentDetailPage.curSlectedOrnamentData.OrnamentBagInfo.key;
+        Assert.NotEqual(first, second);
+        Do("click City/HeroChooseEquimentPanel/HeroChooseEquimentOrnamentPage.OnBtnTiHuanClicked");
+        Assert.True(Closed());
         Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(second).OrnamentBagInfo.heroKey == hero));
         Assert.Equal(0, OrnamentDataCenter.GetShiPingByKey(first).OrnamentBagInfo.heroKey);
-        OrnamentCGMessage.CG_Dress_Ornaments(hero, Role.Ornaments[2].key);
+        Assert.Equal(0, Role.Ornaments.Find(o => o.key == first).heroKey);
+
+        OrnamentCGMessage.CG_Dress_Ornaments(hero, Role.Ornaments.Find(o => o.itemId == 1701).key);
         ShowsError(OrnamentArea.CanNotWear);
-        OrnamentCGMessage.CG_Unsnatch_Ornaments(hero, second);
+        Do("click Global/UILogPanel/Sure");
+
+        Choose();
+        Do("click City/HeroChooseEquimentPanel/HeroChooseEquimentOrnamentPage.OnBtnXieXiaClicked");
+        Assert.True(Closed());
         Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(second).OrnamentBagInfo.heroKey == 0));
         Assert.All(Role.Ornaments, o => Assert.Equal(0, o.heroKey));
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -13,10 +14,7 @@ public class JobsETests : GameSession
 
     static List<string> Tips()
     {
-        Queue<FlowTextData> queue = (Queue<FlowTextData>)typeof(UIPopTipsManager).GetField("dataList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        List<string> tips = queue.Select(t => t.text).ToList();
-        queue.Clear();
-        return tips;
+        return TakeTips();
     }
 
     static string Error(int code) => ErrorTemplateVODataCenter.GetTemplateVO(code, true).display;
@@ -69,7 +67,7 @@ public class JobsETests : GameSession
     // The person taps a building of the scene.
     void Tap(EmBuildingName building)
     {
-        IrregularObject target = Object.FindObjectsOfType<IrregularObject>().First(b => b.buldingName == building);
+        IrregularObject target = UnityEngine.Object.FindObjectsOfType<IrregularObject>().First(b => b.buldingName == building);
         target.OnPressEvent(true);
         target.OnClick();
         Settle();
@@ -92,12 +90,33 @@ public class JobsETests : GameSession
     }
 
     [Fact]
+    public void J35_TheClubTabShowsTheClubsOfTheServerByRank()
+    {
+        CityAt(10);
+        Do("click City/MainCityUIPanel/OnRankingBtnClicked");
+        Assert.True(Open<UITotalRankingPanel>("City/TotalRankingPanel"));
+        UITotalRankingPanel panel = Panel<UITotalRankingPanel>("City/TotalRankingPanel");
+        Assert.True(Run(() => panel.rankGrid.itemInfoCount > 0, 300));
+        panel.listCtrl.itemList[1].SendMessage("OnClick");
+        Assert.True(Run(() => panel.rankGrid.GetItemObjectByDataIndex(0).GetComponent<UIRankClubItemDetail>() != null, 300));
+        Settle();
+        Assert.Equal(ClubWorld.Of(server).Clubs.Count, panel.rankGrid.itemInfoCount);
+        Assert.Equal(ClubWorld.Of(server).Ranked()[0].Name, panel.rankGrid.GetItemObjectByDataIndex(0).GetComponent<UIRankClubItemDetail>().nameLabel.text);
+    }
+
+    [Fact]
     public void J36_AWorshipPaysSilverOnceADayAndEarnsABallotThatIsRanked()
     {
-        CityAt(18);
+        CityAt(30);
+        JoinAndEnter();
         long silver = Role.Gold, reward = StaticDataCenter.GetConstVO().worshipReward;
-        // As the silver bar's "+" (UIMoneyCtrl.OnAddBtnClicked) opens it: the start scene has no money bar yet.
-        UIPanelManagerLocal.instance.OpenPanel("City/ImpressPanel");
+        // The money bar over the club's shop: its silver "+" opens the worship.
+        Tap(EmBuildingName.ClubTreasury);
+        Assert.True(Open<CombineShopPanel>("City/CombineShopPanel"));
+        UIMoneyCtrl bar = UIMoneyPanel.instance.silverCtrl;
+        Assert.True(bar.moneyAddButton.gameObject.activeSelf);
+        Assert.Equal(MUtils.FormatNumber(silver), bar.moneyNum.text);
+        bar.OnAddBtnClicked();
         Assert.True(Open<ImpressPanel>("City/ImpressPanel"));
         Do("click City/ImpressPanel/OnWorshipBtnClicked", "wait 20");
         Assert.True(Run(() => Panel<ImpressPanel>("City/ImpressPanel").lblWorshipTimes.text == "1", 300));
@@ -222,8 +241,111 @@ public class JobsETests : GameSession
         UIClubFbEntrancePanel panel = Panel<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel");
         Assert.Equal(4, ClubBattleDataCenter.castleCount);
         Assert.Equal(new[] { "汜水关·守城", "虎牢关·守城", "长坂坡·守城", "赤壁·守城" }, panel.castles.Select(c => c.labelPve.text));
-        Assert.Equal(StormLocalization.Get("clubfb_status_" + ClubBattleArea.Status()), panel.lblStatus.text);
+        Assert.Equal(StormLocalization.Get("clubfb_status_" + ClubBattleArea.Status(ClubWorld.Of(server))), panel.lblStatus.text);
         Assert.Equal(1, ClubBattleDataCenter.selectLevel);
+
+        Do("click Club/ClubFbEntrancePanel/OnRankBtnClicked");
+        Assert.True(Run(() => Panel<ClubFBRankPanel>("Club/ClubFBRankPanel")?.rankGrid.itemInfoCount == 1, 300));
+    }
+
+    // The club world's clock in the fight's hours (battleTime) or after them (closeTime).
+    void Clock(bool fighting)
+    {
+        int hour = Goods.Int(ClubWorld.Constants, fighting ? "battleTime" : "closeTime");
+        ClubWorld.Of(server).Now = () => DateTime.Today.AddHours(hour);
+    }
+
+    // The club battle's castles, entered from the club's main panel; then a click on the first castle.
+    UIClubFbEntrancePanel FirstCastle()
+    {
+        Do("click Club/ClubMainUIPanel/EnterClubBattle");
+        Assert.True(Open<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel"));
+        UIClubFbEntrancePanel entrance = Panel<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel");
+        entrance.castles[0].OnCastlePVE();
+        return entrance;
+    }
+
+    [Fact]
+    public void J41_AHeroSentToHelpInACastleBeforeTheFightIsOnItsTowersInTheGuardsBattle()
+    {
+        CityAt(30);
+        Club club = JoinAndEnter();
+        Clock(false);
+        UIClubFbEntrancePanel entrance = FirstCastle();
+        Assert.True(Open<ClubFbHelpHeroPanel>("Club/ClubFbHelpHeroPanel"));
+        ClubFbHelpHeroPanel help = Panel<ClubFbHelpHeroPanel>("Club/ClubFbHelpHeroPanel");
+        Assert.Equal("汜水关·守城", help.lblCastleName.text);
+        Assert.False(help.btnChallenge.activeSelf);
+        Do("click Club/ClubFbHelpHeroPanel/ClubFbHeroItem.OnClick");
+        Assert.True(Run(() => ClubBattleDataCenter.myCastleId == 11 && help.helperGrid.itemInfoCount == 1, 300));
+        CastleHelp sent = Assert.Single(club.Helpers);
+        Assert.Equal(Role, sent.Role);
+        Assert.Equal(11, sent.CastleId);
+        Assert.Equal(sent.Hero.key, help.helperGrid.GetItemObjectByDataIndex(0).GetComponent<ClubFbHeroItem>().clubHeroHelpInfo.heroDetailed.key);
+        Assert.Equal(string.Format(StormLocalization.Get("club_help_num"), 1, 5), help.lblHelpNum.text);
+
+        Clock(true);
+        entrance.castles[0].OnCastlePVE();
+        Assert.True(Run(() => help.btnChallenge.activeSelf, 300));
+        Do("click Club/ClubFbHelpHeroPanel/OnChallengeBtnClicked");
+        Assert.True(Run(() => Main.curState == GameState.GS_CLUB_PVE && !LoadingManager.IsLoading() && LevelManagerBattle.IsFormation(), 2000));
+        Assert.Equal(10101, Main.waveID);
+        Assert.Contains(LevelTowerHero.freeHeroList, h => h.roleKey == Role.Key && h.heroBean.key == sent.Hero.key);
+    }
+
+    // As an operator would: the role helps in the first castle, whose guards are beaten, with the castle's challenges left.
+    CastleHelp HelperOfABeatenCastle(Club club, int challenges)
+    {
+        Clock(true);
+        Do("click Club/ClubMainUIPanel/EnterClubBattle");
+        Assert.True(Open<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel"));
+        CastleHelp help = new CastleHelp { Role = Role, CastleId = 11, Hero = Role.Heroes[0] };
+        club.Helpers.Add(help);
+        club.Castles[11].isCompletePve = 1;
+        club.Castles[11].challenge = (byte)challenges;
+        UIClubFbEntrancePanel entrance = Panel<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel");
+        Do("click Club/ClubMainUIPanel/EnterClubBattle");
+        Assert.True(Run(() => entrance.castles[0].labelPve.text == "汜水关·攻城", 300));
+        entrance.castles[0].OnCastlePVE();
+        Assert.True(Open<ClubFbPVPPanel>("Club/ClubFbPVPPanel"));
+        Assert.Equal("汜水关·攻城", Panel<ClubFbPVPPanel>("Club/ClubFbPVPPanel").lblCastleName.text);
+        Assert.Equal(challenges.ToString(), Panel<ClubFbPVPPanel>("Club/ClubFbPVPPanel").lblChallenge.text);
+        return help;
+    }
+
+    [Fact]
+    public void J41_TheLordOfABeatenCastleIsChallengedWithTheLineupSavedThere()
+    {
+        CityAt(30);
+        Club club = JoinAndEnter();
+        CastleHelp help = HelperOfABeatenCastle(club, 3);
+        Do("click Club/ClubFbPVPPanel/OnLineUpBtnClicked");
+        Assert.True(Open<ClubFbPvpLineUpPanel>("Club/ClubFbPvpLineUpPanel"));
+        ClubFbHeroItem second = Panel<ClubFbPvpLineUpPanel>("Club/ClubFbPvpLineUpPanel").heroGrid.GetItemObjectByDataIndex(1).GetComponent<ClubFbHeroItem>();
+        second.OnClick();
+        Do("click Club/ClubFbPvpLineUpPanel/OnSaveBtnClicked");
+        Assert.True(Run(() => help.PvpLineup.Count == 1, 300));
+        Assert.Equal(second.myHeroData.heroServerData.key, help.PvpLineup[0].key);
+
+        Do("click Club/ClubFbPVPPanel/OnChallengeBtnClicked");
+        Assert.True(Run(() => Main.curState == GameState.GS_CLUB_PVP, 300));
+        Assert.Equal(2, club.Castles[11].challenge);
+        Assert.Equal(second.myHeroData.heroServerData.heroId, Assert.Single(PvpDataCenter.leftInfo.heroBeanList).heroId);
+        Assert.Equal(StormLocalization.Get("ArmyBoss_Name_1"), PvpDataCenter.rightInfo.name);
+        Assert.InRange(club.LordHp[11], 0, 4999);
+        Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 4000));
+    }
+
+    [Fact]
+    public void J41_ALordChallengedWithNoChallengesLeftIsRefusedAndNotFought()
+    {
+        CityAt(30);
+        Club club = JoinAndEnter();
+        HelperOfABeatenCastle(club, 0);
+        Do("click Club/ClubFbPVPPanel/OnChallengeBtnClicked");
+        Assert.True(Run(() => Notice() == Error(ClubbossArea.NoTimes), 300));
+        Assert.Equal(GameState.GS_CLUB, Main.curState);
+        Assert.False(club.LordHp.ContainsKey(11));
     }
 
     // The rules the club rests on: who may join, what a founding costs, the daily contributions and the score boxes.

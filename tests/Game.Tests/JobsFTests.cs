@@ -42,13 +42,10 @@ public class JobsFTests : GameSession
         Tips();
     }
 
-    // The floating tips the code has asked for since the last call (UIPopTipsManager queues them).
+    // The floating tips the code has shown or queued since the last call.
     static List<string> Tips()
     {
-        Queue<FlowTextData> queue = (Queue<FlowTextData>)typeof(UIPopTipsManager).GetField("dataList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        List<string> tips = queue.Select(t => t.text).ToList();
-        queue.Clear();
-        return tips;
+        return TakeTips();
     }
 
     // The person taps a building of the city scene.
@@ -229,12 +226,9 @@ public class JobsFTests : GameSession
         Assert.Equal(0, Role.Wave(10103).num);
         Assert.Equal(10103, BattleFieldDataCenter.CurPVPCheckWaveID);
         Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 5000));
-        // The result's way back is the level map (Main.StartLevelMapScene); the level views hold their UI root, so the
-        // map's panel goes with the battle's level, and the person leaves the map as its back button does.
-        Do("click Battle/PVPResultPanel/OnBtnOKClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_LEVELMAP && !LoadingManager.IsLoading(), 1000), "state " + Main.curState);
-        Main.StartCityScene();
-        BackToCity();
+        Assert.True(Open<UIFbLevelPanel>("City/UIFbLevelPanel", "click Battle/PVPResultPanel/OnBtnOKClicked"));
+        Assert.Equal(GameState.GS_LEVELMAP, Main.curState);
+        BackToCity("click City/UIFbLevelPanel/OnClickBack");
     }
 
     [Fact]

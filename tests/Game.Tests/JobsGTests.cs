@@ -94,6 +94,9 @@ public class ArenaTests : JobsGSession
         Assert.Equal(1, PvpDataCenter.pvpBattleResult.status);
         Assert.Equal(1, ArenaDataCenter.breakRecordAward.upRank);
         Assert.True(Panel<PVPResultPanel>("Battle/PVPResultPanel").winOBJ.activeSelf);
+        Assert.True(Open<ArenaPanel>("City/ArenaPanel", "wait 100", "click Battle/PVPResultPanel/OnBtnOKClicked"));
+        Assert.Equal(GameState.GS_ARENA, Main.curState);
+        Assert.True(Run(() => ArenaDataCenter.arenaRank == ArenaArea.Rivals0));
         BackToCity();
     }
 }

@@ -1,3 +1,5 @@
+using System.Linq;
+using ServerStandIn;
 using Xunit;
 
 // The start (job J01): from Main through the splash, the settings, the center, login and game servers (the stand-in)
@@ -19,5 +21,64 @@ public class StartTests : GameSession
         Assert.NotNull(Panel<UIPanelCtrlBase>("City/SceneUIPanelCity"));
         Assert.NotNull(Panel<UIPanelCtrlBase>("City/UITalkPanel"));
         Assert.Null(Panel<UIPanelCtrlBase>("Global/RenamePanel"));
+    }
+}
+
+// Logging out (job J04: the settings' log-out and switch-user buttons) and in again, in one run of the program.
+public class LogoutTests : GameSession
+{
+    bool InCity() => Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 3000);
+
+    [Fact]
+    public void AGuestLogsOutAndBackInThenSwitchesToANewAccountWithItsOwnRole()
+    {
+        Assert.True(ReachCity("--guest", "--name", "Zhao Yun"));
+        long guest = RoleDataCenter.roleInfoData.roleInfoBean.roleKey;
+        Do("click City/MainCityUIPanel/OnRoleDetailBtnClicked", "click City/CharacterDetailsInfoPanel/OnSettingBtnClicked",
+            "click City/SetUpPanel/LogoutAccount");
+        Assert.True(Run(() => Main.curState == GameState.GS_LOGIN, 500));
+        Assert.True(InCity(), "state " + Main.curState);
+        Assert.Equal(guest, RoleDataCenter.roleInfoData.roleInfoBean.roleKey);
+        Assert.True(LoginManager.isYKLogin);
+
+        Do("click City/MainCityUIPanel/OnRoleDetailBtnClicked", "click City/CharacterDetailsInfoPanel/OnSettingBtnClicked",
+            "click City/SetUpPanel/SwitchUser");
+        Assert.True(Run(() => Main.curState == GameState.GS_LOGIN, 500));
+        person = Script.FromArgs(new[] { "--register", "machao01", "secret01", "--name", "Ma Chao" });
+        Assert.True(InCity(), "state " + Main.curState);
+        Assert.True(Run(() => Panel<MainCityUIPanel>("City/MainCityUIPanel").labelName.text == "Ma Chao"));
+        Assert.NotEqual(guest, RoleDataCenter.roleInfoData.roleInfoBean.roleKey);
+        Assert.False(LoginManager.isYKLogin);
+        Assert.Equal(2, server.Users.Count(u => u.Role != null));
+    }
+}
+
+// Naming the role (job J03): the first naming is free, a later one costs PlayerRenameTemplateVO's diamonds.
+public class RenameTests : GameSession
+{
+    [Fact]
+    public void ARenameAfterTheFirstNamingCostsDiamondsAndOneBeyondThemIsNotSent()
+    {
+        server.Loading.Insert(0, call => { call.Role.Diamond = 150; Goods.SendRes(call); });
+        Assert.True(ReachCity("--guest", "--name", "Zhao Yun"));
+        RoleState role = server.FindUser(1).Role;
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleInfoBean.name == "Zhao Yun"));
+        Assert.Equal(150, role.Diamond);
+        Assert.Equal(1, RoleDataCenter.roleInfoData.roleInfoBean.renamecount);
+
+        person = Script.FromArgs(new[] { "--name", "Ma Chao" });
+        Do("click City/MainCityUIPanel/OnRoleDetailBtnClicked", "click City/CharacterDetailsInfoPanel/OnBtnChangeNameClicked");
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleInfoBean.name == "Ma Chao", 500));
+        Assert.Equal(50, role.Diamond);
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 50));
+        Assert.Equal(2, RoleDataCenter.roleInfoData.roleInfoBean.renamecount);
+
+        person = Script.FromArgs(new[] { "--name", "Guan Yu" });
+        Do("click City/MainCityUIPanel/OnRoleDetailBtnClicked", "click City/CharacterDetailsInfoPanel/OnBtnChangeNameClicked");
+        Assert.True(Run(() => Panel<MaterialOriginPanel>("City/MaterialOriginPanel") != null, 500));
+        Assert.Equal("200", Panel<UIRenamePanel>("Global/RenamePanel").lblConsumeDiamond.text);
+        Settle();
+        Assert.Equal("Ma Chao", role.Name);
+        Assert.Equal(50, role.Diamond);
     }
 }

@@ -97,6 +97,7 @@ namespace ServerStandIn
                     else for (int i = 0; i < count; i++) OrnamentArea.Add(call, id);
                     break;
                 case EItemType.EquipmentAndDebris: for (int i = 0; i < count; i++) EquipArea.Add(call, id); break;
+                case EItemType.flag: role.GiveSouls(call, id, count); break;
                 case EItemType.HeroDebris:
                     GC_Update_HeroFragment_Info_Msg fragments = new GC_Update_HeroFragment_Info_Msg { feedback = 1000 };
                     fragments.updateHeroFragmentList.Add(role.AddFragments(id, count));

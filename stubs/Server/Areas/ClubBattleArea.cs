@@ -1,7 +1,10 @@
 // Stand-in for the game's servers: the club battle (ClubBattleCGMessage): the castles of the level the club chose
 // (ClubBattleTemplateVO rows of that level, ClubLevelTemplateVO's openLevel reached), the heroes members send to help
-// in them (a castle at most ClubConstantTemplateVO helpNum), and the battle's status: fighting from the battleTime to the
-// closeTime hour of the day, preparing otherwise; a challenge is taken only while fighting.
+// in them (a castle at most ClubConstantTemplateVO helpNum), the lineups a helper sets there, and the battle's status:
+// fighting from the battleTime to the closeTime hour of the day (the club world's clock), preparing otherwise. A
+// challenge is taken only while fighting and from a helper of the castle; once the castle's guards (PvE) are beaten,
+// a challenge of its lord (PvP) costs one of the castle's challenges and is fought as the club boss's fights are,
+// against the ArmyBossTemplateVO row of PVPBossID made PVPBossRatio percent as strong; the lord's hp stays.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +14,7 @@ namespace ServerStandIn
     public class ClubBattleArea : Area
     {
         public const int Prepare = 1, Fighting = 2;
-        public const int NotFighting = -5501, NoSuchCastle = -5502, CastleFull = -5503, LevelClosed = -5504, NotHelping = -5505;
+        public const int NotFighting = -5501, NoSuchCastle = -5502, CastleFull = -5503, LevelClosed = -5504, NotHelping = -5505, GuardsStand = -5506;
 
         public override void Register(StandIn server)
         {
@@ -21,21 +24,25 @@ namespace ServerStandIn
                 if (club == null) return;
                 Castles(club);
                 LevelInfo(call, club);
-                call.Reply(NetMessageType.GC_Club_Battle_Status, new GC_Club_Battle_Status_Msg { feedback = 1000, status = Status() }.Write);
+                call.Reply(NetMessageType.GC_Club_Battle_Status, new GC_Club_Battle_Status_Msg { feedback = 1000, status = Status(club.World) }.Write);
                 HelpList(call, club);
                 Club first = club.World.FirstKills.TryGetValue(club.BattleLevel, out Club c) ? c : null;
                 if (first != null) call.Reply(NetMessageType.GC_Club_Battle_FirstKill, new GC_Club_Battle_FirstKill_Msg { feedback = 1000, clubName = first.Name, clubLordName = first.Lead.Name }.Write);
                 GC_Club_Enter_Battle_Msg enter = new GC_Club_Enter_Battle_Msg { feedback = 1000 };
                 foreach (ClubCastleInfo castle in club.Castles.Values)
                 {
-                    castle.isHelp = (byte)(club.Helpers.Exists(h => h.Role == call.Role && h.CastleId == castle.castleId) ? 1 : 0);
+                    CastleHelp mine = club.Helpers.Find(h => h.Role == call.Role && h.CastleId == castle.castleId);
+                    castle.isHelp = (byte)(mine != null ? 1 : 0);
+                    castle.heroXYInfoPveList = mine?.PveLineup ?? new List<HeroXYInfo>();
+                    castle.heroXYInfoPvpList = mine?.PvpLineup ?? new List<HeroXYInfo>();
                     enter.clubCastleInfoList.Add(castle);
                 }
                 call.Reply(NetMessageType.GC_Club_Enter_Battle, enter.Write);
             });
             server.On(NetMessageType.CG_Club_Battle_Status, call =>
             {
-                if (Mine(call) != null) call.Reply(NetMessageType.GC_Club_Battle_Status, new GC_Club_Battle_Status_Msg { feedback = 1000, status = Status() }.Write);
+                Club club = Mine(call);
+                if (club != null) call.Reply(NetMessageType.GC_Club_Battle_Status, new GC_Club_Battle_Status_Msg { feedback = 1000, status = Status(club.World) }.Write);
             });
             server.On(NetMessageType.CG_Club_Battle_Show_Help_Hero, call =>
             {
@@ -64,6 +71,7 @@ namespace ServerStandIn
                     club.BattleLevel = level;
                     club.Castles.Clear();
                     club.Helpers.Clear();
+                    club.LordHp.Clear();
                     Castles(club);
                 }
                 LevelInfo(call, club);
@@ -78,43 +86,91 @@ namespace ServerStandIn
                     list.clubHeroInspireInfoList.Add(new ClubHeroInspireInfo { rolekey = h.Role.Key, inspireCount = h.Inspires });
                 call.Reply(NetMessageType.GC_Club_Battle_InspireList, list.Write);
             });
-            server.On(NetMessageType.CG_Club_Battle_Pve_HeroIn, call =>
+            server.On(NetMessageType.CG_Club_Help_Hero, call =>
             {
                 Club club = Mine(call);
                 int castleId = call.Reader.readInt();
-                List<long> keys = new List<long>();
-                for (int n = call.Reader.readInt(); n > 0; n--)
-                {
-                    keys.Add(call.Reader.readLong());
-                    call.Reader.readInt();
-                }
+                long key = call.Reader.readLong();
                 if (club == null) return;
                 if (!club.Castles.ContainsKey(castleId)) { Goods.Refuse(call, NoSuchCastle); return; }
-                HeroAttributeBean hero = call.Role.Heroes.Where(h => keys.Contains(h.key)).OrderByDescending(h => h.fightPower).FirstOrDefault();
-                if (hero == null) { Goods.Refuse(call, ClubbossArea.NoLineup); return; }
+                HeroAttributeBean hero = call.Role.Hero(key);
+                if (hero == null) { Goods.Refuse(call, HeronewArea.NoSuchHero); return; }
                 CastleHelp help = club.Helpers.Find(h => h.Role == call.Role);
                 if (help?.CastleId != castleId && club.Helpers.Count(h => h.CastleId == castleId) >= Goods.Int(ClubWorld.Constants, "helpNum")) { Goods.Refuse(call, CastleFull); return; }
                 if (help == null) club.Helpers.Add(help = new CastleHelp { Role = call.Role });
+                if (help.CastleId != castleId) help.PveLineup.Clear();
                 help.CastleId = castleId;
                 help.Hero = hero;
-                call.Reply(NetMessageType.GC_Club_Battle_HeroIn, new GC_Club_Battle_HeroIn_Msg { feedback = 1000, castleId = castleId, clubWaveType = 1 }.Write);
                 call.Reply(NetMessageType.GC_Club_Help_Hero, new GC_Club_Help_Hero_Msg { feedback = 1000, clubHeroHelpInfo = Info(help) }.Write);
             });
+            server.On(NetMessageType.CG_Club_Battle_Pve_HeroIn, call => Lineup(call, ClubBattleDataCenter.CLUB_BATTLE_TYPE_PVE));
+            server.On(NetMessageType.CG_Club_Battle_Pvp_HeroIn, call => Lineup(call, ClubBattleDataCenter.CLUB_BATTLE_TYPE_PVP));
             server.On(NetMessageType.CG_Club_Battle_Challenge, call =>
             {
                 Club club = Mine(call);
                 int castleId = call.Reader.readInt(), type = call.Reader.readInt();
                 if (club == null) return;
-                if (!club.Castles.ContainsKey(castleId)) { Goods.Refuse(call, NoSuchCastle); return; }
-                if (Status() != Fighting) { Goods.Refuse(call, NotFighting); return; }
+                if (!club.Castles.TryGetValue(castleId, out ClubCastleInfo castle)) { Goods.Refuse(call, NoSuchCastle); return; }
+                if (Status(club.World) != Fighting) { Goods.Refuse(call, NotFighting); return; }
+                CastleHelp help = club.Helpers.Find(h => h.Role == call.Role && h.CastleId == castleId);
+                if (help == null) { Goods.Refuse(call, NotHelping); return; }
+                if (type == ClubBattleDataCenter.CLUB_BATTLE_TYPE_PVP)
+                {
+                    if (castle.isCompletePve == 0) { Goods.Refuse(call, GuardsStand); return; }
+                    if (castle.challenge == 0) { Goods.Refuse(call, ClubbossArea.NoTimes); return; }
+                    List<HeroAttributeBean> heroes = help.PvpLineup.Select(x => call.Role.Hero(x.key)).Where(h => h != null).ToList();
+                    if (heroes.Count == 0) heroes = call.Role.Heroes.Where(h => call.Role.Lineup.ContainsValue(h.key)).ToList();
+                    if (heroes.Count == 0) { Goods.Refuse(call, ClubbossArea.NoLineup); return; }
+                    castle.challenge--;
+                    Dictionary<string, string> boss = Goods.Row("ArmyBossTemplateVODataCenter", "bossLv", castle.bossId);
+                    int ratio = Goods.Int(Goods.Row("ClubBattleTemplateVODataCenter", "castleID", castleId), "PVPBossRatio");
+                    long max = (long)Goods.Int(boss, "hp") * ratio / 100;
+                    long hp = club.LordHp.TryGetValue(castleId, out long left) ? left : max;
+                    GC_PVP_Battle_Msg fight = ClubbossArea.Fight(call.Role, heroes, boss, castle.bossId, ref hp, max, Goods.Int(boss, "attack") * ratio / 100);
+                    club.LordHp[castleId] = hp;
+                    if (hp <= 0) castle.isFinishPvp = castle.isCompletePvP = 1;
+                    call.Reply(NetMessageType.GC_Club_Battle_Challenge, new GC_Club_Battle_Challenge_Msg { feedback = 1000, castleId = castleId, clubWaveType = type }.Write);
+                    call.Reply(NetMessageType.GC_PVP_Battle, fight.Write);
+                    return;
+                }
                 call.Reply(NetMessageType.GC_Club_Battle_Challenge, new GC_Club_Battle_Challenge_Msg { feedback = 1000, castleId = castleId, clubWaveType = type }.Write);
+            });
+            // The clubs of the server that chose a level, the highest level first, then the most castles taken.
+            server.On(NetMessageType.CG_Club_Battle_Rank, call =>
+            {
+                if (Mine(call) == null) return;
+                GC_Club_Battle_Rank_Msg rank = new GC_Club_Battle_Rank_Msg { feedback = 1000 };
+                foreach (Club c in ClubWorld.Of(server).Clubs.Where(c => c.BattleLevel > 0).OrderByDescending(c => c.BattleLevel).ThenByDescending(c => c.Castles.Values.Count(k => k.isFinishPvp == 1)))
+                    rank.clubBattleRankInfoList.Add(new ClubBattleRankInfo());
+                call.Reply(NetMessageType.GC_Club_Battle_Rank, rank.Write);
             });
         }
 
-        public static int Status()
+        // A helper's placement of the castle's helpers (PvE) or of its own heroes (PvP) there.
+        static void Lineup(Call call, int type)
+        {
+            Club club = Mine(call);
+            int castleId = call.Reader.readInt();
+            List<HeroXYInfo> lineup = new List<HeroXYInfo>();
+            for (int n = call.Reader.readInt(); n > 0; n--)
+            {
+                HeroXYInfo xy = new HeroXYInfo();
+                xy.Read(call.Reader);
+                lineup.Add(xy);
+            }
+            if (club == null) return;
+            CastleHelp help = club.Helpers.Find(h => h.Role == call.Role && h.CastleId == castleId);
+            if (help == null) { Goods.Refuse(call, NotHelping); return; }
+            List<HeroXYInfo> kept = type == ClubBattleDataCenter.CLUB_BATTLE_TYPE_PVE ? help.PveLineup : help.PvpLineup;
+            kept.Clear();
+            kept.AddRange(lineup);
+            call.Reply(NetMessageType.GC_Club_Battle_HeroIn, new GC_Club_Battle_HeroIn_Msg { feedback = 1000, castleId = castleId, clubWaveType = type }.Write);
+        }
+
+        public static int Status(ClubWorld world)
         {
             Dictionary<string, string> constants = ClubWorld.Constants;
-            int hour = DateTime.Now.Hour;
+            int hour = world.Now().Hour;
             return hour >= Goods.Int(constants, "battleTime") && hour < Goods.Int(constants, "closeTime") ? Fighting : Prepare;
         }
 

@@ -1,5 +1,7 @@
 // Stand-in for the game's servers: what the club battle keeps of a club: the level chosen (ClubLevelTemplateVO), its
-// castles' state, the heroes members sent to help in them and the inspires, and the first club to pass each level.
+// castles' state and the hp their lords have left, the heroes members sent to help in them, their lineups there and the
+// inspires; of the server its clock and the first club to pass each level.
+using System;
 using System.Collections.Generic;
 
 namespace ServerStandIn
@@ -11,6 +13,8 @@ namespace ServerStandIn
         public HeroAttributeBean Hero;
         public int Inspires;
         public int Complete;
+        public readonly List<HeroXYInfo> PveLineup = new List<HeroXYInfo>();
+        public readonly List<HeroXYInfo> PvpLineup = new List<HeroXYInfo>();
     }
 
     public partial class Club
@@ -18,10 +22,12 @@ namespace ServerStandIn
         public int BattleLevel;
         public readonly Dictionary<int, ClubCastleInfo> Castles = new Dictionary<int, ClubCastleInfo>();
         public readonly List<CastleHelp> Helpers = new List<CastleHelp>();
+        public readonly Dictionary<int, long> LordHp = new Dictionary<int, long>();
     }
 
     public partial class ClubWorld
     {
         public readonly Dictionary<int, Club> FirstKills = new Dictionary<int, Club>();
+        public Func<DateTime> Now = () => DateTime.Now;
     }
 }

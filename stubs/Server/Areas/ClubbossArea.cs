@@ -71,7 +71,7 @@ namespace ServerStandIn
                 if (heroes.Count == 0) { Goods.Refuse(call, NoLineup); return; }
                 role.BossTimes--;
                 long before = club.BossHp;
-                GC_PVP_Battle_Msg fight = Fight(role, heroes, club, boss);
+                GC_PVP_Battle_Msg fight = Fight(role, heroes, boss, club.BossLv, ref club.BossHp, Goods.Int(boss, "hp"), Goods.Int(boss, "attack"));
                 long hurt = before - Math.Max(club.BossHp, 0);
                 club.BossHurt[role] = (club.BossHurt.TryGetValue(role, out long h) ? h : 0) + hurt;
                 Dictionary<string, string> reward = Reward(club.BossLv);
@@ -171,18 +171,16 @@ namespace ServerStandIn
             }.Write);
         }
 
-        // The fight's replay: each hero of the lineup against the boss in turn, until the boss falls.
-        static GC_PVP_Battle_Msg Fight(RoleState role, List<HeroAttributeBean> heroes, Club club, Dictionary<string, string> boss)
+        // The fight's replay: each hero of the lineup against the boss (of level lv, hp left of bossMax) in turn, until it falls.
+        public static GC_PVP_Battle_Msg Fight(RoleState role, List<HeroAttributeBean> heroes, Dictionary<string, string> boss, int lv, ref long bossHp, long bossMax, int bossAttack)
         {
-            long bossMax = Goods.Int(boss, "hp");
-            int bossAttack = Goods.Int(boss, "attack");
             GC_PVP_Battle_Msg fight = new GC_PVP_Battle_Msg
             {
-                feedback = 1000, myName = role.Name, myLv = role.Lv, myImage = role.Image, myGodBeast = new RolePet(), enemyName = boss["bossNameId"], enemyLv = club.BossLv,
+                feedback = 1000, myName = role.Name, myLv = role.Lv, myImage = role.Image, myGodBeast = new RolePet(), enemyName = boss["bossNameId"], enemyLv = lv,
                 enemyImage = Goods.Int(boss, "headPortrait"), enemyGodBeast = new RolePet(),
                 enemyHeroList = { new HeroBean { heroId = Goods.Int(boss, "heroId"), fightCap = bossAttack + bossMax / 5, baseHp = bossMax } }
             };
-            for (int i = 0; i < heroes.Count && club.BossHp > 0; i++)
+            for (int i = 0; i < heroes.Count && bossHp > 0; i++)
             {
                 HeroAttributeBean hero = heroes[i];
                 fight.myHeroList.Add(new HeroBean { heroId = hero.heroId, traitLv = hero.traitLv, fightCap = hero.fightPower, baseHp = hero.hp, skillNum = hero.heroSkillList?.Count ?? 0 });
@@ -191,10 +189,10 @@ namespace ServerStandIn
                 long hp = hero.hp;
                 for (short r = 1; r <= Rounds && duel.win == 2; r++)
                 {
-                    long hit = Math.Min(Math.Max(hero.attack, 1), club.BossHp);
-                    club.BossHp -= hit;
+                    long hit = Math.Min(Math.Max(hero.attack, 1), bossHp);
+                    bossHp -= hit;
                     duel.roundInfoList.Add(new PVPRoundInfo { attackType = 0, round = r, enemyDamagehp = hit, mymaxhp = hero.hp, enemymaxhp = bossMax });
-                    if (club.BossHp <= 0) { duel.win = 0; break; }
+                    if (bossHp <= 0) { duel.win = 0; break; }
                     long back = Math.Min(Math.Max(bossAttack - hero.armor, 1), hp);
                     hp -= back;
                     duel.roundInfoList.Add(new PVPRoundInfo { attackType = 64, round = r, enemyDamagehp = back, mymaxhp = bossMax, enemymaxhp = hero.hp });
@@ -202,7 +200,7 @@ namespace ServerStandIn
                 }
                 fight.battleInfoList.Add(duel);
             }
-            fight.iswin = club.BossHp <= 0 ? 1 : 0;
+            fight.iswin = bossHp <= 0 ? 1 : 0;
             return fight;
         }
 

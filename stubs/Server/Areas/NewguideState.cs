@@ -1,6 +1,6 @@
 // Stand-in for the game's servers: a role's level and the functions it opens (NewFunctionTemplateVO by level and wave).
 // GainExp is what an area calls when it gives the role exp: a level reached raises the stamina and energy by the level's
-// gifts (PlayerExpTemplateVO) and sends the functions opened since.
+// gifts (PlayerExpTemplateVO) and sends the functions opened since and the main tasks.
 using System.Collections.Generic;
 
 namespace ServerStandIn
@@ -10,6 +10,7 @@ namespace ServerStandIn
         public void GainExp(Call call, int exp)
         {
             List<int> before = OpenFunctions();
+            int lvBefore = Lv;
             Exp += exp;
             int physical = 0, energy = 0;
             for (Dictionary<string, string> level = LevelRow(Lv); level != null && LevelRow(Lv + 1) != null && Exp >= Goods.Int(level, "exp"); level = LevelRow(Lv))
@@ -22,6 +23,7 @@ namespace ServerStandIn
             if (physical + energy > 0) PhysicalArea.Add(call, physical, energy);
             call.Reply(NetMessageType.GC_Update_Role, new GC_Update_Role_Msg { feedback = 1000, roleInfoBean = InfoBean() }.Write);
             SendOpened(call, before);
+            if (Lv != lvBefore) TaskArea.SendTasks(call);
         }
 
         // Sends the functions open now that were not in before.

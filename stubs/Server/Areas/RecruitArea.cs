@@ -56,6 +56,7 @@ namespace ServerStandIn
                     else
                     {
                         HeronewArea.GiveHero(call, heroId);
+                        BroadcastState.Trigger(1, heroId, role, "$" + HeroRules.Template(heroId)["nameType"]);
                         result.recruitHeroList.Add(new RecruitHeroInfo { isFragment = 1, heroId = heroId, count = 1 });
                     }
                     if (HeroRules.Int(pub, "rewardItemNum") > 0) Goods.Give(call, HeroRules.Int(pub, "rewardItemType"), HeroRules.Int(pub, "rewardItemID"), HeroRules.Int(pub, "rewardItemNum"));

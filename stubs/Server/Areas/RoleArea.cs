@@ -1,5 +1,6 @@
 // Stand-in for the game's servers: loading the role (a new one on a user's first load), entering the game, and naming
-// the role.
+// the role (the first naming is free; a later one costs the diamonds of PlayerRenameTemplateVO's row of the namings
+// done, and none is left past its last row).
 using System;
 using System.Collections.Generic;
 
@@ -9,6 +10,7 @@ namespace ServerStandIn
     {
         // A guide step past the newbie waves and every guide group: the beginners' guide is done.
         const int GuideDone = 9999;
+        const int RenamesUsedUp = -1301, DiamondNotEnough = -4604;
         static readonly string[] family = { "Zhao", "Qian", "Sun", "Li", "Zhou", "Wu", "Zheng", "Wang", "Feng", "Chen" };
         static readonly string[] given = { "Yun", "Fei", "Liang", "Chao", "Ning", "Ping", "Xuan", "Heng", "Ming", "Ze" };
         readonly HashSet<string> names = new HashSet<string>();
@@ -52,9 +54,18 @@ namespace ServerStandIn
             {
                 CG_Rename_Msg msg = new CG_Rename_Msg();
                 msg.Read(call.Reader);
-                names.Remove(call.Role.Name);
+                RoleState role = call.Role;
+                if (role.RenameCount > 0)
+                {
+                    Dictionary<string, string> price = Goods.Row("PlayerRenameTemplateVODataCenter", "num", role.RenameCount);
+                    if (price == null) { Goods.Refuse(call, RenamesUsedUp); return; }
+                    if (!Goods.Pay(call, (int)EItemType.Diamond, 0, Goods.Int(price, "cost"))) { Goods.Refuse(call, DiamondNotEnough); return; }
+                }
+                role.RenameCount++;
+                names.Remove(role.Name);
                 names.Add(msg.name);
-                call.Role.Name = msg.name;
+                role.Name = msg.name;
+                call.Reply(NetMessageType.GC_Update_Role, new GC_Update_Role_Msg { feedback = 1000, roleInfoBean = role.InfoBean() }.Write);
                 call.Reply(NetMessageType.GC_Rename, new GC_Rename_Msg { feedback = 1000, name = msg.name }.Write);
             });
         }

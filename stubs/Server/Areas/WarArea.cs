@@ -258,6 +258,7 @@ namespace ServerStandIn
             WaveInfo state = role.Wave(waveId);
             state.num++;
             state.star = Math.Max(state.star, star);
+            if (state.num == 1) BroadcastState.Trigger(2, waveId, role, "$" + wave["levelInfoName"]);
             if (kind == Elite) role.EliteUsed++;
             if (kind == Nightmare) role.HardUsed++;
             if (next > 0 && kind == Elite && waveId == role.MaxWaveEssence) role.MaxWaveEssence = next;
