@@ -302,3 +302,32 @@ public class JobsATests : GameSession, IDisposable
         Assert.Null(Panel<UIHaremSinglePanel>("Harem/HaremSinglePanel"));
     }
 }
+
+// Job J02 from a new role's start: the beginners' guide's newbie battles with their story dialogues, then the main city.
+public class GuideTests : GameSession
+{
+    public GuideTests() : base(guideFinished: false) { }
+
+    [Fact]
+    public void J02_ANewGuestPlaysTheNewbieBattlesAndTheirDialoguesAndReachesTheCityWithTheGuideSaved()
+    {
+        person = Script.FromArgs(new[] { "--guest", "--name", "Tester" });
+        Assert.NotNull(global::Program.StartScene());
+        foreach ((int dialogue, int wave) in new[] { (1001, 100000), (1002, 100000), (1003, 100001), (1004, 100001) })
+        {
+            Assert.True(Run(() => DialogueLogic.curDialogue?.dialogueID == dialogue && Panel<DialoguePanel>("Global/DialoguePanel") != null, 3000), "dialogue " + dialogue);
+            Assert.Equal(wave, Main.waveID);
+            Do("click Global/DialoguePanel/DialogueShowCtrl.OnWordsClicked");
+        }
+        Assert.True(Run(() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null, 3000));
+        Assert.True(LevelManagerBattle.isBattleWin);
+        RoleState role = server.FindUser(1).Role;
+        Assert.True(Run(() => (role.GuideStep, role.GuideDetailedStep) == (520, 2), 100));
+
+        Do("click Battle/FbJieSuanUIpanel/FbJieSuanWinUIPanel.OnBtnReturnToCityClicked");
+        Assert.True(Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null && role.Name == "Tester", 3000));
+        Assert.True(Run(() => role.GuideDetailedStep == 3, 100));
+        Assert.Equal(520, role.GuideStep);
+        Assert.True(BeginnersGuideLogic.IsBeginnersGuideFinished());
+    }
+}

@@ -124,6 +124,20 @@ public class RecruitTests : JobsCSession
         Assert.True(RecruitDataCenter.GetRecruitInfo((int)EmRecruitType.Junior).freeCdTime > 0);
         Assert.Equal(1, RecruitDataCenter.recruitData.pubGeneralCount);
     }
+
+    // J13: the preview lists the heroes of each draw's pool (RecruityPreviewTemplateVO), a tab a draw.
+    [Fact]
+    public void ThePreviewListsTheHeroesOfEachDrawsPool()
+    {
+        Assert.True(ReachCity());
+        Assert.True(Open<UIRecruitPanel>("City/RecruitUIpanel", "click City/MainCityUIPanel/OnClubBtnClicked"));
+        Assert.True(Open<UIRecruitPreviewPanel>("City/RecruitPreviewUIpanel", "wait 5", "click City/RecruitUIpanel/OnPreviewBtnClick"));
+        UISuperGrid grid = Panel<UIRecruitPreviewPanel>("City/RecruitPreviewUIpanel").heroItemGrid;
+        int[] Shown() => grid.itemObjList.Select(o => o.GetComponent<UIRecruitResultItem>().heroData.heroTmpl.heroID).OrderBy(id => id).ToArray();
+        Assert.Equal(new[] { 1003, 1004, 1101 }, Shown());
+        Panel<UIRecruitPreviewPanel>("City/RecruitPreviewUIpanel").tabCtrl.SelectTab(2);
+        Assert.Equal(new[] { 1005, 1006 }, Shown());
+    }
 }
 
 public class LimitRecruitTests : JobsCSession

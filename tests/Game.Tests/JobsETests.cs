@@ -232,6 +232,27 @@ public class JobsETests : GameSession
     }
 
     [Fact]
+    public void J40_BuyingAClubBossAttemptTakesItsPriceInDiamondsAndAddsAFight()
+    {
+        CityAt(30, 500);
+        JoinAndEnter();
+        Tap(EmBuildingName.ClubInstance);
+        Assert.True(Open<ClubBossUIPanel>("Club/ClubWorldBossUIPanel"));
+        ClubBossUIPanel panel = Panel<ClubBossUIPanel>("Club/ClubWorldBossUIPanel");
+        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "3/3", 300));
+
+        Do("click Club/ClubWorldBossUIPanel/ClickAddFightCount");
+        Assert.True(Open<UIDailyBuyChallege>("City/UIDailyBuyChallege"));
+        Assert.Equal("20", Panel<UIDailyBuyChallege>("City/UIDailyBuyChallege").lblPrice.text);
+        Do("click City/UIDailyBuyChallege/OnOkBtnClicked");
+        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "4/3", 300));
+        Assert.Null(Panel<UIDailyBuyChallege>("City/UIDailyBuyChallege"));
+        Assert.Equal(4, ClubBossDataCenter.clubBossInfo.surplustimes);
+        Assert.Equal((4, 1, 480), (Role.BossTimes, Role.BossBought, Role.Diamond));
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 480, 100));
+    }
+
+    [Fact]
     public void J41_TheClubBattleShowsTheCastlesOfTheClubsLevelAndItsStatus()
     {
         CityAt(30);
@@ -266,7 +287,7 @@ public class JobsETests : GameSession
     }
 
     [Fact]
-    public void J41_AHeroSentToHelpInACastleBeforeTheFightIsOnItsTowersInTheGuardsBattle()
+    public void J41_AHeroSentToHelpInACastleIsOnItsTowersInTheGuardsBattleThatWonBeatsTheGuards()
     {
         CityAt(30);
         Club club = JoinAndEnter();
@@ -291,6 +312,13 @@ public class JobsETests : GameSession
         Assert.True(Run(() => Main.curState == GameState.GS_CLUB_PVE && !LoadingManager.IsLoading() && LevelManagerBattle.IsFormation(), 2000));
         Assert.Equal(10101, Main.waveID);
         Assert.Contains(LevelTowerHero.freeHeroList, h => h.roleKey == Role.Key && h.heroBean.key == sent.Hero.key);
+
+        Do("click Battle/UIBattlePostedPanel/Fight");
+        Assert.True(Run(() => Panel<ClubFbResultPanel>("Battle/ClubFbResultPanel") != null, 3000));
+        Assert.True(LevelManagerBattle.isBattleWin);
+        Assert.Equal(1, club.Castles[11].isCompletePve);
+        Do("click Battle/ClubFbResultPanel/OnBtnOK");
+        Assert.True(Run(() => Main.curState == GameState.GS_CLUB_BATTLE && !LoadingManager.IsLoading() && Panel<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel") != null, 2000));
     }
 
     // As an operator would: the role helps in the first castle, whose guards are beaten, with the castle's challenges left.

@@ -324,9 +324,9 @@ public class JobsFTests : GameSession
     // The god-of-war event: the city has no entry to it (its entrance panel is not in the project), so the person's way
     // in is the program's own Main.StartEnhanceBattleScene, and the started wave's battle has no starter in the project
     // either (Main.StartWarHighestPVEScene has no caller): the job runs up to the wave the server has started.
-    void EnterWarHighest()
+    void EnterWarHighest(Action<RoleState> given = null)
     {
-        CityAt(32, role => { });
+        CityAt(32, given ?? (role => { }));
         Main.StartEnhanceBattleScene();
         Assert.True(Run(() => Main.curState == GameState.GS_WARHIGHEST && Panel<WarhighestPveUIpanel>("WarHighest/WarHighestPveUIpanel") != null && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
         Assert.True(Run(() => WarhighestDataCenter.GetWarhighestLevelData(1) != null, 300));
@@ -347,6 +347,20 @@ public class JobsFTests : GameSession
         Assert.True(Run(() => WarhighestDataCenter.isInwarhighestBattle, 300));
         Assert.Equal(95101, Role.WarhighestStarted);
         BackToCity("click WarHighest/WarHighestPveUIpanel/CloseClick");
+    }
+
+    // J29: the ranking lists the roles by their total score, the role's own rank and score beside it.
+    [Fact]
+    public void J29_TheRankingListsTheRoleWithItsScore()
+    {
+        EnterWarHighest(role => role.WarhighestScores[1] = 120);
+        Assert.True(Open<UIWarHighestRankingPanel>("City/WarHighestRankingPanel", "click WarHighest/WarHighestPveUIpanel/OnBtnViewRankPanelClicked"));
+        UIWarHighestRankingPanel panel = Panel<UIWarHighestRankingPanel>("City/WarHighestRankingPanel");
+        Assert.True(Run(() => panel.rankGrid.itemInfoCount == 1, 300));
+        WarhighestRankBean row = panel.rankGrid.itemObjList[0].GetComponent<UIWarHighestRankItemDetail>().rankInfo;
+        Assert.Equal(("Tester", 120, 1), (row.roleName, row.score, row.rank));
+        Assert.Equal(("1", "120"), (panel.selftRankLabel.text, panel.selfScoreLabel.text));
+        BackToCity("click City/WarHighestRankingPanel/CloseClick", "click WarHighest/WarHighestPveUIpanel/CloseClick");
     }
 
     [Fact]

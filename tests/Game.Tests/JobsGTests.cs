@@ -201,6 +201,31 @@ public class CompetitionTests : JobsGSession
         Assert.Equal(battle.winuid == Role.Key ? 35 : 36, PvpDataCenter.pvpBattleResult.status);
         BackToCity();
     }
+
+    // J30: in the betting phase the bet button opens the bet panel on the signed-up roles; an ordinary bet on one is kept
+    // by the server, for its silver, and the counts shown rise; closing it shows the main field again.
+    [Fact]
+    public void J30_ABetOnASignedUpRoleIsKeptAndCounted()
+    {
+        At(16, 0);
+        Assert.True(Enter(35, call => call.Role.Gold = 5000));
+        Assert.True(Run(() => CompetitionDataCenter.Status == EmCompetitionStatus.CONTEST_STATUS_BETTING_BUFF));
+        Assert.True(Open<CompetitionPanel>("Competition/CompetitionPanel", "click City/MainCityUIPanel/OnCompetionBtnClicked"));
+        Assert.True(Open<CompetitionBetPanel>("Competition/CompetitionBetPanel", "click Competition/CompetitionPanel/CompetitionMainFieldPage.OnBetBtnClicked"));
+        CompetitionBetPanel panel = Panel<CompetitionBetPanel>("Competition/CompetitionBetPanel");
+        List<RoleState> entrants = ContestWorld.Of(server).Entrants;
+        Assert.True(Run(() => panel.roleGrid.itemInfoCount == entrants.Count));
+        Assert.Equal(entrants.Select(e => e.Name), panel.roleGrid.itemObjList.Select(o => o.GetComponent<CompetitionRoleCtrl>().roleNameLabel.text));
+        panel.roleGrid.GetItemObjectByDataIndex(2).GetComponent<UISuperGridItemCtrl>().OnClick();
+        Do("click Competition/CompetitionBetPanel/OnOrdinaryBetClicked");
+        Assert.True(Run(() => panel.type1CountLabel.text == "1"));
+        Assert.Equal("1", panel.bettingCountLabel.text);
+        Assert.Equal("0", panel.type2CountLabel.text);
+        Assert.Equal((entrants[2].Key, 1, 1), (Role.ContestBets.Single().bettingUid, Role.ContestBets.Single().bettype, Role.ContestBets.Single().bettingCount));
+        Assert.Equal(4000, Role.Gold);
+        Do("click Competition/CompetitionBetPanel/CloseClick");
+        Assert.True(Run(() => Panel<CompetitionBetPanel>("Competition/CompetitionBetPanel") == null && Panel<CompetitionPanel>("Competition/CompetitionPanel").mainFieldPage.gameObject.activeSelf));
+    }
 }
 
 public class ArenaRuleTests : JobsGSession

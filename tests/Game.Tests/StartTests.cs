@@ -22,6 +22,18 @@ public class StartTests : GameSession
         Assert.NotNull(Panel<UIPanelCtrlBase>("City/UITalkPanel"));
         Assert.Null(Panel<UIPanelCtrlBase>("Global/RenamePanel"));
     }
+
+    [Fact]
+    public void J01_ForgotPasswordOnAnUnknownAccountShowsTheServersUserUnknownNotice()
+    {
+        person = Script.FromArgs(new[] { "--click", "Login/ChooseLoginTypePanel/AccountLogin",
+            "--click", "Login/LoginAndRegistpanel/UINormalLoginpanel.OnForgetPasswordClicked" });
+        Assert.NotNull(global::Program.StartScene());
+        Do("input Login/FindPasswordpanel/inputAccount nobody01", "input Login/FindPasswordpanel/inputPhoneNumber 13800000000",
+            "click Login/FindPasswordpanel/OnFindPasswordClicked");
+        string unknown = StormLocalization.Get(EmErrorNotice.FINDPASSWORD_USER_ISNULL.ToString());
+        Assert.True(Run(() => Panel<UIFindPasswordpanel>("Login/FindPasswordpanel")?.lblErrorNotice.text == unknown, 500));
+    }
 }
 
 // Logging out (job J04: the settings' log-out and switch-user buttons) and in again, in one run of the program.

@@ -2,7 +2,8 @@
 // (ClubBattleTemplateVO rows of that level, ClubLevelTemplateVO's openLevel reached), the heroes members send to help
 // in them (a castle at most ClubConstantTemplateVO helpNum), the lineups a helper sets there, and the battle's status:
 // fighting from the battleTime to the closeTime hour of the day (the club world's clock), preparing otherwise. A
-// challenge is taken only while fighting and from a helper of the castle; once the castle's guards (PvE) are beaten,
+// challenge is taken only while fighting and from a helper of the castle; the guards' fight (PvE) is reported as a
+// campaign wave's is, and won beats the castle's guards; once they are beaten,
 // a challenge of its lord (PvP) costs one of the castle's challenges and is fought as the club boss's fights are,
 // against the ArmyBossTemplateVO row of PVPBossID made PVPBossRatio percent as strong; the lord's hp stays.
 using System;
@@ -133,6 +134,7 @@ namespace ServerStandIn
                     call.Reply(NetMessageType.GC_PVP_Battle, fight.Write);
                     return;
                 }
+                help.GuardsFight = true;
                 call.Reply(NetMessageType.GC_Club_Battle_Challenge, new GC_Club_Battle_Challenge_Msg { feedback = 1000, castleId = castleId, clubWaveType = type }.Write);
             });
             // The clubs of the server that chose a level, the highest level first, then the most castles taken.
@@ -204,6 +206,20 @@ namespace ServerStandIn
         {
             rolekey = h.Role.Key, roleName = h.Role.Name, castleId = h.CastleId, heroDetailed = h.Hero, insprieCount = h.Inspires, isComplete = h.Complete
         };
+
+        // The report of a castle's guards' fight the role took (CG_War_Report of the castle's wave): won (the end point
+        // still standing), the castle's guards are beaten. False when the role took no such fight.
+        public static bool GuardsReport(Call call, int waveId, long ep)
+        {
+            Club club = call.Role.Club;
+            CastleHelp help = club?.Helpers.Find(h => h.Role == call.Role && h.GuardsFight && club.Castles.TryGetValue(h.CastleId, out ClubCastleInfo c) && c.waveId == waveId);
+            if (help == null) return false;
+            help.GuardsFight = false;
+            int win = ep > 0 ? 1 : 0;
+            if (win == 1) club.Castles[help.CastleId].isCompletePve = 1;
+            call.Reply(NetMessageType.GC_War_End, new GC_War_End_Msg { feedback = 1000, waveId = waveId, win = win }.Write);
+            return true;
+        }
 
         static Club Mine(Call call)
         {

@@ -13,6 +13,8 @@ namespace ServerStandIn
         public HeroAttributeBean Hero;
         public int Inspires;
         public int Complete;
+        // The castle's guards' fight (PvE) taken and not yet reported.
+        public bool GuardsFight;
         public readonly List<HeroXYInfo> PveLineup = new List<HeroXYInfo>();
         public readonly List<HeroXYInfo> PvpLineup = new List<HeroXYInfo>();
     }

@@ -57,7 +57,7 @@ namespace ServerStandIn
                     { feedback = 1000, hadsignup = signed ? 1 : 0, herocount = Rivals.Side(role).Count, teamNum = signed ? role.ContestTeam : 0, buffId = signed ? role.ContestBuff : 0 };
                 List<RoleState> all = Field(call);
                 for (int team = 1; team <= Teams; team++) info.teamGroupList.Add(new ContestTeamGroup { teamGroup = team, teamGroupCount = all.Count(r => r.ContestTeam == team) });
-                info.bettingList.AddRange(role.ContestBets);
+                info.bettingList.AddRange(Bets(call, role));
                 call.Reply(NetMessageType.GC_Get_MainContestInfo, info.Write);
             });
             server.On(NetMessageType.CG_ContestSignup, call =>
@@ -101,7 +101,7 @@ namespace ServerStandIn
             });
             server.On(NetMessageType.CG_Get_SignupRoleList, call =>
             {
-                GC_Get_SignupRoleList_Msg list = new GC_Get_SignupRoleList_Msg { feedback = 1000, bettingCount = call.Role.ContestBets.Sum(b => b.bettingCount) };
+                GC_Get_SignupRoleList_Msg list = new GC_Get_SignupRoleList_Msg { feedback = 1000, bettingCount = Bets(call, call.Role).Sum(b => b.bettingCount) };
                 foreach (RoleState r in Field(call)) list.signupRoleInfo.Add(Info(call, r));
                 call.Reply(NetMessageType.GC_Get_SignupRoleList, list.Write);
             });
@@ -112,15 +112,15 @@ namespace ServerStandIn
                 int type = call.Reader.readInt();
                 int price = Goods.Int(Constant, type == 2 ? "seniorBettingGold" : "ordinaryBettingGold");
                 int code = Phase(ContestWorld.Of(call.Server).Now).status != Betting ? NotNow : Field(call).All(r => r.Key != uid || r == role) ? NoSuchEntrant
-                    : role.ContestBets.Sum(b => b.bettingCount) >= Goods.Int(Constant, "bettingTimes") ? BetLimit : role.Gold < price ? SilverShort : 1000;
+                    : Bets(call, role).Sum(b => b.bettingCount) >= Goods.Int(Constant, "bettingTimes") ? BetLimit : role.Gold < price ? SilverShort : 1000;
                 if (code != 1000) { call.Reply(NetMessageType.GC_Contest_Betting, new GC_Contest_Betting_Msg { feedback = code }.Write); return; }
                 Goods.Give(call, (int)EItemType.Silver, 0, -price);
-                if (role.ContestDay != ContestWorld.Of(call.Server).Now.Date) role.ContestBets.Clear();
+                if (role.ContestBetDay != ContestWorld.Of(call.Server).Now.Date) role.ContestBets.Clear();
+                role.ContestBetDay = ContestWorld.Of(call.Server).Now.Date;
                 ContestBetting bet = role.ContestBets.Find(b => b.bettingUid == uid && b.bettype == type);
                 if (bet == null) role.ContestBets.Add(bet = new ContestBetting { bettingUid = uid, bettype = type });
                 bet.bettingCount++;
-                call.Reply(NetMessageType.GC_Contest_Betting, new GC_Contest_Betting_Msg { feedback = 1000, bettingCount = call.Server.Users.Select(u => u.Role).Where(r => r != null)
-                    .Sum(r => r.ContestBets.Where(b => b.bettingUid == uid).Sum(b => b.bettingCount)) }.Write);
+                call.Reply(NetMessageType.GC_Contest_Betting, new GC_Contest_Betting_Msg { feedback = 1000, bettingCount = Bets(call, role).Sum(b => b.bettingCount), betting = bet }.Write);
             });
             server.On(NetMessageType.CG_Select_Buff, call =>
             {
@@ -157,8 +157,17 @@ namespace ServerStandIn
         {
             roleKey = role.Key, roleName = role.Name, clubName = string.Empty, clubFlag = string.Empty, roleLevel = role.Lv, roleVip = role.VipLv, image = role.Image,
             battlevalue = role.FightPower(), heroInfoList = Rivals.Info(role, 0).arenaHeroList,
-            bettingCount = call.Server.Users.Select(u => u.Role).Where(r => r != null).Sum(r => r.ContestBets.Where(b => b.bettingUid == role.Key).Sum(b => b.bettingCount))
+            bettingCount = BetsOn(call, role).Sum(b => b.bettingCount),
+            betting = BetsOn(call, role).GroupBy(b => b.bettype).Select(g => new ContestBetting { bettingUid = role.Key, bettype = g.Key, bettingCount = g.Sum(b => b.bettingCount) }).ToList()
         };
+
+        // A role's bets of today's contest; those of an earlier day are gone.
+        static List<ContestBetting> Bets(Call call, RoleState role) =>
+            role.ContestBetDay == ContestWorld.Of(call.Server).Now.Date ? role.ContestBets : new List<ContestBetting>();
+
+        // Today's bets of all roles on this one.
+        static IEnumerable<ContestBetting> BetsOn(Call call, RoleState role) =>
+            call.Server.Users.Select(u => u.Role).Where(r => r != null).SelectMany(r => Bets(call, r)).Where(b => b.bettingUid == role.Key);
 
         // The audition rounds begun by now and not yet fought: each against the entrants in turn, kept as a replay.
         static void Fight(Call call, RoleState role)

@@ -2,7 +2,7 @@
 // day): sign-up, its end, eleven audition rounds of roundTime (the first half of a round fought, the second shown),
 // the wait for the betting, betting and buffs, the final, then the settlement; before the sign-up it is closed. What
 // it keeps of the server: the made-up entrants, and the clock's shift (0 but for a test that moves the day on). What it
-// keeps of a role: the day it signed up and its team, its audition battles, the bets it placed, its buff.
+// keeps of a role: the day it signed up and its team, its audition battles, the bets it placed and their day, its buff.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -26,6 +26,7 @@ namespace ServerStandIn
         public int ContestTeam;
         public readonly List<ContestBattleInfo> ContestBattles = new List<ContestBattleInfo>();
         public readonly List<ContestBetting> ContestBets = new List<ContestBetting>();
+        public DateTime ContestBetDay;
         public int ContestBuff;
     }
 }

@@ -1,6 +1,7 @@
-// Stand-in for the game's servers: the login server's guest, register and login scripts, and the game server's
-// checkLogin. A device or an account gets a new user id once and keeps it while the server runs; the answers carry the
-// codes of EmErrorNotice that LoginManager reads.
+// Stand-in for the game's servers: the login server's guest, register, login and find-password scripts, and the game
+// server's checkLogin. A device or an account gets a new user id once and keeps it while the server runs; the answers
+// carry the codes of EmErrorNotice that LoginManager reads. There is no SMS service and no phone is kept for an account,
+// so the find-password script answers an existing account as bound to another phone: never a success.
 using System.Collections.Generic;
 
 namespace ServerStandIn
@@ -38,6 +39,13 @@ namespace ServerStandIn
                 if (password.Length == 0) return Code(EmErrorNotice.LOGIN_PASSWORD_CANNOT_NULL);
                 if (!accounts.TryGetValue(name, out KeyValuePair<string, User> account) || account.Key != password) return Code(EmErrorNotice.LOGIN_PASSWORD_ERROR);
                 return LoggedIn(account.Value);
+            });
+            server.Page("findPassWord.py", page =>
+            {
+                if (page["userName"].Length == 0) return Code(EmErrorNotice.FINDPASSWORD_USERNAME_CANNOT_NULL);
+                if (page["bindPhone"].Length == 0) return Code(EmErrorNotice.FINDPASSWORD_BINDPHONE_CANNOT_NULL);
+                if (!accounts.ContainsKey(page["userName"])) return Code(EmErrorNotice.FINDPASSWORD_USER_ISNULL);
+                return Code(EmErrorNotice.FINDPASSWORD_HASBIND_OTHERPHONE);
             });
             // 0&_&_&guest&unique id&compress&encode: bodies are neither compressed nor encoded.
             server.Page("checkLogin", page =>
