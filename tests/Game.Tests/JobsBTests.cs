@@ -379,7 +379,7 @@ public class MailTests : JobsBSession
     public void AnAttachmentIsTakenOnceAndDeletingKeepsTheMailsNotDoneWith()
     {
         Enter("click City/MainCityUIPanel/OnMailBtnClick", "wait-panel City/MailPanel");
-        Assert.True(Run(() => Role.Mails?[0].status == 2));
+        Assert.True(Run(() => Role.Mails?.Count > 0 && Role.Mails[0].status == 2));
         Do("click City/MailPanel/UIMailContent.OnAnnexClick");
         Assert.True(Run(() => Role.Diamond == 300));
         EmailCGMessage.CG_Receive_Annex(Role.Mails[0].key);
