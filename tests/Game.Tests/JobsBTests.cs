@@ -362,7 +362,7 @@ public class MailTests : JobsBSession
     public void J22_TheWelcomeMailIsReadItsGiftTakenAndTheMailDeleted()
     {
         Enter("click City/MainCityUIPanel/OnMailBtnClick", "wait-panel City/MailPanel");
-        Assert.True(Run(() => Role.Mails?[0].status == 2), "the mail was not read");
+        Assert.True(Run(() => Role.Mails?.Count > 0 && Role.Mails[0].status == 2), "the mail was not read");
         Assert.True(Run(() => Panel<UIMailPanel>("City/MailPanel").mailNum.text == "0/1"));
         Do("click City/MailPanel/UIMailContent.OnAnnexClick");
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 300));
@@ -408,7 +408,7 @@ public class MailTests : JobsBSession
             EmailArea.Send(call.Role, new Email { title = "Mail_Welcome_Title", content = "Mail_Welcome_Content", contentParamList = { "Tester" }, battleinfoid = report });
         });
         Enter("click City/MainCityUIPanel/OnMailBtnClick", "wait-panel City/MailPanel");
-        Assert.True(Run(() => Role.Mails?[0].status == 2));
+        Assert.True(Run(() => Role.Mails?.Count > 0 && Role.Mails[0].status == 2));
         Assert.True(Panel<UIMailPanel>("City/MailPanel").contentViewNoReword.viewPvp.activeSelf);
         Do("click City/MailPanel/UIMailContent.OnViewPvpClick");
         Assert.True(Run(() => PvpDataCenter.pvpBattleResult != null), "the replay did not start");
