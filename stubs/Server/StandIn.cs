@@ -85,7 +85,8 @@ namespace ServerStandIn
                 HttpListenerContext context;
                 try { context = listener.GetContext(); }
                 catch (Exception) { return; }
-                lock (users)
+                // One request at a time; a test reads the roles under the same lock, never half answered.
+                lock (this)
                 {
                     try { Answer(context); }
                     catch (Exception e)

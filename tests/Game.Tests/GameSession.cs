@@ -75,7 +75,8 @@ public abstract class GameSession : IDisposable
         return Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 5000);
     }
 
-    // Plays the person's steps, one frame at a time, until the condition holds; the server answers in real time.
+    // Plays the person's steps, one frame at a time, until the condition holds; the server answers in real time, and the
+    // condition is read between two of its answers.
     protected bool Run(Func<bool> until, int maxFrames = 2000)
     {
         return PlayerLoopHost.RunUntil(() =>
@@ -83,7 +84,7 @@ public abstract class GameSession : IDisposable
             person.Step();
             WatchTips();
             Thread.Sleep(2);
-            return until();
+            lock (server) return until();
         }, maxFrames, 0.02f);
     }
 

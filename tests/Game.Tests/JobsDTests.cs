@@ -259,7 +259,7 @@ public class JobsDTests : GameSession
         TaskCGMessage.CG_TaskDaily_IntegrationReward(1);
         Assert.True(Refused(TaskArea.ChestNotReached));
         TaskCGMessage.CG_TaskDaily_Reward(TaskArea.DailyLogin);
-        Assert.True(Run(() => Role.DailyPoints == 20, 300));
+        Assert.True(Run(() => DailyTaskDatacenter.integral == 20, 300));
         long gold = Role.Gold;
         TaskCGMessage.CG_TaskDaily_Reward(TaskArea.DailyLogin);
         Assert.True(Refused(TaskArea.DailyTaken));
