@@ -13,7 +13,7 @@ namespace ServerStandIn
     public class BossArea : Area
     {
         public const int NoFights = -5813, BossGone = -5814, NoLineup = -5815, NoBuys = -5816;
-        const int Rounds = 10, DiamondNotEnough = -4604;
+        const int DiamondNotEnough = -4604;
 
         long key = 1;
         long hp = -1;
@@ -121,27 +121,7 @@ namespace ServerStandIn
                 feedback = 1000, myName = role.Name, myLv = role.Lv, myImage = role.Image, enemyName = boss["bossName"], enemyLv = role.Lv, enemyImage = Goods.Int(boss, "headPortrait"),
                 enemyHeroList = { new HeroBean { heroId = Goods.Int(boss, "bossID"), fightCap = bossAttack + bossMax / 5, baseHp = bossMax } }
             };
-            for (int i = 0; i < heroes.Count && Hp() > 0; i++)
-            {
-                HeroAttributeBean hero = heroes[i];
-                fight.myHeroList.Add(new HeroBean { heroId = hero.heroId, traitLv = hero.traitLv, fightCap = hero.fightPower, baseHp = hero.hp, skillNum = hero.heroSkillList?.Count ?? 0 });
-                PVPBattleInfo duel = new PVPBattleInfo { win = 2, heroIndex = (byte)(i + 1), enemyHeroIndex = 1 };
-                duel.roundInfoList.Add(new PVPRoundInfo { attackType = 128, mymaxhp = hero.hp, enemymaxhp = bossMax });
-                long heroHp = hero.hp;
-                for (short r = 1; r <= Rounds && duel.win == 2; r++)
-                {
-                    long hit = Math.Min(Math.Max(hero.attack, 1), hp);
-                    hp -= hit;
-                    duel.roundInfoList.Add(new PVPRoundInfo { attackType = 0, round = r, enemyDamagehp = hit, mymaxhp = hero.hp, enemymaxhp = bossMax });
-                    if (hp <= 0) { duel.win = 0; break; }
-                    long back = Math.Min(Math.Max(bossAttack - hero.armor, 1), heroHp);
-                    heroHp -= back;
-                    duel.roundInfoList.Add(new PVPRoundInfo { attackType = 64, round = r, enemyDamagehp = back, mymaxhp = bossMax, enemymaxhp = hero.hp });
-                    if (heroHp <= 0) duel.win = 1;
-                }
-                fight.battleInfoList.Add(duel);
-            }
-            fight.iswin = hp <= 0 ? 1 : 0;
+            ClubbossArea.Duels(fight, heroes, ref hp, bossMax, bossAttack);
             return fight;
         }
     }

@@ -180,6 +180,13 @@ namespace ServerStandIn
                 enemyImage = Goods.Int(boss, "headPortrait"), enemyGodBeast = new RolePet(),
                 enemyHeroList = { new HeroBean { heroId = Goods.Int(boss, "heroId"), fightCap = bossAttack + bossMax / 5, baseHp = bossMax } }
             };
+            Duels(fight, heroes, ref bossHp, bossMax, bossAttack);
+            return fight;
+        }
+
+        // Each hero of the lineup against the boss (bossHp left of bossMax) in turn, until it falls; the boss's fall wins.
+        public static void Duels(GC_PVP_Battle_Msg fight, List<HeroAttributeBean> heroes, ref long bossHp, long bossMax, int bossAttack)
+        {
             for (int i = 0; i < heroes.Count && bossHp > 0; i++)
             {
                 HeroAttributeBean hero = heroes[i];
@@ -201,7 +208,6 @@ namespace ServerStandIn
                 fight.battleInfoList.Add(duel);
             }
             fight.iswin = bossHp <= 0 ? 1 : 0;
-            return fight;
         }
 
         static Club Mine(Call call)
