@@ -1,5 +1,5 @@
 // Stand-in for NGUI's UIInput: the text typed into a field, shown in its label (the default text while empty).
-// There is no keyboard, so nothing is typed or submitted but by the code.
+// There is no keyboard: the code, or the player's person, types into it.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -24,6 +24,9 @@ public class UIInput : MonoBehaviour
             EventDelegate.Execute(onChange);
         }
     }
+
+    // Selected or left, the field shows what it holds.
+    void OnSelect(bool selected) => UpdateLabel();
 
     void UpdateLabel()
     {

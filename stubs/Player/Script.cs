@@ -1,11 +1,23 @@
 // Stand-in for the Unity player: the person at the screen. Steps run in order between frames:
+//   tap PATH                             touches the object at PATH as NGUI's UICamera delivers a touch: OnPress(true),
+//                                        OnPress(false), OnClick (an object of the scene, outside the UI roots, also gets
+//                                        the scene's OnPressEvent(true/false) first, as InputManager passes it on);
+//                                        only an active object with an enabled collider takes the touch
+//   drag PATH PATH                       drags the first object onto the second: OnPress, OnDragStart, OnDrag, OnDragEnd,
+//                                        OnPress(false), then OnDrop on the object under the finger
 //   click PANEL/[Component.]Method       calls a method of the panel's components once the panel is open
-//   input PANEL/[Component.]field TEXT   sets the value of a field's control (a UIInput's text, a UIToggle's state)
+//   input PANEL/[Component.]field TEXT   sets the value of a field's control (a UIInput's text, a UIToggle's state);
+//   input PATH TEXT                      or types into the UIInput (or sets the UIToggle) of the object at PATH
 //   wait N                               lets N frames run
 //   wait-panel PANEL                     waits until the panel is open
 //   print PANEL                          prints the labels the panel shows, once it is open
 //   quit                                 stops the player
-// PANEL is a panel's path (as UIPanelDefine names it, e.g. City/MainCityUIPanel). The login answers (--guest,
+// PANEL is a panel's path (as UIPanelDefine names it, e.g. City/MainCityUIPanel). PATH names an object as a person sees
+// it: PANEL/name/name..., each name that of an object somewhere under the one before (a clone's "(Clone)" left off),
+// name#N the N-th shown of that name (the 2nd row: Item#2); or ROOT/name... for an object of the loaded scene
+// (City/Arena: the city's arena building) or of the UI root (UIMoneyPanel/...). A tap or drag waits for its objects
+// to be shown, and is dropped with a note when they aren't within a few seconds. A step that throws is reported and
+// dropped. Each floating tip is printed as it shows ("tip: TEXT"). The login answers (--guest,
 // --account, --register) and the new role's name (--name) are given to the login panels and the rename panel each time
 // one of them opens, through the panels' own handlers.
 using System;
@@ -93,7 +105,20 @@ public class Script
             if (name != null) Run("Global/RenamePanel input inputName " + name);
             Run("Global/RenamePanel click OnSaveNameClicked");
         }
-        while (!Quit && steps.Count > 0 && Run(steps.Peek())) steps.Dequeue();
+        WatchTips();
+        while (!Quit && steps.Count > 0)
+        {
+            try
+            {
+                if (!Run(steps.Peek())) break;
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException ?? e);
+            }
+            steps.Dequeue();
+            waited = 0;
+        }
     }
 
     // Runs one step, or an answer given as "PANEL verb member [text]"; false while it has to wait.
@@ -125,9 +150,38 @@ public class Script
                 Component shown = Panel(rest);
                 if (shown != null) Print(rest, shown);
                 return shown != null;
+            case "tap":
+            case "drag":
+                string[] paths = rest.Split(' ');
+                GameObject[] objects = paths.Select(Find).ToArray();
+                string missing = paths.Where((path, i) => objects[i] == null || !objects[i].activeInHierarchy).FirstOrDefault();
+                if (missing != null)
+                {
+                    if (++waited < WaitFrames) return false;
+                    Console.Error.WriteLine("player: " + verb + " " + rest + ": " + missing + " isn't shown");
+                    return true;
+                }
+                Collider collider = objects[0].GetComponent<Collider>();
+                if (collider == null || !collider.enabled)
+                {
+                    Console.Error.WriteLine("player: " + verb + " " + rest + ": " + paths[0] + " takes no touch (" + (collider == null ? "no collider" : "its collider is off") + ")");
+                    return true;
+                }
+                Console.Error.WriteLine("player: " + line);
+                if (verb == "tap") Tap(objects[0]);
+                else Drag(objects[0], objects[1]);
+                return true;
             case "click":
             case "input":
                 string target = verb == "input" ? rest.Split(' ', 2)[0] : rest;
+                if (verb == "input" && Find(target) is GameObject field && (field.GetComponent<UIInput>() != null || field.GetComponent<UIToggle>() != null))
+                {
+                    if (!field.activeInHierarchy) return false;
+                    string typed = rest.Length > target.Length ? rest.Substring(target.Length + 1) : "";
+                    Console.Error.WriteLine("player: input " + target + " " + typed);
+                    TypeInto(field.GetComponent<UIInput>(), field.GetComponent<UIToggle>(), typed);
+                    return true;
+                }
                 int slash = target.LastIndexOf('/');
                 Component panel = Panel(target.Substring(0, slash));
                 if (panel == null) return false;
@@ -147,12 +201,123 @@ public class Script
                     PropertyInfo value = control?.GetType().GetProperty("value");
                     if (value == null) throw new ArgumentException("no control " + member + " on " + target.Substring(0, slash));
                     Console.Error.WriteLine("player: input " + target + " " + text);
-                    value.SetValue(control, Convert.ChangeType(text, value.PropertyType));
+                    if (control is UIInput || control is UIToggle) TypeInto(control as UIInput, control as UIToggle, text);
+                    else value.SetValue(control, Convert.ChangeType(text, value.PropertyType));
                 }
                 return true;
             default:
                 throw new ArgumentException("unknown step: " + line);
         }
+    }
+
+    // How long a tap waits for its object to show.
+    const int WaitFrames = 300;
+    int waited;
+
+    // A touch on the object, as UICamera delivers it to the object under the finger (and, for an object of the scene,
+    // as InputManager passes the press on to it).
+    static void Tap(GameObject target)
+    {
+        bool scene = target.GetComponentInParent<UIRoot>() == null;
+        Touch(target);
+        if (scene) target.SendMessage("OnPressEvent", true, SendMessageOptions.DontRequireReceiver);
+        target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        if (scene) target.SendMessage("OnPressEvent", false, SendMessageOptions.DontRequireReceiver);
+        if (target != null) target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        if (target != null && target.activeInHierarchy) target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        UICamera.currentTouch = null;
+    }
+
+    // A finger pressed on one object, moved onto another and lifted there.
+    static void Drag(GameObject from, GameObject to)
+    {
+        Vector2 start = Touch(from);
+        from.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        from.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+        Vector2 end = Touch(to);
+        UICamera.currentTouch.current = from;
+        from.SendMessage("OnDrag", end - start, SendMessageOptions.DontRequireReceiver);
+        from.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+        from.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        to.SendMessage("OnDrop", from, SendMessageOptions.DontRequireReceiver);
+        UICamera.currentTouch = null;
+    }
+
+    // Puts the finger on the object: the touch UICamera reports and the mouse position, in the screen points of the
+    // camera that shows the object; returns that point.
+    static Vector2 Touch(GameObject target)
+    {
+        Camera camera = Camera.allCameras.FirstOrDefault(c => (c.cullingMask & (1 << target.layer)) != 0 && c.GetComponent<UICamera>() != null) ?? Camera.main;
+        Vector3 at = camera != null ? camera.WorldToScreenPoint(target.transform.position) : Vector3.zero;
+        Input.mousePosition = at;
+        UICamera.currentTouchID = -1;
+        UICamera.currentTouch = new UICamera.MouseOrTouch { pos = at, current = target };
+        return at;
+    }
+
+    // Typing into a field as a person does: it is selected (and shows what it holds), the text typed, then left.
+    static void TypeInto(UIInput input, UIToggle toggle, string text)
+    {
+        if (toggle != null)
+        {
+            toggle.value = bool.Parse(text);
+            return;
+        }
+        input.gameObject.SendMessage("OnSelect", true, SendMessageOptions.DontRequireReceiver);
+        input.value = text;
+        input.gameObject.SendMessage("OnSelect", false, SendMessageOptions.DontRequireReceiver);
+    }
+
+    // The object a person sees at the path (see the top of this file), or null while it isn't there.
+    public static GameObject Find(string path)
+    {
+        string[] parts = path.Split('/');
+        GameObject at = null;
+        int next = 0;
+        for (int n = parts.Length; n > 1 && at == null; n--)
+        {
+            at = Panel(string.Join("/", parts, 0, n))?.gameObject;
+            next = n;
+        }
+        if (at == null)
+        {
+            List<GameObject> roots = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).Select(t => t.gameObject).ToList();
+            roots.AddRange(roots.Where(r => r.GetComponent<UIRoot>() != null).SelectMany(r => r.transform.Cast<Transform>()).Select(t => t.gameObject).ToList());
+            at = Pick(roots, parts[0]);
+            next = 1;
+        }
+        for (int i = next; at != null && i < parts.Length; i++)
+            at = Pick(at.GetComponentsInChildren<Transform>(true).Where(t => t.gameObject != at).Select(t => t.gameObject), parts[i]);
+        return at;
+    }
+
+    // Of these objects, the first shown one of that name (name#N: the N-th shown), or the first hidden one.
+    static GameObject Pick(IEnumerable<GameObject> among, string part)
+    {
+        string[] nameAndNumber = part.Split('#');
+        int number = nameAndNumber.Length > 1 ? int.Parse(nameAndNumber[1]) : 1;
+        List<GameObject> named = among.Where(g => g.name.Replace("(Clone)", "").Trim() == nameAndNumber[0]).ToList();
+        List<GameObject> shown = named.Where(g => g.activeInHierarchy).ToList();
+        return number <= shown.Count ? shown[number - 1] : nameAndNumber.Length == 1 ? named.FirstOrDefault() : null;
+    }
+
+    static readonly HashSet<FlyTipsCtrl> tipsSeen = new HashSet<FlyTipsCtrl>();
+
+    // The floating tips printed since the last TakeTips.
+    public static readonly List<string> TipsShown = new List<string>();
+
+    // Prints the text of each floating tip (UIPopTipsManager's) once, without its colour tags, as it starts to rise.
+    public static void WatchTips()
+    {
+        if (UIPopTipsManager.instance == null) return;
+        foreach (FlyTipsCtrl tip in UIPopTipsManager.instance.GetComponentsInChildren<FlyTipsCtrl>(true))
+            if (!tip.isActived) tipsSeen.Remove(tip);
+            else if (tipsSeen.Add(tip))
+            {
+                string text = System.Text.RegularExpressions.Regex.Replace(tip.noticeST.text, @"^\[[0-9a-fA-F]{6}\]|\[-\]$", "");
+                Console.Error.WriteLine("tip: " + text);
+                TipsShown.Add(text);
+            }
     }
 
     static bool Blocked()

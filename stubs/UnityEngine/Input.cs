@@ -1,11 +1,12 @@
-// Stand-in for the Unity engine: Input (no device: no touches, no keys, no buttons; the mouse rests at the origin).
+// Stand-in for the Unity engine: Input (no device: no touches, no keys, no buttons; the mouse rests where the player's
+// person last put the finger, at first the origin).
 namespace UnityEngine
 {
     public static class Input
     {
         public static int touchCount => 0;
         public static Touch GetTouch(int index) => throw new System.ArgumentException("Index out of bounds.");
-        public static Vector3 mousePosition => Vector3.zero;
+        public static Vector3 mousePosition { get; set; }
         public static bool GetMouseButtonDown(int button) => false;
         public static bool GetMouseButtonUp(int button) => false;
         public static bool GetKeyDown(KeyCode key) => false;

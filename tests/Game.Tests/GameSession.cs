@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Threading;
 using ServerStandIn;
 using UnityEngine;
@@ -82,7 +81,6 @@ public abstract class GameSession : IDisposable
         return PlayerLoopHost.RunUntil(() =>
         {
             person.Step();
-            WatchTips();
             Thread.Sleep(2);
             lock (server) return until();
         }, maxFrames, 0.02f);
@@ -91,29 +89,17 @@ public abstract class GameSession : IDisposable
     // Runs a few frames more, so that the replies of what was asked last have arrived.
     protected void Settle(int frames = 20) => Run(() => false, frames);
 
-    // Queues the person's steps (the player's script lines: "click PANEL/Method", "input PANEL/field TEXT", "wait N" ...).
+    // Queues the person's steps (the player's script lines: "tap PATH", "input PATH TEXT", "wait N" ...).
     protected void Do(params string[] steps) => person.Enqueue(steps);
-
-    static readonly List<string> tipsShown = new List<string>();
-    static readonly HashSet<FlyTipsCtrl> tipsSeen = new HashSet<FlyTipsCtrl>();
-
-    // Notes the text of each floating tip (UIPopTipsManager's) once while it rises, without its colour tags.
-    static void WatchTips()
-    {
-        if (UIPopTipsManager.instance == null) return;
-        foreach (FlyTipsCtrl tip in UIPopTipsManager.instance.GetComponentsInChildren<FlyTipsCtrl>(true))
-            if (!tip.isActived) tipsSeen.Remove(tip);
-            else if (tipsSeen.Add(tip)) tipsShown.Add(Regex.Replace(tip.noticeST.text, @"^\[[0-9a-fA-F]{6}\]|\[-\]$", ""));
-    }
 
     // The floating tips shown, then those still queued, since the last call.
     protected static List<string> TakeTips()
     {
-        WatchTips();
+        Script.WatchTips();
         Queue<FlowTextData> queue = (Queue<FlowTextData>)typeof(UIPopTipsManager).GetField("dataList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        List<string> tips = new List<string>(tipsShown);
+        List<string> tips = new List<string>(Script.TipsShown);
         foreach (FlowTextData queued in queue) tips.Add(queued.text);
-        tipsShown.Clear();
+        Script.TipsShown.Clear();
         queue.Clear();
         return tips;
     }
