@@ -39,6 +39,11 @@ namespace ServerStandIn
 
         public string Address => "http://" + Host + ":" + Port + "/";
 
+        // The servers' clock: this machine's, moved by Shift (--clock HH:MM starts it at that time of day), so that each
+        // phase of the day's events can be tried. The client takes its time from the server (GC_System_Time).
+        public static TimeSpan Shift;
+        public static DateTimeOffset Now => DateTimeOffset.Now + Shift;
+
         // The port of centerServerAddress in the packaged setting file, which the client reads.
         public static int SettingPort()
         {

@@ -19,7 +19,7 @@ namespace ServerStandIn
             new[] { 1, (int)EItemType.Silver, 0, 5000, (int)EItemType.Diamond, 0, 10, 5, 1 },
             new[] { 2, (int)EItemType.Diamond, 0, 100, (int)EItemType.NormalItem, 5, 1, 3, 0 },
         };
-        readonly DateTimeOffset opened = DateTimeOffset.UtcNow;
+        readonly DateTimeOffset opened = StandIn.Now;
 
         public override void Register(StandIn server)
         {
@@ -44,7 +44,7 @@ namespace ServerStandIn
                 int id = call.Reader.readInt(), itemId = call.Reader.readInt(), count = call.Reader.readInt();
                 if (ActivityLimitRecruitArea.ClaimBox(call, id, itemId)) return;
                 int[] exchange = Array.Find(exchanges, e => e[0] == itemId);
-                int feedback = id != ExchangeId || exchange == null || End < DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() ? NoActivity
+                int feedback = id != ExchangeId || exchange == null || End < StandIn.Now.ToUnixTimeMilliseconds() ? NoActivity
                     : count <= 0 || Exchanged(call.Role, itemId, exchange) + count > exchange[7] ? NoTimesLeft
                     : !Goods.Pay(call, exchange[1], exchange[2], exchange[3] * count) ? CostNotEnough : 1000;
                 call.Reply(NetMessageType.GC_Get_ActivityReward, new GC_Get_ActivityReward_Msg { feedback = feedback }.Write);
@@ -59,14 +59,14 @@ namespace ServerStandIn
                 GC_GET_RECHARGE_GIFT_DATA_Msg data = new GC_GET_RECHARGE_GIFT_DATA_Msg
                 {
                     feedback = 1000, day = Days, afterDay = (RoleState.Today - first).Days + 1, scale = RechargeBackPercent,
-                    beginTime = (int)(Start / 1000), lastTime = (int)Math.Max(0, (End - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()) / 1000), desc = "RechargeBack_Desc"
+                    beginTime = (int)(Start / 1000), lastTime = (int)Math.Max(0, (End - StandIn.Now.ToUnixTimeMilliseconds()) / 1000), desc = "RechargeBack_Desc"
                 };
                 foreach (KeyValuePair<DateTime, int> charged in call.Role.Charged)
                 {
                     int day = (charged.Key - first).Days + 1;
                     if (day < 1 || day > Days) continue;
                     RechargeGiftbean bean = data.beanList.Find(b => b.day == day);
-                    if (bean == null) data.beanList.Add(bean = new RechargeGiftbean { day = day, createTime = (int)(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000) });
+                    if (bean == null) data.beanList.Add(bean = new RechargeGiftbean { day = day, createTime = (int)(StandIn.Now.ToUnixTimeMilliseconds() / 1000) });
                     bean.diamond += charged.Value * RechargeBackPercent / 100;
                 }
                 call.Reply(NetMessageType.GC_GET_RECHARGE_GIFT_DATA, data.Write);

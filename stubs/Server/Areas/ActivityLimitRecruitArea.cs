@@ -14,7 +14,7 @@ namespace ServerStandIn
     public class ActivityLimitRecruitArea : Area
     {
         public const int ActivityId = 32001, ScorePerDraw = 10, BoxNotReached = -2501, BoxTaken = -2502;
-        static readonly DateTimeOffset opened = DateTimeOffset.UtcNow;
+        static readonly DateTimeOffset opened = StandIn.Now;
         // scoreId, score, then (kind, id, count) goods.
         static readonly int[][] boxes = { new[] { 1, 10, 1, 0, 5000 }, new[] { 2, 50, 2, 0, 50 }, new[] { 3, 100, 2, 0, 100 }, new[] { 4, 200, 2, 0, 200 } };
         // minRank, maxRank, diamonds.

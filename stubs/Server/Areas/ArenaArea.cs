@@ -97,7 +97,7 @@ namespace ServerStandIn
             call.Reply(NetMessageType.GC_Show_Arena, msg.Write);
         }
 
-        static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        static long Now => StandIn.Now.ToUnixTimeMilliseconds();
 
         void Challenge(Call call, long rivalKey, bool sweep)
         {

@@ -41,7 +41,7 @@ namespace ServerStandIn
             ItemBagInfo stack = bag.Find(s => s.itemId == itemId);
             if (stack == null)
             {
-                stack = new ItemBagInfo { key = call.Role.NewKey(), itemId = itemId, getTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
+                stack = new ItemBagInfo { key = call.Role.NewKey(), itemId = itemId, getTime = StandIn.Now.ToUnixTimeMilliseconds() };
                 bag.Add(stack);
             }
             ChangeStack(call, bagType, stack, count);

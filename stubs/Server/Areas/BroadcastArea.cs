@@ -18,7 +18,7 @@ namespace ServerStandIn
             {
                 RoleState role = call.Role;
                 GC_Get_SystemBroadcastList_Msg list = new GC_Get_SystemBroadcastList_Msg { feedback = 1000 };
-                long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                long now = StandIn.Now.ToUnixTimeMilliseconds();
                 lock (BroadcastState.Pool)
                 {
                     for (; role.BroadcastsSent < BroadcastState.Pool.Count; role.BroadcastsSent++)

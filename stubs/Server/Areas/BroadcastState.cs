@@ -13,7 +13,7 @@ namespace ServerStandIn
 
         public int FreeTalks()
         {
-            DateTime day = DateTime.Now.AddHours(-5).Date;
+            DateTime day = StandIn.Now.LocalDateTime.AddHours(-5).Date;
             if (FreeTalkDay != day)
             {
                 FreeTalkDay = day;
@@ -32,7 +32,7 @@ namespace ServerStandIn
         // wave ...): "name<vip>" and the thing's text (a "$"-prefixed text key) as its parameters, valid for an hour.
         public static void Trigger(int trigger, int otherId, RoleState role, string thing)
         {
-            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            long now = StandIn.Now.ToUnixTimeMilliseconds();
             lock (Pool)
                 foreach (Dictionary<string, string> row in Tables.Rows("messageTemplateVODataCenter"))
                     if (Goods.Int(row, "theTrigger") == trigger && Array.IndexOf(row["otherid"].Split('|'), otherId.ToString()) >= 0

@@ -13,6 +13,8 @@ namespace ServerStandIn
         {
             ["WELCOME2025"] = new[] { RoleState.Reward(EItemType.Diamond, 0, 100), RoleState.Reward(EItemType.Silver, 0, 20000) },
             ["GROWUP25"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 490000) },
+            // With STARTER2025, from level 25 to 35.
+            ["GROWUP35"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 878500) },
             ["STARTER2025"] = new[]
             {
                 RoleState.Reward(EItemType.PlayerExp, 0, 490000), RoleState.Reward(EItemType.NormalItem, 30003, 1), RoleState.Reward(EItemType.NormalItem, 30004, 5),

@@ -9,7 +9,7 @@ namespace ServerStandIn
         public const int ServerId = 1;
         // The newest app the center server offers: the one the player runs (its Main.BundleVersion), so no update.
         public const string AppVersion = "2.5.0";
-        readonly DateTime started = DateTime.Now;
+        readonly DateTime started = StandIn.Now.LocalDateTime;
 
         public override void Register(StandIn server)
         {

@@ -49,7 +49,7 @@ namespace ServerStandIn
                     packet.Robbed.Add(new ChargeFeeRewardBean
                     {
                         uid = role.Key, roleName = role.Name, headIcon = role.Image, vipLv = role.VipLv, itemType = (int)EItemType.Diamond, itemNum = share,
-                        robTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()
+                        robTime = StandIn.Now.ToUnixTimeMilliseconds()
                     });
                     Goods.Give(call, (int)EItemType.Diamond, 0, share);
                     if (packet.Robbed.Count == packet.Shares.Count)
@@ -100,7 +100,7 @@ namespace ServerStandIn
         // A recharge of that many yuan: its red packet, put into the world chat.
         public static void Charged(Call call, float yuan)
         {
-            ChargeFeePacket packet = new ChargeFeePacket { Key = System.Threading.Interlocked.Increment(ref lastKey), Created = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
+            ChargeFeePacket packet = new ChargeFeePacket { Key = System.Threading.Interlocked.Increment(ref lastKey), Created = StandIn.Now.ToUnixTimeMilliseconds() };
             int left = (int)(yuan * DiamondsPerYuan);
             for (int i = Shares; i > 1; i--)
             {

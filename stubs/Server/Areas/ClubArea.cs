@@ -90,7 +90,7 @@ namespace ServerStandIn
                     {
                         uid = m.Key, headIcon = m.Image, roleName = m.Name, roleLv = m.Lv, vipLv = m.VipLv, title = m.ClubTitle, totalContribute = m.ClubContribute,
                         todayContribute = m.ClubTodayContribute, isOnline = (short)(online ? 1 : 0), fightPower = (int)m.FightPower(),
-                        lastLoginTime = online ? DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() : DateTimeOffset.UtcNow.AddDays(-1).ToUnixTimeMilliseconds()
+                        lastLoginTime = online ? StandIn.Now.ToUnixTimeMilliseconds() : StandIn.Now.AddDays(-1).ToUnixTimeMilliseconds()
                     });
                 }
                 call.Reply(NetMessageType.GC_Get_Club_Member_Info, members.Write);

@@ -30,6 +30,6 @@ namespace ServerStandIn
     public partial class ClubWorld
     {
         public readonly Dictionary<int, Club> FirstKills = new Dictionary<int, Club>();
-        public Func<DateTime> Now = () => DateTime.Now;
+        public Func<DateTime> Now = () => StandIn.Now.LocalDateTime;
     }
 }

@@ -62,7 +62,7 @@ namespace ServerStandIn
         // Adds a line of the log (a ClubLogTemplateVO row and its parameters), newest first, at most logNumMax lines.
         public LogInfoBean Log(int logId, params string[] parameters)
         {
-            LogInfoBean log = new LogInfoBean { logTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), modelId = logId, parameterList = parameters.ToList() };
+            LogInfoBean log = new LogInfoBean { logTime = StandIn.Now.ToUnixTimeMilliseconds(), modelId = logId, parameterList = parameters.ToList() };
             Logs.Insert(0, log);
             int max = Goods.Int(ClubWorld.Constants, "logNumMax");
             if (Logs.Count > max) Logs.RemoveRange(max, Logs.Count - max);

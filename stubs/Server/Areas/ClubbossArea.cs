@@ -127,7 +127,7 @@ namespace ServerStandIn
                 else
                 {
                     ItemBagInfo stack = target.Bag[Goods.Items].Find(s => s.itemId == item.itemId);
-                    if (stack == null) target.Bag[Goods.Items].Add(stack = new ItemBagInfo { key = target.NewKey(), itemId = item.itemId, getTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
+                    if (stack == null) target.Bag[Goods.Items].Add(stack = new ItemBagInfo { key = target.NewKey(), itemId = item.itemId, getTime = StandIn.Now.ToUnixTimeMilliseconds() });
                     stack.count += count;
                 }
                 call.Reply(NetMessageType.GC_ClubBoss_Send_Item, new GC_ClubBoss_Send_Item_Msg { feedback = 1000, key = key }.Write);

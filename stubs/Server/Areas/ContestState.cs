@@ -17,7 +17,7 @@ namespace ServerStandIn
 
         public static ContestWorld Of(StandIn server) => worlds.GetValue(server, s => new ContestWorld());
 
-        public DateTime Now => DateTime.Now + Shift;
+        public DateTime Now => StandIn.Now.LocalDateTime + Shift;
     }
 
     public partial class RoleState

@@ -70,7 +70,7 @@ namespace ServerStandIn
         {
             mail.key = role.NewKey();
             mail.status = Unread;
-            mail.createtime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            mail.createtime = StandIn.Now.ToUnixTimeMilliseconds();
             Mails(role).Insert(0, mail);
         }
     }

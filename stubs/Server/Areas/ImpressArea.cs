@@ -34,7 +34,7 @@ namespace ServerStandIn
                 List<BallotBean> all = Ballots(server).Select(b => b.ballot).ToList();
                 do code = random.Next(1, 10000);
                 while (all.Exists(b => b.BallotCode == code));
-                role.Ballots.Add(new BallotBean { BallotCode = code, time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
+                role.Ballots.Add(new BallotBean { BallotCode = code, time = StandIn.Now.ToUnixTimeMilliseconds() });
                 call.Reply(NetMessageType.GC_Ballot, new GC_Ballot_Msg { feedback = 1000 }.Write);
             });
             server.On(NetMessageType.CG_Show_Ranks, call =>

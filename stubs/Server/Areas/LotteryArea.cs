@@ -39,7 +39,7 @@ namespace ServerStandIn
             });
         }
 
-        static long Now() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        static long Now() => StandIn.Now.ToUnixTimeMilliseconds();
 
         static List<Dictionary<string, string>> Lotteries() => Tables.Rows("LotteryTemplateVODataCenter");
 

@@ -12,7 +12,7 @@ namespace ServerStandIn
     {
         public const int Ended = -4701, NoBetsLeft = -4702, DiamondNotEnough = -4703, Days = 3;
         static readonly Dictionary<StandIn, List<Rolemammon>> bets = new Dictionary<StandIn, List<Rolemammon>>();
-        readonly DateTimeOffset opened = DateTimeOffset.UtcNow;
+        readonly DateTimeOffset opened = StandIn.Now;
         readonly Random random = new Random();
 
         public override void Register(StandIn server)
@@ -38,7 +38,7 @@ namespace ServerStandIn
                 role.MammonBets++;
                 role.MammonWon += won;
                 role.Diamond += won - Goods.Int(bet, "useUp");
-                bets[call.Server].Add(new Rolemammon { name = role.Name, diamond = won, time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
+                bets[call.Server].Add(new Rolemammon { name = role.Name, diamond = won, time = StandIn.Now.ToUnixTimeMilliseconds() });
                 call.Reply(NetMessageType.GC_Mammon_Betting, new GC_Mammon_Betting_Msg { feedback = 1000, diamond = won }.Write);
                 Info(call);
                 Broad(call);
@@ -53,7 +53,7 @@ namespace ServerStandIn
             call.Reply(NetMessageType.GC_Mammon_Broad, list.Write);
         }
 
-        long Left() => Math.Max(0, (long)(opened.AddDays(Days) - DateTimeOffset.UtcNow).TotalMilliseconds);
+        long Left() => Math.Max(0, (long)(opened.AddDays(Days) - StandIn.Now).TotalMilliseconds);
 
         static int BetsLeft(RoleState role) =>
             Math.Max(0, Goods.Int(Goods.Row("VipPrivilegeTemplateVODataCenter", "vipLv", role.VipLv), "mammon") - role.MammonBets);

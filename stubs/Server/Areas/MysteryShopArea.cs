@@ -28,7 +28,7 @@ namespace ServerStandIn
                 Tick(role);
                 if (role.MysteryFreeRefreshes > 0)
                 {
-                    if (role.MysteryFreeRefreshes == Vip(role, "mysticalShopFree")) role.MysteryFreeSince = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                    if (role.MysteryFreeRefreshes == Vip(role, "mysticalShopFree")) role.MysteryFreeSince = StandIn.Now.ToUnixTimeMilliseconds();
                     role.MysteryFreeRefreshes--;
                 }
                 else if (role.MysteryPaidRefreshes >= Vip(role, "mysticalShop")) { Goods.Refuse(call, NoRefreshLeft); return; }
@@ -62,7 +62,7 @@ namespace ServerStandIn
         // Counts the free refreshes gained since the last one, and starts a new day's paid ones.
         static void Tick(RoleState role)
         {
-            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            long now = StandIn.Now.ToUnixTimeMilliseconds();
             int max = Vip(role, "mysticalShopFree");
             if (role.MysteryDay != DateTime.Today)
             {
@@ -96,7 +96,7 @@ namespace ServerStandIn
         {
             RoleState role = call.Role;
             Tick(role);
-            long cd = role.MysteryFreeRefreshes < Vip(role, "mysticalShopFree") ? FreeCd() - (DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - role.MysteryFreeSince) : 0;
+            long cd = role.MysteryFreeRefreshes < Vip(role, "mysticalShopFree") ? FreeCd() - (StandIn.Now.ToUnixTimeMilliseconds() - role.MysteryFreeSince) : 0;
             call.Reply(NetMessageType.GC_Show_MysteryShop, new GC_Show_MysteryShop_Msg
             {
                 feedback = 1000, refreshTimes = Math.Max(0, Vip(role, "mysticalShop") - role.MysteryPaidRefreshes),

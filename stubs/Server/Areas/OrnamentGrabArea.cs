@@ -75,7 +75,7 @@ namespace ServerStandIn
             call.Reply(NetMessageType.GC_UpDate_OrnamentsChipInfo_List, update.Write);
         }
 
-        static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        static long Now => StandIn.Now.ToUnixTimeMilliseconds();
 
         // The other roles that own the chip, out of truce.
         static IEnumerable<RoleState> Owners(Call call, int chipId) =>

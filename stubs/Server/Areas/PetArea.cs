@@ -33,7 +33,7 @@ namespace ServerStandIn
                 int crit = roll < chance1 ? Goods.Int(row, "rate1") : roll < chance1 + Goods.Int(row, "critChance2") ? Goods.Int(row, "rate2") : 0;
                 int gain = Goods.Int(row, "blessingValue") * Math.Max(crit, 1);
                 role.PetWish += gain;
-                role.PetLastTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                role.PetLastTime = StandIn.Now.ToUnixTimeMilliseconds();
                 if (role.PetWish >= Goods.Int(row, "thresholdValueOfBlessing"))
                 {
                     role.PetId++;

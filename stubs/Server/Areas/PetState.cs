@@ -19,7 +19,7 @@ namespace ServerStandIn
         {
             if (PetId == 0 && OpenFunctions().Contains((int)EmFunction.Beast))
                 PetId = Goods.Int(Tables.Rows("PetTemplateVODataCenter").Find(row => Goods.Int(row, "sacredType") == 1), "ID");
-            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            long now = StandIn.Now.ToUnixTimeMilliseconds();
             if (PetWish > 0 && now > PetLastTime + Goods.Int(PetRow(PetDress == 0 ? PetId : PetDress), "cleaningTime")) PetWish = 0;
             foreach (Dictionary<string, string> skin in Tables.Rows("PetTemplateVODataCenter"))
                 if (Goods.Int(skin, "sacredType") != 1 && Goods.Int(skin, "unlock") != 1 && !PetDresses.Contains(Goods.Int(skin, "ID"))

@@ -18,7 +18,7 @@ namespace ServerStandIn
             {
                 RoleState role = call.Role;
                 if (role.FreePhysicalDay != DateTime.Today) role.FreePhysicalStatus = 0;
-                long time = (long)DateTime.Now.TimeOfDay.TotalMilliseconds;
+                long time = (long)StandIn.Now.LocalDateTime.TimeOfDay.TotalMilliseconds;
                 Dictionary<string, string> window = Tables.Rows("strengthResumeTemplateVODataCenter").Find(row =>
                     long.Parse(row["resumeStartTime"]) <= time && long.Parse(row["resumeEndTime"]) >= time);
                 if (window == null || Goods.Int(window, "ID") <= role.FreePhysicalStatus)
@@ -50,7 +50,7 @@ namespace ServerStandIn
         {
             Dictionary<string, string> level = Goods.Row("PlayerExpTemplateVODataCenter", "lv", role.Lv);
             Dictionary<string, string> constant = Tables.Rows("constantTemplateVODataCenter")[0];
-            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            long now = StandIn.Now.ToUnixTimeMilliseconds();
             if (role.Physical < 0)
             {
                 role.Physical = Goods.Int(level, "physical");

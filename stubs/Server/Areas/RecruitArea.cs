@@ -24,7 +24,7 @@ namespace ServerStandIn
                 RoleState role = call.Role;
                 int recruitId = call.Reader.readInt(), type = call.Reader.readInt();
                 Dictionary<string, string> pub = HeroRules.Row("PubFreeTemplateVODataCenter", "ID", recruitId);
-                long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                long now = StandIn.Now.ToUnixTimeMilliseconds();
                 int itemType = HeroRules.Int(pub, "itmeType"), itemId = HeroRules.Int(pub, "itmeID"), itemNum = HeroRules.Int(pub, "itmeNum"), diamonds = HeroRules.Int(pub, "useDiamond");
                 bool byItem = Goods.Owned(role, itemType, itemId) >= itemNum;
                 int code = pub == null ? NoSuchRecruit
@@ -72,7 +72,7 @@ namespace ServerStandIn
         static void Show(Call call)
         {
             RoleState role = call.Role;
-            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            long now = StandIn.Now.ToUnixTimeMilliseconds();
             GC_Show_Recruit_Msg show = new GC_Show_Recruit_Msg
             {
                 feedback = 1000, pubGeneralCount = role.Draws.GetValueOrDefault(1), pubMiddleCount = role.Draws.GetValueOrDefault(2), pubSpecialCount = role.Draws.GetValueOrDefault(3)

@@ -27,7 +27,7 @@ namespace ServerStandIn
                     {
                         Key = 1000000 + user.Id,
                         Image = int.Parse(Tables.Rows("constantTemplateVODataCenter")[0]["initroleicon"]),
-                        CreateTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                        CreateTime = StandIn.Now.ToUnixTimeMilliseconds(),
                         GuideStep = server.GuideFinished ? GuideDone : 0
                     };
                 }

@@ -9,6 +9,6 @@ namespace ServerStandIn
         public int SignedDays;
         public DateTime LastSignDay;
 
-        public static DateTime Today => DateTime.Now.AddHours(-5).Date;
+        public static DateTime Today => StandIn.Now.LocalDateTime.AddHours(-5).Date;
     }
 }

@@ -39,7 +39,7 @@ namespace ServerStandIn
 
         static long PeriodLength() => Math.Max(1, Goods.Int(Tables.Rows("constantTemplateVODataCenter")[0], "onSaleShopTime")) * 60000L;
 
-        static long Now() => DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+        static long Now() => StandIn.Now.LocalDateTime.Ticks / TimeSpan.TicksPerMillisecond;
 
         static long Period() => Now() / PeriodLength();
 

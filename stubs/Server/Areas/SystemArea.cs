@@ -20,6 +20,6 @@ namespace ServerStandIn
         }
 
         static void Time(Call call) =>
-            call.Reply(NetMessageType.GC_System_Time, new GC_System_Time_Msg { feedback = 1000, time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() }.Write);
+            call.Reply(NetMessageType.GC_System_Time, new GC_System_Time_Msg { feedback = 1000, time = StandIn.Now.ToUnixTimeMilliseconds() }.Write);
     }
 }

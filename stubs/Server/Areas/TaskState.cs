@@ -17,7 +17,7 @@ namespace ServerStandIn
         // Starts a new day's daily tasks when the day has turned.
         public void DailyToday()
         {
-            DateTime day = DateTime.Now.AddHours(-5).Date;
+            DateTime day = StandIn.Now.LocalDateTime.AddHours(-5).Date;
             if (dailyDay == day) return;
             dailyDay = day;
             DailyCounts.Clear();
