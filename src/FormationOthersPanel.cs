@@ -64,7 +64,7 @@ public class FormationOthersPanel : UIPanelCtrlBase
 		for (int i = 0; i < arenaUpHeroItemList.Count && i < fromationInfo.Count; i++)
 		{
 			ArenaEmbattleInfo info = i < fromationInfo.Count ? fromationInfo[i] : null;
-			if (info != null)
+			if (info != null && info.heroKey != 0)
 			{
 				arenaUpHeroItemList[i].SetData(OtherPlayerDataCenter.GetOthersHeroData(info.heroKey));
 			}

@@ -1,6 +1,6 @@
 // Stand-in for the game's servers: the arena. The server's ranking starts with made-up rivals (the stronger the better
 // their rank); a role takes the place below the last on its first look. The list a role sees: the top ten, the places
-// above its own (constantTemplateVO.arenaBaseSpace apart), itself and two below. A challenge costs energyConsumption
+// above its own (constantTemplateVO.arenaBaseSpace apart) and two below; not itself, whose row the client makes. A challenge costs energyConsumption
 // energy and needs a lineup; it is fought (Rivals.Fight), pays silver (arenawingoldratio / arenalosegoldratio per role
 // level), swaps the places when a better-ranked rival falls, pays the diamonds of ArenaHistoryTemplateVO for each place
 // of a new best rank, and a loss starts the arenaCD cooldown. The sweep fights a lower-ranked rival arenaSweepNum
@@ -92,7 +92,7 @@ namespace ServerStandIn
             GC_Show_Arena_Msg msg = new GC_Show_Arena_Msg
             {
                 feedback = 1000, rank = mine, isOpenArena = 1, arenaLv = ArenaLv, loseCdTime = Math.Max(0, call.Role.ArenaLoseCdUntil - Now),
-                isWorship = new List<int>(Worshipped(call.Role)), arenaInfoList = shown.Select(r => Rivals.Info(list[r - 1], r)).ToList()
+                isWorship = new List<int>(Worshipped(call.Role)), arenaInfoList = shown.Where(r => r != mine).Select(r => Rivals.Info(list[r - 1], r)).ToList()
             };
             call.Reply(NetMessageType.GC_Show_Arena, msg.Write);
         }
