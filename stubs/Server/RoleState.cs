@@ -26,7 +26,7 @@ namespace ServerStandIn
         public RoleInfoBean InfoBean() => new RoleInfoBean
         {
             roleKey = Key, name = Name, image = Image, lv = Lv, curExp = Exp, vipLv = VipLv, vipIntegral = VipIntegral, creatTime = CreateTime, renamecount = RenameCount,
-            clubId = ClubId, clubLv = ClubLv, myInfo = new MyInfoBean { title = ClubTitle, curContribute = ClubContribute }
+            clubId = ClubId, clubLv = ClubLv, myInfo = new MyInfoBean { title = ClubTitle, curContribute = ClubContribute }, nowarTime = System.Math.Max(0, NoWarUntil - StandIn.Now.ToUnixTimeMilliseconds())
         };
 
         public RoleResBean ResBean() => new RoleResBean { diamond = Diamond, gold = Gold, expPool = ExpPool, herosoul = Herosoul };

@@ -35,6 +35,7 @@ namespace ServerStandIn
             if (stack == null || count <= 0 || stack.count < count) { Goods.Refuse(call, ItemNotEnough); return; }
             if (Goods.Int(item, "use") == 0 || item["usePanel"].Length > 0) { Goods.Refuse(call, ItemCanNotUse); return; }
             if (Goods.Int(item, "uselevel") > call.Role.Lv) { Goods.Refuse(call, UseLevelTooLow); return; }
+            if (OrnamentGrabArea.Truce(call, stack, count)) return;
             List<RewardData> rewards = Goods.Gift(Goods.Int(item, "useID"), count);
             Goods.ChangeStack(call, Goods.Items, stack, -count);
             Goods.Give(call, rewards);

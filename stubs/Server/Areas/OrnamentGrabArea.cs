@@ -3,7 +3,10 @@
 // lineup's heroes (a new four on a refresh). A grab costs energyConsumption energy and is fought (Rivals.Fight); a won fight takes the chip
 // with the chip's chance (OrnamentsTemplateVO.robot from a rival, .player from a role, in ten-thousandths; a role loses
 // the chip it gave) and pays ornamentwingoldratio silver per role level (ornamentlosegoldratio when lost); grabbing
-// from a role ends the grabber's own truce. Five grabs from a rival are fought at once; a full set of an ornament's
+// from a role ends the grabber's own truce; a truce item (constantTemplateVO mianzhan1, mianzhan2: the client's one-hour and
+// eight-hour truce) used from the bag starts or lengthens the truce. Each won fight draws a card (Rivals.DrawCard). The one-key pick
+// grabs an ornament's missing chips one after another from the weakest rival offered, each until it is taken, while the
+// energy lasts (with its toggle, the energy items of constantTemplateVO.energyCode are used up first). Five grabs from a rival are fought at once; a full set of an ornament's
 // chips (one of each of its stack) composes the ornament. Five grabs stop at the first chip taken.
 using System;
 using System.Collections.Generic;
@@ -14,7 +17,7 @@ namespace ServerStandIn
     public class OrnamentGrabArea : Area
     {
         public const int NoSuchChip = -2710, NoSuchTarget = -2711, EnergyShort = ArenaArea.EnergyShort, NoLineup = ArenaArea.NoLineup, ChipsShort = -2712;
-        const int Delete = 0, Added = 1, Modify = 2, FiveGrabs = 5;
+        const int Delete = 0, Added = 1, Modify = 2, FiveGrabs = 5, OneKey = 3, AllTaken = 14, NotAllTaken = 15;
         static readonly Random random = new Random();
 
         static Dictionary<string, string> Constant => Tables.Rows("constantTemplateVODataCenter")[0];
@@ -77,6 +80,18 @@ namespace ServerStandIn
 
         static long Now => StandIn.Now.ToUnixTimeMilliseconds();
 
+        // Uses count truce items of the stack, when it holds one: the truce runs on from its end (or from now) by an hour
+        // (mianzhan1) or eight (mianzhan2) each; the role's new truce is sent. False for any other item.
+        public static bool Truce(Call call, ItemBagInfo stack, int count)
+        {
+            int hours = stack.itemId == Goods.Int(Constant, "mianzhan1") ? 1 : stack.itemId == Goods.Int(Constant, "mianzhan2") ? 8 : 0;
+            if (hours == 0) return false;
+            Goods.ChangeStack(call, Goods.Items, stack, -count);
+            call.Role.NoWarUntil = Math.Max(Now, call.Role.NoWarUntil) + hours * 3600000L * count;
+            call.Reply(NetMessageType.GC_Update_Role, new GC_Update_Role_Msg { feedback = 1000, roleInfoBean = call.Role.InfoBean() }.Write);
+            return true;
+        }
+
         // The other roles that own the chip, out of truce.
         static IEnumerable<RoleState> Owners(Call call, int chipId) =>
             call.Server.Users.Select(u => u.Role).Where(r => r != null && r != call.Role && r.NoWarUntil <= Now && Chip(r, chipId)?.count > 0);
@@ -105,6 +120,7 @@ namespace ServerStandIn
             long targetKey = call.Reader.readLong();
             int chipId = call.Reader.readInt();
             int type = call.Reader.readInt();
+            if (type == OneKey) { OneKeyPick(call, chipId, targetKey == 1); return; }
             Dictionary<string, string> chip = Template(chipId);
             RoleState target = role.GrabRivals.Find(r => r.Key == targetKey) ?? Owners(call, chipId).FirstOrDefault(r => r.Key == targetKey);
             bool fromRole = target != null && !role.GrabRivals.Contains(target);
@@ -125,6 +141,7 @@ namespace ServerStandIn
                 int silver = Goods.Int(Constant, won ? "ornamentwingoldratio" : "ornamentlosegoldratio") * role.Lv;
                 Goods.Give(call, (int)EItemType.Silver, 0, silver);
                 RewardsList rewards = new RewardsList { rewardDataList = { new RewardData { rewardKind = (int)EItemType.Silver, rewardCount = silver } } };
+                if (won) rewards.cardId = ServerStandIn.Rivals.DrawCard(call);
                 if (got)
                 {
                     AddChip(call, role, chipId, 1);
@@ -135,6 +152,48 @@ namespace ServerStandIn
             }
             if (type == 1) result.status = won ? 12 : 13;
             call.Reply(NetMessageType.GC_Grab_Result, result.Write);
+        }
+
+        static void OneKeyPick(Call call, int ornamentId, bool useItems)
+        {
+            RoleState role = call.Role;
+            int stack = Goods.Int(Template(ornamentId), "stack");
+            int cost = Goods.Int(Constant, "energyConsumption");
+            if (stack == 0) { Goods.Refuse(call, NoSuchChip); return; }
+            if (ServerStandIn.Rivals.Side(role).Count == 0) { Goods.Refuse(call, NoLineup); return; }
+            RoleState rival = Rivals(call, false).OrderBy(r => r.FightPower()).First();
+            GC_Grab_Result_Msg result = new GC_Grab_Result_Msg { feedback = 1000 };
+            for (int n = 1; n <= stack; n++)
+            {
+                int chipId = ornamentId * 100 + n;
+                while (!(Chip(role, chipId)?.count > 0) && Energy(call, cost, useItems))
+                {
+                    Goods.Give(call, (int)EItemType.Energy, 0, -cost);
+                    ServerStandIn.Rivals.Of(call.Server).Fight(role, rival, out bool won, out _);
+                    int silver = Goods.Int(Constant, won ? "ornamentwingoldratio" : "ornamentlosegoldratio") * role.Lv;
+                    Goods.Give(call, (int)EItemType.Silver, 0, silver);
+                    RewardsList rewards = new RewardsList { rewardDataList = { new RewardData { rewardKind = (int)EItemType.Silver, rewardCount = silver } } };
+                    if (won) rewards.cardId = ServerStandIn.Rivals.DrawCard(call);
+                    if (won && random.Next(10000) < Goods.Int(Template(chipId), "robot"))
+                    {
+                        AddChip(call, role, chipId, 1);
+                        result.chipList.Add(chipId);
+                    }
+                    result.rewardsList.Add(rewards);
+                }
+            }
+            result.status = Enumerable.Range(1, stack).All(n => Chip(role, ornamentId * 100 + n)?.count > 0) ? AllTaken : NotAllTaken;
+            call.Reply(NetMessageType.GC_Grab_Result, result.Write);
+        }
+
+        // Whether the role has the energy of a fight, using an energy item for it when allowed.
+        static bool Energy(Call call, int cost, bool useItems)
+        {
+            ItemBagInfo pills = call.Role.Bag[Goods.Items].Find(s => s.itemId == Goods.Int(Constant, "energyCode") && s.count > 0);
+            if (PhysicalArea.Info(call.Role).energy >= cost || !useItems || pills == null) return PhysicalArea.Info(call.Role).energy >= cost;
+            Goods.ChangeStack(call, Goods.Items, pills, -1);
+            Goods.Give(call, Goods.Gift(Goods.Int(Goods.Row("ItemTemplateVODataCenter", "itmeID", pills.itemId), "useID"), 1));
+            return PhysicalArea.Info(call.Role).energy >= cost;
         }
     }
 }
