@@ -133,10 +133,19 @@ namespace ServerStandIn
         static GC_Climb_ExpandInfo_Msg Expand(RoleState role) =>
             new GC_Climb_ExpandInfo_Msg { feedback = 1000, precious = role.ClimbTreasure, preciousstatus = role.ClimbTreasureStatus };
 
+        // The floor's stages and bosses before the climb, so that the client takes the climb it holds (the floor just
+        // ended, when a fight ended it) as the floor's last.
         static void Send(Call call)
         {
             RoleState role = Role(call);
-            GC_Climb_Info_Msg info = new GC_Climb_Info_Msg
+            GC_Climb_StepsInfo_Msg steps = new GC_Climb_StepsInfo_Msg { feedback = 1000, steps = role.ClimbFloor };
+            for (int stage = 1; stage <= Stages; stage++) steps.passRoleList.Add(new Pass { pass = stage, passRole = Boss(role.ClimbFloor, stage) });
+            call.Reply(NetMessageType.GC_Climb_StepsInfo, steps.Write);
+            call.Reply(NetMessageType.GC_Climb_Info, Info(role).Write);
+            call.Reply(NetMessageType.GC_Climb_ExpandInfo, Expand(role).Write);
+        }
+
+        static GC_Climb_Info_Msg Info(RoleState role) => new GC_Climb_Info_Msg
             {
                 feedback = 1000, pass = role.ClimbPass, historymaxstar = role.ClimbBestStars, historymaxpass = role.ClimbBestFloor, todaymaxstar = role.ClimbTodayStars,
                 currentroundstar = role.ClimbRoundStars, currentstar = role.ClimbStars, resetcount = role.ClimbResets, lastresult = role.ClimbLastResult,
@@ -144,12 +153,6 @@ namespace ServerStandIn
                 passStarList = role.ClimbPassStars.Take(role.ClimbPass - 1).Select(s => new PassStar { starcount = s }).ToList(),
                 selectAttList = new List<AddAtt>(role.ClimbOffered), addAttList = new List<AddAtt>(role.ClimbTaken)
             };
-            call.Reply(NetMessageType.GC_Climb_Info, info.Write);
-            GC_Climb_StepsInfo_Msg steps = new GC_Climb_StepsInfo_Msg { feedback = 1000, steps = role.ClimbFloor };
-            for (int stage = 1; stage <= Stages; stage++) steps.passRoleList.Add(new Pass { pass = stage, passRole = Boss(role.ClimbFloor, stage) });
-            call.Reply(NetMessageType.GC_Climb_StepsInfo, steps.Write);
-            call.Reply(NetMessageType.GC_Climb_ExpandInfo, Expand(role).Write);
-        }
 
         static void Challenge(Call call)
         {
@@ -188,6 +191,8 @@ namespace ServerStandIn
             role.ClimbTodayStars = Math.Max(role.ClimbTodayStars, role.ClimbRoundStars);
             role.ClimbBestStars = Math.Max(role.ClimbBestStars, role.ClimbRoundStars);
             if (++role.ClimbPass <= Stages) return;
+            // The floor's end: its climb, all its stages passed with their stars, before the next floor.
+            call.Reply(NetMessageType.GC_Climb_Info, Info(role).Write);
             int sum = role.ClimbPassStars.Sum();
             for (int stage = 1; stage <= Stages; stage++)
                 if (sum >= stage * 3)
