@@ -23,6 +23,7 @@ public class CompetitionMyFightPage : MonoBehaviour
     {
         DynamicDataCenter.RemoveCallBack(EmDataType.Competition_MyBattleData, SetBattleInfo);
         DynamicDataCenter.RemoveCallBack(EmDataType.Competition_Status, AskServerForDataByStatus);
+        gameObject.SetActive(false);
     }
 
     public void SetData()

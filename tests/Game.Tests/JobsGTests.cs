@@ -176,7 +176,7 @@ public class TowerTests : JobsGSession
 public class CompetitionTests : JobsGSession
 {
     // The competition's clock at a time of today.
-    void At(int hour, int minute) => ContestWorld.Of(server).Shift = DateTime.Today.AddHours(hour).AddMinutes(minute) - DateTime.Now;
+    void At(int hour, int minute) => StandIn.Shift = DateTime.Today.AddHours(hour).AddMinutes(minute) - DateTime.Now;
 
     // J30: in the sign-up phase the role signs up from the competition panel with its lineup; once the first audition
     // round has begun its fight is in its schedule, and the fight's replay plays back to the replay's result.
@@ -399,7 +399,7 @@ public class TowerRuleTests : JobsGSession
 
 public class CompetitionRuleTests : JobsGSession
 {
-    void At(int hour, int minute) => ContestWorld.Of(server).Shift = DateTime.Today.AddHours(hour).AddMinutes(minute) - DateTime.Now;
+    void At(int hour, int minute) => StandIn.Shift = DateTime.Today.AddHours(hour).AddMinutes(minute) - DateTime.Now;
 
     // Sign-up is only open in its phase and to a lineup of minHeroCount heroes.
     [Fact]

@@ -1,5 +1,6 @@
 // Stand-in for the game's servers: the competition. Roles that meet its condition (function 93 open) sign up in the
-// sign-up phase with at least minHeroCount heroes in their lineup, in a team of their choice; each audition round that
+// sign-up phase with at least minHeroCount heroes in their lineup, into the team with the fewest (the one the sign-up
+// panel recommends; the request's number is the client's sign-up flag, not a team); each audition round that
 // has begun is fought (Rivals.Fight) against one of the made-up entrants and kept as a replay, and each won round pays,
 // once, the CompetitionRankRewardTemplateVO row (awardPrizes 1) whose range holds the number of wins. In the betting
 // phase a role bets on an entrant (ordinaryBettingGold or seniorBettingGold silver, bettingTimes a day) and draws its
@@ -59,31 +60,28 @@ namespace ServerStandIn
                 for (int team = 1; team <= Teams; team++) info.teamGroupList.Add(new ContestTeamGroup { teamGroup = team, teamGroupCount = all.Count(r => r.ContestTeam == team) });
                 info.bettingList.AddRange(Bets(call, role));
                 call.Reply(NetMessageType.GC_Get_MainContestInfo, info.Write);
+                if (signed) Schedule(call);
             });
             server.On(NetMessageType.CG_ContestSignup, call =>
             {
                 RoleState role = call.Role;
-                int team = call.Reader.readInt();
+                call.Reader.readInt();
                 int code = Phase(ContestWorld.Of(call.Server).Now).status != Signup ? NotNow : SignedUp(call, role) ? AlreadySignedUp
                     : Rivals.Side(role).Count < Math.Max(1, Goods.Int(Constant, "minHeroCount")) ? TooFewHeroes : 1000;
                 if (code != 1000) { call.Reply(NetMessageType.GC_ContestSignup, new GC_ContestSignup_Msg { feedback = code }.Write); return; }
                 role.ContestDay = ContestWorld.Of(call.Server).Now.Date;
-                role.ContestTeam = Math.Clamp(team, 1, Teams);
+                List<RoleState> field = Field(call);
+                role.ContestTeam = Enumerable.Range(1, Teams).OrderBy(t => field.Count(r => r.ContestTeam == t)).First();
                 role.ContestBattles.Clear();
                 role.ContestBets.Clear();
                 role.ContestBuff = 0;
                 call.Reply(NetMessageType.GC_ContestSignup, new GC_ContestSignup_Msg { feedback = 1000, teamNum = role.ContestTeam }.Write);
+                Schedule(call);
             });
             server.On(NetMessageType.CG_Get_SelfScheduleInfo, call =>
             {
-                RoleState role = call.Role;
-                if (!SignedUp(call, role)) { call.Reply(NetMessageType.GC_Get_SelfScheduleInfo, new GC_Get_SelfScheduleInfo_Msg { feedback = NotSignedUp }.Write); return; }
-                Fight(call, role);
-                int wins = role.ContestBattles.Count(b => b.winuid == role.Key);
-                call.Reply(NetMessageType.GC_Get_SelfScheduleInfo, new GC_Get_SelfScheduleInfo_Msg
-                {
-                    feedback = 1000, wincount = wins, failcount = role.ContestBattles.Count - wins, isout = 0, battleInfoList = new List<ContestBattleInfo>(role.ContestBattles)
-                }.Write);
+                if (!SignedUp(call, call.Role)) { call.Reply(NetMessageType.GC_Get_SelfScheduleInfo, new GC_Get_SelfScheduleInfo_Msg { feedback = NotSignedUp }.Write); return; }
+                Schedule(call);
             });
             server.On(NetMessageType.CG_Get_ContestReward, call =>
             {
@@ -135,6 +133,21 @@ namespace ServerStandIn
             server.On(NetMessageType.CG_Get_LastContest, call => call.Reply(NetMessageType.GC_Get_LastContest, new GC_Get_LastContest_Msg { feedback = 1000 }.Write));
             server.On(NetMessageType.CG_Get_SelfContest, call => call.Reply(NetMessageType.GC_Get_SelfContest, new GC_Get_SelfContest_Msg { feedback = 1000 }.Write));
             server.On(NetMessageType.CG_Click_Wonderful, call => call.Reply(NetMessageType.GC_Click_Wonderful, new GC_Click_Wonderful_Msg { feedback = 1000 }.Write));
+        }
+
+        // A signed-up role's schedule: its rounds fought, then the next audition round still to come (winuid 0, no rival yet)
+        // while there is one; sent with the role's main info and its sign-up too, so that the client holds it.
+        static void Schedule(Call call)
+        {
+            RoleState role = call.Role;
+            Fight(call, role);
+            int wins = role.ContestBattles.Count(b => b.winuid == role.Key);
+            (int status, _, _) = Phase(ContestWorld.Of(call.Server).Now);
+            List<ContestBattleInfo> list = new List<ContestBattleInfo>(role.ContestBattles);
+            if (status <= RoundShown && role.ContestBattles.Count < Rounds)
+                list.Add(new ContestBattleInfo { stage = 1, round = role.ContestBattles.Count + 1, group = role.ContestTeam, contestRoleList = { Info(call, role) } });
+            call.Reply(NetMessageType.GC_Get_SelfScheduleInfo, new GC_Get_SelfScheduleInfo_Msg
+                { feedback = 1000, wincount = wins, failcount = role.ContestBattles.Count - wins, isout = 0, battleInfoList = list }.Write);
         }
 
         static bool SignedUp(Call call, RoleState role) => role.ContestDay == ContestWorld.Of(call.Server).Now.Date;

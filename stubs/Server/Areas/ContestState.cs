@@ -1,8 +1,8 @@
 // Stand-in for the game's servers: the competition's day, read from CompetitionConstantsTemplateVO (milliseconds of the
 // day): sign-up, its end, eleven audition rounds of roundTime (the first half of a round fought, the second shown),
-// the wait for the betting, betting and buffs, the final, then the settlement; before the sign-up it is closed. What
-// it keeps of the server: the made-up entrants, and the clock's shift (0 but for a test that moves the day on). What it
-// keeps of a role: the day it signed up and its team, its audition battles, the bets it placed and their day, its buff.
+// the wait for the betting, betting and buffs, the final, then the settlement; before the sign-up it is closed. The
+// day runs on the servers' one clock (StandIn.Now). What it keeps of the server: the made-up entrants. What it keeps of a
+// role: the day it signed up and its team, its audition battles, the bets it placed and their day, its buff.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -12,12 +12,11 @@ namespace ServerStandIn
     public class ContestWorld
     {
         static readonly ConditionalWeakTable<StandIn, ContestWorld> worlds = new ConditionalWeakTable<StandIn, ContestWorld>();
-        public TimeSpan Shift;
         public readonly List<RoleState> Entrants = new List<RoleState>();
 
         public static ContestWorld Of(StandIn server) => worlds.GetValue(server, s => new ContestWorld());
 
-        public DateTime Now => StandIn.Now.LocalDateTime + Shift;
+        public DateTime Now => StandIn.Now.LocalDateTime;
     }
 
     public partial class RoleState

@@ -1,7 +1,7 @@
 // Stand-in for the game's servers: the rankings (RankCGMessage) of this server's players (the users' roles and the
 // clubs' other players), each board of a tier (RoleWarBean.rankLv) holding the players of that tier: power (the
-// lineup's heroes' power) and the strongest hero. The boards of values this stand-in keeps nowhere (stars, arena,
-// equipment, ornaments, tower) are empty; a player's own rank is 0 when it is not on the board.
+// lineup's heroes' power) and the strongest hero; the arena's board (UIRankingPanel.RankTypeMatch) is its ranking. The
+// boards of values this stand-in keeps nowhere (stars, arena tiers, equipment, ornaments, tower) are empty; a player's own rank is 0 when it is not on the board.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -73,7 +73,7 @@ namespace ServerStandIn
         }
 
         // The players on a board, best first: those of its tier with a value on it.
-        static List<RoleState> Board(StandIn server, ERankingType type) => Players(server)
+        static List<RoleState> Board(StandIn server, ERankingType type) => (int)type == UIRankingPanel.RankTypeMatch ? Rivals.Of(server).ArenaRanks.Take(BoardSize).ToList() : Players(server)
             .Where(p => p.RankLv == Tier(type) && Value(p, type) > 0 && (!IsHeroBoard(type) || p.Heroes.Count > 0))
             .OrderByDescending(p => Value(p, type)).ThenBy(p => p.Key).Take(BoardSize).ToList();
     }
