@@ -74,6 +74,15 @@ public class ArenaPanel : UIPanelCtrlBase
     }
 
     /// <summary>
+    /// Leaving the arena goes back to the city, as the grab field does; in the city itself only the panel closes.
+    /// </summary>
+    public override void CloseClick()
+    {
+        base.CloseClick();
+        Main.StartCityScene();
+    }
+
+    /// <summary>
     /// Worships every top-ten rank not yet worshipped with one message.
     /// </summary>
     public void OnOneKeyWarshipClicked()

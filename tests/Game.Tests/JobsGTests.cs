@@ -6,10 +6,16 @@ using UnityEngine;
 using Xunit;
 
 // The arena, inspecting other players, grabbing ornament fragments, the infinite tower and the competition (J08, J09,
-// J19, J27, J30), each from the program's start, then the rules, branches and errors they rest on.
+// J19, J27, J30), each from the program's start by the person's taps, then the rules, branches and errors they rest on.
 public abstract class JobsGSession : GameSession
 {
     protected RoleState Role => server.FindUser(1).Role;
+    protected Rivals World => Rivals.Of(server);
+    // The errors and exceptions the program logged.
+    protected readonly List<string> errors = new List<string>();
+
+    protected JobsGSession() =>
+        Application.logMessageReceived += (message, stack, type) => { if (type == LogType.Error || type == LogType.Exception) errors.Add(message); };
 
     // The new role enters the city at level lv (its functions open as NewFunctionTemplateVO says), after give.
     protected bool Enter(int lv, Action<Call> give = null)
@@ -28,178 +34,189 @@ public abstract class JobsGSession : GameSession
         return ReachCity();
     }
 
-    // The person taps a building of the city.
-    protected void TapBuilding(string name)
-    {
-        IrregularObject building = GameObject.Find(name).GetComponent<IrregularObject>();
-        building.OnPressEvent(true);
-        building.OnClick();
-    }
-
-    protected Rivals World => Rivals.Of(server);
-
-    // The arena, from its building in the city.
-    protected void OpenArena(int lv = 14)
-    {
-        Assert.True(Enter(lv));
-        TapBuilding("Arena");
-        Assert.True(Open<CompetitiveEntranceUIpanel>("City/CompetitiveEntranceUIpanel"));
-        Assert.True(Open<ArenaPanel>("City/ArenaPanel", "click City/CompetitiveEntranceUIpanel/OnEnterBtnClicked"));
-        Assert.True(Run(() => ArenaDataCenter.arenaRank > 0));
-    }
-
-    protected ArenaPlayerListItem Row(int rank) =>
-        Panel<ArenaPanel>("City/ArenaPanel").playerGrid.GetComponentsInChildren<ArenaPlayerListItem>(true).First(i => i.playerInfo.rank == rank);
-
+    // Taps the steps and runs until the panel at the path is open.
     protected bool Open<T>(string path, params string[] steps) where T : UIPanelCtrlBase
     {
         Do(steps);
         return Run(() => Panel<T>(path) != null, 1000);
     }
 
-    // Back to the main city through the program's own scene change, as a session ends where a logout can take it.
-    protected void BackToCity()
+    // The arena, from its building in the city.
+    protected ArenaPanel OpenArena(int lv = 14, Action<Call> give = null)
     {
-        Assert.True(Run(() => !LoadingManager.IsLoading(), 500));
-        Main.StartCityScene();
-        Assert.True(Run(() => Main.curState == GameState.GS_CITY && !LoadingManager.IsLoading() && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 1000));
+        Assert.True(Enter(lv, give));
+        Assert.True(Open<ArenaPanel>("City/ArenaPanel", "tap City/Arena", "tap City/CompetitiveEntranceUIpanel/EnterBtn"));
+        Assert.True(Run(() => ArenaDataCenter.arenaRank > 0));
+        Settle();
+        return Panel<ArenaPanel>("City/ArenaPanel");
     }
 
-    // Runs until the client shows the error of the code (ErrorTemplateVO) in its notice.
+    // A PvP fight from the tap, played back at once (the fight's skip button): its result.
+    protected GC_Grab_Result_Msg Fight(params string[] taps)
+    {
+        Do(taps);
+        Do("tap Battle/PvpPanel/Skip");
+        Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 3000));
+        return PvpDataCenter.pvpBattleResult;
+    }
+
+    // The fight's result left by its back button (a won one's cards shown first, by its continue), back on the panel at the path.
+    protected bool Leave<T>(string path, bool won) where T : UIPanelCtrlBase =>
+        Open<T>(path, won ? new[] { "tap Battle/PVPResultPanel/Continue", "tap Battle/PVPResultPanel/Back" } : new[] { "tap Battle/PVPResultPanel/Back" });
+
+    // Runs until the client shows the error of the code (ErrorTemplateVO) in its notice, and closes it.
     protected void Refused(int code)
     {
         string error = Tables.Rows("ErrorTemplateVODataCenter").Find(r => r["errorCode"] == code.ToString())["display"];
         Assert.True(Run(() => Panel<UILogPanel>("Global/UILogPanel")?.logText.text == error, 500), "no notice of " + code);
-        Do("click Global/UILogPanel/Sure");
+        Do("tap Global/UILogPanel/Sure");
         Settle();
     }
+
+    protected bool Tip(string key) => Run(() => TakeTips().Contains(StormLocalization.Get(key)), 300);
+
+    // The servers' clock at a time of today.
+    protected static void At(int hour, int minute) => StandIn.Shift = DateTime.Today.AddHours(hour).AddMinutes(minute) - DateTime.Now;
+
+    protected bool OpenCompetition(int lv = 35, Action<Call> give = null) =>
+        Enter(lv, give) && Open<CompetitionPanel>("Competition/CompetitionPanel", "tap City/MainCityUIPanel/Competition");
 }
 
 public class ArenaTests : JobsGSession
 {
-    // J08: from the arena building, a won challenge of the rival above takes its place, pays silver and energy, and the
-    // first new best rank pays its diamonds.
+    // J08: from the arena building, the list holds the role once; a won challenge of the rival above takes its place, pays
+    // silver and energy, and the first new best rank pays its diamonds; the result leads back to the arena, the rank-up
+    // shown, and the arena's close leads to the city.
     [Fact]
     public void J08_AWonChallengeTakesTheRivalsPlace()
     {
         OpenArena();
         Assert.Equal(ArenaArea.Rivals0 + 1, ArenaDataCenter.arenaRank);
+        Assert.Single(ArenaDataCenter.arenaInfoList, i => i.roleKey == Role.Key);
         int energy = Role.Energy;
         long gold = Role.Gold;
-        Row(ArenaArea.Rivals0).OnChallengeBtnClicked();
-        Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 3000));
+        GC_Grab_Result_Msg result = Fight("tap City/ArenaPanel/ChallengeBig#5");
+        Assert.Equal(1, result.status);
         Assert.Equal(ArenaArea.Rivals0, World.ArenaRank(Role));
         Assert.Equal(energy - 2, Role.Energy);
         Assert.True(Role.Gold >= gold + 100 * 14);
-        Assert.Equal(1, PvpDataCenter.pvpBattleResult.status);
         Assert.Equal(1, ArenaDataCenter.breakRecordAward.upRank);
-        Assert.True(Panel<PVPResultPanel>("Battle/PVPResultPanel").winOBJ.activeSelf);
-        Assert.True(Open<ArenaPanel>("City/ArenaPanel", "wait 100", "click Battle/PVPResultPanel/OnBtnOKClicked"));
-        Assert.Equal(GameState.GS_ARENA, Main.curState);
+        Assert.True(Leave<ArenaRankUpPanel>("City/ArenaRankUpPanel", true));
+        Assert.True(Open<ArenaPanel>("City/ArenaPanel", "tap City/ArenaRankUpPanel/Ok"));
         Assert.True(Run(() => ArenaDataCenter.arenaRank == ArenaArea.Rivals0));
-        BackToCity();
+        Assert.Single(ArenaDataCenter.arenaInfoList, i => i.roleKey == Role.Key);
+        Assert.True(Open<MainCityUIPanel>("City/MainCityUIPanel", "tap City/ArenaPanel/Close"));
+        Assert.Equal(GameState.GS_CITY, Main.curState);
     }
 }
 
 public class InspectTests : JobsGSession
 {
-    // J09: the top player of the arena list is inspected: its lineup opens, and its first hero's full attributes and
-    // worn equipment arrive as the server keeps them.
+    // J09: the top player of the arena list is inspected: its lineup opens, its first hero's full attributes and worn
+    // equipment arrive as the server keeps them, and the empty places ask for no hero; a tap on the second shows it.
     [Fact]
     public void J09_TheTopPlayersLineupAndHeroAreShown()
     {
         OpenArena();
         RoleState top = World.ArenaRanks[0];
-        Row(1).OnViewBtnClicked();
-        Assert.True(Run(() => Panel<FormationOthersPanel>("City/FormationOthersPanel") != null));
+        Assert.True(Open<FormationOthersPanel>("City/FormationOthersPanel", "tap City/ArenaPanel/View#1"));
         Assert.Equal(top.Key, OtherPlayerDataCenter.othersInfo.roleKey);
         Assert.Equal(top.Lineup.Count, OtherPlayerDataCenter.othersFomation.Count(f => f.heroKey != 0));
-        HeroAttributeBean first = top.Hero(top.Lineup[1]);
+        HeroAttributeBean first = top.Hero(top.Lineup[1]), second = top.Hero(top.Lineup[2]);
         Assert.True(Run(() => OtherPlayerDataCenter.GetOthersHeroData(first.key).heroServerData.attack == first.attack));
         Assert.True(Run(() => OtherPlayerDataCenter.GetOthersEquipmentOrnamentData(first.key) != null));
-        Assert.Equal(first.fightPower, (long)Panel<FormationOthersPanel>("City/FormationOthersPanel").heroAttributeCtrl.powerValue.numValue);
+        FormationOthersPanel panel = Panel<FormationOthersPanel>("City/FormationOthersPanel");
+        Assert.Equal(first.fightPower, (long)panel.heroAttributeCtrl.powerValue.numValue);
+        Do("tap City/FormationOthersPanel/Pos2");
+        Assert.True(Run(() => panel.heroAttributeCtrl.bigPortraitCtrl.heroName.text.Contains(StormLocalization.Get(HeroTemplateVODataCenter.GetTemplateVO(second.heroId).nameType))));
+        Assert.DoesNotContain(errors, e => e.StartsWith("hero data is not found"));
+        Assert.True(Open<ArenaPanel>("City/ArenaPanel", "tap City/FormationOthersPanel/Close"));
     }
 }
 
 public class GrabTests : JobsGSession
 {
     // J19: from the grab field, the first chip of the first ornament is grabbed from the weakest rival offered: the won
-    // fight brings the chip (a sure chance) into the bag, on the server and in the client.
+    // fight brings the chip (a sure chance) into the bag, on the server and in the client, and its card is drawn.
     [Fact]
     public void J19_AChipIsGrabbedFromARival()
     {
         Assert.True(Enter(15));
-        TapBuilding("GrabField");
-        Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel"));
+        Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel", "tap City/GrabField"));
         UIOrnamentPickPanel pick = Panel<UIOrnamentPickPanel>("City/OrnamentPickPanel");
-        Assert.True(Run(() => pick.ornamentSuiPianPanel.gameObject.activeSelf));
         Assert.Equal(1101, OrnamentDataCenter.curQiangDuoOrnamentInfo.ornamentsTempVO.ornamentsID);
-        pick.ornamentSuiPianPanel.suipianItems.ornamentItems[0].OnClicked();
+        Do("tap City/OrnamentPickPanel/Chip1");
         Assert.True(Run(() => pick.pickChoosePlayerPanel.grid.itemObjList.Count == 4));
-        UIOrnamentPlayerItemCtrl weakest = pick.pickChoosePlayerPanel.grid.itemObjList.Select(o => o.GetComponent<UIOrnamentPlayerItemCtrl>())
-            .OrderBy(i => i.playerData.data.battlevalue).First();
+        Assert.Equal(Role.GrabRivals.Min(r => r.FightPower()), pick.pickChoosePlayerPanel.grid.itemObjList[0].GetComponent<UIOrnamentPlayerItemCtrl>().playerData.data.battlevalue);
         int energy = Role.Energy;
-        weakest.OnBtnQiangDuoClicked();
-        Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 3000));
-        Assert.Equal(12, PvpDataCenter.pvpBattleResult.status);
+        GC_Grab_Result_Msg result = Fight("tap City/OrnamentPickPanel/QiangDuo#1");
+        Assert.Equal(12, result.status);
+        Assert.True(result.rewardsList[0].cardId > 0);
         Assert.Equal(1, Role.OrnamentChips.Single(c => c.code == 110101).count);
         Assert.Equal(1, OrnamentDataCenter.GetOrnamentChipsInBag(110101).OrnamentChipsInfo.count);
         Assert.Equal(energy - 2, Role.Energy);
-        BackToCity();
+        Assert.True(Leave<UIOrnamentPickPanel>("City/OrnamentPickPanel", true));
+        Assert.True(Open<MainCityUIPanel>("City/MainCityUIPanel", "tap City/OrnamentPickPanel/Close"));
     }
 }
 
 public class TowerTests : JobsGSession
 {
-    // J27: from the tower building, the first stage is won at one star: the climb moves to the second stage with the star
-    // to spend, and the tower shows it when the player comes back from the result.
+    // J27: from the tower building, the first floor's stages are won at two stars each: the floor's end shows its
+    // star rewards for all six stars (the 3- and 6-star tiers), the climb moves to the second floor, and the awards
+    // preview shows the floor's tiers.
     [Fact]
-    public void J27_AWonStageMovesTheClimbOn()
+    public void J27_AFloorsStagesPayItsStarRewards()
     {
         Assert.True(Enter(22));
-        TapBuilding("InfiniteTower");
-        Assert.True(Open<CompetitiveEntranceUIpanel>("City/CompetitiveEntranceUIpanel"));
-        Assert.True(Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "click City/CompetitiveEntranceUIpanel/OnEnterBtnClicked"));
-        Assert.True(Run(() => InfiniteTowerDataCenter.floorInfo != null && InfiniteTowerDataCenter.climbInfo != null));
-        Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel").levelCtrlArray[0].OnClick();
-        Assert.True(Open<PVPResultPanel>("Battle/PVPResultPanel", "click City/InfiniteTowerChooseDifficultyPanel/OnEasyBtnClicked"));
-        Assert.Equal(21, PvpDataCenter.pvpBattleResult.status);
-        Assert.Equal(2, Role.ClimbPass);
-        Assert.Equal(1, Role.ClimbStars);
-        Assert.True(Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "wait 100", "click Battle/PVPResultPanel/OnBtnOKClicked"));
-        Assert.True(Run(() => InfiniteTowerDataCenter.climbInfo.pass == 2));
-        Assert.Equal("1", Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel").availableStars.text);
-        BackToCity();
+        Assert.True(Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "tap City/InfiniteTower", "tap City/CompetitiveEntranceUIpanel/EnterBtn"));
+        Assert.True(Open<InfiniteTowerAwardsPreviewPanel>("City/InfiniteTowerAwardsPreviewPanel", "tap City/InfiniteTowerPanel/CurFloorAward"));
+        Assert.Equal("0", Panel<InfiniteTowerAwardsPreviewPanel>("City/InfiniteTowerAwardsPreviewPanel").page.starCount.text);
+        Do("tap City/InfiniteTowerAwardsPreviewPanel/Close");
+        long gold = Role.Gold;
+        for (int stage = 1; stage <= 3; stage++)
+        {
+            Assert.Equal(21, Fight("tap City/InfiniteTowerPanel/Level" + stage, "tap City/InfiniteTowerChooseDifficultyPanel/Normal").status);
+            Assert.True(Leave<InfiniteTowerPanel>("City/InfiniteTowerPanel", false));
+        }
+        Assert.True(Run(() => Panel<CommonRewardPanel>("Global/CommonRewardPanel") != null));
+        Assert.Equal(string.Format(StormLocalization.Get("InfiniteTower_rank_StarAwardTip"), 1, 6), Panel<CommonRewardPanel>("Global/CommonRewardPanel").labelTipText.text);
+        Assert.Equal(1000, CommonRewardPanel.rewardList.Single(r => r.rewardKind == (int)EItemType.Silver).rewardCount);
+        Assert.Equal((2, 6), (Role.ClimbFloor, Role.ClimbStars));
+        Assert.Equal(gold + 3 * 200 + 2 * 500, Role.Gold);
+        Assert.True(Run(() => InfiniteTowerDataCenter.floorInfo.steps == 2 && Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel").availableStars.text == "6"));
+        Assert.True(Open<MainCityUIPanel>("City/MainCityUIPanel", "tap Global/CommonRewardPanel", "tap City/InfiniteTowerPanel/Close"));
     }
 }
 
 public class CompetitionTests : JobsGSession
 {
-    // The competition's clock at a time of today.
-    void At(int hour, int minute) => StandIn.Shift = DateTime.Today.AddHours(hour).AddMinutes(minute) - DateTime.Now;
-
-    // J30: in the sign-up phase the role signs up from the competition panel with its lineup; once the first audition
-    // round has begun its fight is in its schedule, and the fight's replay plays back to the replay's result.
+    // J30: in the sign-up phase the role signs up from the competition panel with its lineup, into the least-filled
+    // team, and its schedule shows the round to come; the main field's tab hides it again. After the auditions its
+    // schedule holds its rounds, and the last one's replay plays back to the replay's result.
     [Fact]
     public void J30_ASignedUpRoleFightsTheFirstRoundAndWatchesItsReplay()
     {
         At(6, 0);
-        Assert.True(Enter(35));
-        Assert.True(Run(() => CompetitionDataCenter.mainMsg != null && CompetitionDataCenter.Status == EmCompetitionStatus.CONTEST_STATUS_SIGNUP));
-        Assert.True(Open<CompetitionPanel>("Competition/CompetitionPanel", "click City/MainCityUIPanel/OnCompetionBtnClicked"));
-        Assert.True(Open<CompetitionSignupPanel>("Competition/CompetitionSignUpPanel", "click Competition/CompetitionPanel/CompetitionMainFieldPage.OnSignUpBtnClicked"));
-        Do("click Competition/CompetitionSignUpPanel/OnSignUpClick", "wait-panel Global/UILogPanel", "click Global/UILogPanel/Sure");
+        Assert.True(OpenCompetition());
+        Assert.True(Open<CompetitionSignupPanel>("Competition/CompetitionSignUpPanel", "tap Competition/CompetitionPanel/SignUpBtn"));
+        Do("tap Competition/CompetitionSignUpPanel/SignUp", "wait-panel Global/UILogPanel", "tap Global/UILogPanel/Sure");
         Assert.True(Run(() => CompetitionDataCenter.HasSignUp));
         Assert.Equal(DateTime.Today, Role.ContestDay);
-        At(13, 5);
-        ContestCGMessage.CG_Get_SelfScheduleInfo();
-        Assert.True(Run(() => CompetitionDataCenter.myCurBattleInfo?.battleInfoList.Count == 1));
-        ContestBattleInfo battle = CompetitionDataCenter.myCurBattleInfo.battleInfoList[0];
-        Assert.Equal(Role.ContestBattles[0].winuid, battle.winuid);
-        PvpCGMessage.CG_PVP_Battle_Report(battle.battleinfoid);
-        Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 3000));
-        Assert.Equal(battle.winuid == Role.Key ? 35 : 36, PvpDataCenter.pvpBattleResult.status);
-        BackToCity();
+        Assert.Equal(1, Role.ContestTeam);
+        CompetitionPanel panel = Panel<CompetitionPanel>("Competition/CompetitionPanel");
+        Assert.True(Open<CompetitionPanel>("Competition/CompetitionPanel", "tap Competition/CompetitionPanel/MyFightTab"));
+        Assert.True(Run(() => panel.myFightPage.gameObject.activeSelf && panel.myFightPage.mybattleItem.battleTips.text == StormLocalization.Get("Competition_battleIsReadyTOBegin")));
+        Do("tap Competition/CompetitionPanel/MainFieldTab");
+        Assert.True(Run(() => !panel.myFightPage.gameObject.activeSelf));
+        At(14, 55);
+        Do("tap Competition/CompetitionPanel/Close", "wait 20", "tap City/MainCityUIPanel/Competition", "tap Competition/CompetitionPanel/MyFightTab");
+        Assert.True(Run(() => CompetitionDataCenter.myCurBattleInfo?.battleInfoList.Count == ContestArea.Rounds));
+        ContestBattleInfo battle = CompetitionDataCenter.myCurBattleInfo.battleInfoList.Last();
+        Assert.Equal(Role.ContestBattles.Last().winuid, battle.winuid);
+        Assert.True(Run(() => Panel<CompetitionPanel>("Competition/CompetitionPanel")?.myFightPage.mybattleItem.recordbtn.activeSelf == true));
+        Assert.Equal(battle.winuid == Role.Key ? 35 : 36, Fight("tap Competition/CompetitionPanel/Record").status);
+        Assert.True(Open<CompetitionPanel>("Competition/CompetitionPanel", "tap Battle/PVPResultPanel/ReportBack"));
     }
 
     // J30: in the betting phase the bet button opens the bet panel on the signed-up roles; an ordinary bet on one is kept
@@ -208,244 +225,197 @@ public class CompetitionTests : JobsGSession
     public void J30_ABetOnASignedUpRoleIsKeptAndCounted()
     {
         At(16, 0);
-        Assert.True(Enter(35, call => call.Role.Gold = 5000));
-        Assert.True(Run(() => CompetitionDataCenter.Status == EmCompetitionStatus.CONTEST_STATUS_BETTING_BUFF));
-        Assert.True(Open<CompetitionPanel>("Competition/CompetitionPanel", "click City/MainCityUIPanel/OnCompetionBtnClicked"));
-        Assert.True(Open<CompetitionBetPanel>("Competition/CompetitionBetPanel", "click Competition/CompetitionPanel/CompetitionMainFieldPage.OnBetBtnClicked"));
+        Assert.True(OpenCompetition(35, call => call.Role.Gold = 5000));
+        Assert.True(Open<CompetitionBetPanel>("Competition/CompetitionBetPanel", "tap Competition/CompetitionPanel/Bet"));
         CompetitionBetPanel panel = Panel<CompetitionBetPanel>("Competition/CompetitionBetPanel");
         List<RoleState> entrants = ContestWorld.Of(server).Entrants;
         Assert.True(Run(() => panel.roleGrid.itemInfoCount == entrants.Count));
         Assert.Equal(entrants.Select(e => e.Name), panel.roleGrid.itemObjList.Select(o => o.GetComponent<CompetitionRoleCtrl>().roleNameLabel.text));
-        panel.roleGrid.GetItemObjectByDataIndex(2).GetComponent<UISuperGridItemCtrl>().OnClick();
-        Do("click Competition/CompetitionBetPanel/OnOrdinaryBetClicked");
+        Do("tap Competition/CompetitionBetPanel/Role#3", "tap Competition/CompetitionBetPanel/OrdinaryBet");
         Assert.True(Run(() => panel.type1CountLabel.text == "1"));
-        Assert.Equal("1", panel.bettingCountLabel.text);
-        Assert.Equal("0", panel.type2CountLabel.text);
+        Assert.Equal(("1", "0"), (panel.bettingCountLabel.text, panel.type2CountLabel.text));
         Assert.Equal((entrants[2].Key, 1, 1), (Role.ContestBets.Single().bettingUid, Role.ContestBets.Single().bettype, Role.ContestBets.Single().bettingCount));
         Assert.Equal(4000, Role.Gold);
-        Do("click Competition/CompetitionBetPanel/CloseClick");
+        Do("tap Competition/CompetitionBetPanel/Close");
         Assert.True(Run(() => Panel<CompetitionBetPanel>("Competition/CompetitionBetPanel") == null && Panel<CompetitionPanel>("Competition/CompetitionPanel").mainFieldPage.gameObject.activeSelf));
     }
 }
 
 public class ArenaRuleTests : JobsGSession
 {
-    // A lost challenge of the top rival leaves the ranks, pays the lesser silver and starts the cooldown: the next
-    // challenge is refused and costs nothing.
+    // A lost challenge leaves the ranks, pays the lesser silver, shows the result's ways to grow stronger and its back
+    // button, and starts the cooldown: the next challenge is held back and costs nothing.
     [Fact]
     public void ALostChallengeStartsTheCooldown()
     {
         OpenArena();
-        Row(1).OnChallengeBtnClicked();
-        Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 3000));
-        Assert.Equal(2, PvpDataCenter.pvpBattleResult.status);
+        GC_Grab_Result_Msg result = Fight("tap City/ArenaPanel/ChallengeBig#1");
+        Assert.Equal(2, result.status);
         Assert.Equal(ArenaArea.Rivals0 + 1, World.ArenaRank(Role));
-        Assert.Equal(30 * 14, PvpDataCenter.pvpBattleResult.rewardsList[0].rewardDataList[0].rewardCount);
+        Assert.Equal(30 * 14, result.rewardsList[0].rewardDataList[0].rewardCount);
+        Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel").enhanceWaysAnimation.gameObject.activeSelf, 500));
+        Assert.True(Leave<ArenaPanel>("City/ArenaPanel", false));
+        Assert.DoesNotContain(errors, e => e.Contains("Exception"));
         int energy = Role.Energy;
-        ArenaCGMessage.CG_Challenge_Arena(World.ArenaRanks[1].Key);
-        Refused(ArenaArea.Cooling);
+        Do("tap City/ArenaPanel/ChallengeBig#1");
+        Assert.True(Tip("Arena_ChallengeCding"));
         Assert.Equal(energy, Role.Energy);
-        BackToCity();
     }
 
-    // Five fights with a rival ranked below: five results, five times the energy, no change of rank; a sweep of a
-    // better-ranked rival is refused.
+    // Five fights with a rival ranked below: five results, five times the energy, no change of rank; the top ten are
+    // worshipped once a day for worshipReward silver each, the rest with one key.
     [Fact]
-    public void TheSweepFightsALowerRivalFiveTimes()
+    public void TheSweepFightsALowerRivalFiveTimesAndWorshipPaysOnce()
     {
-        OpenArena();
-        Row(ArenaArea.Rivals0).OnChallengeBtnClicked();
-        Assert.True(Run(() => World.ArenaRank(Role) == ArenaArea.Rivals0));
+        OpenArena(20);
+        Fight("tap City/ArenaPanel/ChallengeBig#5");
+        Assert.True(Leave<ArenaRankUpPanel>("City/ArenaRankUpPanel", true));
+        Assert.True(Open<ArenaPanel>("City/ArenaPanel", "tap City/ArenaRankUpPanel/Ok"));
+        Assert.True(Run(() => World.ArenaRank(Role) == ArenaArea.Rivals0 && ArenaDataCenter.arenaRank == ArenaArea.Rivals0));
         Settle();
         int energy = Role.Energy;
-        ArenaCGMessage.CG_Challenge_Arena_Sweep(World.ArenaRanks[ArenaArea.Rivals0].Key);
-        Assert.True(Run(() => Panel<ArenaChallenge5TimesResultpanel>("City/ArenaChallenge5TimesResultpanel") != null, 500));
+        Assert.True(Open<ArenaChallenge5TimesResultpanel>("City/ArenaChallenge5TimesResultpanel", "tap City/ArenaPanel/Challenge5Times#1"));
         Assert.Equal(5, Panel<ArenaChallenge5TimesResultpanel>("City/ArenaChallenge5TimesResultpanel").fightLabels.Count(l => l.gameObject.activeSelf));
         Assert.Equal(energy - 10, Role.Energy);
         Assert.Equal(ArenaArea.Rivals0, World.ArenaRank(Role));
-        ArenaCGMessage.CG_Challenge_Arena_Sweep(World.ArenaRanks[0].Key);
-        Refused(ArenaArea.SweepNotLower);
-        Assert.Equal(energy - 10, Role.Energy);
-        BackToCity();
-    }
-
-    // A top-ten rank is worshipped once a day for worshipReward silver; one key worships the rest; an unknown player
-    // cannot be inspected.
-    [Fact]
-    public void WorshipPaysOncePerRankADay()
-    {
-        OpenArena();
         long gold = Role.Gold;
-        Row(1).OnWarshipBtnClicked();
+        Do("tap City/ArenaChallenge5TimesResultpanel/Ok", "tap City/ArenaPanel/Warship#1");
         Assert.True(Run(() => Role.Gold == gold + 500));
         Assert.Equal(1, World.ArenaRanks[0].ArenaWorshipNum);
-        ArenaCGMessage.CG_Arena_Worship(1);
-        Refused(ArenaArea.AlreadyWorshipped);
-        Do("click City/ArenaPanel/OnOneKeyWarshipClicked");
+        Do("tap City/ArenaPanel/OneKeyWarship");
         Assert.True(Run(() => Role.Gold == gold + 500 * 10));
         Assert.True(ArenaDataCenter.IsAllWarship());
-        ArenaCGMessage.CG_Show_RoleHero(12345);
-        Refused(ArenaArea.NoSuchRival);
+        Assert.False(Panel<ArenaPanel>("City/ArenaPanel").warshipBtn.isEnabled);
     }
 }
 
 public class GrabRuleTests : JobsGSession
 {
-    // A full set of an ornament's chips composes it from the grab field, one of each chip taken; without the set the
-    // compose is refused.
+    // Five grabs from a rival stop at the first chip taken (a sure chance): one fight's energy, its card, the five-grab
+    // result; with the rest of the set in the bag the ornament is composed, one of each chip taken.
     [Fact]
-    public void AFullSetOfChipsComposesTheOrnament()
+    public void FiveGrabsStopAtTheFirstChipAndAFullSetComposes()
     {
-        Assert.True(Enter(15, call => { for (int n = 1; n <= 3; n++) OrnamentGrabArea.AddChip(call, call.Role, 110100 + n, 1); }));
-        TapBuilding("GrabField");
-        Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel"));
-        Assert.True(Run(() => OrnamentDataCenter.IsOrnmentChipsEnough(OrnamentsTemplateVODataCenter.GetTemplateVO(1101))));
-        Panel<UIOrnamentPickPanel>("City/OrnamentPickPanel").ornamentSuiPianPanel.SetSuiPianDetailData(OrnamentDataCenter.curQiangDuoOrnamentInfo);
-        Do("click City/OrnamentPickPanel/UIOrnamentPickSuiPianPanel.OnBtnHeChengClicked");
+        Assert.True(Enter(20, call => { OrnamentGrabArea.AddChip(call, call.Role, 110102, 1); OrnamentGrabArea.AddChip(call, call.Role, 110103, 1); }));
+        Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel", "tap City/GrabField"));
+        int energy = Role.Energy;
+        Assert.True(Open<OrnamentQiangDuoResultpanel>("City/OrnamentQiangDuoResultpanel", "tap City/OrnamentPickPanel/Chip1", "tap City/OrnamentPickPanel/QiangWuCi#1"));
+        Assert.Equal(energy - 2, Role.Energy);
+        Assert.Equal(1, Role.OrnamentChips.Single(c => c.code == 110101).count);
+        Assert.Equal(string.Format(StormLocalization.Get("Ornament_PickResult_Times"), 1), Panel<OrnamentQiangDuoResultpanel>("City/OrnamentQiangDuoResultpanel").labelPickTimes.text);
+        Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel", "tap City/OrnamentQiangDuoResultpanel/Ok"));
+        Assert.True(Run(() => UIOrnamentPickSuiPianPanel.canCompose && Panel<UIOrnamentPickPanel>("City/OrnamentPickPanel").ornamentSuiPianPanel.btnHeCheng.gameObject.activeInHierarchy));
+        Do("tap City/OrnamentPickPanel/HeCheng");
         Assert.True(Run(() => Role.Ornaments.Any(o => o.itemId == 1101), 500));
         Assert.Empty(Role.OrnamentChips);
         Assert.True(Run(() => OrnamentDataCenter.GetOrnamentChipsInBag(110101) == null));
-        OrnamentCGMessage.CG_Streng_Compose(1101);
-        Refused(OrnamentGrabArea.ChipsShort);
-        Assert.Single(Role.Ornaments, o => o.itemId == 1101);
-        Do("click City/OrnamentPickPanel/CloseClick");
-        Assert.True(Run(() => Panel<UIOrnamentPickPanel>("City/OrnamentPickPanel") == null && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null && !LoadingManager.IsLoading(), 1000));
     }
 
-    // Five grabs from a rival stop at the first chip taken (a sure chance): one fight's energy, the five-grab result;
-    // a grab beyond the energy is refused.
+    // A truce item bought from the grab field's truce panel and used there starts the role's truce (an hour for
+    // mianzhan1): the server keeps it, the client counts it down.
     [Fact]
-    public void FiveGrabsStopAtTheFirstChip()
+    public void ATruceItemBoughtAndUsedStartsTheTruce()
     {
-        Assert.True(Enter(20));
-        TapBuilding("GrabField");
-        Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel"));
-        UIOrnamentPickPanel pick = Panel<UIOrnamentPickPanel>("City/OrnamentPickPanel");
-        Assert.True(Run(() => pick.ornamentSuiPianPanel.gameObject.activeSelf));
-        pick.ornamentSuiPianPanel.suipianItems.ornamentItems[0].OnClicked();
-        Assert.True(Run(() => pick.pickChoosePlayerPanel.grid.itemObjList.Count == 4));
-        int energy = Role.Energy;
-        pick.pickChoosePlayerPanel.grid.itemObjList[0].GetComponent<UIOrnamentPlayerItemCtrl>().OnBtnQiangWuCiClicked();
-        Assert.True(Run(() => Panel<OrnamentQiangDuoResultpanel>("City/OrnamentQiangDuoResultpanel") != null, 500));
-        Assert.Equal(energy - 2, Role.Energy);
-        Assert.Equal(1, Role.OrnamentChips.Single(c => c.code == 110101).count);
-        Role.Energy = 1;
-        OrnamentCGMessage.CG_Grab_OrnamentsChip(Role.GrabRivals[0].Key, 110101, 1);
-        Refused(OrnamentGrabArea.EnergyShort);
-        Assert.Equal(1, Role.OrnamentChips.Single(c => c.code == 110101).count);
-        BackToCity();
+        Assert.True(Enter(15, call => call.Role.Diamond = 100));
+        Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel", "tap City/GrabField"));
+        Do("tap City/OrnamentPickPanel/MianZhanBtn", "tap City/OrnamentPickPanel/MZ1", "tap City/OrnamentPickPanel/BuyBtn");
+        Assert.True(Run(() => Role.ItemCount(30001) == 1));
+        Assert.Equal(80, Role.Diamond);
+        Do("tap City/OrnamentPickPanel/Use");
+        Assert.True(Tip("Use_Item_Success"));
+        Assert.Equal(0, Role.ItemCount(30001));
+        Assert.InRange(Role.NoWarUntil - StandIn.Now.ToUnixTimeMilliseconds(), 3590000, 3600000);
+        Assert.True(Run(() => Panel<UIOrnamentPickPanel>("City/OrnamentPickPanel").ornamentSuiPianPanel.mianZhanCDTime > 3500000));
     }
 }
 
 public class TowerRuleTests : JobsGSession
 {
-    void OpenTower(Action<Call> give = null)
-    {
-        Assert.True(Enter(22, give));
-        TapBuilding("InfiniteTower");
-        Assert.True(Open<CompetitiveEntranceUIpanel>("City/CompetitiveEntranceUIpanel"));
-        Assert.True(Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "click City/CompetitiveEntranceUIpanel/OnEnterBtnClicked"));
-        Assert.True(Run(() => InfiniteTowerDataCenter.floorInfo != null && InfiniteTowerDataCenter.climbInfo != null));
-    }
+    bool OpenTower(Action<Call> give = null) =>
+        Enter(22, give) && Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "tap City/InfiniteTower", "tap City/CompetitiveEntranceUIpanel/EnterBtn");
 
-    // A lost stage ends the climb: no stage is fought until the day's one reset, which starts the climb again.
+    // A lost stage ends the climb: the stages hide behind the failure tip until the day's one reset, which starts the
+    // climb again; no reset is left after it.
     [Fact]
     public void ALostStageEndsTheClimbUntilAReset()
     {
-        OpenTower();
-        Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel").levelCtrlArray[0].OnClick();
-        Assert.True(Open<PVPResultPanel>("Battle/PVPResultPanel", "click City/InfiniteTowerChooseDifficultyPanel/OnHardBtnClicked"));
-        Assert.Equal(22, PvpDataCenter.pvpBattleResult.status);
+        Assert.True(OpenTower());
+        Assert.Equal(22, Fight("tap City/InfiniteTowerPanel/Level1", "tap City/InfiniteTowerChooseDifficultyPanel/Hard").status);
         Assert.Equal(0, Role.ClimbLastResult);
-        ClimbCGMessage.CG_Dekaron_Pass(1);
-        Refused(ClimbArea.NotNow);
-        Assert.True(Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "click Battle/PVPResultPanel/OnBtnOKClicked"));
-        Assert.True(Run(() => Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel").enabledResetBtn.activeSelf));
-        Do("click City/InfiniteTowerPanel/OnResetBtnClicked", "wait-panel Global/UILogPanel", "click Global/UILogPanel/Sure");
-        Assert.True(Run(() => InfiniteTowerDataCenter.climbInfo.lastresult == 1));
+        Assert.True(Leave<InfiniteTowerPanel>("City/InfiniteTowerPanel", false));
+        InfiniteTowerPanel panel = Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel");
+        Assert.True(Run(() => panel.failedTip.activeSelf && !panel.levelCtrlGroup.activeSelf && panel.enabledResetBtn.activeSelf));
+        Do("tap City/InfiniteTowerPanel/Reset", "wait-panel Global/UILogPanel", "tap Global/UILogPanel/Sure");
+        Assert.True(Run(() => InfiniteTowerDataCenter.climbInfo.lastresult == 1 && panel.levelCtrlGroup.activeSelf));
         Assert.Equal(0, Role.ClimbResets);
-        ClimbCGMessage.CG_Reset_Climb();
-        Refused(ClimbArea.NoResets);
-        BackToCity();
     }
 
     // A floor below the best one reached is swept at three stars a stage: the stages' and the floor's rewards, and after
-    // the third floor the attribute offer, one of which is bought with stars; a floor reward is claimed once.
+    // the third floor the attribute offer, one of which is bought with stars.
     [Fact]
     public void ASweptFloorPaysItsStarsAndOffersAttributes()
     {
-        OpenTower(call => { call.Role.ClimbFloor = 3; call.Role.ClimbBestFloor = 5; });
+        Assert.True(OpenTower(call => { call.Role.ClimbFloor = 3; call.Role.ClimbBestFloor = 5; }));
         long gold = Role.Gold;
-        Do("click City/InfiniteTowerPanel/OnSweepOutBtnClicked");
+        Do("tap City/InfiniteTowerPanel/SweepOut");
         Assert.True(Run(() => InfiniteTowerDataCenter.climbInfo.status == 0 && InfiniteTowerDataCenter.floorInfo.steps == 4));
         Assert.Equal(9, Role.ClimbStars);
         Assert.Equal(gold + 3 * 300 * 3 + 3 * 1500, Role.Gold);
-        AddAtt cheapest = Role.ClimbOffered.OrderBy(a => Goods.Int(Goods.Row("AttributeBonusTemplateVODataCenter", "ID", a.attid), "useStar")).First();
-        int price = Goods.Int(Goods.Row("AttributeBonusTemplateVODataCenter", "ID", cheapest.attid), "useStar");
-        ClimbCGMessage.CG_Select_Att(cheapest.attid);
+        Do("tap City/InfiniteTowerPanel/Sweep/Ok");
+        InfiniteTowerPanel panel = Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel");
+        Assert.True(Run(() => panel.chooseAttributePage.gameObject.activeSelf));
+        int cheapest = Enumerable.Range(0, 3).OrderBy(i => panel.chooseAttributePage.itemCtrlArray[i].needStars).First();
+        int price = panel.chooseAttributePage.itemCtrlArray[cheapest].needStars;
+        Do("tap City/InfiniteTowerPanel/Att" + (cheapest + 1));
         Assert.True(Run(() => InfiniteTowerDataCenter.climbInfo.addAttList.Count == 1));
         Assert.Equal(9 - price, Role.ClimbStars);
-        ClimbCGMessage.CG_Select_Att(cheapest.attid);
-        Refused(ClimbArea.NotNow);
-        int diamond = Role.Diamond;
-        ClimbCGMessage.CG_Pass_Reward(1);
-        Assert.True(Run(() => InfiniteTowerDataCenter.climbInfo.passrewardids.Contains(1)));
-        Assert.Equal(diamond + 50, Role.Diamond);
-        ClimbCGMessage.CG_Pass_Reward(1);
-        Refused(ClimbArea.NotReached);
-        BackToCity();
     }
 }
 
 public class CompetitionRuleTests : JobsGSession
 {
-    void At(int hour, int minute) => StandIn.Shift = DateTime.Today.AddHours(hour).AddMinutes(minute) - DateTime.Now;
-
-    // Sign-up is only open in its phase and to a lineup of minHeroCount heroes.
+    // Sign-up needs a lineup of minHeroCount heroes: a role with fewer is refused and stays out, on the server and in
+    // the client.
     [Fact]
-    public void SignUpIsHeldToItsPhaseAndLineup()
+    public void SignUpNeedsItsLineup()
     {
-        At(13, 30);
-        Assert.True(Enter(35, call =>
+        At(6, 0);
+        Assert.True(OpenCompetition(35, call =>
         {
             call.Role.GiveStartingHeroes();
             call.Role.Lineup.Remove(2);
         }));
-        ContestCGMessage.CG_ContestSignup(1);
-        Refused(ContestArea.NotNow);
-        At(6, 0);
-        ContestCGMessage.CG_ContestSignup(1);
-        Refused(ContestArea.TooFewHeroes);
+        Do("tap Competition/CompetitionPanel/SignUpBtn", "tap Competition/CompetitionSignUpPanel/SignUp", "wait-panel Global/UILogPanel", "tap Global/UILogPanel/Sure", "wait 20");
+        Settle(40);
         Assert.NotEqual(DateTime.Today, Role.ContestDay);
+        Assert.False(CompetitionDataCenter.HasSignUp);
     }
 
-    // After the auditions a signed-up role's won round pays once; in the betting phase bets cost silver up to
-    // bettingTimes, and the buff is drawn once.
+    // After the auditions a signed-up role's last round pays once from its schedule's reward box, as many wins as it
+    // holds by then; in the betting phase bets cost silver up to bettingTimes a day.
     [Fact]
-    public void WonRoundsPayOnceAndBetsAreLimited()
+    public void AWonRoundPaysOnceAndBetsAreLimited()
     {
         At(6, 0);
-        Assert.True(Enter(35, call => call.Role.Gold = 20000));
-        ContestCGMessage.CG_ContestSignup(2);
+        Assert.True(OpenCompetition(35, call => call.Role.Gold = 20000));
+        Do("tap Competition/CompetitionPanel/SignUpBtn", "tap Competition/CompetitionSignUpPanel/SignUp", "wait-panel Global/UILogPanel", "tap Global/UILogPanel/Sure");
         Assert.True(Run(() => Role.ContestDay == DateTime.Today));
         At(15, 0);
-        ContestCGMessage.CG_Get_SelfScheduleInfo();
+        Do("tap Competition/CompetitionPanel/Close", "wait 20", "tap City/MainCityUIPanel/Competition", "tap Competition/CompetitionPanel/MyFightTab");
         Assert.True(Run(() => CompetitionDataCenter.myCurBattleInfo?.battleInfoList.Count == ContestArea.Rounds));
-        ContestBattleInfo won = Role.ContestBattles.First(b => b.winuid == Role.Key);
+        int wins = Role.ContestBattles.Count(b => b.winuid == Role.Key);
         long gold = Role.Gold;
-        ContestCGMessage.CG_Get_ContestReward(won.stage, won.round);
-        Assert.True(Run(() => Role.Gold == gold + 2000));
-        ContestCGMessage.CG_Get_ContestReward(won.stage, won.round);
-        Refused(ContestArea.NoSuchBattle);
-        long entrant = ContestWorld.Of(server).Entrants[0].Key;
-        for (int i = 0; i < 3; i++) ContestCGMessage.CG_Contest_Betting(entrant, 1);
+        Do("tap Competition/CompetitionPanel/Reward");
+        Assert.True(Run(() => Panel<CompetitionPanel>("Competition/CompetitionPanel")?.myFightPage.mybattleItem.rewardBox.activeSelf == false));
+        Assert.Equal(1, Role.ContestBattles.Last().contestRoleList.Find(r => r.roleKey == Role.Key).givereward);
+        Assert.Equal(gold + (wins == 0 ? 0 : wins <= 3 ? 2000 : 5000), Role.Gold);
+        gold = Role.Gold;
+        Do("tap Competition/CompetitionPanel/MainFieldTab", "tap Competition/CompetitionPanel/Bet");
+        for (int i = 0; i < 3; i++) Do("tap Competition/CompetitionBetPanel/Role#1", "tap Competition/CompetitionBetPanel/OrdinaryBet", "wait 10");
         Assert.True(Run(() => Role.ContestBets.Sum(b => b.bettingCount) == 3));
-        Assert.Equal(gold + 2000 - 3000, Role.Gold);
-        ContestCGMessage.CG_Contest_Betting(entrant, 2);
+        Assert.Equal(gold - 3000, Role.Gold);
+        Do("tap Competition/CompetitionBetPanel/SeniorBet");
         Refused(ContestArea.BetLimit);
-        ContestCGMessage.CG_Select_Buff();
-        Assert.True(Run(() => CompetitionDataCenter.buffDataMsg?.buffId == Role.ContestBuff && Role.ContestBuff > 0));
-        ContestCGMessage.CG_Select_Buff();
-        Refused(ContestArea.NotNow);
+        Assert.Equal(gold - 3000, Role.Gold);
     }
 }

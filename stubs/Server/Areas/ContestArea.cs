@@ -1,8 +1,9 @@
 // Stand-in for the game's servers: the competition. Roles that meet its condition (function 93 open) sign up in the
 // sign-up phase with at least minHeroCount heroes in their lineup, into the team with the fewest (the one the sign-up
 // panel recommends; the request's number is the client's sign-up flag, not a team); each audition round that
-// has begun is fought (Rivals.Fight) against one of the made-up entrants and kept as a replay, and each won round pays,
-// once, the CompetitionRankRewardTemplateVO row (awardPrizes 1) whose range holds the number of wins. In the betting
+// has begun is fought (Rivals.Fight) against one of the made-up entrants and kept as a replay, and each fought round
+// pays, once (its reward box), the CompetitionRankRewardTemplateVO row (awardPrizes 1) whose range holds the number of wins
+// up to it (none before the first win). In the betting
 // phase a role bets on an entrant (ordinaryBettingGold or seniorBettingGold silver, bettingTimes a day) and draws its
 // buff (CompetitionBuffTemplateVO, by weight). Past days are not kept.
 using System;
@@ -87,7 +88,7 @@ namespace ServerStandIn
             {
                 RoleState role = call.Role;
                 int stage = call.Reader.readInt(), round = call.Reader.readInt();
-                ContestBattleInfo battle = SignedUp(call, role) ? role.ContestBattles.Find(b => b.stage == stage && b.round == round && b.winuid == role.Key) : null;
+                ContestBattleInfo battle = SignedUp(call, role) ? role.ContestBattles.Find(b => b.stage == stage && b.round == round) : null;
                 ContestRoleInfo mine = battle?.contestRoleList.Find(r => r.roleKey == role.Key);
                 if (mine == null || mine.givereward == 1) { call.Reply(NetMessageType.GC_Get_ContestReward, new GC_Get_ContestReward_Msg { feedback = NoSuchBattle }.Write); return; }
                 int wins = role.ContestBattles.Count(b => b.winuid == role.Key && b.round <= round);
