@@ -192,13 +192,14 @@ public class TowerTests : JobsGSession
 public class CompetitionTests : JobsGSession
 {
     // J30: in the sign-up phase the role signs up from the competition panel with its lineup, into the least-filled
-    // team, and its schedule shows the round to come; the main field's tab hides it again. After the auditions its
-    // schedule holds its rounds, and the last one's replay plays back to the replay's result.
+    // team, and its schedule shows the round to come; the main field's tab hides it again. The client keeps the servers'
+    // clock. After the auditions its schedule holds its rounds, and the last one's replay plays back to its result.
     [Fact]
     public void J30_ASignedUpRoleFightsTheFirstRoundAndWatchesItsReplay()
     {
         At(6, 0);
         Assert.True(OpenCompetition());
+        Assert.InRange(SystemDataCenter.GetServerTime() - StandIn.Now.ToUnixTimeMilliseconds(), -5000, 5000);
         Assert.True(Open<CompetitionSignupPanel>("Competition/CompetitionSignUpPanel", "tap Competition/CompetitionPanel/SignUpBtn"));
         Do("tap Competition/CompetitionSignUpPanel/SignUp", "wait-panel Global/UILogPanel", "tap Global/UILogPanel/Sure");
         Assert.True(Run(() => CompetitionDataCenter.HasSignUp));
