@@ -389,10 +389,11 @@ public class UIAnimCenter : MonoBehaviour
     {
         if (needUpdate)
         {
-            // Iteration runs backward because StopAnimByIndex removes the current index.
+            // Iteration runs backward because StopAnimByIndex removes the current index; a finished
+            // animation's callback may stop others (a closing panel's), so the index is kept in the list.
             for (int i = animList.Count - 1; i >= 0; i--)
             {
-                if (animList[i].UpdateAnim(Main.standardDeltaTime))
+                if (i < animList.Count && animList[i].UpdateAnim(Main.standardDeltaTime))
                 {
                     StopAnimByIndex(i);
                 }

@@ -14,7 +14,8 @@ namespace UnityEngine
         // One frame with the real time passed since the last one.
         public static void Frame() => Frame((float)Math.Max(0.0, sinceStart.Elapsed.TotalSeconds - Time.unscaledClock));
 
-        // One frame of the given length: fixed step, Start, Update, Invoke, coroutines, LateUpdate, end of frame, destroys.
+        // One frame of the given length: fixed step, Start, Update, Invoke, coroutines, the destroys asked for so far (an
+        // object is destroyed right after the Update loop), LateUpdate, end of frame, the destroys asked for since.
         public static void Frame(float deltaTime)
         {
             Time.sinceFrame.Restart();
@@ -35,6 +36,7 @@ namespace UnityEngine
             Each("Update");
             Invokes.Run();
             Coroutines.Resume(0);
+            Scene.FlushDestroyed();
             Each("LateUpdate");
             Coroutines.Resume(2);
             Scene.FlushDestroyed();
