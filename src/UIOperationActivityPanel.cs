@@ -4,13 +4,14 @@ using UnityEngine;
 
 /// <summary>
 /// Activity centre: the operation activities shown in the panel, one selected at a time; its
-/// detail is asked from the server and shown on the exchange or the jump page.
+/// detail is asked from the server and shown on the exchange, the jump or the common (conditions) page.
 /// </summary>
 public class UIOperationActivityPanel : UIPanelCtrlBase
 {
     public UILabel lblActivityList;
     public UIOperationActivityTemplateExchange exchangePage;
     public UIOperationActivityTemplateJump jumpPage;
+    public UIOperationActivityTemplateCommon commonPage;
 
     private List<OperationActiviyData> activityList = new List<OperationActiviyData>();
     private int curIndex;
@@ -28,6 +29,7 @@ public class UIOperationActivityPanel : UIPanelCtrlBase
         DynamicDataCenter.RemoveCallBack(EmDataType.OperationActivityShowItemDetail, OnActivityDetail);
         exchangePage.OnClose();
         jumpPage.OnClose();
+        commonPage.OnClose();
     }
 
     void OnActivityListUpdated(params object[] objs)
@@ -47,6 +49,7 @@ public class UIOperationActivityPanel : UIPanelCtrlBase
         curIndex = index;
         exchangePage.OnClose();
         jumpPage.OnClose();
+        commonPage.OnClose();
         if (curIndex < activityList.Count)
         {
             ActivityCGMessage.CG_Show_ActivityDetail(activityList[curIndex].activityListData.activityId);
@@ -67,6 +70,10 @@ public class UIOperationActivityPanel : UIPanelCtrlBase
         else if (data.activityJumpDetail != null)
         {
             jumpPage.OnOpen(this, data);
+        }
+        else if (data.activityItemDetail != null)
+        {
+            commonPage.OnOpen(this, data);
         }
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for the game's servers: a role's level and the functions it opens (NewFunctionTemplateVO by level and wave).
 // GainExp is what an area calls when it gives the role exp: a level reached raises the stamina and energy by the level's
-// gifts (PlayerExpTemplateVO) and sends the functions opened since and the main tasks.
+// gifts (PlayerExpTemplateVO) and sends the functions opened since, the main tasks and the share tasks it unlocked.
 using System.Collections.Generic;
 
 namespace ServerStandIn
@@ -24,6 +24,7 @@ namespace ServerStandIn
             call.Reply(NetMessageType.GC_Update_Role, new GC_Update_Role_Msg { feedback = 1000, roleInfoBean = InfoBean() }.Write);
             SendOpened(call, before);
             if (Lv != lvBefore) TaskArea.SendTasks(call);
+            if (Lv != lvBefore) ShareArea.SendUnlocked(call, lvBefore);
         }
 
         // Sends the functions open now that were not in before.

@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: inviting friends (a role enters another's invitation code once, and gets the
 // invitation gift; the inviter counts it), the daily reward for the invited friends active yesterday (ActiveTemplateVO),
-// and the share tasks (ShareTemplateVO): a shared task's rewards are taken once.
+// and the share tasks (ShareTemplateVO): a task a level reached unlocks is sent as unlocked (the client then offers
+// it), and a shared task's rewards are taken once.
 using System;
 using System.Collections.Generic;
 
@@ -69,6 +70,14 @@ namespace ServerStandIn
             feedback = 1000, yestodayactivecount = role.ActiveInvited(DateTime.Today.AddDays(-1)), todayactivecount = role.ActiveInvited(DateTime.Today),
             getactionstatus = role.ActionRewardDay == DateTime.Today ? 1 : 0
         };
+
+        // Sends the share tasks unlocked by the levels above lvBefore that the role has reached.
+        public static void SendUnlocked(Call call, int lvBefore)
+        {
+            foreach (Dictionary<string, string> task in Tables.Rows("ShareTemplateVODataCenter"))
+                if (Goods.Int(task, "conditions") == 1 && Goods.Int(task, "value") > lvBefore && call.Role.Share(task) == (int)ShareStatu.SHARE)
+                    call.Reply(NetMessageType.GC_Update_Share, new GC_Update_Share_Msg { feedback = 1000, share = new Share { shareid = Goods.Int(task, "taskID"), status = (int)ShareStatu.SHARE } }.Write);
+        }
 
         // Moves a share task on from the status it must have (shared: rewards can be taken; rewards taken: gained).
         static void Advance(Call call, ShareStatu from, short replyId, Action<MsgWriter> reply)
