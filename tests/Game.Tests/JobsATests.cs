@@ -168,47 +168,6 @@ public class JobsATests : GameSession, IDisposable
     }
 
     [Fact]
-    public void J44_AnInvitationCodeGivesItsGiftOnceAndCountsForTheInviter()
-    {
-        City();
-        User inviter = server.NewUser(false);
-        inviter.Role = new RoleState { Key = 1000777, Name = "Inviter" };
-        UIPanelManagerLocal.instance.OpenPanel("City/InviteActivePanel");
-        Assert.True(Open<InviteMainUIPanel>("City/InviteActivePanel"));
-        Settle();
-        Assert.Equal(Role.InvitationCode, Panel<InviteMainUIPanel>("City/InviteActivePanel").inviteFriendPage.lblinviteCode.text);
-        Panel<InviteMainUIPanel>("City/InviteActivePanel").tabCtrl.SelectTab(InviteMainUIPanel.TAB_INDEX_ENTER_CODE_PAGE);
-        Do("input City/InviteActivePanel/InviteEnterCodeUIPage.inputInviteCode " + inviter.Role.InvitationCode, "click City/InviteActivePanel/InviteEnterCodeUIPage.OnSubmitCodeBtnClicked");
-        Assert.True(Run(() => InviteDataCenter.inviteActiveData.invitationstatus == 1, 300));
-        Assert.Contains(Role, inviter.Role.Invited);
-        Assert.Equal(1, Role.ItemCount(60));
-        Settle();
-        Assert.False(Panel<InviteMainUIPanel>("City/InviteActivePanel").enterCodePage.btnOk.gameObject.activeSelf);
-
-        Do("click City/InviteActivePanel/InviteEnterCodeUIPage.OnSubmitCodeBtnClicked");
-        Assert.True(Run(() => Notice() == Error(ShareArea.CodeRefused), 300));
-        Assert.Single(inviter.Role.Invited);
-    }
-
-    [Fact]
-    public void J44_ASharedTaskGivesItsRewardsOnce()
-    {
-        City();
-        UIPanelManagerLocal.instance.OpenPanel("City/ShareFundPanel");
-        Assert.True(Open<UIShareFundPanel>("City/ShareFundPanel"));
-        Settle();
-        Assert.Equal((int)ShareStatu.SHARE, ShareDataCenter.shareList.Find(t => t.shareid == 1).status);
-        Do("click City/ShareFundPanel/UIShareFundItem.ShareClick", "wait 5");
-        Settle();
-        Assert.Equal((int)ShareStatu.SHARE, ShareDataCenter.shareList.Find(t => t.shareid == 1).status);
-        UnityEngine.GameObject.Find("Main").SendMessage("ONSendWeiXinMessageSuccesCallback");
-        Assert.True(Run(() => ShareDataCenter.shareList.Find(t => t.shareid == 1).status == (int)ShareStatu.REWARD, 300));
-        Do("click City/ShareFundPanel/UIShareFundItem.RewardClick");
-        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 50, 300));
-        Assert.Equal((int)ShareStatu.GAIN, Role.ShareStatus[1]);
-    }
-
-    [Fact]
     public void J33_ThePetTakesOfferingsAndRisesAtItsBlessingThreshold()
     {
         Starter();

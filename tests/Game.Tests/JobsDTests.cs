@@ -5,8 +5,9 @@ using ServerStandIn;
 using UnityEngine;
 using Xunit;
 
-// Jobs J23-J26, J31, J42, J43 from the main city: main and daily tasks, sign-in, recharge and its gifts, the god of
-// wealth, the operation activities and the cash red packets; then the rules and refusals they rest on.
+// Jobs J17 (free stamina), J23-J26, J31, J42-J44 (invitations and shares) played by taps from the main city: main and
+// daily tasks, sign-in, recharge and its gifts, the god of wealth, the activity centre and hub, the cash red packets and
+// star gift bags, invitations and shares; then the rules and refusals they rest on.
 public class JobsDTests : GameSession
 {
     RoleState Role => server.FindUser(1).Role;
@@ -17,17 +18,32 @@ public class JobsDTests : GameSession
 
     bool Open<T>(string path) where T : UIPanelCtrlBase => Run(() => Panel<T>(path) != null, 300);
 
-    // What the new role has when it enters the city (and the functions its level opens), given while it loads.
-    void Given(Action<RoleState> give) => server.Loading.Insert(0, call =>
-    {
-        List<int> before = call.Role.OpenFunctions();
-        give(call.Role);
-        call.Reply(NetMessageType.GC_Update_Role, new GC_Update_Role_Msg { feedback = 1000, roleInfoBean = call.Role.InfoBean() }.Write);
-        call.Reply(NetMessageType.GC_Update_RoleRes, new GC_Update_RoleRes_Msg { feedback = 1000, roleResBean = call.Role.ResBean() }.Write);
-        call.Role.SendOpened(call, before);
-    });
+    void Tap(params string[] paths) => Do(paths.Select(p => "tap " + p).ToArray());
 
-    static void Click(UIButton button) => EventDelegate.Execute(button.onClick);
+    // The main city, then each gift code redeemed from the profile; a level reached is noted (its note closed).
+    void City(params string[] codes)
+    {
+        Assert.True(ReachCity());
+        foreach (string code in codes)
+        {
+            Tap("City/MainCityUIPanel/roleImg", "City/CharacterDetailsInfoPanel/Cdk");
+            Do("input City/CDKPanel/inputExchange " + code);
+            Tap("City/CDKPanel/Exchange", "City/CDKPanel/Close", "City/CharacterDetailsInfoPanel/Close");
+            Assert.True(Run(() => Role.RedeemedCodes.Contains(code) && Panel<CharacterDetailsInfoPanel>("City/CharacterDetailsInfoPanel") == null, 500));
+        }
+        if (codes.Length == 0) return;
+        Settle(60);
+        for (int i = 0; i < 5; i++)
+        {
+            if (Panel<LevelUpNotePanel>("City/LevelUpNotepanel") != null) Tap("City/LevelUpNotepanel/OK");
+            else if (Panel<OpenNewFunctionPanel>("City/OpenNewFunctionPanel") != null) Tap("City/OpenNewFunctionPanel");
+            else break;
+            Settle(60);
+        }
+    }
+
+    // The shown row (name#N) of a grid whose data the condition picks.
+    static string Row(UISuperGrid grid, string name, Func<GameObject, bool> picks) => name + "#" + (grid.itemObjList.FindIndex(o => picks(o)) + 1);
 
     // The notice the client shows for an error code of ErrorTemplateVO.
     bool Refused(int code)
@@ -36,20 +52,21 @@ public class JobsDTests : GameSession
         return Run(() => Panel<UILogPanel>("Global/UILogPanel") is UILogPanel log && log.GetComponentsInChildren<UILabel>().Any(l => l.text == display), 300);
     }
 
-    // A recharge of the pack from the recharge panel, through the Juhe SDK channel: the order comes from the login server,
-    // then the SDK reports the payment done (the test marks it paid on the payment platform's side) or cancelled.
+    // A recharge of the pack, tapped in the recharge panel (opened from the VIP button), through the Juhe SDK channel: the
+    // order comes from the login server, then the SDK reports the payment done (the test marks it paid on the payment
+    // platform's side) or cancelled.
     long Buy(int chargeId, bool paid)
     {
         Main.platformType = PlatformType.PTT_JUHESDK;
         try
         {
-            Do("click City/MainCityUIPanel/OnRechargeBtnClicked");
+            if (Panel<UIRechargePanel>("City/RechargePanel") == null) Tap("City/MainCityUIPanel/Vip");
             Assert.True(Open<UIRechargePanel>("City/RechargePanel"));
             Settle();
-            RechargeItemCtrl item = Panel<UIRechargePanel>("City/RechargePanel").rechargeTab.gridCharge.itemObjList
-                .Select(o => o.GetComponent<RechargeItemCtrl>()).First(i => i.rechargeItemData.chargeTempVO.ID == chargeId);
-            item.OnBtnRechargeOrGetAwardClick(item);
-            Assert.True(Run(() => Role.Orders.Count > 0 && RechargeManager.GetInstance().orderNumLst != null, 300));
+            int orders = Role.Orders.Count;
+            Tap("City/RechargePanel/" + Row(Panel<UIRechargePanel>("City/RechargePanel").rechargeTab.gridCharge, "ChargeItem",
+                o => o.GetComponent<RechargeItemCtrl>().rechargeItemData.chargeTempVO.ID == chargeId) + "/Buy");
+            Assert.True(Run(() => Role.Orders.Count > orders && RechargeManager.GetInstance().orderNumLst != null, 300));
             long order = Role.Orders.Keys.Max();
             Settle();
             if (paid) Role.Orders[order].Paid = true;
@@ -65,20 +82,37 @@ public class JobsDTests : GameSession
     }
 
     [Fact]
+    public void J17_TheActivityHubsFreeStaminaIsEatenBunByBun()
+    {
+        City();
+        Tap("City/MainCityUIPanel/Activity");
+        Assert.True(Open<UIActivityPanel>("City/ActivityPanel"));
+        Settle();
+        Assert.Equal(new[] { "免费体力", "邀请好友", "分享有礼" }, Panel<UIActivityPanel>("City/ActivityPanel").grid.itemObjList.Select(o => o.GetComponent<UIActivityItem>().nameLabel.text));
+        int physical = Role.Physical;
+        Tap("City/ActivityPanel/ActivityItem#1", "City/StrengthRaise", "City/StrengthRaise");
+        Assert.True(Open<UIStrengthRaisePanel>("City/StrengthRaise"));
+        Settle();
+        Assert.Equal(physical, Role.Physical);
+        Tap("City/StrengthRaise");
+        Assert.True(Run(() => Panel<UIStrengthRaisePanel>("City/StrengthRaise") == null && Role.Physical == physical + 50, 300));
+        Assert.Contains(StormLocalization.Get("strengthRaisePrompt"), TakeTips());
+    }
+
+    [Fact]
     public void J23_AFinishedMainTaskIsDeliveredForItsRewardsAndTheNextTaskFollows()
     {
-        Assert.True(ReachCity());
-        Do("click City/MainCityUIPanel/OnTaskBtnClicked");
+        City();
+        Tap("City/MainCityUIPanel/Task");
         Assert.True(Open<UITaskPanel>("City/TaskPanel"));
         Settle();
         UITaskPanel panel = Panel<UITaskPanel>("City/TaskPanel");
         List<UITaskListItemCtrl> items = panel.itemList.itemObjList.Select(o => o.GetComponent<UITaskListItemCtrl>()).ToList();
         Assert.Equal(new[] { "主公等级达到1级", "主公等级达到10级" }, items.Select(i => i.taskNameLabel.text));
-        Assert.True(items[0].commitBtn.gameObject.activeSelf);
         Assert.Equal("10级开启", items[1].taskConditionLabel.text);
 
         int diamonds = Role.Diamond;
-        Click(items[0].commitBtn);
+        Tap("City/TaskPanel/TaskItem#1/Commit");
         Assert.True(Run(() => TaskDataCenter.GetAllTasks().ContainsKey(1002), 300));
         Settle();
         Assert.Equal(diamonds + 100, Role.Diamond);
@@ -92,30 +126,24 @@ public class JobsDTests : GameSession
     [Fact]
     public void J24_ADailyTasksRewardAddsItsPointsAndThePointsOpenAChest()
     {
-        Given(role => role.Lv = 6);
-        Assert.True(ReachCity());
-        Do("click City/MainCityUIPanel/OnDailyTaskClick");
+        City("GROWUP25");
+        Tap("City/MainCityUIPanel/DailyTask");
         Assert.True(Open<UIDailyTaskPanel>("City/DailyTaskPanel"));
         Settle();
         UIDailyTaskPanel panel = Panel<UIDailyTaskPanel>("City/DailyTaskPanel");
-        UIDailyTaskItem login = panel.superGrid.itemObjList[0].GetComponent<UIDailyTaskItem>();
-        Assert.Equal("每日登录游戏", login.descLabel.text);
-        Assert.True(login.deliverBtn.activeSelf);
         Assert.False(panel.taskBoxList[0].canOpenObj.activeSelf);
 
         long gold = Role.Gold;
-        login.OnRewardClick();
+        int exp = Role.Exp;
+        Tap("City/DailyTaskPanel/" + Row(panel.superGrid, "TaskItem", o => o.GetComponent<UIDailyTaskItem>().taskData.tmpl.id == TaskArea.DailyLogin) + "/Deliver");
         Assert.True(Run(() => DailyTaskDatacenter.integral == 20, 300));
         Settle();
         Assert.Equal(gold + 1000, Role.Gold);
-        Assert.Equal(5 * 6, Role.Exp);
-        Assert.True(panel.superGrid.itemObjList.Last().GetComponent<UIDailyTaskItem>().gainedBtn.activeSelf);
+        Assert.Equal(exp + 5 * 25, Role.Exp);
         Assert.Equal("20", panel.integralLabel.text);
         Assert.True(panel.taskBoxList[0].canOpenObj.activeSelf);
 
-        panel.taskBoxList[0].SendMessage("OnClick");
-        Assert.True(Open<UIDailyTaskBoxAwardPanel>("City/DailyTaskBoxAwardPanel"));
-        Panel<UIDailyTaskBoxAwardPanel>("City/DailyTaskBoxAwardPanel").OnBtnGetAwardClick();
+        Tap("City/DailyTaskPanel/Box1", "City/DailyTaskBoxAwardPanel/GetAward");
         Assert.True(Run(() => panel.taskBoxList[0].openedObj.activeSelf, 300));
         Assert.Equal(gold + 3000, Role.Gold);
         Assert.Equal(new[] { 1 }, Role.DailyChests);
@@ -124,16 +152,15 @@ public class JobsDTests : GameSession
     [Fact]
     public void J25_SigningInMarksTodayOnTheCalendarAndGivesItsSilver()
     {
-        Assert.True(ReachCity());
-        Do("click City/MainCityUIPanel/OnSignInClicked");
+        City();
+        Tap("City/MainCityUIPanel/SignIn");
         Assert.True(Open<SignInPanel>("City/SignInPanel"));
         Settle();
         SignInPanel panel = Panel<SignInPanel>("City/SignInPanel");
         Assert.Equal("七日签到 0/7", panel.lblSignInInfo.text);
-        Assert.True(panel.btnSignIn.isEnabled);
 
         long gold = Role.Gold;
-        Do("click City/SignInPanel/OnSignInBtnClicked");
+        Tap("City/SignInPanel/SignIn");
         Assert.True(Run(() => SignInLogic.IsTodaySignIned(), 300));
         Settle();
         Assert.Equal("七日签到 1/7", panel.lblSignInInfo.text);
@@ -145,8 +172,9 @@ public class JobsDTests : GameSession
     [Fact]
     public void J26_APaidRechargeCreditsDiamondsVipAndTheFirstRechargeGift()
     {
-        Assert.True(ReachCity());
-        long order = Buy(2, true);
+        City();
+        Tap("City/MainCityUIPanel/FirstRecharge", "City/FirstChargePanel/Recharge");
+        Buy(2, true);
         Assert.Equal(600, Role.Diamond);
         Assert.Equal(600, RoleDataCenter.roleInfoData.roleResBean.diamond);
         Assert.Equal(2, RoleDataCenter.roleInfoData.roleInfoBean.vipLv);
@@ -157,87 +185,89 @@ public class JobsDTests : GameSession
             .Select(o => o.GetComponent<RechargeItemCtrl>()).First(i => i.rechargeItemData.chargeTempVO.ID == 2);
         Assert.Equal("额外赠送[5eff19] 30 [-]钻石", pack.lblDes.text);
 
-        Do("click City/RechargePanel/CloseClick", "click City/MainCityUIPanel/OnFirstRechargeBtnClicked");
-        Assert.True(Open<UIFirstRechargePanel>("City/FirstChargePanel"));
-        UIFirstRechargePanel first = Panel<UIFirstRechargePanel>("City/FirstChargePanel");
-        Assert.True(first.btnGetGiftBag.gameObject.activeSelf);
-        first.OnGetGiftBagClick();
+        Tap("City/RechargePanel/Close", "City/MainCityUIPanel/FirstRecharge", "City/FirstChargePanel/GetGiftBag");
         Assert.True(Run(() => ChargeDataCenter.GetFirstChargeStatus() == 3, 300));
         Assert.Equal(700, Role.Diamond);
-        Assert.False(first.btnGetGiftBag.gameObject.activeSelf);
+        Assert.False(Panel<UIFirstRechargePanel>("City/FirstChargePanel").btnGetGiftBag.gameObject.activeSelf);
     }
 
     [Fact]
-    public void J31_ABetTakesItsCostAndWinsDiamondsThatTheListShows()
+    public void J31_ABetTakesItsCostAndWinsDiamondsAndABetBeyondTheVipLevelsBetsIsRefused()
     {
-        Given(role => { role.Lv = 20; role.Diamond = 100; });
-        Assert.True(ReachCity());
-        Do("click City/MainCityUIPanel/OnBettingBtnClicked");
+        City("STARTER2025", "WELCOME2025");
+        Tap("City/MainCityUIPanel/Betting");
         Assert.True(Open<BettingPanel>("City/BettingPanel"));
         Settle();
         BettingPanel panel = Panel<BettingPanel>("City/BettingPanel");
         Assert.Equal("20", panel.labelCost.text);
         Assert.Equal("1", panel.labelRemainTimes.text);
 
-        Do("click City/BettingPanel/OnPlayBtnClicked");
+        Tap("City/BettingPanel/Play");
         Assert.True(Run(() => panel.rewardDialog.activeSelf, 1000));
         int won = Role.MammonWon;
         Assert.InRange(won, 20, 200);
         Assert.Equal(won.ToString(), panel.labelReward.text);
         Assert.Equal(100 - 20 + won, Role.Diamond);
         Assert.Equal(Role.Diamond, RoleDataCenter.roleInfoData.roleResBean.diamond);
-        Do("click City/BettingPanel/OnRewardDialogClicked");
+        Tap("City/BettingPanel/Reward");
         Assert.True(Run(() => panel.listGrid.itemObjList.Count == 1, 300));
         Assert.Equal("Tester砸中了" + won + "钻石", panel.listGrid.itemObjList[0].GetComponent<BettingItemCtrl>().labelReward.text);
         Assert.Equal(0, BettingLogic.bettingData.surpluscount);
+
+        int diamonds = Role.Diamond;
+        MammonCGMessage.CG_Mammon_Betting();
+        Assert.True(Refused(MammonArea.NoBetsLeft));
+        Assert.Equal(diamonds, Role.Diamond);
     }
 
     [Fact]
     public void J42_TheActivityCentreListsTheActivitiesAndAnExchangeTradesItsCost()
     {
-        Given(role => role.Gold = 12000);
-        Assert.True(ReachCity());
-        Do("click City/MainCityUIPanel/OnOperationActivityBtnClick");
+        City("WELCOME2025");
+        Tap("City/MainCityUIPanel/OperationActivity");
         Assert.True(Open<UIOperationActivityPanel>("City/OperationActivity"));
         UIOperationActivityPanel panel = Panel<UIOperationActivityPanel>("City/OperationActivity");
         Assert.True(Run(() => panel.exchangePage.gameObject.activeSelf, 300));
-        Assert.Equal("限时兑换\n财神到\n充值返利", panel.lblActivityList.text.Replace("\r", ""));
-        Assert.Equal(2, panel.exchangePage.conditionGrid.itemInfoCount);
+        Assert.Equal("限时兑换\n财神到\n星级礼包\n充值返利", panel.lblActivityList.text.Replace("\r", ""));
+        Assert.Equal("今日还可兑换5次", panel.exchangePage.conditionGrid.itemObjList[0].GetComponent<UIOperationActivityExchangeItem>().timesLabel.text);
 
-        OperationActiviyData exchange = OperationActivityDataCenter.GetAllOperationActiveityList().Find(a => a.activityListData.activityId == ActivityArea.ExchangeId);
-        UIPanelManagerLocal.instance.OpenPanel("City/OperationActiviyMulBuy", exchange.activityListData, exchange.activityExchangeDetail.exchangeActivityItemList[0]);
-        Assert.True(Open<UIOperationActivityMulExchange>("City/OperationActiviyMulBuy"));
-        Do("click City/OperationActiviyMulBuy/OnAddClick", "click City/OperationActiviyMulBuy/OnConfirmClick");
-        Assert.True(Run(() => Role.Diamond == 20, 300));
+        Tap("City/OperationActivity/ConditionItem#1/Exchange", "City/OperationActiviyMulBuy/Add", "City/OperationActiviyMulBuy/Confirm");
+        Assert.True(Run(() => Role.Diamond == 120, 300));
         Settle();
-        Assert.Equal(2000, Role.Gold);
-        Assert.Equal(2, exchange.activityExchangeDetail.exchangeActivityItemList.Find(e => e.itemId == 1).getExchangeTimes);
+        Assert.Equal(10000, Role.Gold);
+        Assert.Equal("今日还可兑换3次", panel.exchangePage.conditionGrid.itemObjList[0].GetComponent<UIOperationActivityExchangeItem>().timesLabel.text);
 
-        Do("click City/OperationActivity/OnNextActivityClicked");
+        Tap("City/OperationActivity/Next");
         Assert.True(Run(() => panel.jumpPage.gameObject.activeSelf, 300));
         Assert.Equal("财神到", panel.jumpPage.lblName.text);
-        Assert.False(panel.exchangePage.gameObject.activeSelf);
+        Tap("City/OperationActivity/Next");
+        Assert.True(Run(() => panel.commonPage.gameObject.activeSelf, 300));
+        Assert.Equal("活动期间每天可领取一个星级礼包，共3个", panel.commonPage.conditionGrid.itemObjList[0].GetComponent<UIOperationActivityConditionItem>().progressLabel.text);
+        Tap("City/OperationActivity/CommonPage/ConditionItem#1/Go");
+        Assert.True(Open<UIRedPacket_star>("City/UIRedPacket_star"));
     }
 
     [Fact]
-    public void J43_TheLevelRedPacketGivesACashCodeAndARechargesRedPacketIsGrabbed()
+    public void J43_TheLevelRedPacketGivesACashCodeAndARechargesRedPacketIsGrabbedFromTheChat()
     {
-        Assert.True(ReachCity());
-        Do("click City/MainCityUIPanel/OnLvRedPacketClicked");
+        City();
+        Tap("City/MainCityUIPanel/LvRedPacket");
         Assert.True(Open<UIRedPacketOpenCashPanel>("City/UIRedPacketOpenPanel_spokesperson"));
         UIRedPacketOpenCashPanel cash = Panel<UIRedPacketOpenCashPanel>("City/UIRedPacketOpenPanel_spokesperson");
         Assert.True(Run(() => Role.FeeCode.Length > 0 && cash.cashCDKey.text == Role.FeeCode, 300));
         Assert.Equal((ChargefeeArea.Codes - 1).ToString(), cash.levelRedPacketCount.text);
-        Do("click City/UIRedPacketOpenPanel_spokesperson/CloseClick");
+        Assert.Equal("领取了5.00元", cash.rollList.GetComponentInChildren<UIRedPacketOpenItemName>().infoLabel.text);
+        Tap("City/UIRedPacketOpenPanel_spokesperson");
 
         Buy(1, true);
-        WorldOut packet = BroadcastState.Chat.Last(w => w.giftKey != 0 && w.uid == Role.Key);
-        SystemDataCenter.curPickingRedInfo = packet;
-        ChargefeeCGMessage.CG_Show_ChargeFee(packet.giftKey);
+        Tap("City/RechargePanel/Close", "City/UITalkPanel/MiddleWindow");
+        Assert.True(Run(() => Panel<UITalkPanel>("City/UITalkPanel").useHornTab.bigWindow.activeSelf, 300));
+        UISuperGrid chat = Panel<UITalkPanel>("City/UITalkPanel").useHornTab.grid;
+        Tap("City/UITalkPanel/" + Row(chat, "WorldOutItem", o => o.GetComponent<UIUseHornListItem>().objRedPacket.activeSelf) + "/RedPacket");
         Assert.True(Open<UIRedPacketOpenPanel>("City/UIRedPacketOpenPanel"));
         Assert.True(Panel<UIRedPacketOpenPanel>("City/UIRedPacketOpenPanel").objCanPick.activeSelf);
         int diamonds = Role.Diamond;
-        Do("click City/UIRedPacketOpenPanel/OnOpenRedPacketClicked");
+        Tap("City/UIRedPacketOpenPanel/Open");
         Assert.True(Open<UIRedPacketResultPanel>("City/UIRedPacketResultPanel"));
         UIRedPacketResultPanel result = Panel<UIRedPacketResultPanel>("City/UIRedPacketResultPanel");
         ChargeFeeRewardBean mine = result.redPacketData.chargeFeeRewardList.Single();
@@ -247,9 +277,60 @@ public class JobsDTests : GameSession
     }
 
     [Fact]
+    public void J44_AnInvitationCodeGivesItsGiftOnceAndCountsForTheInviter()
+    {
+        City();
+        User inviter = server.NewUser(false);
+        inviter.Role = new RoleState { Key = 1000777, Name = "Inviter" };
+        Tap("City/MainCityUIPanel/Activity", "City/ActivityPanel/ActivityItem#2");
+        Assert.True(Open<InviteMainUIPanel>("City/InviteActivePanel"));
+        Settle();
+        InviteMainUIPanel panel = Panel<InviteMainUIPanel>("City/InviteActivePanel");
+        Assert.Equal(Role.InvitationCode, panel.inviteFriendPage.lblinviteCode.text);
+        Tap("City/InviteActivePanel/CodeTab");
+        Do("input City/InviteActivePanel/EnterCode/Input " + inviter.Role.InvitationCode);
+        Tap("City/InviteActivePanel/EnterCode/Ok");
+        Assert.True(Run(() => InviteDataCenter.inviteActiveData.invitationstatus == 1, 300));
+        Assert.Contains(Role, inviter.Role.Invited);
+        Assert.Equal(1, Role.ItemCount(60));
+        Settle();
+        Assert.False(panel.enterCodePage.btnOk.gameObject.activeSelf);
+
+        ShareCGMessage.CG_Invitation(inviter.Role.InvitationCode);
+        Assert.True(Refused(ShareArea.CodeRefused));
+        Assert.Single(inviter.Role.Invited);
+    }
+
+    [Fact]
+    public void J44_ATaskALevelUnlocksIsOfferedAndASharedTaskGivesItsRewardsOnce()
+    {
+        City("STARTER2025", "GROWUP35");
+        Assert.True(Open<UIShareJumpPanel>("City/ShareJumpPanel"));
+        Assert.Equal(StormLocalization.Get("Share_Name_2"), Panel<UIShareJumpPanel>("City/ShareJumpPanel").GetComponent<UIShareFundItem>().prompt.text);
+        Tap("City/ShareJumpPanel", "City/MainCityUIPanel/Activity", "City/ActivityPanel/ActivityItem#3");
+        Assert.True(Open<UIShareFundPanel>("City/ShareFundPanel"));
+        Settle();
+        UISuperGrid grid = Panel<UIShareFundPanel>("City/ShareFundPanel").grid;
+        string task = "City/ShareFundPanel/" + Row(grid, "Task", o => o.GetComponent<UIShareFundItem>().prompt.text == StormLocalization.Get("Share_Name_2"));
+        Tap(task + "/Share");
+        Settle();
+        Assert.False(Role.ShareStatus.ContainsKey(2));
+        // WeChat reports the link shared.
+        GameObject.Find("Main").SendMessage("ONSendWeiXinMessageSuccesCallback");
+        Assert.True(Run(() => ShareDataCenter.shareList.Find(t => t.shareid == 2).status == (int)ShareStatu.REWARD, 300));
+        int diamonds = Role.Diamond;
+        Tap("City/ShareFundPanel/" + Row(grid, "Task", o => o.GetComponent<UIShareFundItem>().rewardObj.activeSelf) + "/Reward");
+        Assert.True(Run(() => Role.ShareStatus[2] == (int)ShareStatu.GAIN, 300));
+        Assert.Equal(diamonds + 100, Role.Diamond);
+        ShareCGMessage.CG_Give_ShareReward(2);
+        Assert.True(Refused(ShareArea.ShareRefused));
+        Assert.Equal(diamonds + 100, Role.Diamond);
+    }
+
+    [Fact]
     public void Tasks_ATaskNotFinishedIsNotDeliveredAndDailyRewardsAndChestsAreTakenOnceWhenReached()
     {
-        Assert.True(ReachCity());
+        City();
         TaskCGMessage.CG_Task_CommitTask(1003);
         Assert.True(Refused(TaskArea.TaskNotFinished));
         Assert.DoesNotContain(1003, Role.TasksDone);
@@ -270,12 +351,13 @@ public class JobsDTests : GameSession
     [Fact]
     public void SignIn_ASecondSignInADayIsRefusedAndTheEighthDayStartsTheCalendarAgain()
     {
-        Given(role => { role.SignedDays = 7; role.LastSignDay = RoleState.Today.AddDays(-1); });
-        Assert.True(ReachCity());
-        Do("click City/MainCityUIPanel/OnSignInClicked");
+        // Seven days signed before today.
+        server.Loading.Insert(0, call => { call.Role.SignedDays = 7; call.Role.LastSignDay = RoleState.Today.AddDays(-1); });
+        City();
+        Tap("City/MainCityUIPanel/SignIn");
         Assert.True(Open<SignInPanel>("City/SignInPanel"));
         Assert.True(Run(() => Panel<SignInPanel>("City/SignInPanel").lblSignInInfo.text == "七日签到 0/7", 300));
-        Do("click City/SignInPanel/OnSignInBtnClicked");
+        Tap("City/SignInPanel/SignIn");
         Assert.True(Run(() => SignInLogic.IsTodaySignIned(), 300));
         Assert.Equal(1, SignInLogic.signInDataList[0].progress);
 
@@ -290,7 +372,7 @@ public class JobsDTests : GameSession
     [Fact]
     public void Charge_AnUnpaidPurchaseChangesNothingAndTheFirstRechargeGiftWaitsForAPayment()
     {
-        Assert.True(ReachCity());
+        City();
         long order = Buy(2, false);
         Settle(60);
         Assert.False(Role.Orders[order].Credited);
@@ -306,22 +388,19 @@ public class JobsDTests : GameSession
     [Fact]
     public void Charge_APackBoughtAgainGivesItsLaterBonusAndAMonthCardPaysOnceADay()
     {
-        Assert.True(ReachCity());
+        City();
         Buy(1, true);
         Assert.Equal(60 + 60, Role.Diamond);
-        Do("click City/RechargePanel/CloseClick");
         Buy(1, true);
         Assert.Equal(120 + 60 + 6, Role.Diamond);
-        Do("click City/RechargePanel/CloseClick");
         Buy(11, true);
         Assert.Equal(186 + 250, Role.Diamond);
 
-        Do("click City/RechargePanel/CloseClick", "click City/MainCityUIPanel/OnMonthCardClick");
+        Tap("City/RechargePanel/Close", "City/MainCityUIPanel/MonthCard");
         Assert.True(Open<UIMonthCardPanel>("City/MonthCardPanel"));
         UIMonthCardPanel cards = Panel<UIMonthCardPanel>("City/MonthCardPanel");
-        Assert.True(cards.monthcardCtrl25.btnGetReward.gameObject.activeSelf);
         Assert.Equal("剩余30天", cards.monthcardCtrl25.lblRemainDays.text);
-        cards.monthcardCtrl25.OnBtnGetRewardClick();
+        Tap("City/MonthCardPanel/Card25/GetReward");
         Assert.True(Run(() => cards.monthcardCtrl25.objAlreadyGetRewardNotice.activeSelf, 300));
         Assert.Equal(436 + 100, Role.Diamond);
         MonthCardCGMessage.CG_Get_MonthCard(11);
@@ -332,14 +411,13 @@ public class JobsDTests : GameSession
     [Fact]
     public void Charge_TheVipDailyGiftIsTakenOnceADay()
     {
-        Assert.True(ReachCity());
-        Do("click City/MainCityUIPanel/OnVipBtnClicked");
+        City();
+        Tap("City/MainCityUIPanel/Vip", "City/RechargePanel/Gift");
         Assert.True(Open<UIRechargePanel>("City/RechargePanel"));
         Settle();
         UIRechargePanel panel = Panel<UIRechargePanel>("City/RechargePanel");
-        panel.tabCtrl.SelectTab(2);
         Assert.True(panel.vipGifTab.getBtn.isEnabled);
-        panel.vipGifTab.OnGetBtnClicked();
+        Tap("City/RechargePanel/GiftTab/Get");
         Assert.True(Run(() => ChargeDataCenter.hasGetDailyVipGifBag, 300));
         Assert.False(panel.vipGifTab.getBtn.isEnabled);
         Assert.Equal(1000, Role.Gold);
@@ -352,19 +430,17 @@ public class JobsDTests : GameSession
     [Fact]
     public void Charge_TheGrowthFundNeedsItsVipLevelAndItsTiersTheirLevels()
     {
-        Given(role => role.Diamond = 2000);
-        Assert.True(ReachCity());
+        City();
         LevelupfundCGMessage.CG_Active_LevelUpFund();
         Assert.True(Refused(LevelupfundArea.VipTooLow));
-        Do("click Global/UILogPanel/CloseClick");
+        Tap("Global/UILogPanel/Sure");
         Buy(3, true);
-        Do("click City/RechargePanel/CloseClick", "click City/MainCityUIPanel/OnGrowthFundBtnClicked");
+        Tap("City/RechargePanel/Close", "City/MainCityUIPanel/GrowthFund");
         Assert.True(Open<UIGrowthFundPanel>("City/GrowthFundPanel"));
         Settle();
         UIGrowthFundPanel panel = Panel<UIGrowthFundPanel>("City/GrowthFundPanel");
-        Assert.True(panel.activeBtn.gameObject.activeSelf);
         int diamonds = Role.Diamond;
-        panel.OnActiveBtnClick();
+        Tap("City/GrowthFundPanel/Active");
         Assert.True(Open<GrowthFundResultPanel>("City/GrowthFundResultPanel"));
         Assert.Equal(diamonds - 1000, Role.Diamond);
         Assert.True(panel.activeLabel.gameObject.activeSelf);
@@ -372,47 +448,54 @@ public class JobsDTests : GameSession
 
         UIGrowthFundItemDetail tier = panel.grid.itemObjList[0].GetComponent<UIGrowthFundItemDetail>();
         Assert.True(tier.unreachObj.activeSelf);
-        tier.OnRewardBtnClick();
+        LevelupfundCGMessage.CG_Award_LevelUpFund(tier.growthFundData.growthTmplData.lv);
         Assert.True(Refused(LevelupfundArea.LevelTooLow));
         Assert.Empty(Role.FundTaken);
     }
 
     [Fact]
-    public void Mammon_ABetBeyondTheVipLevelsBetsIsRefused()
+    public void Activity_AnExchangeBeyondItsTimesOrItsCostIsRefused()
     {
-        Given(role => { role.Diamond = 100; role.MammonBets = 1; });
-        Assert.True(ReachCity());
-        BettingLogic.ChangeRoleDiamond(-20);
-        MammonCGMessage.CG_Mammon_Betting();
-        Assert.True(Refused(MammonArea.NoBetsLeft));
-        Assert.Equal(100, Role.Diamond);
-        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 100, 100));
+        City();
+        ActivityCGMessage.CG_Get_ActivityReward(ActivityArea.ExchangeId, 1, 6);
+        Assert.True(Refused(ActivityArea.NoTimesLeft));
+        Tap("Global/UILogPanel/Sure");
+        ActivityCGMessage.CG_Get_ActivityReward(ActivityArea.ExchangeId, 1, 1);
+        Assert.True(Refused(ActivityArea.CostNotEnough));
+        Assert.Equal(0, Role.Gold);
+        Assert.Equal(0, Role.Diamond);
     }
 
     [Fact]
-    public void Activity_AnExchangeBeyondItsTimesOrItsCostIsRefused()
+    public void StarBag_ABagIsTakenOnceAndOnlyFromItsDay()
     {
-        Given(role => role.Gold = 4000);
-        Assert.True(ReachCity());
-        ActivityCGMessage.CG_Get_ActivityReward(ActivityArea.ExchangeId, 1, 6);
-        Assert.True(Refused(ActivityArea.NoTimesLeft));
-        Do("click Global/UILogPanel/CloseClick");
-        ActivityCGMessage.CG_Get_ActivityReward(ActivityArea.ExchangeId, 1, 1);
-        Assert.True(Refused(ActivityArea.CostNotEnough));
-        Assert.Equal(4000, Role.Gold);
-        Assert.Equal(0, Role.Diamond);
+        City();
+        Tap("City/MainCityUIPanel/StarPacket");
+        Assert.True(Open<UIRedPacket_star>("City/UIRedPacket_star"));
+        Settle();
+        UISuperGrid bags = Panel<UIRedPacket_star>("City/UIRedPacket_star").grid;
+        Assert.Equal(new[] { true, false, false }, bags.itemObjList.Select(o => o.GetComponent<UIRedPacketStarItem>().getBtn.gameObject.activeSelf));
+        Tap("City/UIRedPacket_star/BagItem#1/Get");
+        Assert.True(Run(() => bags.itemObjList[0].GetComponent<UIRedPacketStarItem>().gainedObj.activeSelf, 300));
+        Assert.Equal(1, Role.ItemCount(ActivityArea.StarBags[0]));
+        ActivityCGMessage.CG_GET_STARGIFTBAG(ActivityArea.StarBags[0]);
+        Assert.True(Refused(ActivityArea.BagTaken));
+        Tap("Global/UILogPanel/Sure");
+        ActivityCGMessage.CG_GET_STARGIFTBAG(ActivityArea.StarBags[1]);
+        Assert.True(Refused(ActivityArea.BagNotYet));
+        Assert.Equal(0, Role.ItemCount(ActivityArea.StarBags[1]));
     }
 
     [Fact]
     public void Chargefee_APacketIsGrabbedOnceAndOnlyAGrabberThanks()
     {
-        Assert.True(ReachCity());
+        City();
         Buy(1, true);
         long key = BroadcastState.Chat.Last(w => w.uid == Role.Key && w.giftKey != 0).giftKey;
         SystemDataCenter.curPickingRedInfo = BroadcastState.Chat.Last(w => w.giftKey == key);
         ChargefeeCGMessage.CG_Click_Best_ChargeFee(key, "谢谢");
         Assert.True(Refused(ChargefeeArea.NotRobbed));
-        Do("click Global/UILogPanel/CloseClick");
+        Tap("Global/UILogPanel/Sure");
         ChargefeeCGMessage.CG_Rob_ChargeFee(key, 1);
         Assert.True(Open<UIRedPacketResultPanel>("City/UIRedPacketResultPanel"));
         int diamonds = Role.Diamond;
@@ -426,9 +509,9 @@ public class JobsDTests : GameSession
     [Fact]
     public void Activity_TheRechargeBackPacketShowsItsShareOfWhatTheRoleChargedToday()
     {
-        Assert.True(ReachCity());
+        City();
         Buy(1, true);
-        Do("click City/RechargePanel/CloseClick", "click City/MainCityUIPanel/OnSendPacketClicked");
+        Tap("City/RechargePanel/Close", "City/MainCityUIPanel/SendRedPacket");
         Assert.True(Open<UIRedPacket_backmoney>("City/UIRedPacket_backmoney"));
         UIRedPacket_backmoney packet = Panel<UIRedPacket_backmoney>("City/UIRedPacket_backmoney");
         Assert.True(Run(() => packet.rewardLabel.text == "12", 300));
