@@ -20,7 +20,8 @@ public class JobsDTests : GameSession
 
     void Tap(params string[] paths) => Do(paths.Select(p => "tap " + p).ToArray());
 
-    // The main city, then each gift code redeemed from the profile; a level reached is noted (its note closed).
+    // The main city, then each gift code redeemed from the profile; a level reached is noted (its note and the tips of the
+    // functions it opens closed).
     void City(params string[] codes)
     {
         Assert.True(ReachCity());
@@ -33,12 +34,12 @@ public class JobsDTests : GameSession
         }
         if (codes.Length == 0) return;
         Settle(60);
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < 40; i++)
         {
             if (Panel<LevelUpNotePanel>("City/LevelUpNotepanel") != null) Tap("City/LevelUpNotepanel/OK");
             else if (Panel<OpenNewFunctionPanel>("City/OpenNewFunctionPanel") != null) Tap("City/OpenNewFunctionPanel");
             else break;
-            Settle(60);
+            Settle(30);
         }
     }
 
@@ -250,7 +251,7 @@ public class JobsDTests : GameSession
     [Fact]
     public void J43_TheLevelRedPacketGivesACashCodeAndARechargesRedPacketIsGrabbedFromTheChat()
     {
-        City();
+        City("GROWUP25");
         Tap("City/MainCityUIPanel/LvRedPacket");
         Assert.True(Open<UIRedPacketOpenCashPanel>("City/UIRedPacketOpenPanel_spokesperson"));
         UIRedPacketOpenCashPanel cash = Panel<UIRedPacketOpenCashPanel>("City/UIRedPacketOpenPanel_spokesperson");
@@ -260,10 +261,17 @@ public class JobsDTests : GameSession
         Tap("City/UIRedPacketOpenPanel_spokesperson");
 
         Buy(1, true);
-        Tap("City/RechargePanel/Close", "City/UITalkPanel/MiddleWindow");
-        Assert.True(Run(() => Panel<UITalkPanel>("City/UITalkPanel").useHornTab.bigWindow.activeSelf, 300));
-        UISuperGrid chat = Panel<UITalkPanel>("City/UITalkPanel").useHornTab.grid;
-        Tap("City/UITalkPanel/" + Row(chat, "WorldOutItem", o => o.GetComponent<UIUseHornListItem>().objRedPacket.activeSelf) + "/RedPacket");
+        // The chat asks for what is new once a minute (hornrequesttime).
+        Assert.True(Run(() => SystemDataCenter.redPacketList.Count > 0, 3500));
+        // The chat's strip, or its tab once the strip has folded, then its red packets.
+        Tap("City/RechargePanel/Close");
+        Settle();
+        UseHornSlideTab talk = Panel<UITalkPanel>("City/UITalkPanel").useHornTab;
+        Tap("City/UITalkPanel/" + (talk.middleWindow.activeSelf ? "MiddleWindow" : "SmallWindow"));
+        Settle();
+        Tap("City/UITalkPanel/BigWindow/tabCtrl/RedPacket");
+        Assert.True(Run(() => talk.grid.itemObjList.Count > 0, 300));
+        Tap("City/UITalkPanel/" + Row(talk.grid, "WorldOutItem", o => o.GetComponent<UIUseHornListItem>().objRedPacket.activeSelf) + "/RedPacket");
         Assert.True(Open<UIRedPacketOpenPanel>("City/UIRedPacketOpenPanel"));
         Assert.True(Panel<UIRedPacketOpenPanel>("City/UIRedPacketOpenPanel").objCanPick.activeSelf);
         int diamonds = Role.Diamond;
