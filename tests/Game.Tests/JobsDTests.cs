@@ -190,6 +190,9 @@ public class JobsDTests : GameSession
         Assert.True(Run(() => ChargeDataCenter.GetFirstChargeStatus() == 3, 300));
         Assert.Equal(700, Role.Diamond);
         Assert.False(Panel<UIFirstRechargePanel>("City/FirstChargePanel").btnGetGiftBag.gameObject.activeSelf);
+        // The recharge button takes the first recharge's place.
+        Tap("City/FirstChargePanel/Close", "City/MainCityUIPanel/Recharge");
+        Assert.True(Open<UIRechargePanel>("City/RechargePanel"));
     }
 
     [Fact]
@@ -261,6 +264,10 @@ public class JobsDTests : GameSession
         Tap("City/UIRedPacketOpenPanel_spokesperson");
 
         Buy(1, true);
+        Assert.True(Open<UIRedPacketOpenCashPanel>("City/UIRedPacketOpenPanel_cash"));
+        Assert.Equal("Tester", Panel<UIRedPacketOpenCashPanel>("City/UIRedPacketOpenPanel_cash").ownName.text);
+        Assert.Equal(12, Panel<UIRedPacketOpenCashPanel>("City/UIRedPacketOpenPanel_cash").cashCDKey.text.Length);
+        Tap("City/UIRedPacketOpenPanel_cash");
         // The chat asks for what is new once a minute (hornrequesttime).
         Assert.True(Run(() => SystemDataCenter.redPacketList.Count > 0, 3500));
         // The chat's strip, or its tab once the strip has folded, then its red packets.

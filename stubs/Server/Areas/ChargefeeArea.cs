@@ -1,7 +1,7 @@
 // Stand-in for the game's servers: cash red packets. The level red packet gives each role of LevelForCode or more a cash
-// code once, while the server's Codes last. A recharge puts a charge red packet into the world chat: DiamondsPerYuan
-// diamonds a yuan in Shares random shares, each role grabbing one once; when all are grabbed the biggest is the best,
-// and a role that grabbed one may thank the sender once.
+// code once, while the server's Codes last. A recharge gives its role the cash code of the recharge (shown at once) and
+// puts a charge red packet into the world chat: DiamondsPerYuan diamonds a yuan in Shares random shares, each role
+// grabbing one once; when all are grabbed the biggest is the best, and a role that grabbed one may thank the sender once.
 using System;
 using System.Collections.Generic;
 
@@ -110,6 +110,12 @@ namespace ServerStandIn
             }
             packet.Shares.Add(Math.Max(1, left));
             lock (packets) packets.Add(packet.Key, packet);
+            RoleState role = call.Role;
+            call.Reply(NetMessageType.GC_FeeRmb_Info, new GC_FeeRmb_Info_Msg
+            {
+                feedback = 1000, feeCode = Guid.NewGuid().ToString("N").Substring(0, 12).ToUpperInvariant(), uid = role.Key, headIcon = role.Image, lv = role.Lv,
+                vipLv = role.VipLv, roleName = role.Name
+            }.Write);
             lock (BroadcastState.Chat)
                 BroadcastState.Chat.Add(new WorldOut
                 {
