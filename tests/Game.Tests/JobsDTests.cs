@@ -34,11 +34,11 @@ public class JobsDTests : GameSession
         }
         if (codes.Length == 0) return;
         Settle(60);
-        for (int i = 0; i < 40; i++)
+        for (int i = 0; Panel<LevelUpNotePanel>("City/LevelUpNotepanel") != null || BeginnersGuideLogic.HasNewFunctionTipToShow(); i++)
         {
+            Assert.True(i < 200);
             if (Panel<LevelUpNotePanel>("City/LevelUpNotepanel") != null) Tap("City/LevelUpNotepanel/OK");
             else if (Panel<OpenNewFunctionPanel>("City/OpenNewFunctionPanel") != null) Tap("City/OpenNewFunctionPanel");
-            else break;
             Settle(30);
         }
     }
@@ -487,8 +487,8 @@ public class JobsDTests : GameSession
         City();
         Tap("City/MainCityUIPanel/StarPacket");
         Assert.True(Open<UIRedPacket_star>("City/UIRedPacket_star"));
-        Settle();
         UISuperGrid bags = Panel<UIRedPacket_star>("City/UIRedPacket_star").grid;
+        Assert.True(Run(() => bags.itemObjList.Count == 3, 300));
         Assert.Equal(new[] { true, false, false }, bags.itemObjList.Select(o => o.GetComponent<UIRedPacketStarItem>().getBtn.gameObject.activeSelf));
         Tap("City/UIRedPacket_star/BagItem#1/Get");
         Assert.True(Run(() => bags.itemObjList[0].GetComponent<UIRedPacketStarItem>().gainedObj.activeSelf, 300));
