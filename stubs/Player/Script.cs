@@ -1,8 +1,10 @@
 // Stand-in for the Unity player: the person at the screen. Steps run in order between frames:
 //   tap PATH                             touches the object at PATH as NGUI's UICamera delivers a touch: OnPress(true),
-//                                        OnPress(false), OnClick (an object of the scene, outside the UI roots, also gets
-//                                        the scene's OnPressEvent(true/false) first, as InputManager passes it on);
-//                                        only an active object with an enabled collider takes the touch
+//                                        OnPress(false), OnClick; an object of the scene, outside the UI roots, also gets
+//                                        what InputManager passes on to the object its raycast hits: OnPressEvent(true),
+//                                        OnPressEvent(false), then the click (InputManager.ClickTower in a PvE battle,
+//                                        else OnMouseClickEvent); only an active object with an enabled collider takes
+//                                        the touch
 //   drag PATH PATH                       drags the first object onto the second: OnPress, OnDragStart, OnDrag, OnDragEnd,
 //                                        OnPress(false), then OnDrop on the object under the finger
 //   click PANEL/[Component.]Method       calls a method of the panel's components once the panel is open
@@ -152,7 +154,7 @@ public class Script
                 return shown != null;
             case "tap":
             case "drag":
-                string[] paths = rest.Split(' ');
+                string[] paths = verb == "tap" ? new[] { rest } : rest.Split(' ');
                 GameObject[] objects = paths.Select(Find).ToArray();
                 string missing = paths.Where((path, i) => objects[i] == null || !objects[i].activeInHierarchy).FirstOrDefault();
                 if (missing != null)
@@ -225,6 +227,11 @@ public class Script
         if (scene) target.SendMessage("OnPressEvent", false, SendMessageOptions.DontRequireReceiver);
         if (target != null) target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
         if (target != null && target.activeInHierarchy) target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        if (scene && target != null && target.activeInHierarchy)
+        {
+            if (Main.IsInPveBattle()) InputManager.ClickTower(target);
+            else target.SendMessage("OnMouseClickEvent", SendMessageOptions.DontRequireReceiver);
+        }
         UICamera.currentTouch = null;
     }
 
