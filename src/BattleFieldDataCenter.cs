@@ -537,7 +537,7 @@ public class BattleFieldDataCenter
         // level 1 with templates 101 through 108 gives 24 stars.
         for (int i = 1; i <= NORMAL_WAVE_MAX; i++)
         {
-            BattleNormalSetVO vo = BattleNormalSetVODataCenter.GetTemplateVO(i + leveID * 100);
+            BattleNormalSetVO vo = BattleNormalSetVODataCenter.GetTemplateVO(i + leveID * 100, false);
             if (vo != null)
             {
                 totalStar += 3;
