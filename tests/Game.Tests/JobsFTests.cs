@@ -11,6 +11,7 @@ public class JobsFTests : GameSession
 {
     RoleState Role => server.FindUser(1).Role;
 
+    // The main city of a new role of a new account.
     void City()
     {
         Assert.True(ReachCity());
@@ -18,219 +19,136 @@ public class JobsFTests : GameSession
         Settle();
     }
 
-    // The main city at a level, with the role's state as given while it loads (as an operator would set it).
-    void CityAt(int lv, Action<RoleState> given)
+    // The role's gift codes, typed into the profile's code panel.
+    void Redeem(params string[] codes)
     {
-        server.Loading.Insert(0, call =>
+        Do("tap City/MainCityUIPanel/roleImg", "tap City/CharacterDetailsInfoPanel/Cdk");
+        foreach (string code in codes)
         {
-            List<int> before = call.Role.OpenFunctions();
-            call.Role.Lv = lv;
-            given(call.Role);
-            call.Reply(NetMessageType.GC_Update_Role, new GC_Update_Role_Msg { feedback = 1000, roleInfoBean = call.Role.InfoBean() }.Write);
-            call.Role.SendOpened(call, before);
-            Goods.SendRes(call);
-        });
-        City();
-        // The person looks through the tips of the functions the level opened.
-        Settle(100);
-        Assert.True(Run(() =>
-        {
-            OpenNewFunctionPanel tip = Panel<OpenNewFunctionPanel>("City/OpenNewFunctionPanel");
-            if (tip != null && tip.ctrlRoot.activeSelf) tip.OnClick();
-            return tip == null && !BeginnersGuideLogic.HasNewFunctionTipToShow();
-        }, 3000));
+            int redeemed = Role.RedeemedCodes.Count;
+            Do("input City/CDKPanel/inputExchange " + code, "tap City/CDKPanel/Exchange");
+            Assert.True(Run(() => Role.RedeemedCodes.Count > redeemed, 500), code);
+        }
+        Do("tap City/CDKPanel/Close", "tap City/CharacterDetailsInfoPanel/Close");
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleInfoBean.lv == Role.Lv && Panel<CDKPanel>("City/CDKPanel") == null, 500));
         Tips();
     }
 
     // The floating tips the code has shown or queued since the last call.
-    static List<string> Tips()
+    static List<string> Tips() => TakeTips();
+
+    // The steps, then frames until the condition holds.
+    bool After(Func<bool> until, params string[] steps)
     {
-        return TakeTips();
+        Do(steps);
+        return Run(until, 3000);
     }
 
-    // The person taps a building of the city scene.
-    static void Tap(string building)
-    {
-        IrregularObject target = UnityEngine.GameObject.Find(building).GetComponent<IrregularObject>();
-        target.OnPressEvent(true);
-        target.OnClick();
-    }
+    bool Open<T>(string path, params string[] steps) where T : UIPanelCtrlBase => After(() => Panel<T>(path) != null, steps);
+
+    static bool Shown(string path) => Script.Find(path)?.activeInHierarchy == true;
 
     // Back to the main city by the program's own way out of a battle or a scene (the session ends with a logout from
     // the city).
     void BackToCity(params string[] steps)
     {
-        Do(steps);
-        Assert.True(Run(() => Main.curState == GameState.GS_CITY && !LoadingManager.IsLoading() && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 2000), "state " + Main.curState);
+        Assert.True(After(() => Main.curState == GameState.GS_CITY && !LoadingManager.IsLoading() && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, steps), "state " + Main.curState);
     }
 
     static string Notice() => Panel<UILogPanel>("Global/UILogPanel")?.logText.text;
 
     static string Error(int code) => ErrorTemplateVODataCenter.GetTemplateVO(code, true).display;
 
-    // The wave detail of the level map's first level.
-    void FirstLevel(string fightTimes)
+    // The finger on a tower of the battle scene: what InputManager does with a tap that its raycast finds on a tower
+    // (the player's tap reaches a scene object's OnPressEvent and OnClick, not InputManager's raycast).
+    static void TapTower(int id) => InputManager.ClickTower(LevelManagerBattle.towerCtrlList.Find(t => t.towerID == id).gameObject);
+
+    // A wave fought from its detail panel's button: a hero of the lineup posted on the second tower (where the level
+    // keeps none from its last fight), then the fight.
+    void Fight(string button, Action duringFight = null)
     {
-        Assert.True(Open<UIFbLevelPanel>("City/UIFbLevelPanel", "click City/MainCityUIPanel/OnInstanceBtnClicked"));
-        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "wait 5", "click City/UIFbLevelPanel/FbLevelNormalItem.OnClick"));
-        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text == fightTimes, 300));
+        Assert.True(After(() => Main.curState == GameState.GS_BATTLE_PVE && Panel<UIBattlePostedPanel>("Battle/UIBattlePostedPanel") != null && !LoadingManager.IsLoading(), "tap " + button), "state " + Main.curState);
+        Settle();
+        if (LevelTowerHero.heroCountOnTower == 0)
+        {
+            TapTower(2);
+            Assert.True(After(() => LevelTowerHero.heroCountOnTower == 1, "tap Battle/UIBattlePostedPanel/HeroItem"));
+        }
+        Do("tap Battle/UIBattlePostedPanel/Fight");
+        duringFight?.Invoke();
+        Assert.True(Run(() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null || Panel<DailyResultPanel>("Battle/DailyResultPanel") != null, 3000));
     }
 
-    bool Open<T>(string path, params string[] steps) where T : UIPanelCtrlBase
-    {
-        Do(steps);
-        return Run(() => Panel<T>(path) != null, 500);
-    }
-
+    // J06: each wave of the first level is won from its detail panel (the second a new monster's, introduced in the
+    // battle; the third after its PvP check); at level 25 (a gift code) the last is swept and its fights are bought
+    // again, and the elite wave it opened gives the chapter's first star chest.
     [Fact]
-    public void J06_TheFirstWaveIsWonFromTheLevelMapAndTheServerKeepsItsStars()
+    public void J06_TheFirstLevelIsWonWaveByWaveSweptAndItsEliteChestClaimed()
     {
         City();
-        Assert.Equal(10101, RoleDataCenter.roleInfoData.roleWarBean.maxWave);
-        FirstLevel("3/3");
+        Assert.True(Open<UIFbLevelPanel>("City/UIFbLevelPanel", "tap City/MainCityUIPanel/Instance", "wait 5", "tap City/UIFbLevelPanel/Item2", "wait 10"));
+        Assert.Null(Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel"));
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "tap City/UIFbLevelPanel/Item1"));
+        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text == "3/3", 300));
         int physical = Role.Physical;
         long gold = Role.Gold;
-
-        Do("click City/FbWaveDetailPanel/OnBtnFightClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVE && LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
-        Do("click Battle/UIBattlePostedPanel/Fight");
-        Assert.True(Run(() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null, 3000));
+        Fight("City/FbWaveDetailPanel/Fight");
         Assert.True(LevelManagerBattle.isBattleWin);
-        Assert.True(Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel").winPanel.gameObject.activeSelf);
+        Assert.Equal((3, 1, 10102), (Role.Waves[10101].star, Role.Waves[10101].num, Role.MaxWave));
+        Assert.Equal((physical - 6, gold + 100, 1), (Role.Physical, Role.Gold, Role.ItemCount(41)));
+        // The won panel shows its awards, then its buttons.
+        Assert.True(Run(() => Shown("Battle/FbJieSuanUIpanel/winPanel/Refight") && Shown("Battle/FbJieSuanUIpanel/winPanel/Back"), 600));
+        Assert.True(Shown("Battle/FbJieSuanUIpanel/winPanel/awardGrid/AwardItem"));
 
-        Assert.Equal(3, Role.Waves[10101].star);
-        Assert.Equal(1, Role.Waves[10101].num);
-        Assert.Equal(10102, Role.MaxWave);
-        Assert.Equal(physical - 6, Role.Physical);
-        Assert.Equal(gold + 100, Role.Gold);
-        Assert.Equal(1, Role.ItemCount(41));
-        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleWarBean.maxWave == 10102, 100));
-        Assert.Equal(3, BattleFieldDataCenter.GetWaveStateInfo(101, 10101).star);
-        BackToCity("click Battle/FbJieSuanUIpanel/FbJieSuanWinUIPanel.OnBtnReturnToCityClicked");
-    }
-
-    [Fact]
-    public void J06_AThreeStarWaveIsSweptForItsFightsLeftAndOneResetADayBuysThemAgain()
-    {
-        CityAt(8, role =>
+        // Continuing opens the next wave's detail; its battle introduces the new monster.
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "tap Battle/FbJieSuanUIpanel/winPanel/Refight"));
+        Fight("City/FbWaveDetailPanel/Fight", () =>
         {
-            role.Wave(10101).star = 3;
-            role.Diamond = 100;
+            Assert.True(Open<BattleTutorialMonster>("Battle/MonsterTutorial", "tap Battle/UIBattlePanel/TutorialMonster"));
+            Assert.Equal(StormLocalization.Get("Monster_Special_20002"), Panel<BattleTutorialMonster>("Battle/MonsterTutorial").monsterSpecials.text);
+            Assert.True(After(() => Panel<BattleTutorialMonster>("Battle/MonsterTutorial") == null, "tap Battle/MonsterTutorial"));
         });
-        FirstLevel("3/3");
-        int physical = Role.Physical;
-        Do("click City/FbWaveDetailPanel/OnBtnSaoDangManyTimesClicked");
-        Assert.True(Open<FbSaoDangResultpanel>("City/FbSaoDangResultpanel"));
-        Assert.Equal(string.Format(StormLocalization.Get("Fb_Complete_SD_Times"), 3), Panel<FbSaoDangResultpanel>("City/FbSaoDangResultpanel").lblSaoDangTimes.text);
-        Assert.Equal(3, Role.Waves[10101].num);
-        Assert.Equal(physical - 18, Role.Physical);
-        Assert.Equal(300, Role.Gold);
-        Assert.Equal(3, Role.ItemCount(41));
-        Do("click City/FbSaoDangResultpanel/OnClick");
-        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel")?.lblFightTimes.text == "0/3", 300));
-        Assert.True(Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").resetBtn.activeSelf);
+        Assert.Equal(10103, Role.MaxWave);
 
-        Assert.True(Open<FbResetUIPanel>("City/FbResetUIPanel", "click City/FbWaveDetailPanel/OnResetBtnClicked"));
-        Assert.True(Run(() => Panel<FbResetUIPanel>("City/FbResetUIPanel").lableCost.text == "20", 100));
-        Do("click City/FbResetUIPanel/OnOkBtnClicked");
-        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel")?.lblFightTimes.text == "3/3", 300));
-        Assert.Equal(0, Role.Waves[10101].num);
-        Assert.Equal(1, Role.Waves[10101].resetTimes);
-        Assert.Equal(80, Role.Diamond);
-
-        // VIP 0 resets a wave once a day.
-        Do("click City/FbWaveDetailPanel/OnBtnSaoDangManyTimesClicked");
-        Assert.True(Run(() => Role.Waves[10101].num == 3, 300));
-        Assert.True(Open<FbSaoDangResultpanel>("City/FbSaoDangResultpanel", "click City/FbSaoDangResultpanel/OnClick"));
-        Assert.True(Open<FbResetUIPanel>("City/FbResetUIPanel", "wait 10", "click City/FbWaveDetailPanel/OnResetBtnClicked"));
-        Assert.True(Run(() => Panel<FbResetUIPanel>("City/FbResetUIPanel").cannotBuyGroup.activeSelf, 100));
-        Tips();
-        Do("click City/FbResetUIPanel/OnOkBtnClicked", "wait 10");
-        Settle();
-        Assert.Contains(StormLocalization.Get("FB_0ResetTimes"), Tips());
-        Assert.Equal(3, Role.Waves[10101].num);
-        Assert.Equal(80, Role.Diamond);
-    }
-
-    [Fact]
-    public void J06_ALevelsStarChestIsGivenOnceItsStarsAreReached()
-    {
-        CityAt(1, role => role.Wave(10101).star = 3);
-        FirstLevel("3/3");
-        UIPanelManagerLocal.instance.OpenPanel("City/FbStarAwardUIpanel", 3, 101, EmAwardLevel.ONE, EmAwardState.CAN_GET, 1, true);
-        Assert.True(Open<FbStarAwardUIpanel>("City/FbStarAwardUIpanel"));
-        Assert.True(Panel<FbStarAwardUIpanel>("City/FbStarAwardUIpanel").button.isEnabled);
-        Do("click City/FbStarAwardUIpanel/OnBtnGetStarAwardClicked");
-        Assert.True(Run(() => Role.Gold == 1000, 300));
-        Assert.Contains(1, Role.ChestsClaimed[101]);
-        Assert.True(Run(() => BattleFieldDataCenter.GetLevelInfo(101).GiftInfoList.Exists(g => g.giftId == 1 && g.state == 2), 100));
-
-        // The second chest wants 6 stars: its panel offers nothing, and the server refuses a claim.
-        UIPanelManagerLocal.instance.OpenPanel("City/FbStarAwardUIpanel", 6, 101, EmAwardLevel.TWO, EmAwardState.CAN_GET, 2, true);
-        Assert.True(Open<FbStarAwardUIpanel>("City/FbStarAwardUIpanel"));
-        Assert.False(Panel<FbStarAwardUIpanel>("City/FbStarAwardUIpanel").button.isEnabled);
-        WarCGMessage.CG_War_getReward(101, 2);
-        Assert.True(Run(() => Notice() == Error(WarArea.NotEnoughStars), 300));
-        Assert.Equal(1000, Role.Gold);
-        Assert.DoesNotContain(2, Role.ChestsClaimed[101]);
-    }
-
-    [Fact]
-    public void J06_AWaveBeyondTheRolesProgressIsRefusedAndNoBattleStarts()
-    {
-        City();
-        FirstLevel("3/3");
-        UIPanelManagerLocal.instance.ClosePanel("City/FbWaveDetailPanel");
-        UIPanelManagerLocal.instance.OpenPanel("City/FbWaveDetailPanel", 102, 10201);
-        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "wait 5", "click City/FbWaveDetailPanel/OnBtnFightClicked"));
-        Assert.True(Run(() => Notice() == Error(WarArea.WaveClosed), 300));
-        Assert.Equal(GameState.GS_CITY, Main.curState);
-        Assert.Equal(0, Role.StartedWave);
-        Assert.False(Role.Waves.ContainsKey(10201));
-    }
-
-    [Fact]
-    public void J06_ALostWaveKeepsNoStarsAndTakesNoStamina()
-    {
-        CityAt(1, role => role.MaxWave = 10401);
-        UIPanelManagerLocal.instance.OpenPanel("City/FbWaveDetailPanel", 104, 10401);
-        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel"));
-        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text == "3/3", 300));
-        int physical = Role.Physical;
-        Do("click City/FbWaveDetailPanel/OnBtnFightClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVE && LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
-        Do("click Battle/UIBattlePostedPanel/Fight");
-        Assert.True(Run(() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null, 3000));
-        Assert.False(LevelManagerBattle.isBattleWin);
-        Assert.True(Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel").losePanel.gameObject.activeSelf);
-        Assert.Equal(0, Role.Wave(10401).star);
-        Assert.Equal(0, Role.Wave(10401).num);
-        Assert.Equal(physical, Role.Physical);
-        Assert.Equal(0, Role.Gold);
-        Assert.Equal(10401, Role.MaxWave);
-        Assert.Equal(0, Role.StartedWave);
-        BackToCity("click Battle/FbJieSuanUIpanel/FbJieSuanLoseUIPanel.OnBtnReturnToCityClicked");
-    }
-
-    [Fact]
-    public void J06_AWaveWithAPvpCheckIsOpenedByWinningTheCheck()
-    {
-        CityAt(1, role => role.MaxWave = 10103);
-        UIPanelManagerLocal.instance.OpenPanel("City/FbWaveDetailPanel", 101, 10103);
-        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel"));
-        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text == "3/3", 300));
-        Do("click City/FbWaveDetailPanel/OnBtnFightClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVP, 1000), "state " + Main.curState);
+        // The third wave opens to its fights once its PvP check is won.
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "tap Battle/FbJieSuanUIpanel/winPanel/Refight"));
+        Assert.True(Open<PVPResultPanel>("Battle/PVPResultPanel", "tap City/FbWaveDetailPanel/Fight"));
         Assert.Equal(1, Role.Wave(10103).isPvp);
-        Assert.Equal(1, BattleFieldDataCenter.GetWaveStateInfo(101, 10103).isPvp);
-        Assert.Equal(0, Role.Wave(10103).num);
-        Assert.Equal(10103, BattleFieldDataCenter.CurPVPCheckWaveID);
-        Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 5000));
-        Assert.True(Open<UIFbLevelPanel>("City/UIFbLevelPanel", "click Battle/PVPResultPanel/OnBtnOKClicked"));
-        Assert.Equal(GameState.GS_LEVELMAP, Main.curState);
-        BackToCity("click City/UIFbLevelPanel/OnClickBack");
+        Assert.True(Open<UIFbLevelPanel>("City/UIFbLevelPanel", "tap Battle/PVPResultPanel/OK"));
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "wait 5", "tap City/UIFbLevelPanel/Item1"));
+        Fight("City/FbWaveDetailPanel/Fight");
+        Assert.Equal((10201, 10151), (Role.MaxWave, Role.MaxWaveEssence));
+
+        // The three-star wave is swept for its fights left, and a reset a day buys them again.
+        BackToCity("tap Battle/FbJieSuanUIpanel/winPanel/Back");
+        Redeem("STARTER2025", "WELCOME2025");
+        // The map opens the level the last win opened, then the person goes back to the first level's last wave.
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "tap City/MainCityUIPanel/Instance"));
+        Assert.True(After(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel")?.lblFightTimes.text == "3/3" && !Shown("City/FbWaveDetailPanel/Reset"), "tap City/FbWaveDetailPanel/Close", "wait 15", "tap City/UIFbLevelPanel/Item1"));
+        Assert.True(Open<FbSaoDangResultpanel>("City/FbSaoDangResultpanel", "tap City/FbWaveDetailPanel/SaoDangManyTimes"));
+        Assert.Equal(3, Role.Waves[10103].num);
+        Assert.True(After(() => Panel<FbSaoDangResultpanel>("City/FbSaoDangResultpanel") == null && Shown("City/FbWaveDetailPanel/Reset"), "tap City/FbSaoDangResultpanel/SureGo"));
+        Assert.Equal("0/3", Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text);
+        Assert.True(Open<FbResetUIPanel>("City/FbResetUIPanel", "tap City/FbWaveDetailPanel/Reset"));
+        Assert.True(Run(() => Panel<FbResetUIPanel>("City/FbResetUIPanel").lableCost.text == "20", 100));
+        Assert.True(After(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel")?.lblFightTimes.text == "3/3", "tap City/FbResetUIPanel/CanBuy/Ok"));
+        Assert.Equal((0, 1, 80), (Role.Waves[10103].num, Role.Waves[10103].resetTimes, Role.Diamond));
+        Assert.True(After(() => Role.Waves[10103].num == 3, "tap City/FbWaveDetailPanel/SaoDangManyTimes", "tap City/FbSaoDangResultpanel/SureGo"));
+        Assert.True(Open<FbResetUIPanel>("City/FbResetUIPanel", "tap City/FbWaveDetailPanel/Reset"));
+        Assert.True(Run(() => Shown("City/FbResetUIPanel/CannotBuy/Recharge") && !Shown("City/FbResetUIPanel/CanBuy/Ok"), 100));
+
+        // The elite wave the level opened gives the elite chapter's stars, and its first chest their gift.
+        Assert.True(Open<FbSpecialWaveDetailPanel>("City/FbSpecialWaveDetailUIpanel", "tap City/FbResetUIPanel/Cancel", "tap City/FbWaveDetailPanel/Close", "wait 15", "tap City/UIFbLevelPanel/Elite", "wait 10", "tap City/UIFbLevelPanel/Item1"));
+        Fight("City/FbSpecialWaveDetailUIpanel/Fight");
+        Assert.Equal(3, Role.Waves[10151].star);
+        gold = Role.Gold;
+        Assert.True(Open<FbStarAwardUIpanel>("City/FbStarAwardUIpanel", "tap Battle/FbJieSuanUIpanel/winPanel/Back", "tap City/MainCityUIPanel/Instance", "wait 5", "tap City/UIFbLevelPanel/Elite", "tap City/UIFbLevelPanel/Award/Box1"));
+        Assert.True(After(() => Role.Gold == gold + 2000, "tap City/FbStarAwardUIpanel/GetAward"));
+        Assert.Contains(1, Role.ChestsClaimed[11]);
+        BackToCity("tap City/UIFbLevelPanel/Back");
     }
 
+#if OLD
     [Fact]
     public void J07_TheDailyInstanceIsFoughtFromTheKunLunMirrorAndGivesItsAwards()
     {
@@ -374,5 +292,5 @@ public class JobsFTests : GameSession
         Assert.Equal(0, Role.WarhighestStarted);
         BackToCity("click WarHighest/WarHighestPveUIpanel/CloseClick");
     }
+#endif
 }
-

@@ -45,10 +45,10 @@ public class StaticDataTests : IClassFixture<StaticDataFixture>
     public void WavesAreIndexedByLevelAndChapter()
     {
         // An elite wave is listed both as special in its chapter and as normal in its level.
-        Assert.Equal(new List<int> { 10101, 10102, 10103, 20101 }, StaticDataCenter.GetBattleNormalsInLevel(101));
-        Assert.Equal(new List<int> { 10201, 10202, 20201 }, StaticDataCenter.GetBattleNormalsInLevel(102));
-        Assert.Equal(new List<int> { 20101, 20201 }, StaticDataCenter.GetBattleSpecialsInChapter(1));
-        Assert.Equal(new List<int> { 30101 }, StaticDataCenter.GetBattleNightmaresInChapter(1));
+        Assert.Equal(new List<int> { 10101, 10102, 10103, 10151 }, StaticDataCenter.GetBattleNormalsInLevel(101));
+        Assert.Equal(new List<int> { 10201, 10202, 10251 }, StaticDataCenter.GetBattleNormalsInLevel(102));
+        Assert.Equal(new List<int> { 10151, 10251 }, StaticDataCenter.GetBattleSpecialsInChapter(1));
+        Assert.Equal(new List<int> { 10161 }, StaticDataCenter.GetBattleNightmaresInChapter(1));
         Assert.Null(StaticDataCenter.GetBattleNormalsInLevel(103));
         Assert.Equal(10102, StaticDataCenter.GetBattleNormalTemplate(10101).nextWaveID);
     }

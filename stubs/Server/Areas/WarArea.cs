@@ -167,11 +167,11 @@ namespace ServerStandIn
             }
             call.Reply(NetMessageType.GC_War_Level, levels.Write);
             GC_War_Xtreme_Info_Msg elite = new GC_War_Xtreme_Info_Msg { feedback = 1000, maxWaveId = role.MaxWaveEssence };
-            elite.WaveInfoList.AddRange(Fought(role, Elite));
+            elite.WaveInfoList.AddRange(Opened(role, Elite));
             elite.eliteWaveGiftList.AddRange(ChapterChests(role, Elite));
             call.Reply(NetMessageType.GC_War_Xtreme_Info, elite.Write);
             GC_War_HardWave_Info_Msg hard = new GC_War_HardWave_Info_Msg { feedback = 1000, maxWaveId = role.MaxHardWave };
-            hard.WaveInfoList.AddRange(Fought(role, Nightmare));
+            hard.WaveInfoList.AddRange(Opened(role, Nightmare));
             hard.hardWaveGiftList.AddRange(ChapterChests(role, Nightmare));
             call.Reply(NetMessageType.GC_War_HardWave_Info, hard.Write);
             SendWar(call);
@@ -180,12 +180,22 @@ namespace ServerStandIn
         static void SendWar(Call call) =>
             call.Reply(NetMessageType.GC_Update_RoleWar, new GC_Update_RoleWar_Msg { feedback = 1000, roleWarBean = call.Role.WarState() }.Write);
 
-        static List<WaveInfo> Fought(RoleState role, int kind)
+        // The elite or nightmare waves open to the role (up to its max wave of the kind), each with its state.
+        static List<WaveInfo> Opened(RoleState role, int kind)
         {
-            List<WaveInfo> fought = new List<WaveInfo>();
+            List<WaveInfo> opened = new List<WaveInfo>();
             foreach (Dictionary<string, string> wave in Waves(kind))
-                if (role.Waves.TryGetValue(Goods.Int(wave, "waveID"), out WaveInfo state)) fought.Add(state);
-            return fought;
+                if (Goods.Int(wave, "waveID") <= (kind == Elite ? role.MaxWaveEssence : role.MaxHardWave)) opened.Add(role.Wave(Goods.Int(wave, "waveID")));
+            return opened;
+        }
+
+        // The states of elite or nightmare waves that changed (fought or opened).
+        static void SendWaves(Call call, int kind, params int[] waveIds)
+        {
+            List<WaveInfo> states = new List<WaveInfo>();
+            foreach (int waveId in waveIds) if (waveId > 0) states.Add(call.Role.Wave(waveId));
+            if (kind == Elite) call.Reply(NetMessageType.GC_UpdateWar_Xtreme_Info, new GC_UpdateWar_Xtreme_Info_Msg { feedback = 1000, WaveInfoList = states }.Write);
+            else call.Reply(NetMessageType.GC_UpdateWar_HardWave_Info, new GC_UpdateWar_HardWave_Info_Msg { feedback = 1000, WaveInfoList = states }.Write);
         }
 
         public static GC_War_Info_Msg LevelInfo(RoleState role, int levelId)
@@ -260,6 +270,7 @@ namespace ServerStandIn
             state.num++;
             state.star = Math.Max(state.star, star);
             if (state.num == 1) BroadcastState.Trigger(2, waveId, role, "$" + wave["levelInfoName"]);
+            int elite = role.MaxWaveEssence, hard = role.MaxHardWave;
             if (kind == Elite) role.EliteUsed++;
             if (kind == Nightmare) role.HardUsed++;
             if (next > 0 && kind == Elite && waveId == role.MaxWaveEssence) role.MaxWaveEssence = next;
@@ -271,6 +282,8 @@ namespace ServerStandIn
                 role.MaxHardWave = Math.Max(role.MaxHardWave, Goods.Int(wave, "hardWaveID"));
             }
             SendWar(call);
+            if (kind == Elite || role.MaxWaveEssence != elite) SendWaves(call, Elite, kind == Elite ? waveId : 0, role.MaxWaveEssence != elite ? role.MaxWaveEssence : 0);
+            if (kind == Nightmare || role.MaxHardWave != hard) SendWaves(call, Nightmare, kind == Nightmare ? waveId : 0, role.MaxHardWave != hard ? role.MaxHardWave : 0);
             if (kind != Elite && kind != Nightmare)
             {
                 int levelId = Goods.Int(wave, "levelID");
