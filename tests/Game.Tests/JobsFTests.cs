@@ -148,6 +148,34 @@ public class JobsFTests : GameSession
         BackToCity("tap City/UIFbLevelPanel/Back");
     }
 
+    // J07: at level 25 (a gift code) the KunLun mirror's daily instance is fought for its awards until the day's two
+    // challenges are spent; its higher instance wants level 30.
+    [Fact]
+    public void J07_TheDailyInstanceIsFoughtFromTheKunLunMirrorUntilTheDaysChallengesEnd()
+    {
+        City();
+        Redeem("STARTER2025");
+        Assert.True(Open<DailyInstance>("City/DailyInstance", "tap City/KunLunMirror"));
+        Assert.Equal(StormLocalization.Get("DailyInstance_Level_1"), Panel<DailyInstance>("City/DailyInstance").lblCurInstance.text);
+        Do("wait 5", "tap City/DailyInstance/Next", "tap City/DailyInstance/Challenge", "wait 5");
+        Assert.True(Run(() => Tips().Contains(string.Format(StormLocalization.Get("DailyInstance_OpenLv"), 30)), 100));
+        long gold = Role.Gold;
+        Do("tap City/DailyInstance/Prev");
+        Fight("City/DailyInstance/Challenge");
+        Assert.True(LevelManagerBattle.isBattleWin);
+        Assert.Equal(1, Role.DailyUsed);
+        // One kill of score 10: 200 silver for each 10, and the 500 bonus past 5.
+        Assert.Equal(gold + 700, Role.Gold);
+        // Back in the city (whose new functions' tips, opened by the gift code's levels, come before the instance's
+        // panel), the mirror is tapped again.
+        BackToCity("tap Battle/DailyResultPanel/OK");
+        Assert.True(Open<DailyInstance>("City/DailyInstance", "tap City/KunLunMirror"));
+        Fight("City/DailyInstance/Challenge");
+        BackToCity("tap Battle/DailyResultPanel/OK");
+        Assert.True(After(() => Notice() == Error(WarDailyArea.NoChallenges), "tap City/KunLunMirror", "wait 5", "tap City/DailyInstance/Challenge"));
+        Assert.Equal((2, GameState.GS_CITY), (Role.DailyUsed, Main.curState));
+    }
+
 #if OLD
     [Fact]
     public void J07_TheDailyInstanceIsFoughtFromTheKunLunMirrorAndGivesItsAwards()
