@@ -176,6 +176,48 @@ public class JobsFTests : GameSession
         Assert.Equal((2, GameState.GS_CITY), (Role.DailyUsed, Main.curState));
     }
 
+    // J28: past level 28 (gift codes) the world boss is fought with the lineup from the guillotine; its damage ranks the
+    // role, the damage ranking lists each rank's award beside the boss's kill gift, and once the day's five fights are
+    // spent one more is bought with diamonds.
+    [Fact]
+    public void J28_TheWorldBossIsFoughtItsDamageRanksTheRoleAndSpentFightsAreBought()
+    {
+        City();
+        Redeem("STARTER2025", "GROWUP25", "WELCOME2025");
+        Assert.True(Open<WorldBossUIPanel>("City/WorldBossUIPanel", "tap City/GuillotineForMonsters"));
+        WorldBossUIPanel panel = Panel<WorldBossUIPanel>("City/WorldBossUIPanel");
+        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "5/5", 300));
+        Assert.Equal("100%", panel.lblRemainBlood.text);
+        Assert.True(Open<WorldBossResultPanel>("Battle/WorldBossResultPanel", "tap City/WorldBossUIPanel/Fight"));
+        long hurt = PvpDataCenter.worldBossBattleResult.hurt;
+        Assert.True(hurt > 0);
+        Assert.Equal((1, 20000 + hurt), (Role.WorldBossUsed, Role.Gold));
+        BackToCity("tap Battle/WorldBossResultPanel/OK");
+        Assert.True(Open<WorldBossUIPanel>("City/WorldBossUIPanel", "tap City/GuillotineForMonsters"));
+        panel = Panel<WorldBossUIPanel>("City/WorldBossUIPanel");
+        Assert.True(Run(() => WorldBossDataCenter.worldBossInfo?.hurt == hurt && panel.lblTodayCanFightTimes.text == "4/5", 300));
+        Assert.Equal((1, 100000 - hurt, "1"), (WorldBossDataCenter.worldBossInfo.ranking, WorldBossDataCenter.worldBossInfo.hp, panel.lblMyRank.text));
+
+        // The damage ranking: each rank's award, and the kill gift.
+        Assert.True(After(() => Shown("City/WorldBossUIPanel/AwardPanel/KillGift"), "wait 5", "tap City/WorldBossUIPanel/HarmRank"));
+        Assert.Equal(StormLocalization.Get("Item_Name_5201"), panel.awardPanel.awardCtrl.IconCtrl.lblName.text);
+        Assert.Equal(2, panel.awardPanel.gridAward.itemInfoCount);
+
+        // The day's fights spent, one more is bought with diamonds.
+        Do("tap City/WorldBossUIPanel/AwardPanel/Close");
+        for (int fight = 2; fight <= 5; fight++)
+        {
+            Assert.True(Open<WorldBossResultPanel>("Battle/WorldBossResultPanel", "wait 5", "tap City/WorldBossUIPanel/Fight"));
+            BackToCity("tap Battle/WorldBossResultPanel/OK");
+            Assert.True(Open<WorldBossUIPanel>("City/WorldBossUIPanel", "tap City/GuillotineForMonsters"));
+        }
+        panel = Panel<WorldBossUIPanel>("City/WorldBossUIPanel");
+        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "0/5" && Shown("City/WorldBossUIPanel/BuyTimes"), 300));
+        Assert.Equal("20", panel.lblBuyTimesDiamond.text);
+        Assert.True(After(() => panel.lblTodayCanFightTimes.text == "1/5" && Shown("City/WorldBossUIPanel/Fight"), "wait 5", "tap City/WorldBossUIPanel/BuyTimes"));
+        Assert.Equal((80, 1), (Role.Diamond, Role.WorldBossBought));
+    }
+
 #if OLD
     [Fact]
     public void J07_TheDailyInstanceIsFoughtFromTheKunLunMirrorAndGivesItsAwards()

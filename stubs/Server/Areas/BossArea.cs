@@ -3,7 +3,8 @@
 // WorldBossBuy's price for the n-th) once none are left: its lineup's heroes, one after another, trade blows with the
 // boss (a hero hits for its attack, the boss for its attack less the hero's armor, ten rounds at most), sent as the
 // fight's replay (GC_PVP_Battle) that the client plays, with the fight's damage and its silver (one for each point of
-// damage). The damage ranks the roles; a killed boss is followed by the next, and its ranking is kept as the last one.
+// damage). The damage ranks the roles; the role that kills the boss gets its kill gift (constantTemplateVO
+// worldBossKillgift); a killed boss is followed by the next, and its ranking is kept as the last one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,6 +68,7 @@ namespace ServerStandIn
                 Goods.Give(call, (int)EItemType.Silver, 0, (int)hurt);
                 if (hp <= 0)
                 {
+                    Goods.Give(call, (int)EItemType.NormalItem, Goods.Int(Tables.Rows("constantTemplateVODataCenter")[0], "worldBossKillgift"), 1);
                     lastRanking = Ranking();
                     hurts.Clear();
                     key++;
