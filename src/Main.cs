@@ -1141,7 +1141,7 @@ public class Main : MonoBehaviour
 
     public static bool IsInPveBattle()
     {
-        return curState == GameState.GS_BATTLE_PVE || curState == GameState.GS_CLUB_PVE;
+        return curState == GameState.GS_BATTLE_PVE || curState == GameState.GS_CLUB_PVE || curState == GameState.GS_WARHIGHEST_PVE;
     }
     public static bool IsInClubPveBattle()
     {
@@ -1216,6 +1216,7 @@ public class Main : MonoBehaviour
                     break;
                 case GameState.GS_BATTLE_PVE:
                 case GameState.GS_CLUB_PVE:
+                case GameState.GS_WARHIGHEST_PVE:
                     levelManager = levelManagerGo.AddComponent<LevelManagerBattle>();
                     break;
                 case GameState.GS_BATTLE_PVP:
@@ -1296,6 +1297,7 @@ public class Main : MonoBehaviour
                 return levelManagerGo.GetComponent<LevelManagerCity>();
             case GameState.GS_BATTLE_PVE:
             case GameState.GS_CLUB_PVE:
+            case GameState.GS_WARHIGHEST_PVE:
                 return levelManagerGo.GetComponent<LevelManagerBattle>();
             case GameState.GS_BATTLE_PVP:
             case GameState.GS_CLUB_PVP:

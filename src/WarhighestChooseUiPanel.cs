@@ -31,6 +31,7 @@ public class WarhighestChooseUIPanel : UIPanelCtrlBase
 		myData = WarhighestDataCenter.GetWarhighestLevelData(warHighestlevelID);
 		if (myData != null)
 		{
+			WarhighestDataCenter.curEnterLevelID = myData.levelId;
 			// Asks the server for wave data, then forces a refresh whose callback fills the panel.
 			WarhighestCGMessage.CG_WarHighest_Wave(myData.levelId);
 			DynamicDataCenter.RequestData(EmDataType.WarHighestWaveDataList, UpdateLevelData, isForce: true);

@@ -39,6 +39,7 @@ public class WarhighestGCHandler
 	public static void GC_WarHighest_Start(GC_WarHighest_Start_Msg msg)
 	{
 		WarhighestDataCenter.isInwarhighestBattle = true;
+		Main.StartWarHighestPVEScene(BattleNormalSetVODataCenter.GetTemplateVO(msg.waveId).levelID, msg.waveId);
 	}
 
 	/// <summary>

@@ -59,15 +59,21 @@ public class JobsFTests : GameSession
 
     static string Error(int code) => ErrorTemplateVODataCenter.GetTemplateVO(code, true).display;
 
-    // The finger on a tower of the battle scene: what InputManager does with a tap that its raycast finds on a tower
-    // (the player's tap reaches a scene object's OnPressEvent and OnClick, not InputManager's raycast).
-    static void TapTower(int id) => InputManager.ClickTower(LevelManagerBattle.towerCtrlList.Find(t => t.towerID == id).gameObject);
+    // The finger on an object of the battle or war-highest scene: what InputManager.OnClick does with the object its
+    // raycast finds (the player's tap reaches a scene object's OnPressEvent and OnClick, not InputManager's raycast).
+    static void TapScene(UnityEngine.GameObject target)
+    {
+        if (Main.IsInPveBattle()) InputManager.ClickTower(target);
+        else target.SendMessage("OnMouseClickEvent");
+    }
+
+    static void TapTower(int id) => TapScene(LevelManagerBattle.towerCtrlList.Find(t => t.towerID == id).gameObject);
 
     // A wave fought from its detail panel's button: a hero of the lineup posted on the second tower (where the level
     // keeps none from its last fight), then the fight.
-    void Fight(string button, Action duringFight = null)
+    void Fight(string button, Action duringFight = null, Func<bool> ended = null)
     {
-        Assert.True(After(() => Main.curState == GameState.GS_BATTLE_PVE && Panel<UIBattlePostedPanel>("Battle/UIBattlePostedPanel") != null && !LoadingManager.IsLoading(), "tap " + button), "state " + Main.curState);
+        Assert.True(After(() => Main.IsInPveBattle() && Panel<UIBattlePostedPanel>("Battle/UIBattlePostedPanel") != null && !LoadingManager.IsLoading(), "tap " + button), "state " + Main.curState);
         Settle();
         if (LevelTowerHero.heroCountOnTower == 0)
         {
@@ -76,7 +82,7 @@ public class JobsFTests : GameSession
         }
         Do("tap Battle/UIBattlePostedPanel/Fight");
         duringFight?.Invoke();
-        Assert.True(Run(() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null || Panel<DailyResultPanel>("Battle/DailyResultPanel") != null, 3000));
+        Assert.True(Run(ended ?? (() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null || Panel<DailyResultPanel>("Battle/DailyResultPanel") != null), 3000));
     }
 
     // J06: each wave of the first level is won from its detail panel (the second a new monster's, introduced in the
@@ -218,149 +224,41 @@ public class JobsFTests : GameSession
         Assert.Equal((80, 1), (Role.Diamond, Role.WorldBossBought));
     }
 
-#if OLD
+    // J29: at level 35 (gift codes) the god-of-war event is entered from the challenge entrance of the tower building;
+    // a wave of the week's first level is fought with the level's heroes, and its score ranks the role.
     [Fact]
-    public void J07_TheDailyInstanceIsFoughtFromTheKunLunMirrorAndGivesItsAwards()
+    public void J29_AWaveOfTheWeeksFirstLevelIsFoughtWithItsHeroesAndItsScoreRanksTheRole()
     {
-        CityAt(14, role => { });
-        Tap("KunLunMirror");
-        Assert.True(Open<DailyInstance>("City/DailyInstance"));
-        Assert.Equal(StormLocalization.Get("DailyInstance_Level_1"), Panel<DailyInstance>("City/DailyInstance").lblCurInstance.text);
-        Do("click City/DailyInstance/OnChallengeBtnClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVE && LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
-        Do("click Battle/UIBattlePostedPanel/Fight");
-        Assert.True(Run(() => Panel<DailyResultPanel>("Battle/DailyResultPanel") != null, 3000));
-        Assert.True(LevelManagerBattle.isBattleWin);
-        Assert.Equal(1, Role.DailyUsed);
-        // One kill of score 10: 200 silver for each 10, and the 500 bonus past 5.
-        Assert.Equal(700, Role.Gold);
-        Do("click Battle/DailyResultPanel/OnBtnReturnToCityClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 2000));
-    }
-
-    [Fact]
-    public void J07_AHigherInstanceWantsItsLevelAndTheDaysChallengesEnd()
-    {
-        CityAt(14, role =>
-        {
-            role.DailyDay = DateTime.Today;
-            role.DailyUsed = 2;
-        });
-        Tap("KunLunMirror");
-        Assert.True(Open<DailyInstance>("City/DailyInstance"));
-        Do("click City/DailyInstance/OnNextBtnClicked", "click City/DailyInstance/OnChallengeBtnClicked", "wait 5");
-        Settle();
-        Assert.Contains(string.Format(StormLocalization.Get("DailyInstance_OpenLv"), 30), Tips());
-
-        Do("click City/DailyInstance/OnPrevBtnClicked", "click City/DailyInstance/OnChallengeBtnClicked");
-        Assert.True(Run(() => Notice() == Error(WarDailyArea.NoChallenges), 300));
-        Settle();
-        Assert.Equal(GameState.GS_CITY, Main.curState);
-        Assert.Equal(0, Role.DailyStartedType);
-        Assert.Equal(0, Role.Gold);
-    }
-
-    [Fact]
-    public void J28_TheWorldBossIsFoughtWithTheLineupAndItsDamageRanksTheRole()
-    {
-        CityAt(28, role => { });
-        Tap("GuillotineForMonsters");
-        Assert.True(Open<WorldBossUIPanel>("City/WorldBossUIPanel"));
-        Assert.True(Run(() => Panel<WorldBossUIPanel>("City/WorldBossUIPanel").lblTodayCanFightTimes.text == "5/5", 300));
-        Assert.Equal("100%", Panel<WorldBossUIPanel>("City/WorldBossUIPanel").lblRemainBlood.text);
-        Do("click City/WorldBossUIPanel/OnFightBtnClicked");
-        Assert.True(Run(() => Role.WorldBossUsed == 1, 300));
-        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVP, 1000), "state " + Main.curState);
-        Assert.True(Run(() => Panel<WorldBossResultPanel>("Battle/WorldBossResultPanel") != null, 5000));
-        long hurt = PvpDataCenter.worldBossBattleResult.hurt;
-        Assert.True(hurt > 0);
-        Assert.Equal(hurt, Role.Gold);
-        Do("click Battle/WorldBossResultPanel/OnBtnOKClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_CITY && Panel<WorldBossUIPanel>("City/WorldBossUIPanel") != null, 2000));
-        Assert.True(Run(() => WorldBossDataCenter.worldBossInfo?.hurt == hurt, 300));
-        Assert.Equal("4/5", Panel<WorldBossUIPanel>("City/WorldBossUIPanel").lblTodayCanFightTimes.text);
-        Assert.Equal(1, WorldBossDataCenter.worldBossInfo.ranking);
-        Assert.Equal(100000 - hurt, WorldBossDataCenter.worldBossInfo.hp);
-        Assert.Equal("1", Panel<WorldBossUIPanel>("City/WorldBossUIPanel").lblMyRank.text);
-    }
-
-    [Fact]
-    public void J28_FightsSpentElsewhereAreRefusedAndMoreAreBoughtWithDiamonds()
-    {
-        CityAt(28, role => role.Diamond = 30);
-        Tap("GuillotineForMonsters");
-        Assert.True(Open<WorldBossUIPanel>("City/WorldBossUIPanel"));
-        WorldBossUIPanel panel = Panel<WorldBossUIPanel>("City/WorldBossUIPanel");
-        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "5/5", 300));
-
-        // The day's fights were spent on another device: the server refuses and the panel shows the buy.
-        Role.WorldBossDay = DateTime.Today;
-        Role.WorldBossUsed = 5;
-        Do("click City/WorldBossUIPanel/OnFightBtnClicked");
-        Assert.True(Run(() => Notice() == Error(BossArea.NoFights), 300));
-        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "0/5" && panel.btnBuyTimes.gameObject.activeSelf, 300));
-        Assert.Equal(GameState.GS_CITY, Main.curState);
-        Assert.Equal("20", panel.lblBuyTimesDiamond.text);
-
-        Do("click City/WorldBossUIPanel/OnBuyFightTimesClicked");
-        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "1/5", 300));
-        Assert.Equal(10, Role.Diamond);
-        Assert.Equal(1, Role.WorldBossBought);
-        Assert.True(panel.btnFight.gameObject.activeSelf);
-    }
-
-    // The god-of-war event: the city has no entry to it (its entrance panel is not in the project), so the person's way
-    // in is the program's own Main.StartEnhanceBattleScene, and the started wave's battle has no starter in the project
-    // either (Main.StartWarHighestPVEScene has no caller): the job runs up to the wave the server has started.
-    void EnterWarHighest(Action<RoleState> given = null)
-    {
-        CityAt(32, given ?? (role => { }));
-        Main.StartEnhanceBattleScene();
-        Assert.True(Run(() => Main.curState == GameState.GS_WARHIGHEST && Panel<WarhighestPveUIpanel>("WarHighest/WarHighestPveUIpanel") != null && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
-        Assert.True(Run(() => WarhighestDataCenter.GetWarhighestLevelData(1) != null, 300));
-    }
-
-    [Fact]
-    public void J29_AWaveOfTheWeeksFirstLevelIsStartedWithItsHeroes()
-    {
+        City();
+        Redeem("STARTER2025", "GROWUP35");
         EnterWarHighest();
         Assert.Equal(8, WarhighestDataCenter.GetHerolist(1).Count);
-        Assert.Equal("0", Panel<WarhighestPveUIpanel>("WarHighest/WarHighestPveUIpanel").totalScore.text);
-        LevelManagerWarhighest.instance.ClickOneLevel(0);
+        TapScene(Script.Find("EnhanceBattle/Model1"));
         Assert.True(Open<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel"));
         WarhighestChooseUIPanel choose = Panel<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel");
         Assert.True(Run(() => choose.wavelist.itemInfoList.Count == 2, 300));
         Assert.Equal(StormLocalization.Get("WarHighest_Level_1"), choose.levelNameLabel.text);
-        Do("click WarHighest/WarHighestChoosePanel/UIWarhighestChooseItemCtrl.OnClick");
-        Assert.True(Run(() => WarhighestDataCenter.isInwarhighestBattle, 300));
-        Assert.Equal(95101, Role.WarhighestStarted);
-        BackToCity("click WarHighest/WarHighestPveUIpanel/CloseClick");
-    }
-
-    // J29: the ranking lists the roles by their total score, the role's own rank and score beside it.
-    [Fact]
-    public void J29_TheRankingListsTheRoleWithItsScore()
-    {
-        EnterWarHighest(role => role.WarhighestScores[1] = 120);
-        Assert.True(Open<UIWarHighestRankingPanel>("City/WarHighestRankingPanel", "click WarHighest/WarHighestPveUIpanel/OnBtnViewRankPanelClicked"));
-        UIWarHighestRankingPanel panel = Panel<UIWarHighestRankingPanel>("City/WarHighestRankingPanel");
-        Assert.True(Run(() => panel.rankGrid.itemInfoCount == 1, 300));
-        WarhighestRankBean row = panel.rankGrid.itemObjList[0].GetComponent<UIWarHighestRankItemDetail>().rankInfo;
-        Assert.Equal(("Tester", 120, 1), (row.roleName, row.score, row.rank));
-        Assert.Equal(("1", "120"), (panel.selftRankLabel.text, panel.selfScoreLabel.text));
-        BackToCity("click City/WarHighestRankingPanel/CloseClick", "click WarHighest/WarHighestPveUIpanel/CloseClick");
-    }
-
-    [Fact]
-    public void J29_ALevelOpensOnlyOnceTheOneBeforeHasAScore()
-    {
+        Fight("WarHighest/WarHighestChoosePanel/WaveItem", null, () => WarhighestDataCenter.totalScore > 0);
+        Assert.True(LevelManagerBattle.isBattleWin);
+        Assert.Equal((10, 0), (Role.WarhighestScore(1), Role.WarhighestStarted));
+        // The event has no result panel: the person leaves the battle from its pause panel, and comes back to the ranking.
+        BackToCity("tap Battle/UIBattlePanel/Pause", "tap Battle/UIBattlePausePanel/BackMainCity");
         EnterWarHighest();
-        Assert.Equal(0, WarhighestDataCenter.GetWarhighestLevelData(1).isOpen);
-        WarhighestCGMessage.CG_WarHighest_Start(95201);
-        Assert.True(Run(() => Notice() == Error(WarhighestArea.LevelClosed), 300));
-        Assert.False(WarhighestDataCenter.isInwarhighestBattle);
-        Assert.Equal(0, Role.WarhighestStarted);
-        BackToCity("click WarHighest/WarHighestPveUIpanel/CloseClick");
+        Assert.True(Open<UIWarHighestRankingPanel>("City/WarHighestRankingPanel", "wait 5", "tap WarHighest/WarHighestPveUIpanel/Rank"));
+        UIWarHighestRankingPanel ranking = Panel<UIWarHighestRankingPanel>("City/WarHighestRankingPanel");
+        Assert.True(Run(() => ranking.rankGrid.itemInfoCount == 1, 300));
+        WarhighestRankBean row = ranking.rankGrid.itemObjList[0].GetComponent<UIWarHighestRankItemDetail>().rankInfo;
+        Assert.Equal(("Tester", 10, 1), (row.roleName, row.score, row.rank));
+        Assert.Equal(("1", "10"), (ranking.selftRankLabel.text, ranking.selfScoreLabel.text));
+        BackToCity("tap City/WarHighestRankingPanel/Close", "wait 15", "tap WarHighest/WarHighestPveUIpanel/Close");
     }
-#endif
+
+    // The god-of-war event, from the tower building's challenge entrance.
+    void EnterWarHighest()
+    {
+        Assert.True(Open<CompetitiveEntranceUIpanel>("City/CompetitiveEntranceUIpanel", "tap City/InfiniteTower"));
+        Assert.True(After(() => Main.curState == GameState.GS_WARHIGHEST && Panel<WarhighestPveUIpanel>("WarHighest/WarHighestPveUIpanel") != null && !LoadingManager.IsLoading(), "wait 5", "tap City/CompetitiveEntranceUIpanel/Warhighest"));
+        Assert.True(Run(() => WarhighestDataCenter.GetWarhighestLevelData(1) != null, 300));
+    }
+
 }

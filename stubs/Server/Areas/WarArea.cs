@@ -56,6 +56,7 @@ namespace ServerStandIn
                 info.Read(call.Reader);
                 RoleState role = call.Role;
                 if (ClubBattleArea.GuardsReport(call, info.waveId, ep)) return;
+                if (WarhighestArea.Report(call, info.waveId, ep)) return;
                 if (info.waveId == 0 || info.waveId != role.StartedWave)
                 {
                     call.Reply(NetMessageType.GC_War_End, new GC_War_End_Msg { feedback = NotStarted, waveId = info.waveId }.Write);

@@ -1,7 +1,8 @@
 // Stand-in for the game's servers: the god-of-war event (WarhighestTemplateVO): the week's levels in their order, each
 // with its waves (typePool, waves of BattleNormalSetVO), the boss of its last wave and its eight heroes
 // (WarhighestHeroIDTemplateVO of the same ID). The first level is open, each other once the one before has a score; a
-// wave of an open level may be started. The roles rank by the sum of their levels' best scores.
+// wave of an open level may be started, and its battle's report (a won battle: the score of the monsters it killed,
+// MonsterTemplateVO score) keeps the level's best score. The roles rank by the sum of their levels' best scores.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,8 +52,33 @@ namespace ServerStandIn
                 int index = levels.FindIndex(l => Waves(l).Contains(waveId));
                 int refused = index < 0 ? NoSuchWave : !Open(call.Role, index) ? LevelClosed : 0;
                 if (refused == 0) call.Role.WarhighestStarted = waveId;
-                call.Reply(NetMessageType.GC_WarHighest_Start, new GC_WarHighest_Start_Msg { feedback = refused == 0 ? 1000 : refused }.Write);
+                call.Reply(NetMessageType.GC_WarHighest_Start, new GC_WarHighest_Start_Msg { feedback = refused == 0 ? 1000 : refused, waveId = waveId }.Write);
             });
+        }
+
+        // The report of the war-highest wave the role started (false for any other wave): the battle's end, and the
+        // level's best score with the role's total and rank.
+        public static bool Report(Call call, int waveId, long ep)
+        {
+            RoleState role = call.Role;
+            if (waveId == 0 || waveId != role.WarhighestStarted) return false;
+            role.WarhighestStarted = 0;
+            new WarReportUser().Read(call.Reader);
+            for (int i = call.Reader.readInt(); i > 0; i--) new WarReportHero().Read(call.Reader);
+            for (int i = call.Reader.readInt(); i > 0; i--) new WarReportMonster().Read(call.Reader);
+            int score = 0;
+            for (int i = call.Reader.readInt(); i > 0; i--)
+            {
+                WarReportMonster killed = new WarReportMonster();
+                killed.Read(call.Reader);
+                score += killed.monsterCount * Goods.Int(Goods.Row("MonsterTemplateVODataCenter", "monsterID", killed.monsterId), "score");
+            }
+            if (ep <= 0) score = 0;
+            int levelId = Goods.Int(Tables.Rows("WarhighestTemplateVODataCenter").Find(l => Waves(l).Contains(waveId)), "ID");
+            role.WarhighestScores[levelId] = Math.Max(role.WarhighestScore(levelId), score);
+            call.Reply(NetMessageType.GC_War_End, new GC_War_End_Msg { feedback = 1000, waveId = waveId, win = ep > 0 ? 1 : 0, star = ep > 0 ? 3 : 0 }.Write);
+            call.Reply(NetMessageType.GC_WarHighest_Update, new GC_WarHighest_Update_Msg { feedback = 1000, rank = Rank(call.Server, role), totleScore = role.WarhighestTotal() }.Write);
+            return true;
         }
 
         static List<int> Waves(Dictionary<string, string> level) =>
