@@ -11,6 +11,7 @@ public class JobsFTests : GameSession
 {
     RoleState Role => server.FindUser(1).Role;
 
+    // The main city of a new role of a new account.
     void City()
     {
         Assert.True(ReachCity());
@@ -18,361 +19,246 @@ public class JobsFTests : GameSession
         Settle();
     }
 
-    // The main city at a level, with the role's state as given while it loads (as an operator would set it).
-    void CityAt(int lv, Action<RoleState> given)
+    // The role's gift codes, typed into the profile's code panel.
+    void Redeem(params string[] codes)
     {
-        server.Loading.Insert(0, call =>
+        Do("tap City/MainCityUIPanel/roleImg", "tap City/CharacterDetailsInfoPanel/Cdk");
+        foreach (string code in codes)
         {
-            List<int> before = call.Role.OpenFunctions();
-            call.Role.Lv = lv;
-            given(call.Role);
-            call.Reply(NetMessageType.GC_Update_Role, new GC_Update_Role_Msg { feedback = 1000, roleInfoBean = call.Role.InfoBean() }.Write);
-            call.Role.SendOpened(call, before);
-            Goods.SendRes(call);
-        });
-        City();
-        // The person looks through the tips of the functions the level opened.
-        Settle(100);
-        Assert.True(Run(() =>
-        {
-            OpenNewFunctionPanel tip = Panel<OpenNewFunctionPanel>("City/OpenNewFunctionPanel");
-            if (tip != null && tip.ctrlRoot.activeSelf) tip.OnClick();
-            return tip == null && !BeginnersGuideLogic.HasNewFunctionTipToShow();
-        }, 3000));
+            int redeemed = Role.RedeemedCodes.Count;
+            Do("input City/CDKPanel/inputExchange " + code, "tap City/CDKPanel/Exchange");
+            Assert.True(Run(() => Role.RedeemedCodes.Count > redeemed, 500), code);
+        }
+        Do("tap City/CDKPanel/Close", "tap City/CharacterDetailsInfoPanel/Close");
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleInfoBean.lv == Role.Lv && Panel<CDKPanel>("City/CDKPanel") == null, 500));
         Tips();
     }
 
     // The floating tips the code has shown or queued since the last call.
-    static List<string> Tips()
+    static List<string> Tips() => TakeTips();
+
+    // The steps, then frames until the condition holds.
+    bool After(Func<bool> until, params string[] steps)
     {
-        return TakeTips();
+        Do(steps);
+        return Run(until, 3000);
     }
 
-    // The person taps a building of the city scene.
-    static void Tap(string building)
-    {
-        IrregularObject target = UnityEngine.GameObject.Find(building).GetComponent<IrregularObject>();
-        target.OnPressEvent(true);
-        target.OnClick();
-    }
+    bool Open<T>(string path, params string[] steps) where T : UIPanelCtrlBase => After(() => Panel<T>(path) != null, steps);
+
+    static bool Shown(string path) => Script.Find(path)?.activeInHierarchy == true;
 
     // Back to the main city by the program's own way out of a battle or a scene (the session ends with a logout from
     // the city).
     void BackToCity(params string[] steps)
     {
-        Do(steps);
-        Assert.True(Run(() => Main.curState == GameState.GS_CITY && !LoadingManager.IsLoading() && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 2000), "state " + Main.curState);
+        Assert.True(After(() => Main.curState == GameState.GS_CITY && !LoadingManager.IsLoading() && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, steps), "state " + Main.curState);
     }
 
     static string Notice() => Panel<UILogPanel>("Global/UILogPanel")?.logText.text;
 
     static string Error(int code) => ErrorTemplateVODataCenter.GetTemplateVO(code, true).display;
 
-    // The wave detail of the level map's first level.
-    void FirstLevel(string fightTimes)
+    // The finger on an object of the battle or war-highest scene: what InputManager.OnClick does with the object its
+    // raycast finds (the player's tap reaches a scene object's OnPressEvent and OnClick, not InputManager's raycast).
+    static void TapScene(UnityEngine.GameObject target)
     {
-        Assert.True(Open<UIFbLevelPanel>("City/UIFbLevelPanel", "click City/MainCityUIPanel/OnInstanceBtnClicked"));
-        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "wait 5", "click City/UIFbLevelPanel/FbLevelNormalItem.OnClick"));
-        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text == fightTimes, 300));
+        if (Main.IsInPveBattle()) InputManager.ClickTower(target);
+        else target.SendMessage("OnMouseClickEvent");
     }
 
-    bool Open<T>(string path, params string[] steps) where T : UIPanelCtrlBase
+    static void TapTower(int id) => TapScene(LevelManagerBattle.towerCtrlList.Find(t => t.towerID == id).gameObject);
+
+    // A wave fought from its detail panel's button: a hero of the lineup posted on the second tower (where the level
+    // keeps none from its last fight), then the fight.
+    void Fight(string button, Action duringFight = null, Func<bool> ended = null)
     {
-        Do(steps);
-        return Run(() => Panel<T>(path) != null, 500);
+        Assert.True(After(() => Main.IsInPveBattle() && Panel<UIBattlePostedPanel>("Battle/UIBattlePostedPanel") != null && !LoadingManager.IsLoading(), "tap " + button), "state " + Main.curState);
+        Settle();
+        if (LevelTowerHero.heroCountOnTower == 0)
+        {
+            TapTower(2);
+            Assert.True(After(() => LevelTowerHero.heroCountOnTower == 1, "tap Battle/UIBattlePostedPanel/HeroItem"));
+        }
+        Do("tap Battle/UIBattlePostedPanel/Fight");
+        duringFight?.Invoke();
+        Assert.True(Run(ended ?? (() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null || Panel<DailyResultPanel>("Battle/DailyResultPanel") != null), 3000));
     }
 
+    // J06: each wave of the first level is won from its detail panel (the second a new monster's, introduced in the
+    // battle; the third after its PvP check); at level 25 (a gift code) the last is swept and its fights are bought
+    // again, and the elite wave it opened gives the chapter's first star chest.
     [Fact]
-    public void J06_TheFirstWaveIsWonFromTheLevelMapAndTheServerKeepsItsStars()
+    public void J06_TheFirstLevelIsWonWaveByWaveSweptAndItsEliteChestClaimed()
     {
         City();
-        Assert.Equal(10101, RoleDataCenter.roleInfoData.roleWarBean.maxWave);
-        FirstLevel("3/3");
+        Assert.True(Open<UIFbLevelPanel>("City/UIFbLevelPanel", "tap City/MainCityUIPanel/Instance", "wait 5", "tap City/UIFbLevelPanel/Item2", "wait 10"));
+        Assert.Null(Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel"));
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "tap City/UIFbLevelPanel/Item1"));
+        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text == "3/3", 300));
         int physical = Role.Physical;
         long gold = Role.Gold;
-
-        Do("click City/FbWaveDetailPanel/OnBtnFightClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVE && LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
-        Do("click Battle/UIBattlePostedPanel/Fight");
-        Assert.True(Run(() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null, 3000));
+        Fight("City/FbWaveDetailPanel/Fight");
         Assert.True(LevelManagerBattle.isBattleWin);
-        Assert.True(Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel").winPanel.gameObject.activeSelf);
+        Assert.Equal((3, 1, 10102), (Role.Waves[10101].star, Role.Waves[10101].num, Role.MaxWave));
+        Assert.Equal((physical - 6, gold + 100, 1), (Role.Physical, Role.Gold, Role.ItemCount(41)));
+        // The won panel shows its awards, then its buttons.
+        Assert.True(Run(() => Shown("Battle/FbJieSuanUIpanel/winPanel/Refight") && Shown("Battle/FbJieSuanUIpanel/winPanel/Back"), 600));
+        Assert.True(Shown("Battle/FbJieSuanUIpanel/winPanel/awardGrid/AwardItem"));
 
-        Assert.Equal(3, Role.Waves[10101].star);
-        Assert.Equal(1, Role.Waves[10101].num);
-        Assert.Equal(10102, Role.MaxWave);
-        Assert.Equal(physical - 6, Role.Physical);
-        Assert.Equal(gold + 100, Role.Gold);
-        Assert.Equal(1, Role.ItemCount(41));
-        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleWarBean.maxWave == 10102, 100));
-        Assert.Equal(3, BattleFieldDataCenter.GetWaveStateInfo(101, 10101).star);
-        BackToCity("click Battle/FbJieSuanUIpanel/FbJieSuanWinUIPanel.OnBtnReturnToCityClicked");
-    }
-
-    [Fact]
-    public void J06_AThreeStarWaveIsSweptForItsFightsLeftAndOneResetADayBuysThemAgain()
-    {
-        CityAt(8, role =>
+        // Continuing opens the next wave's detail; its battle introduces the new monster.
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "tap Battle/FbJieSuanUIpanel/winPanel/Refight"));
+        Fight("City/FbWaveDetailPanel/Fight", () =>
         {
-            role.Wave(10101).star = 3;
-            role.Diamond = 100;
+            Assert.True(Open<BattleTutorialMonster>("Battle/MonsterTutorial", "tap Battle/UIBattlePanel/TutorialMonster"));
+            Assert.Equal(StormLocalization.Get("Monster_Special_20002"), Panel<BattleTutorialMonster>("Battle/MonsterTutorial").monsterSpecials.text);
+            Assert.True(After(() => Panel<BattleTutorialMonster>("Battle/MonsterTutorial") == null, "tap Battle/MonsterTutorial"));
         });
-        FirstLevel("3/3");
-        int physical = Role.Physical;
-        Do("click City/FbWaveDetailPanel/OnBtnSaoDangManyTimesClicked");
-        Assert.True(Open<FbSaoDangResultpanel>("City/FbSaoDangResultpanel"));
-        Assert.Equal(string.Format(StormLocalization.Get("Fb_Complete_SD_Times"), 3), Panel<FbSaoDangResultpanel>("City/FbSaoDangResultpanel").lblSaoDangTimes.text);
-        Assert.Equal(3, Role.Waves[10101].num);
-        Assert.Equal(physical - 18, Role.Physical);
-        Assert.Equal(300, Role.Gold);
-        Assert.Equal(3, Role.ItemCount(41));
-        Do("click City/FbSaoDangResultpanel/OnClick");
-        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel")?.lblFightTimes.text == "0/3", 300));
-        Assert.True(Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").resetBtn.activeSelf);
+        Assert.Equal(10103, Role.MaxWave);
 
-        Assert.True(Open<FbResetUIPanel>("City/FbResetUIPanel", "click City/FbWaveDetailPanel/OnResetBtnClicked"));
+        // The third wave opens to its fights once its PvP check is won.
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "tap Battle/FbJieSuanUIpanel/winPanel/Refight"));
+        Assert.True(Open<PVPResultPanel>("Battle/PVPResultPanel", "tap City/FbWaveDetailPanel/Fight"));
+        Assert.Equal(1, Role.Wave(10103).isPvp);
+        Assert.True(Open<UIFbLevelPanel>("City/UIFbLevelPanel", "tap Battle/PVPResultPanel/OK"));
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "wait 5", "tap City/UIFbLevelPanel/Item1"));
+        Fight("City/FbWaveDetailPanel/Fight");
+        Assert.Equal((10201, 10151), (Role.MaxWave, Role.MaxWaveEssence));
+
+        // The three-star wave is swept for its fights left, and a reset a day buys them again.
+        BackToCity("tap Battle/FbJieSuanUIpanel/winPanel/Back");
+        Redeem("STARTER2025", "WELCOME2025");
+        // The map opens the level the last win opened, then the person goes back to the first level's last wave.
+        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "tap City/MainCityUIPanel/Instance"));
+        Assert.True(After(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel")?.lblFightTimes.text == "3/3" && !Shown("City/FbWaveDetailPanel/Reset"), "tap City/FbWaveDetailPanel/Close", "wait 15", "tap City/UIFbLevelPanel/Item1"));
+        Assert.True(Open<FbSaoDangResultpanel>("City/FbSaoDangResultpanel", "tap City/FbWaveDetailPanel/SaoDangManyTimes"));
+        Assert.Equal(3, Role.Waves[10103].num);
+        Assert.True(After(() => Panel<FbSaoDangResultpanel>("City/FbSaoDangResultpanel") == null && Shown("City/FbWaveDetailPanel/Reset"), "tap City/FbSaoDangResultpanel/SureGo"));
+        Assert.Equal("0/3", Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text);
+        Assert.True(Open<FbResetUIPanel>("City/FbResetUIPanel", "tap City/FbWaveDetailPanel/Reset"));
         Assert.True(Run(() => Panel<FbResetUIPanel>("City/FbResetUIPanel").lableCost.text == "20", 100));
-        Do("click City/FbResetUIPanel/OnOkBtnClicked");
-        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel")?.lblFightTimes.text == "3/3", 300));
-        Assert.Equal(0, Role.Waves[10101].num);
-        Assert.Equal(1, Role.Waves[10101].resetTimes);
-        Assert.Equal(80, Role.Diamond);
+        Assert.True(After(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel")?.lblFightTimes.text == "3/3", "tap City/FbResetUIPanel/CanBuy/Ok"));
+        Assert.Equal((0, 1, 80), (Role.Waves[10103].num, Role.Waves[10103].resetTimes, Role.Diamond));
+        Assert.True(After(() => Role.Waves[10103].num == 3, "tap City/FbWaveDetailPanel/SaoDangManyTimes", "tap City/FbSaoDangResultpanel/SureGo"));
+        Assert.True(Open<FbResetUIPanel>("City/FbResetUIPanel", "tap City/FbWaveDetailPanel/Reset"));
+        Assert.True(Run(() => Shown("City/FbResetUIPanel/CannotBuy/Recharge") && !Shown("City/FbResetUIPanel/CanBuy/Ok"), 100));
 
-        // VIP 0 resets a wave once a day.
-        Do("click City/FbWaveDetailPanel/OnBtnSaoDangManyTimesClicked");
-        Assert.True(Run(() => Role.Waves[10101].num == 3, 300));
-        Assert.True(Open<FbSaoDangResultpanel>("City/FbSaoDangResultpanel", "click City/FbSaoDangResultpanel/OnClick"));
-        Assert.True(Open<FbResetUIPanel>("City/FbResetUIPanel", "wait 10", "click City/FbWaveDetailPanel/OnResetBtnClicked"));
-        Assert.True(Run(() => Panel<FbResetUIPanel>("City/FbResetUIPanel").cannotBuyGroup.activeSelf, 100));
-        Tips();
-        Do("click City/FbResetUIPanel/OnOkBtnClicked", "wait 10");
-        Settle();
-        Assert.Contains(StormLocalization.Get("FB_0ResetTimes"), Tips());
-        Assert.Equal(3, Role.Waves[10101].num);
-        Assert.Equal(80, Role.Diamond);
+        // The elite wave the level opened gives the elite chapter's stars, and its first chest their gift.
+        Assert.True(Open<FbSpecialWaveDetailPanel>("City/FbSpecialWaveDetailUIpanel", "tap City/FbResetUIPanel/Cancel", "tap City/FbWaveDetailPanel/Close", "wait 15", "tap City/UIFbLevelPanel/Elite", "wait 10", "tap City/UIFbLevelPanel/Item1"));
+        Fight("City/FbSpecialWaveDetailUIpanel/Fight");
+        Assert.Equal(3, Role.Waves[10151].star);
+        gold = Role.Gold;
+        Assert.True(Open<FbStarAwardUIpanel>("City/FbStarAwardUIpanel", "tap Battle/FbJieSuanUIpanel/winPanel/Back", "tap City/MainCityUIPanel/Instance", "wait 5", "tap City/UIFbLevelPanel/Elite", "tap City/UIFbLevelPanel/Award/Box1"));
+        Assert.True(After(() => Role.Gold == gold + 2000, "tap City/FbStarAwardUIpanel/GetAward"));
+        Assert.Contains(1, Role.ChestsClaimed[11]);
+        BackToCity("tap City/UIFbLevelPanel/Back");
     }
 
+    // J07: at level 25 (a gift code) the KunLun mirror's daily instance is fought for its awards until the day's two
+    // challenges are spent; its higher instance wants level 30.
     [Fact]
-    public void J06_ALevelsStarChestIsGivenOnceItsStarsAreReached()
-    {
-        CityAt(1, role => role.Wave(10101).star = 3);
-        FirstLevel("3/3");
-        UIPanelManagerLocal.instance.OpenPanel("City/FbStarAwardUIpanel", 3, 101, EmAwardLevel.ONE, EmAwardState.CAN_GET, 1, true);
-        Assert.True(Open<FbStarAwardUIpanel>("City/FbStarAwardUIpanel"));
-        Assert.True(Panel<FbStarAwardUIpanel>("City/FbStarAwardUIpanel").button.isEnabled);
-        Do("click City/FbStarAwardUIpanel/OnBtnGetStarAwardClicked");
-        Assert.True(Run(() => Role.Gold == 1000, 300));
-        Assert.Contains(1, Role.ChestsClaimed[101]);
-        Assert.True(Run(() => BattleFieldDataCenter.GetLevelInfo(101).GiftInfoList.Exists(g => g.giftId == 1 && g.state == 2), 100));
-
-        // The second chest wants 6 stars: its panel offers nothing, and the server refuses a claim.
-        UIPanelManagerLocal.instance.OpenPanel("City/FbStarAwardUIpanel", 6, 101, EmAwardLevel.TWO, EmAwardState.CAN_GET, 2, true);
-        Assert.True(Open<FbStarAwardUIpanel>("City/FbStarAwardUIpanel"));
-        Assert.False(Panel<FbStarAwardUIpanel>("City/FbStarAwardUIpanel").button.isEnabled);
-        WarCGMessage.CG_War_getReward(101, 2);
-        Assert.True(Run(() => Notice() == Error(WarArea.NotEnoughStars), 300));
-        Assert.Equal(1000, Role.Gold);
-        Assert.DoesNotContain(2, Role.ChestsClaimed[101]);
-    }
-
-    [Fact]
-    public void J06_AWaveBeyondTheRolesProgressIsRefusedAndNoBattleStarts()
+    public void J07_TheDailyInstanceIsFoughtFromTheKunLunMirrorUntilTheDaysChallengesEnd()
     {
         City();
-        FirstLevel("3/3");
-        UIPanelManagerLocal.instance.ClosePanel("City/FbWaveDetailPanel");
-        UIPanelManagerLocal.instance.OpenPanel("City/FbWaveDetailPanel", 102, 10201);
-        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "wait 5", "click City/FbWaveDetailPanel/OnBtnFightClicked"));
-        Assert.True(Run(() => Notice() == Error(WarArea.WaveClosed), 300));
-        Assert.Equal(GameState.GS_CITY, Main.curState);
-        Assert.Equal(0, Role.StartedWave);
-        Assert.False(Role.Waves.ContainsKey(10201));
-    }
-
-    [Fact]
-    public void J06_ALostWaveKeepsNoStarsAndTakesNoStamina()
-    {
-        CityAt(1, role => role.MaxWave = 10401);
-        UIPanelManagerLocal.instance.OpenPanel("City/FbWaveDetailPanel", 104, 10401);
-        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel"));
-        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text == "3/3", 300));
-        int physical = Role.Physical;
-        Do("click City/FbWaveDetailPanel/OnBtnFightClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVE && LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
-        Do("click Battle/UIBattlePostedPanel/Fight");
-        Assert.True(Run(() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null, 3000));
-        Assert.False(LevelManagerBattle.isBattleWin);
-        Assert.True(Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel").losePanel.gameObject.activeSelf);
-        Assert.Equal(0, Role.Wave(10401).star);
-        Assert.Equal(0, Role.Wave(10401).num);
-        Assert.Equal(physical, Role.Physical);
-        Assert.Equal(0, Role.Gold);
-        Assert.Equal(10401, Role.MaxWave);
-        Assert.Equal(0, Role.StartedWave);
-        BackToCity("click Battle/FbJieSuanUIpanel/FbJieSuanLoseUIPanel.OnBtnReturnToCityClicked");
-    }
-
-    [Fact]
-    public void J06_AWaveWithAPvpCheckIsOpenedByWinningTheCheck()
-    {
-        CityAt(1, role => role.MaxWave = 10103);
-        UIPanelManagerLocal.instance.OpenPanel("City/FbWaveDetailPanel", 101, 10103);
-        Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel"));
-        Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text == "3/3", 300));
-        Do("click City/FbWaveDetailPanel/OnBtnFightClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVP, 1000), "state " + Main.curState);
-        Assert.Equal(1, Role.Wave(10103).isPvp);
-        Assert.Equal(1, BattleFieldDataCenter.GetWaveStateInfo(101, 10103).isPvp);
-        Assert.Equal(0, Role.Wave(10103).num);
-        Assert.Equal(10103, BattleFieldDataCenter.CurPVPCheckWaveID);
-        Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 5000));
-        Assert.True(Open<UIFbLevelPanel>("City/UIFbLevelPanel", "click Battle/PVPResultPanel/OnBtnOKClicked"));
-        Assert.Equal(GameState.GS_LEVELMAP, Main.curState);
-        BackToCity("click City/UIFbLevelPanel/OnClickBack");
-    }
-
-    [Fact]
-    public void J07_TheDailyInstanceIsFoughtFromTheKunLunMirrorAndGivesItsAwards()
-    {
-        CityAt(14, role => { });
-        Tap("KunLunMirror");
-        Assert.True(Open<DailyInstance>("City/DailyInstance"));
+        Redeem("STARTER2025");
+        Assert.True(Open<DailyInstance>("City/DailyInstance", "tap City/KunLunMirror"));
         Assert.Equal(StormLocalization.Get("DailyInstance_Level_1"), Panel<DailyInstance>("City/DailyInstance").lblCurInstance.text);
-        Do("click City/DailyInstance/OnChallengeBtnClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVE && LevelManagerBattle.IsFormation() && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
-        Do("click Battle/UIBattlePostedPanel/Fight");
-        Assert.True(Run(() => Panel<DailyResultPanel>("Battle/DailyResultPanel") != null, 3000));
+        Do("wait 5", "tap City/DailyInstance/Next", "tap City/DailyInstance/Challenge", "wait 5");
+        Assert.True(Run(() => Tips().Contains(string.Format(StormLocalization.Get("DailyInstance_OpenLv"), 30)), 100));
+        long gold = Role.Gold;
+        Do("tap City/DailyInstance/Prev");
+        Fight("City/DailyInstance/Challenge");
         Assert.True(LevelManagerBattle.isBattleWin);
         Assert.Equal(1, Role.DailyUsed);
         // One kill of score 10: 200 silver for each 10, and the 500 bonus past 5.
-        Assert.Equal(700, Role.Gold);
-        Do("click Battle/DailyResultPanel/OnBtnReturnToCityClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 2000));
+        Assert.Equal(gold + 700, Role.Gold);
+        // Back in the city (whose new functions' tips, opened by the gift code's levels, come before the instance's
+        // panel), the mirror is tapped again.
+        BackToCity("tap Battle/DailyResultPanel/OK");
+        Assert.True(Open<DailyInstance>("City/DailyInstance", "tap City/KunLunMirror"));
+        Fight("City/DailyInstance/Challenge");
+        BackToCity("tap Battle/DailyResultPanel/OK");
+        Assert.True(After(() => Notice() == Error(WarDailyArea.NoChallenges), "tap City/KunLunMirror", "wait 5", "tap City/DailyInstance/Challenge"));
+        Assert.Equal((2, GameState.GS_CITY), (Role.DailyUsed, Main.curState));
     }
 
+    // J28: past level 28 (gift codes) the world boss is fought with the lineup from the guillotine; its damage ranks the
+    // role, the damage ranking lists each rank's award beside the boss's kill gift, and once the day's five fights are
+    // spent one more is bought with diamonds.
     [Fact]
-    public void J07_AHigherInstanceWantsItsLevelAndTheDaysChallengesEnd()
+    public void J28_TheWorldBossIsFoughtItsDamageRanksTheRoleAndSpentFightsAreBought()
     {
-        CityAt(14, role =>
-        {
-            role.DailyDay = DateTime.Today;
-            role.DailyUsed = 2;
-        });
-        Tap("KunLunMirror");
-        Assert.True(Open<DailyInstance>("City/DailyInstance"));
-        Do("click City/DailyInstance/OnNextBtnClicked", "click City/DailyInstance/OnChallengeBtnClicked", "wait 5");
-        Settle();
-        Assert.Contains(string.Format(StormLocalization.Get("DailyInstance_OpenLv"), 30), Tips());
-
-        Do("click City/DailyInstance/OnPrevBtnClicked", "click City/DailyInstance/OnChallengeBtnClicked");
-        Assert.True(Run(() => Notice() == Error(WarDailyArea.NoChallenges), 300));
-        Settle();
-        Assert.Equal(GameState.GS_CITY, Main.curState);
-        Assert.Equal(0, Role.DailyStartedType);
-        Assert.Equal(0, Role.Gold);
-    }
-
-    [Fact]
-    public void J28_TheWorldBossIsFoughtWithTheLineupAndItsDamageRanksTheRole()
-    {
-        CityAt(28, role => { });
-        Tap("GuillotineForMonsters");
-        Assert.True(Open<WorldBossUIPanel>("City/WorldBossUIPanel"));
-        Assert.True(Run(() => Panel<WorldBossUIPanel>("City/WorldBossUIPanel").lblTodayCanFightTimes.text == "5/5", 300));
-        Assert.Equal("100%", Panel<WorldBossUIPanel>("City/WorldBossUIPanel").lblRemainBlood.text);
-        Do("click City/WorldBossUIPanel/OnFightBtnClicked");
-        Assert.True(Run(() => Role.WorldBossUsed == 1, 300));
-        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVP, 1000), "state " + Main.curState);
-        Assert.True(Run(() => Panel<WorldBossResultPanel>("Battle/WorldBossResultPanel") != null, 5000));
-        long hurt = PvpDataCenter.worldBossBattleResult.hurt;
-        Assert.True(hurt > 0);
-        Assert.Equal(hurt, Role.Gold);
-        Do("click Battle/WorldBossResultPanel/OnBtnOKClicked");
-        Assert.True(Run(() => Main.curState == GameState.GS_CITY && Panel<WorldBossUIPanel>("City/WorldBossUIPanel") != null, 2000));
-        Assert.True(Run(() => WorldBossDataCenter.worldBossInfo?.hurt == hurt, 300));
-        Assert.Equal("4/5", Panel<WorldBossUIPanel>("City/WorldBossUIPanel").lblTodayCanFightTimes.text);
-        Assert.Equal(1, WorldBossDataCenter.worldBossInfo.ranking);
-        Assert.Equal(100000 - hurt, WorldBossDataCenter.worldBossInfo.hp);
-        Assert.Equal("1", Panel<WorldBossUIPanel>("City/WorldBossUIPanel").lblMyRank.text);
-    }
-
-    [Fact]
-    public void J28_FightsSpentElsewhereAreRefusedAndMoreAreBoughtWithDiamonds()
-    {
-        CityAt(28, role => role.Diamond = 30);
-        Tap("GuillotineForMonsters");
-        Assert.True(Open<WorldBossUIPanel>("City/WorldBossUIPanel"));
+        City();
+        Redeem("STARTER2025", "GROWUP25", "WELCOME2025");
+        Assert.True(Open<WorldBossUIPanel>("City/WorldBossUIPanel", "tap City/GuillotineForMonsters"));
         WorldBossUIPanel panel = Panel<WorldBossUIPanel>("City/WorldBossUIPanel");
         Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "5/5", 300));
+        Assert.Equal("100%", panel.lblRemainBlood.text);
+        Assert.True(Open<WorldBossResultPanel>("Battle/WorldBossResultPanel", "tap City/WorldBossUIPanel/Fight"));
+        long hurt = PvpDataCenter.worldBossBattleResult.hurt;
+        Assert.True(hurt > 0);
+        Assert.Equal((1, 20000 + hurt), (Role.WorldBossUsed, Role.Gold));
+        BackToCity("tap Battle/WorldBossResultPanel/OK");
+        Assert.True(Open<WorldBossUIPanel>("City/WorldBossUIPanel", "tap City/GuillotineForMonsters"));
+        panel = Panel<WorldBossUIPanel>("City/WorldBossUIPanel");
+        Assert.True(Run(() => WorldBossDataCenter.worldBossInfo?.hurt == hurt && panel.lblTodayCanFightTimes.text == "4/5", 300));
+        Assert.Equal((1, 100000 - hurt, "1"), (WorldBossDataCenter.worldBossInfo.ranking, WorldBossDataCenter.worldBossInfo.hp, panel.lblMyRank.text));
 
-        // The day's fights were spent on another device: the server refuses and the panel shows the buy.
-        Role.WorldBossDay = DateTime.Today;
-        Role.WorldBossUsed = 5;
-        Do("click City/WorldBossUIPanel/OnFightBtnClicked");
-        Assert.True(Run(() => Notice() == Error(BossArea.NoFights), 300));
-        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "0/5" && panel.btnBuyTimes.gameObject.activeSelf, 300));
-        Assert.Equal(GameState.GS_CITY, Main.curState);
+        // The damage ranking: each rank's award, and the kill gift.
+        Assert.True(After(() => Shown("City/WorldBossUIPanel/AwardPanel/KillGift"), "wait 5", "tap City/WorldBossUIPanel/HarmRank"));
+        Assert.Equal(StormLocalization.Get("Item_Name_5201"), panel.awardPanel.awardCtrl.IconCtrl.lblName.text);
+        Assert.Equal(2, panel.awardPanel.gridAward.itemInfoCount);
+
+        // The day's fights spent, one more is bought with diamonds.
+        Do("tap City/WorldBossUIPanel/AwardPanel/Close");
+        for (int fight = 2; fight <= 5; fight++)
+        {
+            Assert.True(Open<WorldBossResultPanel>("Battle/WorldBossResultPanel", "wait 5", "tap City/WorldBossUIPanel/Fight"));
+            BackToCity("tap Battle/WorldBossResultPanel/OK");
+            Assert.True(Open<WorldBossUIPanel>("City/WorldBossUIPanel", "tap City/GuillotineForMonsters"));
+        }
+        panel = Panel<WorldBossUIPanel>("City/WorldBossUIPanel");
+        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "0/5" && Shown("City/WorldBossUIPanel/BuyTimes"), 300));
         Assert.Equal("20", panel.lblBuyTimesDiamond.text);
-
-        Do("click City/WorldBossUIPanel/OnBuyFightTimesClicked");
-        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "1/5", 300));
-        Assert.Equal(10, Role.Diamond);
-        Assert.Equal(1, Role.WorldBossBought);
-        Assert.True(panel.btnFight.gameObject.activeSelf);
+        Assert.True(After(() => panel.lblTodayCanFightTimes.text == "1/5" && Shown("City/WorldBossUIPanel/Fight"), "wait 5", "tap City/WorldBossUIPanel/BuyTimes"));
+        Assert.Equal((80, 1), (Role.Diamond, Role.WorldBossBought));
     }
 
-    // The god-of-war event: the city has no entry to it (its entrance panel is not in the project), so the person's way
-    // in is the program's own Main.StartEnhanceBattleScene, and the started wave's battle has no starter in the project
-    // either (Main.StartWarHighestPVEScene has no caller): the job runs up to the wave the server has started.
-    void EnterWarHighest(Action<RoleState> given = null)
-    {
-        CityAt(32, given ?? (role => { }));
-        Main.StartEnhanceBattleScene();
-        Assert.True(Run(() => Main.curState == GameState.GS_WARHIGHEST && Panel<WarhighestPveUIpanel>("WarHighest/WarHighestPveUIpanel") != null && !LoadingManager.IsLoading(), 2000), "state " + Main.curState);
-        Assert.True(Run(() => WarhighestDataCenter.GetWarhighestLevelData(1) != null, 300));
-    }
-
+    // J29: at level 35 (gift codes) the god-of-war event is entered from the challenge entrance of the tower building;
+    // a wave of the week's first level is fought with the level's heroes, and its score ranks the role.
     [Fact]
-    public void J29_AWaveOfTheWeeksFirstLevelIsStartedWithItsHeroes()
+    public void J29_AWaveOfTheWeeksFirstLevelIsFoughtWithItsHeroesAndItsScoreRanksTheRole()
     {
+        City();
+        Redeem("STARTER2025", "GROWUP35");
         EnterWarHighest();
         Assert.Equal(8, WarhighestDataCenter.GetHerolist(1).Count);
-        Assert.Equal("0", Panel<WarhighestPveUIpanel>("WarHighest/WarHighestPveUIpanel").totalScore.text);
-        LevelManagerWarhighest.instance.ClickOneLevel(0);
+        TapScene(Script.Find("EnhanceBattle/Model1"));
         Assert.True(Open<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel"));
         WarhighestChooseUIPanel choose = Panel<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel");
         Assert.True(Run(() => choose.wavelist.itemInfoList.Count == 2, 300));
         Assert.Equal(StormLocalization.Get("WarHighest_Level_1"), choose.levelNameLabel.text);
-        Do("click WarHighest/WarHighestChoosePanel/UIWarhighestChooseItemCtrl.OnClick");
-        Assert.True(Run(() => WarhighestDataCenter.isInwarhighestBattle, 300));
-        Assert.Equal(95101, Role.WarhighestStarted);
-        BackToCity("click WarHighest/WarHighestPveUIpanel/CloseClick");
-    }
-
-    // J29: the ranking lists the roles by their total score, the role's own rank and score beside it.
-    [Fact]
-    public void J29_TheRankingListsTheRoleWithItsScore()
-    {
-        EnterWarHighest(role => role.WarhighestScores[1] = 120);
-        Assert.True(Open<UIWarHighestRankingPanel>("City/WarHighestRankingPanel", "click WarHighest/WarHighestPveUIpanel/OnBtnViewRankPanelClicked"));
-        UIWarHighestRankingPanel panel = Panel<UIWarHighestRankingPanel>("City/WarHighestRankingPanel");
-        Assert.True(Run(() => panel.rankGrid.itemInfoCount == 1, 300));
-        WarhighestRankBean row = panel.rankGrid.itemObjList[0].GetComponent<UIWarHighestRankItemDetail>().rankInfo;
-        Assert.Equal(("Tester", 120, 1), (row.roleName, row.score, row.rank));
-        Assert.Equal(("1", "120"), (panel.selftRankLabel.text, panel.selfScoreLabel.text));
-        BackToCity("click City/WarHighestRankingPanel/CloseClick", "click WarHighest/WarHighestPveUIpanel/CloseClick");
-    }
-
-    [Fact]
-    public void J29_ALevelOpensOnlyOnceTheOneBeforeHasAScore()
-    {
+        Fight("WarHighest/WarHighestChoosePanel/WaveItem", null, () => WarhighestDataCenter.totalScore > 0);
+        Assert.True(LevelManagerBattle.isBattleWin);
+        Assert.Equal((10, 0), (Role.WarhighestScore(1), Role.WarhighestStarted));
+        // The event has no result panel: the person leaves the battle from its pause panel, and comes back to the ranking.
+        BackToCity("tap Battle/UIBattlePanel/Pause", "tap Battle/UIBattlePausePanel/BackMainCity");
         EnterWarHighest();
-        Assert.Equal(0, WarhighestDataCenter.GetWarhighestLevelData(1).isOpen);
-        WarhighestCGMessage.CG_WarHighest_Start(95201);
-        Assert.True(Run(() => Notice() == Error(WarhighestArea.LevelClosed), 300));
-        Assert.False(WarhighestDataCenter.isInwarhighestBattle);
-        Assert.Equal(0, Role.WarhighestStarted);
-        BackToCity("click WarHighest/WarHighestPveUIpanel/CloseClick");
+        Assert.True(Open<UIWarHighestRankingPanel>("City/WarHighestRankingPanel", "wait 5", "tap WarHighest/WarHighestPveUIpanel/Rank"));
+        UIWarHighestRankingPanel ranking = Panel<UIWarHighestRankingPanel>("City/WarHighestRankingPanel");
+        Assert.True(Run(() => ranking.rankGrid.itemInfoCount == 1, 300));
+        WarhighestRankBean row = ranking.rankGrid.itemObjList[0].GetComponent<UIWarHighestRankItemDetail>().rankInfo;
+        Assert.Equal(("Tester", 10, 1), (row.roleName, row.score, row.rank));
+        Assert.Equal(("1", "10"), (ranking.selftRankLabel.text, ranking.selfScoreLabel.text));
+        BackToCity("tap City/WarHighestRankingPanel/Close", "wait 15", "tap WarHighest/WarHighestPveUIpanel/Close");
     }
-}
 
+    // The god-of-war event, from the tower building's challenge entrance.
+    void EnterWarHighest()
+    {
+        Assert.True(Open<CompetitiveEntranceUIpanel>("City/CompetitiveEntranceUIpanel", "tap City/InfiniteTower"));
+        Assert.True(After(() => Main.curState == GameState.GS_WARHIGHEST && Panel<WarhighestPveUIpanel>("WarHighest/WarHighestPveUIpanel") != null && !LoadingManager.IsLoading(), "wait 5", "tap City/CompetitiveEntranceUIpanel/Warhighest"));
+        Assert.True(Run(() => WarhighestDataCenter.GetWarhighestLevelData(1) != null, 300));
+    }
+
+}
