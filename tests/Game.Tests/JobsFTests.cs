@@ -59,15 +59,12 @@ public class JobsFTests : GameSession
 
     static string Error(int code) => ErrorTemplateVODataCenter.GetTemplateVO(code, true).display;
 
-    // The finger on an object of the battle or war-highest scene: what InputManager.OnClick does with the object its
-    // raycast finds (the player's tap reaches a scene object's OnPressEvent and OnClick, not InputManager's raycast).
-    static void TapScene(UnityEngine.GameObject target)
+    // The finger on a tower of the battle scene (an empty one is named "<id> No Hero").
+    void TapTower(int id)
     {
-        if (Main.IsInPveBattle()) InputManager.ClickTower(target);
-        else target.SendMessage("OnMouseClickEvent");
+        UnityEngine.Transform tower = LevelManagerBattle.towerCtrlList.Find(t => t.towerID == id).transform;
+        Do("tap " + (tower.root == tower ? "" : tower.root.name.Replace("(Clone)", "") + "/") + tower.name);
     }
-
-    static void TapTower(int id) => TapScene(LevelManagerBattle.towerCtrlList.Find(t => t.towerID == id).gameObject);
 
     // A wave fought from its detail panel's button: a hero of the lineup posted on the second tower (where the level
     // keeps none from its last fight), then the fight.
@@ -233,8 +230,7 @@ public class JobsFTests : GameSession
         Redeem("STARTER2025", "GROWUP35");
         EnterWarHighest();
         Assert.Equal(8, WarhighestDataCenter.GetHerolist(1).Count);
-        TapScene(Script.Find("EnhanceBattle/Model1"));
-        Assert.True(Open<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel"));
+        Assert.True(Open<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel", "tap EnhanceBattle/Model1"));
         WarhighestChooseUIPanel choose = Panel<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel");
         Assert.True(Run(() => choose.wavelist.itemInfoList.Count == 2, 300));
         Assert.Equal(StormLocalization.Get("WarHighest_Level_1"), choose.levelNameLabel.text);
