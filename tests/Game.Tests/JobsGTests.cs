@@ -45,7 +45,7 @@ public abstract class JobsGSession : GameSession
     protected ArenaPanel OpenArena(int lv = 14, Action<Call> give = null)
     {
         Assert.True(Enter(lv, give));
-        Assert.True(Open<ArenaPanel>("City/ArenaPanel", "tap City/Arena", "tap City/CompetitiveEntranceUIpanel/EnterBtn"));
+        Assert.True(Open<ArenaPanel>("City/ArenaPanel", "tap City/Arena", "tap City/CompetitiveEntranceUIpanel/Arena"));
         Assert.True(Run(() => ArenaDataCenter.arenaRank > 0));
         Settle();
         return Panel<ArenaPanel>("City/ArenaPanel");
@@ -62,7 +62,7 @@ public abstract class JobsGSession : GameSession
 
     // The fight's result left by its back button (a won one's cards shown first, by its continue), back on the panel at the path.
     protected bool Leave<T>(string path, bool won) where T : UIPanelCtrlBase =>
-        Open<T>(path, won ? new[] { "tap Battle/PVPResultPanel/Continue", "tap Battle/PVPResultPanel/Back" } : new[] { "tap Battle/PVPResultPanel/Back" });
+        Open<T>(path, won ? new[] { "tap Battle/PVPResultPanel/Continue", "tap Battle/PVPResultPanel/OK" } : new[] { "tap Battle/PVPResultPanel/OK" });
 
     // Runs until the client shows the error of the code (ErrorTemplateVO) in its notice, and closes it.
     protected void Refused(int code)
@@ -169,7 +169,7 @@ public class TowerTests : JobsGSession
     public void J27_AFloorsStagesPayItsStarRewards()
     {
         Assert.True(Enter(22));
-        Assert.True(Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "tap City/InfiniteTower", "tap City/CompetitiveEntranceUIpanel/EnterBtn"));
+        Assert.True(Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "tap City/InfiniteTower", "tap City/CompetitiveEntranceUIpanel/InfiniteTower"));
         Assert.True(Open<InfiniteTowerAwardsPreviewPanel>("City/InfiniteTowerAwardsPreviewPanel", "tap City/InfiniteTowerPanel/CurFloorAward"));
         Assert.Equal("0", Panel<InfiniteTowerAwardsPreviewPanel>("City/InfiniteTowerAwardsPreviewPanel").page.starCount.text);
         Do("tap City/InfiniteTowerAwardsPreviewPanel/Close");
@@ -333,7 +333,7 @@ public class GrabRuleTests : JobsGSession
 public class TowerRuleTests : JobsGSession
 {
     bool OpenTower(Action<Call> give = null) =>
-        Enter(22, give) && Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "tap City/InfiniteTower", "tap City/CompetitiveEntranceUIpanel/EnterBtn");
+        Enter(22, give) && Open<InfiniteTowerPanel>("City/InfiniteTowerPanel", "tap City/InfiniteTower", "tap City/CompetitiveEntranceUIpanel/InfiniteTower");
 
     // A lost stage ends the climb: the stages hide behind the failure tip until the day's one reset, which starts the
     // climb again; no reset is left after it.
