@@ -30,8 +30,9 @@ namespace ServerStandIn
                 if (!Goods.Pay(call, Goods.Int(good, "coinType"), 0, Price(good, info, count))) { Bought(call, CoinNotEnough, null); return; }
                 info.buyCount += count;
                 info.incrementBuyCount += count;
-                Goods.Give(call, Goods.Int(good, "itmeType"), Goods.Int(good, "itmeID"), Goods.Int(good, "theNumber") * count);
+                // The good's new counts first: the client redraws a good's price from them when the good reaches the bag.
                 Bought(call, 1000, info);
+                Goods.Give(call, Goods.Int(good, "itmeType"), Goods.Int(good, "itmeID"), Goods.Int(good, "theNumber") * count);
             });
         }
 

@@ -22,6 +22,8 @@ namespace ServerStandIn
             }
             if (physical + energy > 0) PhysicalArea.Add(call, physical, energy);
             call.Reply(NetMessageType.GC_Update_Role, new GC_Update_Role_Msg { feedback = 1000, roleInfoBean = InfoBean() }.Write);
+            // The new level's caps: stamina and energy recover under them from now on.
+            if (Lv != lvBefore) PhysicalArea.Add(call, 0, 0);
             SendOpened(call, before);
             if (Lv != lvBefore) TaskArea.SendTasks(call);
         }
