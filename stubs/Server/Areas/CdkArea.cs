@@ -12,6 +12,12 @@ namespace ServerStandIn
         public static readonly Dictionary<string, RewardData[]> Codes = new Dictionary<string, RewardData[]>(StringComparer.OrdinalIgnoreCase)
         {
             ["WELCOME2025"] = new[] { RoleState.Reward(EItemType.Diamond, 0, 100), RoleState.Reward(EItemType.Silver, 0, 20000) },
+            // Ornaments to wear, strengthen (with the exp vases) and refine (with the refining stones).
+            ["ORNAMENTS2025"] = new[]
+            {
+                RoleState.Reward(EItemType.ornaments, 1301, 1), RoleState.Reward(EItemType.ornaments, 1101, 2), RoleState.Reward(EItemType.ornaments, 1102, 1),
+                RoleState.Reward(EItemType.ornaments, 1701, 2), RoleState.Reward(EItemType.NormalItem, 55, 2)
+            },
             ["GROWUP25"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 490000) },
             // With STARTER2025, from level 25 to 35.
             ["GROWUP35"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 878500) },
