@@ -29,7 +29,10 @@ namespace ServerStandIn
             clubId = ClubId, clubLv = ClubLv, myInfo = new MyInfoBean { title = ClubTitle, curContribute = ClubContribute }
         };
 
-        public RoleResBean ResBean() => new RoleResBean { diamond = Diamond, gold = Gold, expPool = ExpPool, herosoul = Herosoul };
+        public RoleResBean ResBean() => new RoleResBean
+        {
+            diamond = Diamond, gold = Gold, expPool = ExpPool, herosoul = Herosoul, exploit = Honor, honour_M = MiddleHonor, honour_H = AdvanceHonor, contestScore = ContestScore
+        };
 
         public RoleWarBean WarBean() => new RoleWarBean { maxWave = MaxWave, rankLv = RankLv };
 

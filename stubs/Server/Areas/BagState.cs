@@ -10,6 +10,8 @@ namespace ServerStandIn
     {
         // Bag type (BagDataCenter.Fragment 1, Item 2) → its stacks.
         public readonly Dictionary<int, List<ItemBagInfo>> Bag = new Dictionary<int, List<ItemBagInfo>> { [1] = new List<ItemBagInfo>(), [2] = new List<ItemBagInfo>() };
+        // The shops' coins: the arena's honours (junior, middle, high) and the competition's points.
+        public int Honor, MiddleHonor, AdvanceHonor, ContestScore;
 
         public int ItemCount(int itemId, int bagType = Goods.Items)
         {
@@ -67,6 +69,11 @@ namespace ServerStandIn
                 case EItemType.Silver: return role.Gold;
                 case EItemType.Diamond: return role.Diamond;
                 case EItemType.herosoul: return role.Herosoul;
+                case EItemType.Honor: return role.Honor;
+                case EItemType.MiddleHonor: return role.MiddleHonor;
+                case EItemType.AdvanceHonor: return role.AdvanceHonor;
+                case EItemType.CompetitionJiFen: return role.ContestScore;
+                case EItemType.ClubContribute: return role.ClubContribute;
                 case EItemType.Strength: return role.Physical;
                 case EItemType.Energy: return role.Energy;
                 case EItemType.NormalItem:
@@ -87,6 +94,14 @@ namespace ServerStandIn
                 case EItemType.Diamond: role.Diamond += count; SendRes(call); break;
                 case EItemType.herosoul: role.Herosoul += count; SendRes(call); break;
                 case EItemType.HeroExp: role.ExpPool += count; SendRes(call); break;
+                case EItemType.Honor: role.Honor += count; SendRes(call); break;
+                case EItemType.MiddleHonor: role.MiddleHonor += count; SendRes(call); break;
+                case EItemType.AdvanceHonor: role.AdvanceHonor += count; SendRes(call); break;
+                case EItemType.CompetitionJiFen: role.ContestScore += count; SendRes(call); break;
+                case EItemType.ClubContribute:
+                    role.ClubContribute += count;
+                    call.Reply(NetMessageType.GC_Update_My_Club_Info, new GC_Update_My_Club_Info_Msg { feedback = 1000, myInfo = new MyInfoBean { title = role.ClubTitle, curContribute = role.ClubContribute } }.Write);
+                    break;
                 case EItemType.Strength: PhysicalArea.Add(call, count, 0); break;
                 case EItemType.Energy: PhysicalArea.Add(call, 0, count); break;
                 case EItemType.NormalItem:

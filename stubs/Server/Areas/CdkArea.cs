@@ -18,6 +18,8 @@ namespace ServerStandIn
                 RoleState.Reward(EItemType.ornaments, 1301, 1), RoleState.Reward(EItemType.ornaments, 1101, 2), RoleState.Reward(EItemType.ornaments, 1102, 1),
                 RoleState.Reward(EItemType.ornaments, 1701, 2), RoleState.Reward(EItemType.NormalItem, 55, 2)
             },
+            // Hero souls for the mystery shop and honours for the arena's shop.
+            ["MERCHANT2025"] = new[] { RoleState.Reward(EItemType.herosoul, 0, 2000), RoleState.Reward(EItemType.Honor, 0, 600) },
             ["GROWUP25"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 490000) },
             // With STARTER2025, from level 25 to 35.
             ["GROWUP35"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 878500) },
