@@ -114,7 +114,8 @@ namespace ServerStandIn
             bool won = false;
             for (int n = 0; n < times; n++)
             {
-                GC_PVP_Battle_Msg battle = Rivals.Of(call.Server).Fight(role, rival, out won, out _);
+                GC_PVP_Battle_Msg battle = Rivals.Of(call.Server).Fight(role, rival, out won, out long report);
+                EmailArea.Report(call, rival, "Arena", won, report);
                 if (!sweep) call.Reply(NetMessageType.GC_PVP_Battle, battle.Write);
                 int silver = Goods.Int(Constant, won ? "arenawingoldratio" : "arenalosegoldratio") * role.Lv;
                 Goods.Give(call, (int)EItemType.Silver, 0, silver);

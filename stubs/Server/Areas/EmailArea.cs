@@ -1,8 +1,9 @@
 // Stand-in for the game's servers: mail. A new role finds a welcome mail with a gift attached. A mail is read, its
 // attachment taken once (the goods given), and the mails that are done with (read, no attachment left) deleted; any
-// area may send a role a mail with Send.
+// area may send a role a mail with Send, and a player's role that was attacked its battle report with Report.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ServerStandIn
 {
@@ -63,6 +64,18 @@ namespace ServerStandIn
                 Send(role, welcome);
             }
             return role.Mails;
+        }
+
+        // The report of a fight to the role attacked, if it is a player's (made-up rivals read no mail): the mail (its title, and
+        // its content by how the fight ended) names the attacker first, then what else the content shows ("$key" for a
+        // text), and carries the fight's replay (Rivals.Reports).
+        public static void Report(Call call, RoleState defender, string kind, bool attackerWon, long reportId, params string[] more)
+        {
+            if (!call.Server.Users.Any(u => u.Role == defender)) return;
+            Email report = new Email { title = "Mail_" + kind + "_Title", content = "Mail_" + kind + (attackerWon ? "_Lost" : "_Held"), battleinfoid = reportId };
+            report.contentParamList.Add(call.Role.Name);
+            report.contentParamList.AddRange(more);
+            Send(defender, report);
         }
 
         // Puts a mail first in the role's box, unread; it reaches the client with the next list.

@@ -119,7 +119,7 @@ namespace ServerStandIn
             for (int n = 0; n < times && !got; n++)
             {
                 Goods.Give(call, (int)EItemType.Energy, 0, -cost);
-                GC_PVP_Battle_Msg battle = ServerStandIn.Rivals.Of(call.Server).Fight(role, target, out won, out _);
+                GC_PVP_Battle_Msg battle = ServerStandIn.Rivals.Of(call.Server).Fight(role, target, out won, out long report);
                 if (type == 1) call.Reply(NetMessageType.GC_PVP_Battle, battle.Write);
                 got = won && random.Next(10000) < Goods.Int(chip, fromRole ? "player" : "robot");
                 int silver = Goods.Int(Constant, won ? "ornamentwingoldratio" : "ornamentlosegoldratio") * role.Lv;
@@ -132,6 +132,7 @@ namespace ServerStandIn
                     rewards.rewardDataList.Add(new RewardData { rewardKind = (int)EItemType.ornaments, rewardId = chipId, rewardCount = 1 });
                 }
                 result.rewardsList.Add(rewards);
+                EmailArea.Report(call, target, "Grab", got, report, "$Ornament_Name_" + chipId);
             }
             if (type == 1) result.status = won ? 12 : 13;
             call.Reply(NetMessageType.GC_Grab_Result, result.Write);
