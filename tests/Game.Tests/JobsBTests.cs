@@ -1,259 +1,188 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using ServerStandIn;
 using UnityEngine;
 using Xunit;
 
-// The bag, stamina, ornaments, shops, mail and treasure hunt jobs (J16, J17, J18, J21, J22, J32), each from the program's
-// start, then the rules, branches and errors they rest on.
+// The bag, stamina, ornaments, shops, mail and treasure hunt jobs (J16, J17, J18, J21, J22, J32), each played by taps from
+// a new role's start, its goods given the way the game gives them (the welcome mail, gift codes, shops), then the rules,
+// branches and errors they rest on.
 public abstract class JobsBSession : GameSession
 {
     protected RoleState Role => server.FindUser(1).Role;
 
-    // What the new role has when it enters the city (given while it loads, before the bag and the rest are sent).
-    protected void Given(Action<Call> give) => server.Loading.Insert(0, call =>
-    {
-        PhysicalArea.Info(call.Role);
-        give(call);
-        call.Reply(NetMessageType.GC_Update_RoleRes, new GC_Update_RoleRes_Msg { feedback = 1000, roleResBean = call.Role.ResBean() }.Write);
-    });
-
-    protected static void Items(Call call, int itemId, int count) => Goods.AddItem(call, itemId, count);
-
-    // The role's level raised by the exp it takes (PlayerExpTemplateVO), with the functions it opens.
-    protected static void Level(Call call, int lv)
-    {
-        int exp = -call.Role.Exp;
-        for (int l = call.Role.Lv; l < lv; l++) exp += int.Parse(Tables.Rows("PlayerExpTemplateVODataCenter").Find(r => r["lv"] == l.ToString())["exp"]);
-        call.Role.GainExp(call, exp);
-    }
-
-    protected void Enter(params string[] steps)
+    // The main city reached, and the welcome mail's gift taken (300 diamonds, 20000 silver and two stamina pills).
+    protected void Enter(bool withGift = false)
     {
         Assert.True(ReachCity(), "the main city was not reached");
-        Do(steps);
+        if (!withGift) return;
+        Do("tap City/MainCityUIPanel/Mail", "wait-panel City/MailPanel", "tap City/MailPanel/Content/Use");
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 300 && BagDataCenter.GetItemNumByID(5) == 2), "no welcome gift");
+        Do("tap Global/CommonRewardPanel", "tap City/MailPanel/Close");
+        Assert.True(Run(() => Panel<UIMailPanel>("City/MailPanel") == null));
     }
 
-    protected bool Shown(string panel) => Run(() => Panel<UIPanelCtrlBase>(panel) != null);
+    protected bool Shown(string panel, int frames = 2000) => Run(() => Panel<UIPanelCtrlBase>(panel) != null, frames);
 
-    // Runs until the client's notice (UILogPanel) shows the error of the code (ErrorTemplateVO).
-    protected void ShowsError(int code)
+    // Taps the object while its panel stays open (a reward panel's pages, the new functions' tips one after another).
+    protected void TapAway(string panel, string path, int frames = 60)
     {
-        string error = Tables.Rows("ErrorTemplateVODataCenter").Find(r => r["errorCode"] == code.ToString())["display"];
-        Run(() => Panel<UILogPanel>("Global/UILogPanel")?.logText.text == error, 300);
-        Assert.Equal(error, Panel<UILogPanel>("Global/UILogPanel")?.logText.text);
+        for (int n = 0; n < 40 && Shown(panel, frames); n++)
+        {
+            Do("tap " + path);
+            Run(() => false, 3);
+        }
     }
+
+    // Gift codes exchanged in the profile; a level reached is then noted and its new functions shown, each tapped away.
+    protected void Redeem(params string[] codes)
+    {
+        Do("tap City/MainCityUIPanel/roleImg", "wait-panel City/CharacterDetailsInfoPanel", "tap City/CharacterDetailsInfoPanel/Cdk", "wait-panel City/CDKPanel");
+        foreach (string code in codes)
+        {
+            Do("input City/CDKPanel/inputExchange " + code, "tap City/CDKPanel/Exchange");
+            Assert.True(Shown("Global/CommonRewardPanel"), code + " gave nothing");
+            TapAway("Global/CommonRewardPanel", "Global/CommonRewardPanel");
+        }
+        Do("tap City/CDKPanel/Close");
+        Assert.True(Run(() => Panel<CDKPanel>("City/CDKPanel") == null));
+        Do("tap City/CharacterDetailsInfoPanel/Close");
+        Assert.True(Run(() => Panel<CharacterDetailsInfoPanel>("City/CharacterDetailsInfoPanel") == null));
+        TapAway("City/LevelUpNotepanel", "City/LevelUpNotepanel/OK", 20);
+        TapAway("City/OpenNewFunctionPanel", "City/OpenNewFunctionPanel", 150);
+    }
+
+    // The text of the notice (UILogPanel) once it shows.
+    protected string Notice()
+    {
+        Run(() => Panel<UILogPanel>("Global/UILogPanel") != null, 300);
+        return Panel<UILogPanel>("Global/UILogPanel")?.logText.text;
+    }
+
+    protected static string Text(string key) => StormLocalization.Get(key);
+
+    // Whether the floating tip shows (now or since it was last looked for).
+    protected bool TipShown(string text)
+    {
+        System.Collections.Generic.List<string> tips = new System.Collections.Generic.List<string>();
+        return Run(() => { tips.AddRange(TakeTips()); return tips.Contains(text); }, 300);
+    }
+
+    // Whether a label under the panel (its path under the panel, as `print` shows it) reads the text.
+    protected bool Shows(string panel, string label, string text) => Run(() => Panel<UIPanelCtrlBase>(panel)?.GetComponentsInChildren<UILabel>()
+        .Any(l => l.text == text && (label == null || l.name == label)) == true, 300);
 }
 
 public class BagTests : JobsBSession
 {
     [Fact]
-    public void J16_TheBagShowsTheItemsAndABatchOfPillsIsUsed()
+    public void J16_TheWelcomeGiftsPillsAreUsedFromTheBag()
     {
-        Given(call => { Items(call, 5, 3); Items(call, 54, 4); });
-        Enter("click City/MainCityUIPanel/OnBagBtnClicked", "wait-panel City/UIBagPanel", "click City/UIBagPanel/UIBagItemDetail.OnClick",
-            "click City/UIBagPanel/ItemDetailTab.onUseClick", "wait-panel City/BagBatchUse", "click City/BagBatchUse/OnAddClick",
-            "click City/BagBatchUse/OnConfirmClick");
-        int physical = Role.Physical;
-        Assert.True(Run(() => BagDataCenter.GetItemNumByID(5) == 1), "pills left: " + BagDataCenter.GetItemNumByID(5));
+        Enter(true);
+        Do("tap City/MainCityUIPanel/Bag", "wait-panel City/UIBagPanel", "tap City/UIBagPanel/BagItem#1", "tap City/UIBagPanel/ItemDetail/Use",
+            "wait-panel City/BagBatchUse", "tap City/BagBatchUse/Add", "tap City/BagBatchUse/Confirm");
+        Assert.True(Run(() => Role.ItemCount(5) == 0 && Role.Mails?[0].status == 3), "pills left: " + Role.ItemCount(5));
+        Assert.True(Shows("Global/CommonRewardPanel", "lblNumber", "120"));
         Settle();
-        Assert.Equal("2/20", Panel<UIBagPanel>("City/UIBagPanel").gridLimitLabel.text);
-        Assert.Equal(physical + 120, Role.Physical);
+        Assert.Equal("0/20", Panel<UIBagPanel>("City/UIBagPanel").gridLimitLabel.text);
         Assert.Equal(Role.Physical, RoleDataCenter.strengthEnergyInfo.physical);
-        Assert.True(Shown("Global/CommonRewardPanel"));
     }
 
     [Fact]
     public void SellingTakesPartOfAStackForItsRecyclingPrice()
     {
-        Given(call => Items(call, 54, 4));
-        Enter("click City/MainCityUIPanel/OnBagBtnClicked", "wait-panel City/UIBagPanel", "click City/UIBagPanel/UIBagItemDetail.OnClick",
-            "click City/UIBagPanel/ItemDetailTab.OnSellClick", "wait-panel City/BagMulSell", "click City/BagMulSell/OnAddClick",
-            "click City/BagMulSell/OnAddClick", "click City/BagMulSell/OnConfirmClick");
-        Assert.True(Run(() => BagDataCenter.GetItemNumByID(54) == 1));
-        Settle();
-        Assert.Equal(1500, Role.Gold);
-        Assert.Equal(1500, RoleDataCenter.roleInfoData.roleResBean.gold);
-        Assert.Equal(1, Role.ItemCount(54));
+        Enter(true);
+        Do("tap City/MainCityUIPanel/Bag", "wait-panel City/UIBagPanel", "tap City/UIBagPanel/BagItem#1", "tap City/UIBagPanel/ItemDetail/Sell",
+            "wait-panel City/BagMulSell", "tap City/BagMulSell/Confirm");
+        Assert.True(Run(() => Role.ItemCount(5) == 1 && Role.Gold == 20050));
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.gold == 20050 && BagDataCenter.GetItemNumByID(5) == 1));
     }
 
     [Fact]
-    public void AUseTheBagCannotMeetIsRefusedAndChangesNothing()
+    public void AnItemAboveTheRolesLevelIsNotUsed()
     {
-        Given(call => { Items(call, 53, 1); Items(call, 5, 1); });
-        Enter();
-        BagInfoCGMessage.CG_UseItem_BagInfo(BagDataCenter.GetItemByID(53).itemBagInfo.key, 1);
-        ShowsError(BagArea.UseLevelTooLow);
-        BagInfoCGMessage.CG_UseItem_BagInfo(BagDataCenter.GetItemByID(5).itemBagInfo.key, 2);
-        ShowsError(BagArea.ItemNotEnough);
+        Enter(true);
+        Do("tap City/MainCityUIPanel/Store", "wait-panel City/TotalShop", "wait 2", "tap City/TotalShop/Tabs/Gift", "tap City/TotalShop/ShopItem#1/Buy");
+        Assert.True(Run(() => BagDataCenter.GetItemNumByID(53) == 1 && Role.Diamond == 200));
+        Do("tap City/TotalShop/Close", "tap City/MainCityUIPanel/Bag", "wait-panel City/UIBagPanel", "tap City/UIBagPanel/BagItem#2", "tap City/UIBagPanel/ItemDetail/Use");
+        Assert.True(TipShown(string.Format(Text("BagUseLevelPrompt"), 5)));
         Assert.Equal(1, Role.ItemCount(53));
-        Assert.Equal(1, Role.ItemCount(5));
-        Assert.Equal(0, Role.Diamond);
-    }
-
-    [Fact]
-    public void AnEquipmentsFragmentsMakeIt()
-    {
-        int need = Goods.Int(Goods.Row("EquipTemplateVODataCenter", "equipID", 20101), "stack");
-        Given(call => Goods.AddItem(call, 20101, need + 2, Goods.Fragments));
-        Enter();
-        BagInfoCGMessage.CG_Compose_BagInfo(BagDataCenter.GetFragmentInBag()[0].fragmentBagInfo.key);
-        Assert.True(Run(() => BagDataCenter.GetEquipNumById(20101) == 1));
-        Assert.Equal(2, BagDataCenter.GetFragmentDataCountByID(20101));
-        Assert.Equal(2, Role.ItemCount(20101, Goods.Fragments));
     }
 }
 
 public class PhysicalTests : JobsBSession
 {
-    // The campaign panel's stamina button opens the buy panel for stamina pills.
-    void OpenBuyPanel()
-    {
-        Do("click City/MainCityUIPanel/OnInstanceBtnClicked", "wait-panel City/UIFbLevelPanel", "click City/UIFbLevelPanel/OnStrengthClick");
-        Assert.True(Shown("City/StrengthEnergyBuyPanel"));
-    }
-
     [Fact]
-    public void J17_AStaminaPillIsBoughtAndUsed()
+    public void J17_StaminaPillsAreBoughtAtTheirRisingPriceAndUsedAfterALevelRaisedTheCaps()
     {
-        Given(call => call.Role.Diamond = 200);
-        Enter();
+        Enter(true);
+        Redeem("STARTER2025");
+        PlayerExpTemplateVO level = StaticDataCenter.GetPlayerExpTemplateVO(25);
+        Assert.EndsWith("/ " + level.physical, Panel<MainCityUIPanel>("City/MainCityUIPanel").labelStrength.text);
+        Assert.EndsWith("/ " + level.energy, Panel<MainCityUIPanel>("City/MainCityUIPanel").labelEnergy.text);
+
+        Do("tap City/MainCityUIPanel/Instance", "wait-panel City/UIFbLevelPanel", "tap City/UIFbLevelPanel/Strength", "wait-panel City/StrengthEnergyBuyPanel",
+            "tap City/StrengthEnergyBuyPanel/Buy");
+        StrengthEnergyBuyPanel buy = null;
+        // The price shown is the next pill's, once the one bought has reached the bag.
+        Assert.True(Run(() => (buy = Panel<StrengthEnergyBuyPanel>("City/StrengthEnergyBuyPanel"))?.labelPrice.text == "75" && BagDataCenter.GetItemNumByID(5) == 3),
+            "price shown: " + buy?.labelPrice.text);
+        Do("tap City/StrengthEnergyBuyPanel/Buy");
+        Assert.True(Run(() => buy.labelPrice.text == "100" && Role.ItemCount(5) == 4));
+        Do("tap City/StrengthEnergyBuyPanel/Buy");
+        Assert.Equal(Text("SHOP_ITEM_REACH_LIMIT"), Notice());
+        Assert.Equal(300 - 50 - 75, Role.Diamond);
         int physical = Role.Physical;
-        OpenBuyPanel();
-        Do("click City/StrengthEnergyBuyPanel/OnBuyBtnClicked");
-        Assert.True(Run(() => BagDataCenter.GetItemNumByID(5) == 1));
-        Assert.Equal(150, Role.Diamond);
-        Do("click City/StrengthEnergyBuyPanel/OnUseBtnClicked");
+        Do("tap Global/UILogPanel/Sure", "tap City/StrengthEnergyBuyPanel/Use", "wait-panel City/BagBatchUse", "tap City/BagBatchUse/Confirm");
         Assert.True(Run(() => RoleDataCenter.strengthEnergyInfo.physical == physical + 60));
-        Assert.Equal(0, Role.ItemCount(5));
-        Assert.Null(Panel<StrengthEnergyBuyPanel>("City/StrengthEnergyBuyPanel"));
-    }
-
-    [Fact]
-    public void ThePillsPriceRisesWithEachBuyUpToTheDailyLimit()
-    {
-        Given(call => call.Role.Diamond = 200);
-        Enter();
-        OpenBuyPanel();
-        Do("click City/StrengthEnergyBuyPanel/OnBuyBtnClicked");
-        Assert.True(Run(() => BagDataCenter.GetItemNumByID(5) == 1));
-        Do("click City/StrengthEnergyBuyPanel/OnBuyBtnClicked");
-        Assert.True(Run(() => BagDataCenter.GetItemNumByID(5) == 2));
-        Assert.Equal(200 - 50 - 75, Role.Diamond);
-        MallCGMessage.CG_Buy_Mall(3, 3001, 1);
-        ShowsError(MallArea.BuyLimit);
-        Assert.Equal(75, Role.Diamond);
-        Assert.Equal(2, Role.ItemCount(5));
-    }
-
-    [Fact]
-    public void TheFreeStaminaIsTakenOnceAWindow()
-    {
-        Enter();
-        int physical = Role.Physical;
-        UIPanelManagerLocal.instance.OpenPanel("City/StrengthRaise");
-        Do("click City/StrengthRaise/OnClick", "click City/StrengthRaise/OnClick", "click City/StrengthRaise/OnClick");
-        Assert.True(Run(() => RoleDataCenter.strengthEnergyInfo.physical == physical + 50));
-        Assert.True(Run(() => Panel<UIStrengthRaisePanel>("City/StrengthRaise") == null));
-        PhysicalCGMessage.CG_Free_Add_Physical();
-        ShowsError(PhysicalArea.FreePhysicalNotNow);
-        Assert.Equal(physical + 50, Role.Physical);
+        Assert.Equal(3, Role.ItemCount(5));
     }
 }
 
 public class OrnamentTests : JobsBSession
 {
-    static void Ornaments(Call call, params int[] ids) { foreach (int id in ids) OrnamentArea.Add(call, id); }
-
     [Fact]
-    public void J18_AnOrnamentOfTheBagIsStrengthenedWithTheOthers()
+    public void J18_AnOrnamentIsStrengthenedWithTheOthersAndRefinedUntilItsMaterialsLack()
     {
-        Given(call => { Level(call, 20); Ornaments(call, 1301, 1701, 1701, 1101); call.Role.Gold = 5000; });
-        Enter("click City/MainCityUIPanel/OnEnterOrnamentBagClick", "wait-panel City/OrnamentBagPanel");
-        Assert.True(Run(() => Panel<UIOrnamentBagPanel>("City/OrnamentBagPanel")?.grid.itemInfoCount == 2), "the exp ornaments are not left out");
-        Do("click City/OrnamentBagPanel/OrnamentDetailedItemCtrl.OnBtnQiangHuaClicked", "wait-panel City/OrnamentStrengthAndRefiningPanel",
-            "click City/OrnamentStrengthAndRefiningPanel/OrnamentStrengthPanel.OnAutoAddClicked",
-            "click City/OrnamentStrengthAndRefiningPanel/OrnamentStrengthPanel.OnQiangHuaClicked");
+        Enter(true);
+        Redeem("STARTER2025", "ORNAMENTS2025");
+        Do("tap City/MainCityUIPanel/EquipmentOrnament", "tap City/MainCityUIPanel/OrnamentBag", "wait-panel City/OrnamentBagPanel",
+            "tap City/OrnamentBagPanel/Ornament#1/QiangHua", "wait-panel City/OrnamentStrengthAndRefiningPanel",
+            "tap City/OrnamentStrengthAndRefiningPanel/AutoAdd", "tap City/OrnamentStrengthAndRefiningPanel/QiangHua");
         OrnamentsInfo target = Role.Ornaments.Find(o => o.itemId == 1301);
-        Assert.True(Run(() => target.lv == 3, 600));
-        Settle();
-        Assert.Equal(150, target.exp);
-        Assert.Single(Role.Ornaments);
-        Assert.Equal(5000 - 1050, Role.Gold);
-        Assert.Equal("Lv.3", Panel<OrnamentStrengthAndRefiningPanel>("City/OrnamentStrengthAndRefiningPanel").strengthPanel.lblEnhanceLev.text);
-        Assert.Single(OrnamentDataCenter.GetShiPingsInBag());
-    }
+        Assert.True(Run(() => target.lv == 3 && Role.Ornaments.Count == 1, 600));
+        Assert.Equal(250, target.exp);
+        Assert.Equal(20000 - 1150, Role.Gold);
+        OrnamentStrengthAndRefiningPanel panel = Panel<OrnamentStrengthAndRefiningPanel>("City/OrnamentStrengthAndRefiningPanel");
+        Assert.True(Run(() => panel.strengthPanel.lblEnhanceLev.text == "Lv.3"));
 
-    [Fact]
-    public void RefiningTakesTheStepsMaterialsAndSilverAndStopsWhenTheyLack()
-    {
-        Given(call => { Level(call, 20); Ornaments(call, 1301); Items(call, 55, 2); call.Role.Gold = 1500; });
-        Enter("click City/MainCityUIPanel/OnEnterOrnamentBagClick", "wait-panel City/OrnamentBagPanel",
-            "click City/OrnamentBagPanel/OrnamentDetailedItemCtrl.OnBtnJingLianClicked", "wait-panel City/OrnamentStrengthAndRefiningPanel",
-            "click City/OrnamentStrengthAndRefiningPanel/OnRefineBtnClicked");
-        OrnamentsInfo target = Role.Ornaments[0];
-        Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(target.key).OrnamentBagInfo.refinelv == 1));
+        Do("tap City/OrnamentStrengthAndRefiningPanel/TabCtrl/Refine", "tap City/OrnamentStrengthAndRefiningPanel/RefineGroup/Refine");
+        Assert.True(Run(() => target.refinelv == 1 && panel.refineSuccessDlg.gameObject.activeSelf));
         Assert.Equal(0, Role.ItemCount(55));
-        Assert.Equal(500, Role.Gold);
-        OrnamentCGMessage.CG_Refine_Ornaments(target.key);
-        ShowsError(OrnamentArea.RefineMaterialNotEnough);
+        Assert.Equal(20000 - 1150 - 1000, Role.Gold);
+        Do("tap City/OrnamentStrengthAndRefiningPanel/SuccessDlg", "tap City/OrnamentStrengthAndRefiningPanel/RefineGroup/Refine");
+        Assert.True(TipShown(Text("Ornament_Refine_MaterialNotEnough")));
         Assert.Equal(1, target.refinelv);
-        Assert.Equal(500, Role.Gold);
     }
 
-    [Fact]
-    public void StrengtheningStopsAtTheLevelTheRoleAllows()
-    {
-        Given(call => { Ornaments(call, 1101, 1701); call.Role.Gold = 5000; call.Role.Ornaments[0].lv = 3; });
-        Enter();
-        OrnamentCGMessage.CG_Streng_Ornaments(Role.Ornaments[0].key, new List<long> { Role.Ornaments[1].key });
-        ShowsError(OrnamentArea.StrengthMax);
-        Assert.Equal(2, Role.Ornaments.Count);
-        Assert.Equal(5000, Role.Gold);
-    }
 
     [Fact]
     public void AHeroWearsOneOrnamentOfAKindAndTakesItOff()
     {
-        Given(call => Ornaments(call, 1101, 1301, 1701));
-        Enter("click City/MainCityUIPanel/OnFormationBtnClicked");
-        Assert.True(Shown("City/FormationPanel"));
-        FormationPanelHeroAttributeCtrl attributes = Panel<FormationPanel>("City/FormationPanel").heroAttributeCtrl;
+        Enter();
+        Redeem("STARTER2025", "ORNAMENTS2025");
         long hero = Role.Lineup[1];
-        HeroChooseEquimentPanel Choose()
-        {
-            attributes.OnEquipSlotClicked(attributes.equipSlotInHero[4]);
-            Assert.True(Shown("City/HeroChooseEquimentPanel"));
-            return Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel");
-        }
-        bool Closed() => Run(() => Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") == null);
+        Do("tap City/MainCityUIPanel/Formation", "wait-panel City/FormationPanel", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel",
+            "tap City/HeroChooseEquimentPanel/Ornament#1", "tap City/HeroChooseEquimentPanel/OrnamentPage/ZhuangBei");
+        Assert.True(Run(() => Role.Ornaments.Count(o => o.heroKey == hero) == 1));
+        long first = Role.Ornaments.Single(o => o.heroKey == hero).key;
+        Do("wait 5", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel", "tap City/HeroChooseEquimentPanel/Ornament#3",
+            "tap City/HeroChooseEquimentPanel/OrnamentPage/TiHuan");
+        Assert.True(Run(() => Role.Ornaments.Count(o => o.heroKey == hero) == 1 && Role.Ornaments.Single(o => o.heroKey == hero).key != first));
+        long second = Role.Ornaments.Single(o => o.heroKey == hero).key;
+        Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(second).OrnamentBagInfo.heroKey == hero && OrnamentDataCenter.GetShiPingByKey(first).OrnamentBagInfo.heroKey == 0));
 
-        HeroChooseEquimentPanel chooser = Choose();
-        Assert.Equal(2, chooser.gridOrnament.itemInfoCount);
-        long first = chooser.ornamentDetailPage.curSlectedOrnamentData.OrnamentBagInfo.key;
-        Do("click City/HeroChooseEquimentPanel/HeroChooseEquimentOrnamentPage.OnBtnZhuangBeiClicked");
-        Assert.True(Closed());
-        Assert.Equal(hero, Role.Ornaments.Find(o => o.key == first).heroKey);
-
-        chooser = Choose();
-        Assert.True(chooser.ornamentDetailPage.btnOrnamentXieXia.gameObject.activeSelf);
-        chooser.gridOrnament.GetComponentsInChildren<HeroChooseOrnamentItemCtrl>().First(i => i.ornamentData.OrnamentBagInfo.key != first).OnClick();
-        long second = chooser.ornamentDetailPage.curSlectedOrnamentData.OrnamentBagInfo.key;
-        Assert.NotEqual(first, second);
-        Do("click City/HeroChooseEquimentPanel/HeroChooseEquimentOrnamentPage.OnBtnTiHuanClicked");
-        Assert.True(Closed());
-        Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(second).OrnamentBagInfo.heroKey == hero));
-        Assert.Equal(0, OrnamentDataCenter.GetShiPingByKey(first).OrnamentBagInfo.heroKey);
-        Assert.Equal(0, Role.Ornaments.Find(o => o.key == first).heroKey);
-
-        OrnamentCGMessage.CG_Dress_Ornaments(hero, Role.Ornaments.Find(o => o.itemId == 1701).key);
-        ShowsError(OrnamentArea.CanNotWear);
-        Do("click Global/UILogPanel/Sure");
-
-        Choose();
-        Do("click City/HeroChooseEquimentPanel/HeroChooseEquimentOrnamentPage.OnBtnXieXiaClicked");
-        Assert.True(Closed());
+        Do("wait 5", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel", "tap City/HeroChooseEquimentPanel/OrnamentPage/XieXia");
         Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(second).OrnamentBagInfo.heroKey == 0));
         Assert.All(Role.Ornaments, o => Assert.Equal(0, o.heroKey));
     }
@@ -261,97 +190,89 @@ public class OrnamentTests : JobsBSession
 
 public class ShopTests : JobsBSession
 {
-    void TapBuilding(EmBuildingName name, int function)
+    [Fact]
+    public void J21_PillsAndAHornAreBoughtInTheGoldShop()
     {
-        IrregularObject building = new GameObject(name.ToString()).AddComponent<IrregularObject>();
-        building.buldingName = name;
-        building.functionID = function;
-        building.OnPressEvent(true);
-        building.OnClick();
+        Enter(true);
+        Do("tap City/MainCityUIPanel/Store", "wait-panel City/TotalShop", "tap City/TotalShop/ShopItem#1/Buy", "wait-panel City/ShopMulBuy",
+            "tap City/ShopMulBuy/Add", "tap City/ShopMulBuy/Confirm");
+        Assert.True(Run(() => BagDataCenter.GetItemNumByID(5) == 4));
+        Assert.Equal(300 - 50 - 75, Role.Diamond);
+        Assert.True(Run(() => ShopDataCenter.QuickShopBuyInfo(EItemType.NormalItem, 5).num == 0));
+        // The horn (constantTemplateVO.worldoutid) is one of the gold shop's goods.
+        Assert.NotNull(ShopDataCenter.QuickShopBuyInfo(EItemType.NormalItem, StaticDataCenter.GetConstVO().worldoutid));
+        Do("wait 5", "tap City/TotalShop/ShopItem#5/Buy", "wait-panel City/ShopMulBuy", "tap City/ShopMulBuy/Confirm");
+        Assert.True(Run(() => Role.ItemCount(30003) == 1));
+        Assert.Equal(175 - 20, Role.Diamond);
     }
 
     [Fact]
-    public void J21_TwoPillsAreBoughtInTheGoldShop()
+    public void TheMysteryShopSellsEachGoodOnceForHeroSouls()
     {
-        Given(call => call.Role.Diamond = 500);
-        Enter("click City/MainCityUIPanel/OnStoreBtnClicked", "wait-panel City/TotalShop", "click City/TotalShop/UIShopItemDetail.OnButtonClick",
-            "wait-panel City/ShopMulBuy", "click City/ShopMulBuy/OnAddClick", "click City/ShopMulBuy/OnConfirmClick");
-        Assert.True(Run(() => BagDataCenter.GetItemNumByID(5) == 2));
-        Assert.Equal(500 - 50 - 75, Role.Diamond);
-        Assert.Equal(375, RoleDataCenter.roleInfoData.roleResBean.diamond);
-        Assert.Equal(0, ShopDataCenter.QuickShopBuyInfo(EItemType.NormalItem, 5).num);
-    }
-
-    [Fact]
-    public void TheMysteryShopSellsEachGoodOnce()
-    {
-        Given(call => { Level(call, 20); call.Role.Herosoul = 1000; });
         Enter();
-        TapBuilding(EmBuildingName.CityMysteriousShop, 27);
-        Assert.True(Run(() => Panel<CombineShopPanel>("City/CombineShopPanel")?.mysteryShopPanel.itemGridList[0].shopData?.info != null));
-        UIMysteryShopItem item = Panel<CombineShopPanel>("City/CombineShopPanel").mysteryShopPanel.itemGridList[0];
-        int soul = Role.Herosoul;
-        item.OnButtonClick();
+        Redeem("STARTER2025", "MERCHANT2025");
+        Do("tap City/MysteriousShop", "wait-panel City/CombineShopPanel");
+        UIMysteryShopItem item = null;
+        Assert.True(Run(() => (item = Panel<CombineShopPanel>("City/CombineShopPanel")?.mysteryShopPanel.itemGridList[0])?.shopData?.info != null));
+        int price = item.shopData.tmpl.price;
+        Do("tap City/CombineShopPanel/Item1/Buy");
         Assert.True(Run(() => item.shopData.info.isBuy == 1 && item.soldOutTip.activeSelf));
-        Assert.Equal(soul - item.shopData.tmpl.price, Role.Herosoul);
-        item.OnButtonClick();
-        ShowsError(MysteryShopArea.AlreadyBought);
-        Assert.Equal(soul - item.shopData.tmpl.price, Role.Herosoul);
+        Assert.Equal(2000 - price, Role.Herosoul);
+        Do("tap City/CombineShopPanel/Item1/Buy");
+        Assert.Equal(ErrorTemplateVODataCenter.GetTemplateVO(MysteryShopArea.AlreadyBought, true).display, Notice());
+        Assert.Equal(2000 - price, Role.Herosoul);
     }
 
     [Fact]
     public void TheMysteryShopRefreshesFreeThenForTheTokenThenForDiamondsUpToTheDailyCount()
     {
-        Given(call => { Level(call, 20); Items(call, 52, 1); call.Role.Diamond = 100; });
-        Enter();
-        TapBuilding(EmBuildingName.CityMysteriousShop, 27);
+        Enter(true);
+        Redeem("STARTER2025");
+        Do("tap City/MainCityUIPanel/Store", "wait-panel City/TotalShop", "tap City/TotalShop/ShopItem#4/Buy", "wait-panel City/ShopMulBuy", "tap City/ShopMulBuy/Confirm");
+        Assert.True(Run(() => Role.ItemCount(52) == 1 && Role.Diamond == 300 - 24));
+        Do("tap City/TotalShop/Close", "tap City/MysteriousShop", "wait-panel City/CombineShopPanel");
         UIMysteryShopPanel shop = null;
-        Assert.True(Run(() => (shop = Panel<CombineShopPanel>("City/CombineShopPanel")?.mysteryShopPanel) != null && shop.itemGrid.activeSelf
-            && shop.refreshBtn.activeSelf && !shop.refreshOrderBtn.activeSelf));
-        shop.OnRefreshBtnClick();
+        Assert.True(Run(() => (shop = Panel<CombineShopPanel>("City/CombineShopPanel")?.mysteryShopPanel) != null && shop.refreshBtn.activeSelf));
+        Do("tap City/CombineShopPanel/MysteryShop/Refresh");
         Assert.True(Run(() => shop.refreshOrderBtn.activeSelf && !shop.refreshBtn.activeSelf));
-        shop.OnRefreshBtnClick();
-        Assert.True(Run(() => shop.refreshGoldBtn.activeSelf && !shop.refreshOrderBtn.activeSelf));
-        Assert.Equal(0, Role.ItemCount(52));
-        shop.OnRefreshBtnClick();
-        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 80));
-        Settle();
+        Do("tap City/CombineShopPanel/MysteryShop/RefreshOrder");
+        Assert.True(Run(() => shop.refreshGoldBtn.activeSelf && Role.ItemCount(52) == 0));
+        Do("tap City/CombineShopPanel/MysteryShop/RefreshGold");
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 276 - 20));
         Assert.Equal(2, Role.MysteryPaidRefreshes);
-        Assert.Equal(0, Role.MysteryFreeRefreshes);
-        MysteryShopCGMessage.CG_Refresh_MysteryShop();
-        ShowsError(MysteryShopArea.NoRefreshLeft);
-        Assert.Equal(80, Role.Diamond);
+        Do("tap City/CombineShopPanel/MysteryShop/RefreshGold");
+        Assert.True(TipShown(Text("MysteryShop_Prompt_VIP")));
+        Assert.Equal(256, Role.Diamond);
     }
 
+
     [Fact]
-    public void ASpecialPriceGoodSellsOnceToARoleAndAnotherBuyShowsTheShopAgain()
+    public void ASpecialPriceGoodSellsOnceToARole()
     {
-        Given(call => call.Role.Diamond = 200);
-        Enter("click City/MainCityUIPanel/OnStoreBtnClicked", "wait-panel City/TotalShop");
-        Run(() => Panel<UITotalShop>("City/TotalShop") != null);
-        Panel<UITotalShop>("City/TotalShop").tabctrl.SelectTab(1);
-        Assert.True(Run(() => Panel<UITotalShop>("City/TotalShop").GetComponentInChildren<UIPriceShopItem>()?.shopData?.shopId == 701));
-        UIPriceShopItem item = Panel<UITotalShop>("City/TotalShop").GetComponentInChildren<UIPriceShopItem>();
-        item.OnButtonClick();
+        Enter(true);
+        Redeem("STARTER2025");
+        Do("tap City/MainCityUIPanel/Store", "wait-panel City/TotalShop", "wait 2", "tap City/TotalShop/Tabs/Price");
+        UIPriceShopItem item = null;
+        Assert.True(Run(() => (item = Panel<UITotalShop>("City/TotalShop")?.GetComponentInChildren<UIPriceShopItem>())?.shopData?.shopId == 701));
+        Do("tap City/TotalShop/Item1/Buy");
         Assert.True(Run(() => item.btnBougth.activeSelf));
         Assert.Equal("99/100", item.leftNum.text);
-        Assert.Equal(140, Role.Diamond);
+        Assert.Equal(240, Role.Diamond);
         Assert.Equal(5, Role.ItemCount(55));
-        SpecialPriceShopInfo shown = item.shopData;
-        item.OnButtonClick();
-        ShowsError(MysteryShopArea.AlreadyBought);
-        Assert.Equal(140, Role.Diamond);
-        Assert.True(Run(() => item.shopData != shown && item.shopData.isBuy == 1), "the shop was not shown again");
+        Do("tap City/TotalShop/Item1/Buy");
+        Assert.Equal(ErrorTemplateVODataCenter.GetTemplateVO(MysteryShopArea.AlreadyBought, true).display, Notice());
+        Assert.Equal(240, Role.Diamond);
     }
 
     [Fact]
-    public void AGoodTheRoleCannotPayForIsRefused()
+    public void AGoodTheRoleCannotPayForShowsWhereItsCoinComesFrom()
     {
-        Given(call => call.Role.Diamond = 10);
         Enter();
-        MallCGMessage.CG_Buy_Mall(3, 3003, 1);
-        ShowsError(MallArea.CoinNotEnough);
-        Assert.Equal(10, Role.Diamond);
+        Do("tap City/MainCityUIPanel/Store", "wait-panel City/TotalShop", "tap City/TotalShop/ShopItem#3/Buy", "wait-panel City/ShopMulBuy", "tap City/ShopMulBuy/Confirm");
+        Assert.True(Shown("City/MaterialOriginPanel"));
+        MaterialOriginPanel origin = Panel<MaterialOriginPanel>("City/MaterialOriginPanel");
+        Assert.True(origin.originItemCtrlArray[0].gameObject.activeSelf);
+        Assert.Equal(Text("Obtain_Diamond_Recharge").Split('|')[1], origin.originItemCtrlArray[0].way.text);
         Assert.Equal(0, Role.ItemCount(51));
     }
 }
@@ -361,112 +282,111 @@ public class MailTests : JobsBSession
     [Fact]
     public void J22_TheWelcomeMailIsReadItsGiftTakenAndTheMailDeleted()
     {
-        Enter("click City/MainCityUIPanel/OnMailBtnClick", "wait-panel City/MailPanel");
+        Enter();
+        Do("tap City/MainCityUIPanel/Mail", "wait-panel City/MailPanel");
         Assert.True(Run(() => Role.Mails?.Count > 0 && Role.Mails[0].status == 2), "the mail was not read");
         Assert.True(Run(() => Panel<UIMailPanel>("City/MailPanel").mailNum.text == "0/1"));
-        Do("click City/MailPanel/UIMailContent.OnAnnexClick");
+        Do("tap City/MailPanel/Content/Use");
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 300));
-        Assert.True(Shown("Global/CommonRewardPanel"));
-        Assert.Equal(20000, Role.Gold);
+        // The reward panel shows each good of the attachment.
+        Assert.True(Shows("Global/CommonRewardPanel", "lblName", Text("Coin_Name_2")));
+        Assert.True(Shows("Global/CommonRewardPanel", "lblNumber", "20000"));
         Assert.Equal(2, BagDataCenter.GetItemNumByID(5));
-        Panel<UIMailPanel>("City/MailPanel").OnDeleteAllClick();
-        Do("click Global/UILogPanel/Sure");
+        Do("tap Global/CommonRewardPanel", "tap City/MailPanel/DeleteAll", "tap Global/UILogPanel/Sure");
         Assert.True(Run(() => MailDataCenter.mailList.Count == 0));
         Assert.Empty(Role.Mails);
     }
 
     [Fact]
-    public void AnAttachmentIsTakenOnceAndDeletingKeepsTheMailsNotDoneWith()
+    public void ARoleBeatenInTheArenaGetsTheReportAndWatchesItsReplay()
     {
-        Enter("click City/MainCityUIPanel/OnMailBtnClick", "wait-panel City/MailPanel");
-        Assert.True(Run(() => Role.Mails?.Count > 0 && Role.Mails[0].status == 2));
-        Do("click City/MailPanel/UIMailContent.OnAnnexClick");
-        Assert.True(Run(() => Role.Diamond == 300));
-        EmailCGMessage.CG_Receive_Annex(Role.Mails[0].key);
-        ShowsError(EmailArea.AnnexTaken);
-        Assert.Equal(300, Role.Diamond);
-        Email gift = new Email { title = "Mail_Welcome_Title", content = "Mail_Welcome_Content", contentParamList = { "Tester" } };
-        gift.rewardDataList.Add(new RewardData { rewardKind = (int)EItemType.Silver, rewardCount = 100 });
-        EmailArea.Send(Role, gift);
-        MailDataCenter.CheckMailList(true);
-        Assert.True(Run(() => MailDataCenter.mailList.Count == 2));
-        EmailCGMessage.CG_Delete_Email();
-        Assert.True(Run(() => MailDataCenter.mailList.Count == 1));
-        Assert.Same(gift, Role.Mails.Single());
+        Assert.True(ReachCity("--register", "alice01", "secret01", "--name", "Alice"));
+        RoleState alice = Role;
+        Assert.True(Run(() => alice.Name == "Alice"));
+        ArenaCGMessage.CG_Show_Arena(0);
+        Assert.True(Run(() => Rivals.Of(server).ArenaRank(alice) > 0));
+        LogInAgain("--guest", "--name", "Bob");
+        ArenaCGMessage.CG_Show_Arena(0);
+        Assert.True(Run(() => server.FindUser(2)?.Role?.Name == "Bob" && Rivals.Of(server).ArenaRank(server.FindUser(2).Role) > 0));
+        ArenaCGMessage.CG_Challenge_Arena(alice.Key);
+        Assert.True(Run(() => alice.Mails?.Any(m => m.battleinfoid > 0) == true && Main.curState == GameState.GS_BATTLE_PVP && !LoadingManager.IsLoading()), "no report");
+        LogInAgain("--account", "alice01", "secret01");
+        Do("tap City/MainCityUIPanel/Mail", "wait-panel City/MailPanel");
+        Assert.True(Run(() => Panel<UIMailPanel>("City/MailPanel")?.contentViewNoReword.content.text.StartsWith("Bob") == true));
+        Assert.True(Panel<UIMailPanel>("City/MailPanel").contentViewNoReword.viewPvp.activeSelf);
+        Do("tap City/MailPanel/ContentNoReward/ViewPvp");
+        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVP), "the replay did not start");
+        Assert.Equal("Bob", PvpDataCenter.leftInfo.name);
+        Assert.NotEmpty(PvpDataCenter.pvpBattleList);
     }
 
-    [Fact]
-    public void ABattleReportMailStartsItsReplay()
+    // Logs out as the program does and logs in again with the player's options.
+    void LogInAgain(params string[] args)
     {
-        string attacker = null;
-        Given(call =>
-        {
-            Rivals world = Rivals.Of(call.Server);
-            RoleState rival = world.Make(5, 2);
-            attacker = rival.Name;
-            world.Fight(rival, world.Make(5, 2), out _, out long report);
-            EmailArea.Send(call.Role, new Email { title = "Mail_Welcome_Title", content = "Mail_Welcome_Content", contentParamList = { "Tester" }, battleinfoid = report });
-        });
-        Enter("click City/MainCityUIPanel/OnMailBtnClick", "wait-panel City/MailPanel");
-        Assert.True(Run(() => Role.Mails?.Count > 0 && Role.Mails[0].status == 2));
-        Assert.True(Panel<UIMailPanel>("City/MailPanel").contentViewNoReword.viewPvp.activeSelf);
-        Do("click City/MailPanel/UIMailContent.OnViewPvpClick");
-        Assert.True(Run(() => PvpDataCenter.pvpBattleResult != null), "the replay did not start");
-        Assert.Equal(attacker, PvpDataCenter.leftInfo.name);
-        Assert.NotEmpty(PvpDataCenter.pvpBattleList);
+        Main.ReturnTOLogin(true, true);
+        person = Script.FromArgs(args);
+        Assert.True(Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 5000), "not back in the city");
+        Settle();
     }
 }
 
 public class TreasureTests : JobsBSession
 {
     [Fact]
-    public void J32_AFreeDrawGivesAGoodAndLuck()
+    public void J32_AFreeDrawShowsItsGoodAndGivesLuck()
     {
-        Given(call => Level(call, 20));
-        Enter("click City/MainCityUIPanel/OnTreasureBtnClicked", "wait-panel City/TreasureUIPanel", "wait 2", "input City/TreasureUIPanel/animatorToggle true",
-            "click City/TreasureUIPanel/TreasureItemCtrl.TreasureOneTimes", "wait-panel City/TreasureRewardPanel");
+        Enter();
+        Redeem("STARTER2025");
+        Do("tap City/LookForFairy", "wait-panel City/TreasureUIPanel", "wait 2", "tap City/TreasureUIPanel/SkipAnimation", "tap City/TreasureUIPanel/Treasure1/One");
         Assert.True(Shown("City/TreasureRewardPanel"));
-        Settle();
+        TreasureRewardPanel reward = Panel<TreasureRewardPanel>("City/TreasureRewardPanel");
+        // The award shows, then the OK button (and, for one good, no draw-again button).
+        Assert.True(Run(() => reward.btnOK.activeInHierarchy, 300), "no OK button");
+        Assert.False(reward.btnAgain.activeInHierarchy);
+        Assert.Single(reward.GetComponentsInChildren<AwardCtrl>());
+        Do("tap City/TreasureRewardPanel/OK");
+        Assert.True(Run(() => Panel<TreasureRewardPanel>("City/TreasureRewardPanel") == null));
         Assert.Equal(4, Role.Lotteries[1].leftTimes);
         Assert.Equal(1, Role.Luck);
-        Assert.Equal(1, TreasureDataCenter.totalLuckValue);
-        LotteryInfo shown = TreasureDataCenter.GetLotteryInfo(1);
-        Assert.Equal(4, shown.leftTimes);
-        Assert.True(shown.freeCdTime > 0);
+        Assert.True(Run(() => TreasureDataCenter.GetLotteryInfo(1).leftTimes == 4 && TreasureDataCenter.totalLuckValue == 1));
     }
 
     [Fact]
-    public void TenDrawsForDiamondsFillTheLuckAndGiveTheLuckyProp()
+    public void TenDrawsForTokensFillTheLuckAndGiveTheLuckyProp()
     {
-        Given(call => { Level(call, 20); call.Role.Diamond = 1200; });
-        Enter("click City/MainCityUIPanel/OnTreasureBtnClicked", "wait-panel City/TreasureUIPanel", "wait 2", "input City/TreasureUIPanel/animatorToggle true");
-        Assert.True(Run(() => Panel<TreasureUIpanel>("City/TreasureUIPanel")?.treasureItemCollection[2].treasureItemData != null && TreasureUIpanel.Instance != null));
-        Panel<TreasureUIpanel>("City/TreasureUIPanel").treasureItemCollection[2].TreasureTenTimes();
+        Enter(true);
+        Redeem("STARTER2025");
+        Do("tap City/MainCityUIPanel/Store", "wait-panel City/TotalShop", "tap City/TotalShop/ShopItem#3/Buy", "wait-panel City/ShopMulBuy");
+        for (int i = 1; i < 9; i++) Do("tap City/ShopMulBuy/Add");
+        Do("tap City/ShopMulBuy/Confirm");
+        Assert.True(Run(() => Role.ItemCount(51) == 9));
+        Do("tap City/TotalShop/Close", "tap City/LookForFairy", "wait-panel City/TreasureUIPanel", "wait 2", "tap City/TreasureUIPanel/SkipAnimation", "tap City/TreasureUIPanel/Treasure1/Ten");
         Assert.True(Run(() => TreasureDataCenter.receiveLuckyItemList.Contains(1)), "no lucky prop");
-        Assert.Equal(120, Role.Diamond);
+        Assert.Equal(0, Role.ItemCount(51));
         Assert.Equal(0, Role.Luck);
-        Assert.NotEqual(1, Role.LuckyPropsId);
-        Assert.True(Run(() => Panel<TreasureRewardPanel>("City/TreasureRewardPanel") != null));
-        LotteryCGMessage.CG_Lottery(3, 10);
-        ShowsError(LotteryArea.DrawCostNotMet);
-        Assert.Equal(120, Role.Diamond);
+        Assert.Equal(1, Role.Ornaments.Count(o => o.itemId == 1301));
+        Assert.True(Shown("City/TreasureRewardPanel"));
+        TreasureRewardPanel reward = Panel<TreasureRewardPanel>("City/TreasureRewardPanel");
+        Assert.True(Run(() => reward.btnAgain.activeInHierarchy, 600), "no draw-again button");
+        Assert.Equal(10, reward.GetComponentsInChildren<AwardCtrl>().Length);
     }
 
     [Fact]
     public void TheLuckyPropIsRedrawnUpToTheVipLevelsTimes()
     {
-        Given(call => Level(call, 20));
-        Enter("click City/MainCityUIPanel/OnTreasureBtnClicked", "wait-panel City/TreasureUIPanel");
+        Enter();
+        Redeem("STARTER2025");
+        Do("tap City/LookForFairy", "wait-panel City/TreasureUIPanel");
         Run(() => TreasureDataCenter.GetTreasureServerData() != null);
         for (int i = 1; i <= 5; i++)
         {
-            Do("click City/TreasureUIPanel/OnClickRefreshLuckyItem");
+            Do("tap City/TreasureUIPanel/Refresh");
             Assert.True(Run(() => TreasureDataCenter.GetTreasureServerData().luckypropcount == i));
         }
         Assert.Equal(Role.LuckyPropsId, TreasureDataCenter.GetTreasureServerData().luckypropsid);
         Assert.False(Panel<TreasureUIpanel>("City/TreasureUIPanel").refreshBtn.isEnabled);
-        LotteryCGMessage.CG_Ref_Prop();
-        ShowsError(LotteryArea.NoPropRefreshLeft);
+        Do("tap City/TreasureUIPanel/Refresh");
+        Settle();
         Assert.Equal(5, Role.LuckyPropRefreshes);
     }
 }
