@@ -19,7 +19,7 @@
 // name#N the N-th shown of that name (the 2nd row: Item#2); or ROOT/name... for an object of the loaded scene
 // (City/Arena: the city's arena building) or of the UI root (UIMoneyPanel/...). A tap or drag waits for its objects
 // to be shown, and is dropped with a note when they aren't within a few seconds. A step that throws is reported and
-// dropped. Each floating tip is printed as it shows ("tip: TEXT"). The login answers (--guest,
+// dropped. The person's touches come one a frame. Each floating tip is printed as it shows ("tip: TEXT"). The login answers (--guest,
 // --account, --register) and the new role's name (--name) are given to the login panels and the rename panel each time
 // one of them opens, through the panels' own handlers.
 using System;
@@ -108,11 +108,13 @@ public class Script
             Run("Global/RenamePanel click OnSaveNameClicked");
         }
         WatchTips();
+        // One touch (tap, drag, click, input) a frame, as a person's hand gives them; waits and prints take none.
         while (!Quit && steps.Count > 0)
         {
+            string step = steps.Peek();
             try
             {
-                if (!Run(steps.Peek())) break;
+                if (!Run(step)) break;
             }
             catch (TargetInvocationException e)
             {
@@ -120,6 +122,7 @@ public class Script
             }
             steps.Dequeue();
             waited = 0;
+            if (!step.StartsWith("wait") && !step.StartsWith("print") && !step.StartsWith("quit")) break;
         }
     }
 
