@@ -1,13 +1,15 @@
 // Stand-in for the game's servers: grabbing ornament chips (the grab-field requests of OrnamentCGMessage). A role is
 // offered the other roles that own the chip and are not under a truce, and four made-up rivals about the level of its
-// lineup's heroes (a new four on a refresh). A grab costs energyConsumption energy and is fought (Rivals.Fight); a won fight takes the chip
-// with the chip's chance (OrnamentsTemplateVO.robot from a rival, .player from a role, in ten-thousandths; a role loses
-// the chip it gave) and pays ornamentwingoldratio silver per role level (ornamentlosegoldratio when lost); grabbing
-// from a role ends the grabber's own truce; a truce item (constantTemplateVO mianzhan1, mianzhan2: the client's one-hour and
-// eight-hour truce) used from the bag starts or lengthens the truce. Each won fight draws a card (Rivals.DrawCard). The one-key pick
-// grabs an ornament's missing chips one after another from the weakest rival offered, each until it is taken, while the
-// energy lasts (with its toggle, the energy items of constantTemplateVO.energyCode are used up first). Five grabs from a rival are fought at once; a full set of an ornament's
-// chips (one of each of its stack) composes the ornament. Five grabs stop at the first chip taken.
+// lineup's heroes (a new four on a refresh). A grab costs energyConsumption energy and is fought (Rivals.Fight); a won
+// fight takes the chip with the chip's chance (OrnamentsTemplateVO.robot from a rival, .player from a role, in
+// ten-thousandths; a role loses the chip it gave) and pays ornamentwingoldratio silver per role level
+// (ornamentlosegoldratio when lost); grabbing from a role ends the grabber's own truce; a truce item
+// (constantTemplateVO mianzhan1, mianzhan2: the client's one-hour and eight-hour truce) used from the bag starts or
+// lengthens the truce. Each won fight draws a card (Rivals.DrawCard). The one-key pick grabs an ornament's missing
+// chips one after another from the weakest rival offered, each until it is taken, while the energy lasts (with its
+// toggle, the energy items of constantTemplateVO.energyCode are used up first). Five grabs from a rival are fought at
+// once; a full set of an ornament's chips (one of each of its stack) composes the ornament. Five grabs stop at the
+// first chip taken.
 using System;
 using System.Collections.Generic;
 using System.Linq;
