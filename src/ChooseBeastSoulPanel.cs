@@ -13,6 +13,7 @@ public class ChooseBeastSoulPanel : UIPanelCtrlBase
     private int choosedSoulID;
     private ChooseBeastSoulItemCtrl choosedItem;
     private int curEquipSoulID;
+    private int position;
 
     protected override void _OnOpen(params object[] obj)
     {
@@ -22,6 +23,7 @@ public class ChooseBeastSoulPanel : UIPanelCtrlBase
         // obj[0] is the soul currently equipped in the slot, or 0 when empty; it is pinned first
         // in the list.
         curEquipSoulID = (int)obj[0];
+        position = (int)obj[1];
 
         // Types are numbered 1 to 10, and index 0 is unused; nothing sets these flags, so every
         // type is scanned.
@@ -127,6 +129,7 @@ public class ChooseBeastSoulPanel : UIPanelCtrlBase
 
     public void OnOkBtnClicked()
     {
+        FlagCGMessage.CG_Install_Flag(choosedSoulID, position);
         CloseClick();
     }
 }

@@ -53,7 +53,7 @@ public class GodBeastEquipSoulCtrl : MonoBehaviour
 
 	public void OnClick()
 	{
-        // Passes the equipped id (0 if empty) and the slot; the choose panel reads only the id.
+        // Passes the equipped id (0 if empty) and the slot the chosen soul is installed in.
         UIPanelManagerLocal.instance.OpenPanel("City/ChooseBeastSoulPanel", equipedSoulId,position);
 	}
 }

@@ -385,6 +385,10 @@ public class PetPanel : UIPanelCtrlBase {
         }
     }
 
+    public void OnCompoundSoulBtnClicked() {
+        UIPanelManagerLocal.instance.OpenPanel("City/CompoundBeastSoulPanel");
+    }
+
     /// <summary>
     /// 帮助按钮
     /// </summary>

@@ -1,7 +1,7 @@
-// Stand-in for the Unity player: makes what the start scene holds (the main camera, the UI roots carrying
-// UIPanelManagerGlobal (with the floating tips' UIPopTipsManager) and UIPanelManagerLocal with their cameras, the
-// object carrying Main and the game's managers that no code adds: TDDebug, AssetBundleLoader, ResourceManager,
-// DownloadCondition, GameSettingData, SplashManager) and runs the frame loop until --frames N have
+// Stand-in for the Unity player: makes what the start scene holds (the main camera with its building filter camera, the
+// UI roots carrying UIPanelManagerGlobal (with the floating tips' UIPopTipsManager) and UIPanelManagerLocal with their
+// cameras, the object carrying Main and the game's managers that no code adds: TDDebug, AssetBundleLoader,
+// ResourceManager, DownloadCondition, GameSettingData, SplashManager) and runs the frame loop until --frames N have
 // run or it is stopped (Ctrl-C, or the quit step); between frames the person at the screen acts (Script.cs).
 using System;
 using System.Linq;
@@ -63,7 +63,10 @@ public static class Program
         }
 
         int ui = LayerMask.NameToLayer("UI");
-        Make("Main Camera", "MainCamera", 0, null, typeof(Camera)).GetComponent<Camera>().cullingMask = ~(1 << ui);
+        GameObject mainCamera = Make("Main Camera", "MainCamera", 0, null, typeof(Camera));
+        mainCamera.GetComponent<Camera>().cullingMask = ~(1 << ui);
+        // Its first child: the camera that draws a building being unlocked (IrregularObjectBorderGlint), shown only then.
+        Make("Building Filter Camera", "Untagged", 0, mainCamera.transform, typeof(Camera)).SetActive(false);
 
         Type manager = game.GetTypes().FirstOrDefault(t => t.Name == "UIPanelManagerGlobal");
         if (manager == null) Console.Error.WriteLine("player: UIPanelManagerGlobal is left out of the build; the scene has no UI root.");

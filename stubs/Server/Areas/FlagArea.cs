@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: beast souls. Three of a soul below level 10 make one of the next (ID + 1); a soul
 // short of three is made up with its price (buyItemType × buyItemCount each); composing all, a VIP privilege
-// (synthesisAllOpen), composes every soul that has three as often as it can.
+// (synthesisAllOpen), composes every soul that has three as often as it can. A soul the role has is installed in one of
+// the god beast's five slots (0 empties it).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -8,7 +9,7 @@ namespace ServerStandIn
 {
     public class FlagArea : Area
     {
-        public const int SoulMaxLevel = -3040, NoComposeAll = -3041, SoulPriceShort = -3042;
+        public const int SoulMaxLevel = -3040, NoComposeAll = -3041, SoulPriceShort = -3042, SoulNotHad = -3043;
 
         public override void Register(StandIn server)
         {
@@ -27,6 +28,14 @@ namespace ServerStandIn
                 update.flagList.Add(role.AddSouls(id, -System.Math.Min(have, 3)));
                 update.flagList.Add(role.AddSouls(id + 1, 1));
                 call.Reply(NetMessageType.GC_Update_FlagList, update.Write);
+            });
+            server.On(NetMessageType.CG_Install_Flag, call =>
+            {
+                RoleState role = call.Role;
+                int id = call.Reader.readInt(), position = call.Reader.readInt();
+                bool ok = position >= 1 && position <= role.SoulSlots.Length && (id == 0 || role.Souls.ContainsKey(id));
+                if (ok) role.SoulSlots[position - 1] = id;
+                call.Reply(NetMessageType.GC_Install_Flag, new GC_Install_Flag_Msg { feedback = ok ? 1000 : SoulNotHad }.Write);
             });
             server.On(NetMessageType.CG_Compose_All_Flag, call =>
             {

@@ -1,5 +1,5 @@
-// Stand-in for the game's servers: a role's beast souls (FlagTemplateVO ids and counts), and adding them (negative:
-// taking them) with the change sent as GC_Update_FlagList takes it.
+// Stand-in for the game's servers: a role's beast souls (FlagTemplateVO ids and counts), those installed in the god
+// beast's five slots, and adding them (negative: taking them) with the change sent as GC_Update_FlagList takes it.
 using System.Collections.Generic;
 
 namespace ServerStandIn
@@ -7,6 +7,7 @@ namespace ServerStandIn
     public partial class RoleState
     {
         public readonly SortedDictionary<int, int> Souls = new SortedDictionary<int, int>();
+        public readonly int[] SoulSlots = new int[5];
 
         public Flag AddSouls(int id, int count)
         {
