@@ -5,8 +5,8 @@ using System.Reflection;
 using ServerStandIn;
 using Xunit;
 
-// Jobs J02-J05, J33, J34, J44 from the main city: the guide and new functions, the profile, settings, world chat, pets,
-// the harem, invitations and gift codes.
+// Jobs J02-J05, J33, J34, J44 from the main city, played by taps: the guide and new functions, the profile, settings,
+// world chat, pets, the harem, invitations and gift codes.
 public class JobsATests : GameSession, IDisposable
 {
     RoleState Role => server.FindUser(1).Role;
@@ -33,20 +33,38 @@ public class JobsATests : GameSession, IDisposable
 
     bool Open<T>(string path) where T : UIPanelCtrlBase => Run(() => Panel<T>(path) != null, 300);
 
+    // Taps the objects at these paths, one after the other.
+    void Tap(params string[] paths) => Do(paths.Select(p => "tap " + p).ToArray());
+
     // The main city with a starter pack redeemed: level 25, and the goods the jobs take.
     void Starter()
     {
         City();
         Redeem("STARTER2025");
         Assert.True(Run(() => Panel<LevelUpNotePanel>("City/LevelUpNotepanel")?.labelLevelTo.text == "25" && Role.ItemCount(30004) == 5, 500));
-        Do("click City/LevelUpNotepanel/OnOkBtnClicked", "wait-panel City/OpenNewFunctionPanel");
-        Settle();
+        NewFunctions();
         Tips(true);
     }
 
+    // Past the level-up note and each new function's tip, as a person taps them away.
+    void NewFunctions()
+    {
+        Tap("City/LevelUpNotepanel/OK");
+        while (Run(() => Panel<OpenNewFunctionPanel>("City/OpenNewFunctionPanel") != null, 100))
+        {
+            NewFunctionTemplateVO tip = BeginnersGuideLogic.GetCurNewFunctionTip();
+            Tap("City/OpenNewFunctionPanel");
+            Assert.True(Run(() => Panel<OpenNewFunctionPanel>("City/OpenNewFunctionPanel") == null || BeginnersGuideLogic.GetCurNewFunctionTip() != tip, 500));
+        }
+        Assert.False(BeginnersGuideLogic.HasNewFunctionTipToShow());
+    }
+
     // The role's gift code, from the profile.
-    void Redeem(string code) => Do("click City/MainCityUIPanel/OnRoleDetailBtnClicked", "click City/CharacterDetailsInfoPanel/OnBtnCdkCLick",
-        "input City/CDKPanel/inputExchange " + code, "click City/CDKPanel/OnButtonExchange", "wait 10");
+    void Redeem(string code)
+    {
+        Tap("City/MainCityUIPanel/roleImg", "City/CharacterDetailsInfoPanel/Cdk");
+        Do("input City/CDKPanel/inputExchange " + code, "tap City/CDKPanel/Exchange", "wait 10");
+    }
 
     // The heroines the open harem panel lists.
     static HaremItemData[] Heroines() => Panel<UIHaremPanel>("Harem/HaremPanel")?.GetComponentsInChildren<HaremItemData>() ?? new HaremItemData[0];
@@ -68,7 +86,7 @@ public class JobsATests : GameSession, IDisposable
     public void J03_TheProfileShowsTheRoleAndTheHeadIconBecomesAnOwnedHero()
     {
         City();
-        Do("click City/MainCityUIPanel/OnRoleDetailBtnClicked");
+        Tap("City/MainCityUIPanel/roleImg");
         Assert.True(Open<CharacterDetailsInfoPanel>("City/CharacterDetailsInfoPanel"));
         Settle();
         CharacterDetailsInfoPanel details = Panel<CharacterDetailsInfoPanel>("City/CharacterDetailsInfoPanel");
@@ -77,8 +95,7 @@ public class JobsATests : GameSession, IDisposable
         Assert.Equal("UID:" + Role.Key, details.labelUID.text);
 
         int before = Role.Image;
-        Do("click City/CharacterDetailsInfoPanel/OnBtnChangeIconClicked", "wait-panel City/ChangeIconPanel", "wait 5",
-            "click City/ChangeIconPanel/HeroIconItemCtrl.OnClick", "click City/ChangeIconPanel/onChangeIconOKClick");
+        Tap("City/CharacterDetailsInfoPanel/ChangeIcon", "City/ChangeIconPanel/HeroIcon", "City/ChangeIconPanel/OK");
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleInfoBean.image != before, 300));
         List<int> owned = Role.Heroes.Select(h => HeroTemplateVODataCenter.GetTemplateVO(h.heroId).piture).ToList();
         Assert.Contains(RoleDataCenter.roleInfoData.roleInfoBean.image, owned);
@@ -90,10 +107,9 @@ public class JobsATests : GameSession, IDisposable
     {
         City();
         bool music = AudioMgr.GetMusicOnOff;
-        Do("click City/MainCityUIPanel/OnRoleDetailBtnClicked", "click City/CharacterDetailsInfoPanel/OnSettingBtnClicked",
-            "click City/SetUpPanel/SetMusic", "click City/SetUpPanel/AccountBind", "wait-panel Login/BindAccountRegistpanel",
-            "input Login/BindAccountRegistpanel/UINormalRegistpanel.inputAccount tester01", "input Login/BindAccountRegistpanel/UINormalRegistpanel.inputPassword secret01",
-            "input Login/BindAccountRegistpanel/UINormalRegistpanel.inputPhoneNumber 13800000000", "click Login/BindAccountRegistpanel/UINormalRegistpanel.OnRegistClicked");
+        Tap("City/MainCityUIPanel/roleImg", "City/CharacterDetailsInfoPanel/Setting", "City/SetUpPanel/Music", "City/SetUpPanel/AccountBind");
+        Do("input Login/BindAccountRegistpanel/normalRegistPanel/inputAccount tester01", "input Login/BindAccountRegistpanel/normalRegistPanel/inputPassword secret01",
+            "input Login/BindAccountRegistpanel/normalRegistPanel/inputPhoneNumber 13800000000", "tap Login/BindAccountRegistpanel/normalRegistPanel/Regist");
         Assert.True(Run(() => server.FindUser(2)?.Role != null, 500));
         Assert.True(Run(() => Panel<UIBindAccountRegistpanel>("Login/BindAccountRegistpanel") == null, 100));
         Assert.Same(Role, server.FindUser(2).Role);
@@ -101,47 +117,53 @@ public class JobsATests : GameSession, IDisposable
         Assert.Contains(StormLocalization.GetGULK("Login_bindAccountSuccess"), Tips());
         Assert.NotEqual(music, AudioMgr.GetMusicOnOff);
 
-        Do("click City/SetUpPanel/LogoutAccount");
+        // The log-out button shows to an account, once the settings open again.
+        Tap("City/SetUpPanel/Close", "City/CharacterDetailsInfoPanel/Setting", "City/SetUpPanel/Logout");
         Assert.True(Run(() => Main.curState == GameState.GS_LOGIN && Panel<UILoginAndRegistpanel>("Login/LoginAndRegistpanel") != null, 500));
         Assert.Equal("tester01", LoginManager.loginAccount);
         Assert.False(LoginManager.isYKLogin);
     }
 
     [Fact]
-    public void J02_ALockedButtonShowsItsTipAndTheLevelReachedOpensItsFunctions()
+    public void J02_TheLevelReachedOpensItsFunctionsTipByTipAndALockedBuildingTellsItsLevel()
     {
         City();
-        Panel<MainCityUIPanel>("City/MainCityUIPanel").GetFunctionBtn(94).SendMessage("OnClick");
-        Assert.True(Tip("NewFunction_Tips_94"));
-        Assert.False(RoleDataCenter.IsFunctionOpened(94));
-
         Redeem("GROWUP25");
         Assert.True(Run(() => Panel<LevelUpNotePanel>("City/LevelUpNotepanel")?.labelLevelTo.text == "25", 300));
         Assert.Equal(25, Role.Lv);
         Assert.Equal(0, Role.Exp);
         Assert.True(RoleDataCenter.IsFunctionOpened(94));
-        Do("click City/LevelUpNotepanel/OnOkBtnClicked");
+        Tap("City/LevelUpNotepanel/OK");
         Assert.True(Open<OpenNewFunctionPanel>("City/OpenNewFunctionPanel"));
         NewFunctionTemplateVO first = BeginnersGuideLogic.GetCurNewFunctionTip();
         Assert.Equal(1, first.isPrompt);
         Assert.Equal(StormLocalization.Get(first.functionNameLang), Panel<OpenNewFunctionPanel>("City/OpenNewFunctionPanel").funcName.text);
+        NewFunctions();
+
+        Tap("City/MainCityUIPanel/Pet");
+        Assert.True(Open<PetPanel>("City/PetPanel"));
+        Tap("City/PetPanel/Close", "City/Club");
+        Assert.True(Run(() => Notice() == StormLocalization.Get("NewFunction_Tips_47"), 300));
+        Assert.False(RoleDataCenter.IsFunctionOpened(47));
     }
 
     [Fact]
     public void J05_AHornMessageGoesToTheWorldChatForAFreeMessageThenAHorn()
     {
         Starter();
+        UseHornSlideTab chat = Panel<UITalkPanel>("City/UITalkPanel").useHornTab;
+        Tap("City/UITalkPanel/" + (chat.smallWindows.activeInHierarchy ? "SmallWindow" : "MiddleWindow"));
         for (int i = 1; i <= 4; i++)
         {
-            Do("click City/UITalkPanel/UseHornSlideTab.OnItemClick", "wait-panel City/UseHornPanel", "input City/UseHornPanel/inputWords hello " + i,
-                "click City/UseHornPanel/OnSendBtnClicked");
+            Tap("City/UITalkPanel/Send");
+            Do("input City/UseHornPanel/inputWords hello " + i, "tap City/UseHornPanel/Send");
             Assert.True(Run(() => SystemDataCenter.worldChatList.Count > 0 && SystemDataCenter.worldChatList[^1].content == "hello " + i, 300));
             Assert.True(Run(() => Panel<UseHornPanel>("City/UseHornPanel") == null, 100));
         }
         Assert.Equal(0, SystemDataCenter.freeChatTimes);
         Assert.Equal(0, Role.ItemCount(30003));
         Assert.Equal("Tester", SystemDataCenter.worldChatList[^1].name);
-        Assert.Contains("hello 4", Panel<UITalkPanel>("City/UITalkPanel").useHornTab.singleWorldOut.text);
+        Assert.True(Run(() => chat.grid.GetComponentsInChildren<UIUseHornListItem>().Last().contentLabel.text == "hello 4"));
     }
 
     [Fact]
@@ -160,9 +182,9 @@ public class JobsATests : GameSession, IDisposable
         Assert.Equal(20000, Role.Gold);
         Assert.NotNull(Panel<CommonRewardPanel>("Global/CommonRewardPanel"));
 
-        Do("input City/CDKPanel/inputExchange welcome2025", "click City/CDKPanel/OnButtonExchange");
+        Do("input City/CDKPanel/inputExchange welcome2025", "tap City/CDKPanel/Exchange");
         Assert.True(Run(() => Tip("CDKError3"), 300));
-        Do("input City/CDKPanel/inputExchange NOSUCHCODE", "click City/CDKPanel/OnButtonExchange");
+        Do("input City/CDKPanel/inputExchange NOSUCHCODE", "tap City/CDKPanel/Exchange");
         Assert.True(Run(() => Tip("CDKError2"), 300));
         Assert.Equal(100, Role.Diamond);
     }
@@ -212,14 +234,14 @@ public class JobsATests : GameSession, IDisposable
     public void J33_ThePetTakesOfferingsAndRisesAtItsBlessingThreshold()
     {
         Starter();
-        Do("click City/MainCityUIPanel/OnGodBeastBtnClicked");
+        Tap("City/MainCityUIPanel/Pet");
         Assert.True(Open<PetPanel>("City/PetPanel"));
         Assert.True(Run(() => Panel<PetPanel>("City/PetPanel").petName.text == "青鸾", 300));
         Assert.Equal(101, PetDataCenter.curPetID);
         for (int wish = 10; wish <= 30; wish += 10)
         {
             int expected = wish;
-            Do("click City/PetPanel/OnAdvanceClick");
+            Tap("City/PetPanel/AdvanceBtn");
             Assert.True(Run(() => PetDataCenter.openWishValue == expected, 300));
             Settle(40);
         }
@@ -227,7 +249,7 @@ public class JobsATests : GameSession, IDisposable
         Assert.Equal(102, Role.PetId);
         Assert.Equal(0, Role.PetWish);
         Assert.Equal(2, Role.ItemCount(30004));
-        Do("click City/PetUpSuccessPanel/OnClick");
+        Tap("City/PetUpSuccessPanel");
         Assert.True(Run(() => PetDataCenter.curPetID == 102, 300));
     }
 
@@ -235,70 +257,88 @@ public class JobsATests : GameSession, IDisposable
     public void J33_ASkinIsUnlockedWithItsItemsThenWorn()
     {
         Starter();
-        Do("click City/MainCityUIPanel/OnGodBeastBtnClicked", "wait-panel City/PetPanel", "wait 10", "click City/PetPanel/OnUnreal", "wait-panel City/PetUnrealPanel",
-            "click City/PetUnrealPanel/ChangeBeastUnreal");
+        Tap("City/MainCityUIPanel/Pet", "City/PetPanel/Unreal", "City/PetUnrealPanel/ChangeBeastUnreal");
         Assert.True(Run(() => PetDataCenter.ownPetUnrealList.Contains(201), 300));
         Assert.Equal(0, Role.ItemCount(30007));
-        Do("click City/PetUnrealPanel/ChangeBeastUnreal");
+        Tap("City/PetUnrealPanel/ChangeBeastUnreal");
         Assert.True(Run(() => PetDataCenter.curUnrealID == 201, 300));
         Assert.Equal(201, Role.PetDress);
     }
 
+    // The god beast's screen holds the soul slots and the way to compose them.
     [Fact]
-    public void J33_ThreeBeastSoulsMakeOneOfTheNextLevelAndAShortOneIsBought()
+    public void J33_ASoulIsInstalledInItsSlotAndThreeMakeOneOfTheNextLevelAndAShortOneIsBought()
     {
         Starter();
         Redeem("WELCOME2025");
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 100, 300));
-        UIPanelManagerLocal.instance.OpenPanel("City/CompoundBeastSoulPanel");
-        Assert.True(Open<CompoundBeastSoulPanel>("City/CompoundBeastSoulPanel"));
-        Do("wait 5", "click City/CompoundBeastSoulPanel/OnCompoundBtnClicked");
+        Tap("City/MainCityUIPanel/Pet", "City/PetPanel/Soul2", "City/ChooseBeastSoulPanel/Select", "City/ChooseBeastSoulPanel/OK");
+        Assert.True(Run(() => Role.SoulSlots[1] == 1001, 300));
+
+        Tap("City/PetPanel/CompoundSoul", "City/CompoundBeastSoulPanel/Compound");
         Assert.True(Run(() => GodBeastDataCenter.GetSoulCount(1002) == 1, 300));
         Assert.Equal(1, GodBeastDataCenter.GetSoulCount(1001));
-        Do("wait 5", "click City/CompoundBeastSoulPanel/OnBuyBtnClicked");
+        Do("wait 5", "tap City/CompoundBeastSoulPanel/Buy");
         Assert.True(Run(() => GodBeastDataCenter.GetSoulCount(1002) == 2, 300));
         Assert.Equal(0, GodBeastDataCenter.GetSoulCount(1001));
         Assert.Equal(100 - 2 * 20, Role.Diamond);
     }
 
     [Fact]
-    public void J34_AGiftRaisesTheFavorOfAHeroineTheRoleOwns()
+    public void J34_AGiftAndAnInteractionRaiseTheFavorOfAHeroineTheRoleOwns()
     {
         Starter();
-        IrregularObject harem = UnityEngine.Object.FindObjectsOfType<IrregularObject>().First(b => b.buldingName == EmBuildingName.CityHarem);
-        harem.OnPressEvent(true);
-        harem.OnClick();
+        Tap("City/Harem");
         Assert.True(Run(() => Heroines().Length == 2, 300));
         Settle();
         Assert.Equal("3/3", Panel<UIHaremPanel>("Harem/HaremPanel").interactLabel.text);
-        Do("click Harem/HaremPanel/HaremItemData.ClickHander.OnClick");
+        Tap("Harem/HaremPanel/Picture");
         Assert.True(Open<UIHaremSinglePanel>("Harem/HaremSinglePanel"));
         Assert.Equal(1002, Panel<UIHaremSinglePanel>("Harem/HaremSinglePanel").currentData.haremdata.heroID);
-        Do("click Harem/HaremSinglePanel/UIHaremSinglePanel.rewardBtn.OnClick");
+        Tap("Harem/HaremSinglePanel/Reward");
         Assert.True(Run(() => Role.Favor[1002] == 150, 300));
         Assert.Equal(0, Role.ItemCount(30008));
         Assert.True(Run(() => HaremDataCenter.HaremListdata.Exists(h => h.haremId == 1002 && h.favor == 150), 300));
+
+        // The dice pick the sleep event or the touch game; the touch game is won with ten red bubbles, each tapped once
+        // while it floats (a bubble comes back to life after it died).
+        Settle(100);
+        Tap("Harem/HaremSinglePanel/Interact");
+        HashSet<UIHaremGameTouchBubble> tapped = new HashSet<UIHaremGameTouchBubble>();
+        List<UIHaremGameTouchBubble> Reds()
+        {
+            tapped.RemoveWhere(b => !b.isActive);
+            UIHaremGameTouchPanel game = Panel<UIHaremGameTouchPanel>("Harem/UIHaremGameTouchPanel");
+            return game == null ? new List<UIHaremGameTouchBubble>() : game.GetComponentsInChildren<UIHaremGameTouchBubble>().Where(b => b.bubbleType == UIHaremGameTouchBubble.EmBubbleType.Red).ToList();
+        }
+        while (Run(() => Role.Favor[1002] == 170 || Reds().Any(b => b.isActive && !tapped.Contains(b)), 3000) && Role.Favor[1002] != 170)
+        {
+            List<UIHaremGameTouchBubble> shown = Reds();
+            UIHaremGameTouchBubble red = shown.First(b => b.isActive && !tapped.Contains(b));
+            tapped.Add(red);
+            Tap("Harem/UIHaremGameTouchPanel/Red#" + (shown.IndexOf(red) + 1));
+        }
+        Assert.Equal(170, Role.Favor[1002]);
+        Assert.Equal(1, Role.Interactions);
     }
 
     [Fact]
     public void J34_ALockedHaremAndALockedHeroineShowTheirTips()
     {
         City();
-        IrregularObject harem = UnityEngine.Object.FindObjectsOfType<IrregularObject>().First(b => b.buldingName == EmBuildingName.CityHarem);
-        harem.OnPressEvent(true);
-        harem.OnClick();
+        Tap("City/Harem");
         Assert.True(Run(() => Notice() == StormLocalization.Get("NewFunction_Tips_95"), 300));
         Assert.Null(Panel<UIHaremPanel>("Harem/HaremPanel"));
 
         Redeem("GROWUP25");
         Assert.True(Run(() => Role.Lv == 25 && RoleDataCenter.IsFunctionOpened(95), 300));
-        harem.OnPressEvent(true);
-        harem.OnClick();
+        NewFunctions();
+        Tap("City/Harem");
         Assert.True(Run(() => Heroines().Length == 2, 300));
         Settle();
-        HaremItemData locked = Heroines().Single(i => !i.activityData.isUnlock);
-        locked.ClickHander.SendMessage("OnClick");
-        Assert.True(Tip("Harem_unHaveHaremTips"));
+        int locked = Array.FindIndex(Heroines(), i => !i.activityData.isUnlock);
+        Tap("Harem/HaremPanel/Picture#" + (locked + 1));
+        Assert.True(Run(() => Tip("Harem_unHaveHaremTips"), 100));
         Assert.Null(Panel<UIHaremSinglePanel>("Harem/HaremSinglePanel"));
     }
 }
@@ -317,14 +357,14 @@ public class GuideTests : GameSession
         {
             Assert.True(Run(() => DialogueLogic.curDialogue?.dialogueID == dialogue && Panel<DialoguePanel>("Global/DialoguePanel") != null, 3000), "dialogue " + dialogue);
             Assert.Equal(wave, Main.waveID);
-            Do("click Global/DialoguePanel/DialogueShowCtrl.OnWordsClicked");
+            Do("tap Global/DialoguePanel/Words");
         }
         Assert.True(Run(() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null, 3000));
         Assert.True(LevelManagerBattle.isBattleWin);
         RoleState role = server.FindUser(1).Role;
         Assert.True(Run(() => (role.GuideStep, role.GuideDetailedStep) == (520, 2), 100));
 
-        Do("click Battle/FbJieSuanUIpanel/FbJieSuanWinUIPanel.OnBtnReturnToCityClicked");
+        Do("tap Battle/FbJieSuanUIpanel/winPanel/backBtn");
         Assert.True(Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null && role.Name == "Tester", 3000));
         Assert.True(Run(() => role.GuideDetailedStep == 3, 100));
         Assert.Equal(520, role.GuideStep);

@@ -26,35 +26,33 @@ public class StartTests : GameSession
     [Fact]
     public void J01_ForgotPasswordOnAnUnknownAccountShowsTheServersUserUnknownNotice()
     {
-        person = Script.FromArgs(new[] { "--click", "Login/ChooseLoginTypePanel/AccountLogin",
-            "--click", "Login/LoginAndRegistpanel/UINormalLoginpanel.OnForgetPasswordClicked" });
+        person = Script.FromArgs(new string[0]);
         Assert.NotNull(global::Program.StartScene());
-        Do("input Login/FindPasswordpanel/inputAccount nobody01", "input Login/FindPasswordpanel/inputPhoneNumber 13800000000",
-            "click Login/FindPasswordpanel/OnFindPasswordClicked");
-        string unknown = StormLocalization.Get(EmErrorNotice.FINDPASSWORD_USER_ISNULL.ToString());
-        Assert.True(Run(() => Panel<UIFindPasswordpanel>("Login/FindPasswordpanel")?.lblErrorNotice.text == unknown, 500));
+        Do("tap Login/ChooseLoginTypePanel/AccountLogin", "tap Login/LoginAndRegistpanel/ForgetPassword", "input Login/FindPasswordpanel/inputAccount nobody01",
+            "input Login/FindPasswordpanel/inputPhoneNumber 13800000000", "tap Login/FindPasswordpanel/FindPassword");
+        string key = EmErrorNotice.FINDPASSWORD_USER_ISNULL.ToString();
+        Assert.True(Run(() => Panel<UIFindPasswordpanel>("Login/FindPasswordpanel")?.lblErrorNotice.text == StormLocalization.Get(key), 500));
+        Assert.NotEqual(key, StormLocalization.Get(key));
     }
 }
 
-// Logging out (job J04: the settings' log-out and switch-user buttons) and in again, in one run of the program.
+// Switching the user (job J04: the settings' switch-user button) and logging in again, in one run of the program.
 public class LogoutTests : GameSession
 {
     bool InCity() => Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 3000);
 
     [Fact]
-    public void AGuestLogsOutAndBackInThenSwitchesToANewAccountWithItsOwnRole()
+    public void AGuestSwitchesBackToItselfThenToANewAccountWithItsOwnRole()
     {
         Assert.True(ReachCity("--guest", "--name", "Zhao Yun"));
         long guest = RoleDataCenter.roleInfoData.roleInfoBean.roleKey;
-        Do("click City/MainCityUIPanel/OnRoleDetailBtnClicked", "click City/CharacterDetailsInfoPanel/OnSettingBtnClicked",
-            "click City/SetUpPanel/LogoutAccount");
+        Do("tap City/MainCityUIPanel/roleImg", "tap City/CharacterDetailsInfoPanel/Setting", "tap City/SetUpPanel/SwitchUser");
         Assert.True(Run(() => Main.curState == GameState.GS_LOGIN, 500));
         Assert.True(InCity(), "state " + Main.curState);
         Assert.Equal(guest, RoleDataCenter.roleInfoData.roleInfoBean.roleKey);
         Assert.True(LoginManager.isYKLogin);
 
-        Do("click City/MainCityUIPanel/OnRoleDetailBtnClicked", "click City/CharacterDetailsInfoPanel/OnSettingBtnClicked",
-            "click City/SetUpPanel/SwitchUser");
+        Do("tap City/MainCityUIPanel/roleImg", "tap City/CharacterDetailsInfoPanel/Setting", "tap City/SetUpPanel/SwitchUser");
         Assert.True(Run(() => Main.curState == GameState.GS_LOGIN, 500));
         person = Script.FromArgs(new[] { "--register", "machao01", "secret01", "--name", "Ma Chao" });
         Assert.True(InCity(), "state " + Main.curState);
@@ -79,14 +77,14 @@ public class RenameTests : GameSession
         Assert.Equal(1, RoleDataCenter.roleInfoData.roleInfoBean.renamecount);
 
         person = Script.FromArgs(new[] { "--name", "Ma Chao" });
-        Do("click City/MainCityUIPanel/OnRoleDetailBtnClicked", "click City/CharacterDetailsInfoPanel/OnBtnChangeNameClicked");
+        Do("tap City/MainCityUIPanel/roleImg", "tap City/CharacterDetailsInfoPanel/ChangeName");
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleInfoBean.name == "Ma Chao", 500));
         Assert.Equal(50, role.Diamond);
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 50));
         Assert.Equal(2, RoleDataCenter.roleInfoData.roleInfoBean.renamecount);
 
         person = Script.FromArgs(new[] { "--name", "Guan Yu" });
-        Do("click City/MainCityUIPanel/OnRoleDetailBtnClicked", "click City/CharacterDetailsInfoPanel/OnBtnChangeNameClicked");
+        Do("tap City/MainCityUIPanel/roleImg", "tap City/CharacterDetailsInfoPanel/ChangeName");
         Assert.True(Run(() => Panel<MaterialOriginPanel>("City/MaterialOriginPanel") != null, 500));
         Assert.Equal("200", Panel<UIRenamePanel>("Global/RenamePanel").lblConsumeDiamond.text);
         Settle();
