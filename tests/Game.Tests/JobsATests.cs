@@ -19,7 +19,9 @@ public class JobsATests : GameSession, IDisposable
         Dispose();
     }
 
-    readonly List<string> tips = new List<string>();
+    readonly List<string> tips = new List<string>(), thrown = new List<string>();
+
+    public JobsATests() => UnityEngine.Application.logMessageReceived += (text, trace, type) => { if (type == UnityEngine.LogType.Exception) thrown.Add(text); };
 
     // The floating tips the code has shown or queued since Tips was last cleared.
     List<string> Tips(bool clear = false)
@@ -145,6 +147,7 @@ public class JobsATests : GameSession, IDisposable
         Tap("City/PetPanel/Close", "City/Club");
         Assert.True(Run(() => Notice() == StormLocalization.Get("NewFunction_Tips_47"), 300));
         Assert.False(RoleDataCenter.IsFunctionOpened(47));
+        Assert.Empty(thrown);
     }
 
     [Fact]

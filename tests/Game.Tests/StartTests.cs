@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using ServerStandIn;
 using Xunit;
@@ -44,6 +45,8 @@ public class LogoutTests : GameSession
     [Fact]
     public void AGuestSwitchesBackToItselfThenToANewAccountWithItsOwnRole()
     {
+        List<string> thrown = new List<string>();
+        UnityEngine.Application.logMessageReceived += (text, trace, type) => { if (type == UnityEngine.LogType.Exception) thrown.Add(text); };
         Assert.True(ReachCity("--guest", "--name", "Zhao Yun"));
         long guest = RoleDataCenter.roleInfoData.roleInfoBean.roleKey;
         Do("tap City/MainCityUIPanel/roleImg", "tap City/CharacterDetailsInfoPanel/Setting", "tap City/SetUpPanel/SwitchUser");
@@ -60,6 +63,7 @@ public class LogoutTests : GameSession
         Assert.NotEqual(guest, RoleDataCenter.roleInfoData.roleInfoBean.roleKey);
         Assert.False(LoginManager.isYKLogin);
         Assert.Equal(2, server.Users.Count(u => u.Role != null));
+        Assert.Empty(thrown);
     }
 }
 
