@@ -166,9 +166,9 @@ public class SceneUIPanel : UIPanelCtrlBase {
     void LateUpdate() {
         if (focusCountdown < focusTime) {
             focusCountdown += Time.deltaTime > 0.04f ? 0.04f : Time.deltaTime;
-            isDraged = true;
+            instance.isDraged = true;
         }
-        if (!isDraged) {
+        if (!instance.isDraged) {
             return;
         }
         if (this.sceneCamera == null) {
@@ -179,7 +179,7 @@ public class SceneUIPanel : UIPanelCtrlBase {
         }
         // Cleared before updating so one drag causes one refresh; only connectors with
         // alwaysUpdatePos move here.
-        isDraged = false;
+        instance.isDraged = false;
         foreach (SceneUIConnector connector in connectorList) {
             if (connector.alwaysUpdatePos) {
                 connector.CalculateScreenPos();
