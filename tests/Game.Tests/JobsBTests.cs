@@ -174,13 +174,14 @@ public class OrnamentTests : JobsBSession
         long hero = Role.Lineup[1];
         Do("tap City/MainCityUIPanel/Formation", "wait-panel City/FormationPanel", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel",
             "tap City/HeroChooseEquimentPanel/Ornament#1", "tap City/HeroChooseEquimentPanel/OrnamentPage/ZhuangBei");
-        Assert.True(Run(() => Role.Ornaments.Count(o => o.heroKey == hero) == 1));
+        Assert.True(Run(() => Role.Ornaments.Count(o => o.heroKey == hero) == 1 && Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") == null));
         long first = Role.Ornaments.Single(o => o.heroKey == hero).key;
         Do("wait 5", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel", "tap City/HeroChooseEquimentPanel/Ornament#3",
             "tap City/HeroChooseEquimentPanel/OrnamentPage/TiHuan");
         Assert.True(Run(() => Role.Ornaments.Count(o => o.heroKey == hero) == 1 && Role.Ornaments.Single(o => o.heroKey == hero).key != first));
         long second = Role.Ornaments.Single(o => o.heroKey == hero).key;
-        Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(second).OrnamentBagInfo.heroKey == hero && OrnamentDataCenter.GetShiPingByKey(first).OrnamentBagInfo.heroKey == 0));
+        Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(second).OrnamentBagInfo.heroKey == hero && OrnamentDataCenter.GetShiPingByKey(first).OrnamentBagInfo.heroKey == 0
+            && Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") == null));
 
         Do("wait 5", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel", "tap City/HeroChooseEquimentPanel/OrnamentPage/XieXia");
         Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(second).OrnamentBagInfo.heroKey == 0));
@@ -201,7 +202,7 @@ public class ShopTests : JobsBSession
         Assert.True(Run(() => ShopDataCenter.QuickShopBuyInfo(EItemType.NormalItem, 5).num == 0));
         // The horn (constantTemplateVO.worldoutid) is one of the gold shop's goods.
         Assert.NotNull(ShopDataCenter.QuickShopBuyInfo(EItemType.NormalItem, StaticDataCenter.GetConstVO().worldoutid));
-        Do("wait 5", "tap City/TotalShop/ShopItem#5/Buy", "wait-panel City/ShopMulBuy", "tap City/ShopMulBuy/Confirm");
+        Do("wait 5", "tap City/TotalShop/ShopItem#7/Buy", "wait-panel City/ShopMulBuy", "tap City/ShopMulBuy/Confirm");
         Assert.True(Run(() => Role.ItemCount(30003) == 1));
         Assert.Equal(175 - 20, Role.Diamond);
     }
