@@ -39,6 +39,6 @@ public class UIRecruitResultItem : UISuperGridItemCtrl
         string nameStr = MUtils.GetHeroQualityColor(heroTmpl.grade) + StormLocalization.Get(heroTmpl.nameType) + "[-]";
         nameLabel.text = nameStr;
 
-        heroPortrait.SetPortrait(heroTmpl, stratum, 0, 0);
+        heroPortrait.SetPortrait(heroTmpl, stratum, power, 0);
     }
 }

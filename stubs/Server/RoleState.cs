@@ -25,7 +25,7 @@ namespace ServerStandIn
 
         public RoleInfoBean InfoBean() => new RoleInfoBean
         {
-            roleKey = Key, name = Name, image = Image, lv = Lv, curExp = Exp, vipLv = VipLv, vipIntegral = VipIntegral, creatTime = CreateTime, renamecount = RenameCount,
+            roleKey = Key, name = Name, image = Image, lv = Lv, curExp = Exp, vipLv = VipLv, vipIntegral = VipIntegral, creatTime = CreateTime, renamecount = RenameCount, fightpower = FightPower(),
             clubId = ClubId, clubLv = ClubLv, myInfo = new MyInfoBean { title = ClubTitle, curContribute = ClubContribute }
         };
 

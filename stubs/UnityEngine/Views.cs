@@ -14,6 +14,7 @@
 // the global namespace first, then UnityEngine. "- localPosition = [x, y, z]" places the object in its parent;
 // "- field = null" leaves a reference field empty, as a prefab may (Instantiate gives it no blank child);
 // "- active = false" makes it inactive (as a prefab's template objects are: a clone of one of its children is active).
+// A view whose root is an NGUI UIPanel has all its objects on the UI layer.
 //
 // A table of the static data bundle: when a component of an object of a bundle's view has a public field `array`,
 // an array of a [Serializable] class, and the bundle folder holds <ObjectName>.txt, `array` is read from it:
@@ -92,6 +93,9 @@ namespace UnityEngine
                 stack.Add((depth, g));
             }
             if (root == null) throw new FormatException(file + ": empty view");
+            // An NGUI panel's objects are saved on the UI layer, where the UI camera sees them.
+            if (root.GetComponent<UIPanel>() != null)
+                foreach (Transform t in root.GetComponentsInChildren<Transform>(true)) t.gameObject.layer = LayerMask.NameToLayer("UI");
             foreach ((Component c, FieldInfo f, string value) in refs) f.SetValue(c, Convert(value, f.FieldType, root));
             if (tableFolder != null) FillTables(root, tableFolder);
             return root;

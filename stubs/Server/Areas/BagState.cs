@@ -96,7 +96,12 @@ namespace ServerStandIn
                     if (Int(Row("OrnamentsTemplateVODataCenter", "ornamentsID", id), "equipType") == OrnamentChip) OrnamentGrabArea.AddChip(call, role, id, count);
                     else for (int i = 0; i < count; i++) OrnamentArea.Add(call, id);
                     break;
-                case EItemType.EquipmentAndDebris: for (int i = 0; i < count; i++) EquipArea.Add(call, id); break;
+                case EItemType.EquipmentAndDebris:
+                    // A fragment's row (an id above 99999) names the piece it is of; the bag keeps fragments under the piece.
+                    int piece = Int(Row("EquipTemplateVODataCenter", "equipID", id), "fragment");
+                    if (id > 99999 && piece > 0) AddItem(call, piece, count, Fragments);
+                    else for (int i = 0; i < count; i++) EquipArea.Add(call, id);
+                    break;
                 case EItemType.flag: role.GiveSouls(call, id, count); break;
                 case EItemType.HeroDebris:
                     GC_Update_HeroFragment_Info_Msg fragments = new GC_Update_HeroFragment_Info_Msg { feedback = 1000 };

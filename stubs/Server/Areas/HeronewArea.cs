@@ -36,6 +36,7 @@ namespace ServerStandIn
                     role.Lineup[index] = key;
                 }
                 call.Reply(NetMessageType.GC_Change_Hero, new GC_Change_Hero_Msg { feedback = code }.Write);
+                if (code == 1000) SendPower(call);
             });
             server.On(NetMessageType.CG_Exchange_Hero_Index, call =>
             {
@@ -176,7 +177,12 @@ namespace ServerStandIn
             }
             if (fates.Count > 0) call.Reply(NetMessageType.GC_Update_HeroFate_Info, new GC_Update_HeroFate_Info_Msg { feedback = 1000, updateHeroFateList = fates }.Write);
             SendHeroes(call, heroes);
+            SendPower(call);
         }
+
+        // The role's power (its lineup's) after a change of its heroes, as GC_Update_Role carries it.
+        static void SendPower(Call call) =>
+            call.Reply(NetMessageType.GC_Update_Role, new GC_Update_Role_Msg { feedback = 1000, roleInfoBean = call.Role.InfoBean() }.Write);
 
         public static HeroAttributeBean GiveHero(Call call, int heroId)
         {
