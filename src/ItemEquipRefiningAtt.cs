@@ -13,9 +13,11 @@ public class ItemEquipRefiningAtt : MonoBehaviour
     public TweenScale valueTween;
     public UIParticleEffect successEffect;
 
-    // Whether the value has reached its limit.
+    // Shows the row (the refining page hides its rows until the piece's refining is known); whether the value has reached
+    // its limit.
     public bool SetData(int valueType, int curValue, int limit, int changeValue, int grade, bool noChange)
     {
+        gameObject.SetActive(true);
         // The grade's stage raises the limit by its percentage.
         SuccinctslimitTemplateVO stage = SuccinctslimitTemplateVODataCenter.GetTemplateVO(grade, false);
         if (stage != null)

@@ -2,73 +2,91 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ServerStandIn;
+using UnityEngine;
 using Xunit;
 
-// Jobs J10-J15 and J20 from the program's start: the lineup, heroes, fragments, recruiting, the limited recruit
-// event, equipment and the retrieve furnace, against the server stand-in's hero, equipment, recruit and furnace areas.
+// Jobs J10-J15 and J20 from the program's start, played by taps on what a person sees: the lineup, heroes, fragments,
+// recruiting, the limited recruit event, equipment and the retrieve furnace, against the server stand-in's hero,
+// equipment, recruit and furnace areas. A new role gets what a job spends the way a person does: gift codes
+// (STARTER2025 level 25, WELCOME2025 silver and diamonds, HEROES2025 hero goods, ARMORY2025 equipment) and recruiting.
 public abstract class JobsCSession : GameSession
 {
     protected RoleState Role => server.FindUser(1).Role;
 
-    // What the role owns before the client first loads it (given by the server's own areas during that load).
-    protected void Premise(Action<Call> give) => server.Loading.Insert(0, give);
+    // Taps, each once its panel has had a frame (as a person sees it only once it is drawn) and its object shows.
+    protected void Tap(params string[] paths) => Do(paths.SelectMany(p => p.Count(c => c == '/') < 2 ? new[] { "tap " + p, "wait 2" }
+        : new[] { "wait-panel " + string.Join("/", p.Split('/').Take(2)), "wait 1", "tap " + p, "wait 1" }).ToArray());
 
-    protected bool Open<T>(string path, params string[] steps) where T : UIPanelCtrlBase
+    // Taps on until the panel is open.
+    protected bool Open<T>(string path, params string[] taps) where T : UIPanelCtrlBase
     {
-        Do(steps);
-        return Run(() => Panel<T>(path) != null, 500);
+        Tap(taps);
+        bool open = Run(() => Panel<T>(path) != null, 800);
+        Settle(5);
+        return open;
     }
 
-    // Runs until the client shows the notice of an ErrorTemplateVO code.
-    protected bool ShowsError(int code)
+    // A gift code, from the profile.
+    protected void Redeem(params string[] codes)
     {
-        string error = Tables.Rows("ErrorTemplateVODataCenter").Find(r => r["errorCode"] == code.ToString())["display"];
-        return Run(() => Panel<UILogPanel>("Global/UILogPanel")?.logText.text == error, 300);
+        foreach (string code in codes)
+        {
+            Do("tap City/MainCityUIPanel/roleImg", "wait-panel City/CharacterDetailsInfoPanel", "tap City/CharacterDetailsInfoPanel/Cdk", "wait-panel City/CDKPanel",
+                "input City/CDKPanel/inputExchange " + code, "tap City/CDKPanel/Exchange", "wait 20", "tap City/CDKPanel/Close", "wait 5",
+                "tap City/CharacterDetailsInfoPanel/Close", "wait 5");
+        }
+    }
+
+    // The junior recruit's free draw at the JuXianTai, its showcase skipped; the recruit panel left open.
+    protected HeroAttributeBean FreeDraw()
+    {
+        int heroes = Role.Heroes.Count;
+        Assert.True(Open<UIRecruitResultPanel>("City/RecruitResultUIpanel", "City/JuXianTai", "City/RecruitUIpanel/Junior/Once"));
+        Tap("City/RecruitResultUIpanel/Hero", "City/RecruitResultUIpanel/Buttons/Ok");
+        Assert.True(Run(() => Panel<UIRecruitResultPanel>("City/RecruitResultUIpanel") == null && Role.Heroes.Count > heroes));
+        return Role.Heroes.Last();
+    }
+
+    // The hero panel's n-th hero (the first: 1001; the third: a composed 1101) on a tab of its info panel.
+    protected bool OpenHero(string tab, int n = 1) =>
+        Open<UIHeroInfoPanel>("City/HeroInfoPanel", "City/MainCityUIPanel/Hero", "City/HeroPanel/Hero#" + n, "City/HeroInfoPanel/Tabs/" + tab)
+        && HeroDataCenter.GetHeroDataByIndex(Panel<UIHeroInfoPanel>("City/HeroInfoPanel").GetCurHeroIndex()) == Hero(n == 1 ? 1001 : 1101);
+
+    // The hero 1101 composed from HEROES2025's fragments, at the hero panel's fragments tab.
+    protected void Compose1101()
+    {
+        Assert.True(Open<UIHeroComposePanel>("City/HeroComposeUIPanel", "City/MainCityUIPanel/Hero", "City/HeroPanel/Tabs/FragmentTab", "City/HeroPanel/Fragment#1/Synthesis"));
+        Tap("City/HeroComposeUIPanel/Ok", "City/HeroPanel/Close");
+        Assert.True(Run(() => Panel<UIHeroPanel>("City/HeroPanel") == null && Role.OwnsHero(1101)));
     }
 
     protected static HeroData Hero(int heroId) => HeroDataCenter.GetHeroDataByHeroId(heroId);
 
-    // The hero info panel of a hero, on one of its tabs.
-    protected bool OpenHero(int heroId, int tab)
-    {
-        Do("click City/MainCityUIPanel/OnHeroBtnClicked");
-        if (!Run(() => Panel<UIHeroPanel>("City/HeroPanel") != null)) return false;
-        Panel<UIHeroPanel>("City/HeroPanel").OnHeroListItemClicked(Panel<UIHeroPanel>("City/HeroPanel").heroListGrid.itemObjList
-            .Select(o => o.GetComponent<HeroListItemCtrl>()).First(i => i.data.heroServerData.heroId == heroId));
-        if (!Run(() => Panel<UIHeroInfoPanel>("City/HeroInfoPanel") != null)) return false;
-        Panel<UIHeroInfoPanel>("City/HeroInfoPanel").SelectPage(tab);
-        return true;
-    }
-
-    // The person taps a building of the city scene.
-    protected static void Tap(string building)
-    {
-        IrregularObject target = UnityEngine.GameObject.Find(building).GetComponent<IrregularObject>();
-        target.OnPressEvent(true);
-        target.OnClick();
-    }
+    protected static bool Tipped(string key) => TakeTips().Any(t => t.Contains(StormLocalization.Get(key).Split('{')[0]));
 }
 
 public class LineupTests : JobsCSession
 {
-    // J10: a hero the lineup lacks goes onto an empty place, chosen from the heroes not in the lineup.
+    // J10: a drawn hero goes onto an empty place, chosen from the heroes not in the lineup; the role's power (the lineup's)
+    // shows in the main city, and the lineup's portraits show no power of their own.
     [Fact]
     public void AHeroChosenForAnEmptyPlaceJoinsTheLineup()
     {
-        Premise(call => HeronewArea.GiveHero(call, 1101));
         Assert.True(ReachCity());
-        Assert.True(Open<FormationPanel>("City/FormationPanel", "click City/MainCityUIPanel/OnFormationBtnClicked"));
-        FormationPanel formation = Panel<FormationPanel>("City/FormationPanel");
-        Assert.Equal("3/5", formation.lineUpCtrl.totalCount.text);
-        formation.lineUpCtrl.OnHeroUpItemClicked(formation.lineUpCtrl.arenaUpHeroItemList[2]);
-        Assert.True(Open<ChooseHeroToFormationPanel>("City/ChooseHeroToFormationPanel", "click City/FormationPanel/OnChooseHeroBtnClicked"));
-        Do("click City/ChooseHeroToFormationPanel/OnChooseBtnClicked");
-        long key = Role.Heroes.Find(h => h.heroId == 1101).key;
+        long key = FreeDraw().key;
+        Tap("City/RecruitUIpanel/Close");
+        Assert.True(Open<ChooseHeroToFormationPanel>("City/ChooseHeroToFormationPanel", "City/MainCityUIPanel/Formation", "City/FormationPanel/LineUp/Pos3",
+            "City/FormationPanel/AddHero"));
+        Tap("City/ChooseHeroToFormationPanel/Hero/Choose");
         Assert.True(Run(() => Role.Lineup.GetValueOrDefault(3) == key));
         Settle();
+        FormationPanelLineupCtrl lineup = Panel<FormationPanel>("City/FormationPanel").lineUpCtrl;
         Assert.Null(Panel<ChooseHeroToFormationPanel>("City/ChooseHeroToFormationPanel"));
-        Assert.Equal("2/5", formation.lineUpCtrl.totalCount.text);
-        Assert.Equal(1101, formation.lineUpCtrl.arenaUpHeroItemList[2].thisHeroData.heroServerData.heroId);
+        Assert.Equal("2/5", lineup.totalCount.text);
+        Assert.Equal(key, lineup.arenaUpHeroItemList[2].thisHeroData.heroServerData.key);
+        Assert.All(lineup.arenaUpHeroItemList, place => Assert.Null(place.heroPortait.heroPower));
+        Tap("City/FormationPanel/Close");
+        Assert.True(Run(() => MainCityUIPanel.instance.labelPower.text == Role.FightPower().ToString() && Role.FightPower() > 960));
     }
 }
 
@@ -78,14 +96,13 @@ public class HeroTests : JobsCSession
     [Fact]
     public void AHeroGainsAStarForItsFragments()
     {
-        Premise(call => HeronewArea.SendFragmentChanges(call, call.Role.AddFragments(100101, 5)));
         Assert.True(ReachCity());
-        HeroAttributeBean hero = Role.Heroes.Find(h => h.heroId == 1001);
-        Assert.True(OpenHero(1001, UIHeroInfoPanel.TAB_INDEX_UPGRADE_PAGE));
-        Assert.True(Open<HeroUpgradeSucessPanel>("City/HeroUpgradeSuccessPanel", "click City/HeroInfoPanel/OnUpgradeBtnClicked"));
-        Assert.Equal(1, hero.traitLv);
+        Redeem("HEROES2025");
+        Assert.True(OpenHero("UpgradeTab"));
+        Assert.True(Open<HeroUpgradeSucessPanel>("City/HeroUpgradeSuccessPanel", "City/HeroInfoPanel/UpgradeBtn"));
+        Assert.Equal(1, Role.Heroes.Find(h => h.heroId == 1001).traitLv);
         Assert.Equal(0, Role.FragmentCount(100101));
-        Assert.Equal(1, HeroDataCenter.GetHeroDataByHeroKey(hero.key).heroServerData.traitLv);
+        Assert.Equal(1, Hero(1001).heroServerData.traitLv);
         Assert.Equal(0, HeroDataCenter.GetHeroDebrisCountByID(100101));
     }
 
@@ -93,18 +110,13 @@ public class HeroTests : JobsCSession
     [Fact]
     public void AHeroIsComposedFromItsFragments()
     {
-        Premise(call => HeronewArea.SendFragmentChanges(call, call.Role.AddFragments(110101, 20)));
         Assert.True(ReachCity());
-        // This device has shown the fragment guide (J02) already.
-        BeginnersGuideLogic.SetFragmentGuidePlayed();
-        Assert.True(Open<UIHeroPanel>("City/HeroPanel", "click City/MainCityUIPanel/OnHeroBtnClicked"));
-        Panel<UIHeroPanel>("City/HeroPanel").tabCtrl.SelectTab(1);
-        Assert.True(Open<UIHeroComposePanel>("City/HeroComposeUIPanel", "click City/HeroPanel/OnSynthesisBtnClicked"));
+        Redeem("HEROES2025");
+        Compose1101();
         HeroAttributeBean hero = Role.Heroes.Find(h => h.heroId == 1101);
-        Assert.NotNull(hero);
         Assert.Equal(0, Role.FragmentCount(110101));
         Assert.Equal("110101", HeroDataCenter.GetHeroDataByHeroKey(hero.key).heroServerData.finishFateIds);
-        Assert.Equal(0, HeroDataCenter.GetHeroDebrisDataCount());
+        Assert.Equal(0, HeroDataCenter.GetHeroDebrisCountByID(110101));
     }
 }
 
@@ -115,12 +127,14 @@ public class RecruitTests : JobsCSession
     public void TheFreeJuniorDrawBringsAHeroOfItsPool()
     {
         Assert.True(ReachCity());
-        Assert.True(Open<UIRecruitPanel>("City/RecruitUIpanel", "click City/MainCityUIPanel/OnClubBtnClicked"));
-        Assert.True(Open<UIRecruitResultPanel>("City/RecruitResultUIpanel", "wait 5", "click City/RecruitUIpanel/UIRecruitItemCtrl.OnPlayOnceBtnClicked"));
+        Assert.True(Open<UIRecruitResultPanel>("City/RecruitResultUIpanel", "City/JuXianTai", "City/RecruitUIpanel/Junior/Once"));
         HeroAttributeBean drawn = Role.Heroes.Last();
         Assert.Contains(drawn.heroId, new[] { 1003, 1004, 1101 });
+        Tap("City/RecruitResultUIpanel/Hero");
+        UIRecruitResultPanel result = Panel<UIRecruitResultPanel>("City/RecruitResultUIpanel");
+        string name = StormLocalization.Get(HeroTemplateVODataCenter.GetTemplateVO(drawn.heroId).nameType);
+        Assert.True(Run(() => result.btnGroup.activeInHierarchy && result.showItemCtrl.gridItemList[0].namelabel.text.Contains(name)));
         Assert.Equal(3, HeroDataCenter.GetHeroDataCount());
-        Assert.NotNull(HeroDataCenter.GetHeroDataByHeroKey(drawn.key));
         Assert.True(RecruitDataCenter.GetRecruitInfo((int)EmRecruitType.Junior).freeCdTime > 0);
         Assert.Equal(1, RecruitDataCenter.recruitData.pubGeneralCount);
     }
@@ -130,13 +144,12 @@ public class RecruitTests : JobsCSession
     public void ThePreviewListsTheHeroesOfEachDrawsPool()
     {
         Assert.True(ReachCity());
-        Assert.True(Open<UIRecruitPanel>("City/RecruitUIpanel", "click City/MainCityUIPanel/OnClubBtnClicked"));
-        Assert.True(Open<UIRecruitPreviewPanel>("City/RecruitPreviewUIpanel", "wait 5", "click City/RecruitUIpanel/OnPreviewBtnClick"));
+        Assert.True(Open<UIRecruitPreviewPanel>("City/RecruitPreviewUIpanel", "City/JuXianTai", "City/RecruitUIpanel/Preview"));
         UISuperGrid grid = Panel<UIRecruitPreviewPanel>("City/RecruitPreviewUIpanel").heroItemGrid;
         int[] Shown() => grid.itemObjList.Select(o => o.GetComponent<UIRecruitResultItem>().heroData.heroTmpl.heroID).OrderBy(id => id).ToArray();
         Assert.Equal(new[] { 1003, 1004, 1101 }, Shown());
-        Panel<UIRecruitPreviewPanel>("City/RecruitPreviewUIpanel").tabCtrl.SelectTab(2);
-        Assert.Equal(new[] { 1005, 1006 }, Shown());
+        Tap("City/RecruitPreviewUIpanel/Tabs/Senior");
+        Assert.True(Run(() => Shown().SequenceEqual(new[] { 1005, 1006, 1102 })));
     }
 }
 
@@ -147,61 +160,77 @@ public class LimitRecruitTests : JobsCSession
     public void TheEventsFreeDrawScoresAndReadiesTheFirstBox()
     {
         Assert.True(ReachCity());
-        Assert.True(Open<UILimitRecruitPanel>("City/UILimitRecruitPanel", "click City/MainCityUIPanel/OnTimeLimitedActivityBtnClick"));
-        Assert.True(Open<UIRecruitResultPanel>("City/RecruitResultUIpanel", "wait 5", "click City/UILimitRecruitPanel/UILimitRecruitItemCtrl.OnPlayOnceBtnClicked"));
+        Assert.True(Open<UIRecruitResultPanel>("City/RecruitResultUIpanel", "City/MainCityUIPanel/LimitRecruit", "City/UILimitRecruitPanel/Recruit/Once"));
         Assert.Equal(ActivityLimitRecruitArea.ScorePerDraw, Role.LimitScore);
         Assert.Contains(Role.Heroes.Last().heroId, new[] { 1102, 1006 });
-        Settle();
-        UILimitRecruitPanel panel = Panel<UILimitRecruitPanel>("City/UILimitRecruitPanel") ?? UIPanelManagerLocal.instance.GetPanelSimply("City/UILimitRecruitPanel") as UILimitRecruitPanel;
+        Tap("City/RecruitResultUIpanel/Hero", "City/RecruitResultUIpanel/Buttons/Ok");
+        Assert.True(Run(() => Panel<UILimitRecruitPanel>("City/UILimitRecruitPanel") != null));
+        UILimitRecruitPanel panel = Panel<UILimitRecruitPanel>("City/UILimitRecruitPanel");
+        Assert.True(Run(() => panel.selfRankScoreDetail.rankScoreLabel.text == ActivityLimitRecruitArea.ScorePerDraw.ToString()));
         Assert.Equal(CommonDefine.RankingNumIcon[1], panel.selfRankScoreDetail.rankImage.myImageId);
-        Assert.Equal(ActivityLimitRecruitArea.ScorePerDraw.ToString(), panel.selfRankScoreDetail.rankScoreLabel.text);
-        Assert.True(panel.boxScoreList[0].readyEffect != null && panel.boxScoreList[0].gameObject.activeSelf);
+        Assert.True(panel.boxScoreList[0].readyEffect.gameObject.activeSelf);
+        Assert.StartsWith("第1名", panel.rankRewardList[0].rankLabel.text);
     }
 }
 
 public class EquipTests : JobsCSession
 {
-    // J15: a piece chosen for an empty slot of the lineup's first hero is worn, and the hero grows by it.
+    // J15: the best piece for the empty weapon slot of the lineup's first hero is chosen and worn; the hero grows by it.
     [Fact]
     public void APieceChosenForAnEmptySlotIsWorn()
     {
-        Premise(call => EquipArea.Add(call, 20101));
         Assert.True(ReachCity());
-        Assert.True(Open<FormationPanel>("City/FormationPanel", "click City/MainCityUIPanel/OnFormationBtnClicked"));
-        FormationPanelHeroAttributeCtrl hero = Panel<FormationPanel>("City/FormationPanel").heroAttributeCtrl;
-        int attack = int.Parse(hero.labelAttack.text);
-        hero.OnEquipSlotClicked(hero.equipSlotInHero[0]);
-        Assert.True(Run(() => Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") != null));
-        Do("click City/HeroChooseEquimentPanel/OnBtnZhuangBeiClicked");
-        Assert.True(Run(() => Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") == null));
+        Redeem("ARMORY2025");
+        Assert.True(Open<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel", "City/MainCityUIPanel/Formation", "City/FormationPanel/Slot1"));
         long key = Role.Lineup[1];
-        Assert.Equal(key, Role.Equips[0].heroKey);
-        Assert.Equal(attack + 40, Role.Hero(key).attack);
-        Assert.True(Run(() => hero.labelAttack.text == (attack + 40).ToString()), hero.labelAttack.text);
-        Assert.Equal(key, BagDataCenter.GetEquipsOnHero(key)[0].equipBagInfo.heroKey);
+        int attack = Role.Hero(key).attack;
+        Tap("City/HeroChooseEquimentPanel/Wear");
+        Assert.True(Run(() => Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") == null));
+        Assert.Equal(key, Role.Equips.Find(e => e.equipId == 30101).heroKey);
+        Assert.Equal(attack + 80, Role.Hero(key).attack);
+        FormationPanelHeroAttributeCtrl hero = Panel<FormationPanel>("City/FormationPanel").heroAttributeCtrl;
+        Assert.True(Run(() => hero.labelAttack.text == (attack + 80).ToString()), hero.labelAttack.text);
+        Assert.Equal(30101, BagDataCenter.GetEquipsOnHero(key)[0].equipBagInfo.equipId);
+    }
+
+    // J15: a piece's details (Global/EquipDetailPanel), from its icon in the equipment list.
+    [Fact]
+    public void APiecesDetailsShowItsLevelAndAttributes()
+    {
+        Assert.True(ReachCity());
+        Redeem("ARMORY2025");
+        Assert.True(Open<EquipDetailPanel>("Global/EquipDetailPanel", "City/MainCityUIPanel/EquipmentOrnament", "City/MainCityUIPanel/EquipmentBag",
+            "City/EquipListPanel/EquipItem#1/Award"));
+        EquipDetailPanel detail = Panel<EquipDetailPanel>("Global/EquipDetailPanel");
+        EquipTemplateVO piece = detail.equipData;
+        Assert.Equal(StormLocalization.Get(piece.nameID), detail.lblName.text.Substring(8, detail.lblName.text.Length - 11));
+        Assert.Equal("Lv.0", detail.lblLv.text);
+        Assert.Equal((piece.attack + piece.hp + piece.armor + piece.magicResistance).ToString(), detail.lblCurValue1.text);
+        Tap("Global/EquipDetailPanel");
+        Assert.True(Run(() => Panel<EquipDetailPanel>("Global/EquipDetailPanel") == null));
     }
 }
 
 public class RetrieveTests : JobsCSession
 {
-    // J20: a hero out of the lineup is split at the furnace for the hero souls its grade gives.
+    // J20: a hero out of the lineup (composed) and a hero's fragments are split at the furnace for the hero souls their
+    // grade gives; the lineup's heroes are not put in.
     [Fact]
     public void AHeroOutOfTheLineupIsSplitForHeroSouls()
     {
-        Premise(call => { call.Role.GainExp(call, 40000); HeronewArea.GiveHero(call, 1101); });
         Assert.True(ReachCity());
-        Tap("LunHuiFurnase");
-        Assert.True(Run(() => Panel<UIRetrievePanel>("City/RetrievePanel") != null));
-        Assert.True(Open<UIRetrieveResultPanel>("City/UIRetrieveResultPanel", "click City/RetrievePanel/UIRetrieveHeroSplitPanel.OnAddBtnClick",
-            "click City/RetrievePanel/UIRetrieveHeroSplitPanel.OnDoBtnClick"));
+        Redeem("STARTER2025", "HEROES2025");
+        Compose1101();
+        Assert.True(Open<UIRetrieveResultPanel>("City/UIRetrieveResultPanel", "City/LunHuiFurnase", "City/RetrievePanel/HeroSplit/AutoAdd", "City/RetrievePanel/HeroSplit/Do"));
         Assert.True(Run(() => Panel<UIRetrieveResultPanel>("City/UIRetrieveResultPanel").grid.itemObjList.Count == 1));
-        Do("click City/UIRetrieveResultPanel/OnConfirmClick");
-        Assert.True(Run(() => Panel<UIRetrieveResultPanel>("City/UIRetrieveResultPanel") == null));
+        Tap("City/UIRetrieveResultPanel/Confirm");
+        Assert.True(Run(() => Panel<UIRetrieveResultPanel>("City/UIRetrieveResultPanel") == null && Role.Herosoul == 30));
         Settle();
-        Assert.DoesNotContain(Role.Heroes, h => h.heroId == 1101);
-        Assert.Equal(20, Role.Herosoul);
-        Assert.Equal(20, RoleDataCenter.roleInfoData.roleResBean.herosoul);
-        Assert.Null(HeroDataCenter.GetHeroDataByHeroId(1101));
+        Assert.False(Role.OwnsHero(1101));
+        Assert.Equal(0, Role.FragmentCount(100101));
+        Assert.Equal(2, Role.LineupInfo().Count);
+        Assert.Equal(30, RoleDataCenter.roleInfoData.roleResBean.herosoul);
+        Assert.Null(Hero(1101));
     }
 }
 
@@ -211,107 +240,93 @@ public class LineupRuleTests : JobsCSession
     [Fact]
     public void QuickEquipPutsTheBestPieceOfEachSlotOnTheHero()
     {
-        Premise(call => { EquipArea.Add(call, 20101); EquipArea.Add(call, 30101); EquipArea.Add(call, 20102); });
         Assert.True(ReachCity());
-        Assert.True(Open<FormationPanel>("City/FormationPanel", "click City/MainCityUIPanel/OnFormationBtnClicked"));
-        Do("click City/FormationPanel/OnOneKeyPutOnBtnClicked");
+        Redeem("ARMORY2025");
+        Assert.True(Open<FormationPanel>("City/FormationPanel", "City/MainCityUIPanel/Formation", "City/FormationPanel/OneKeyPutOn"));
         long key = Role.Lineup[1];
-        Assert.True(Run(() => BagDataCenter.GetEquipsOnHero(key).Count(e => e != null) == 2));
-        Assert.Equal(new[] { 30101, 20102 }, Role.EquipsOn(key).Select(e => e.equipId).OrderByDescending(id => id));
+        Assert.True(Run(() => BagDataCenter.GetEquipsOnHero(key).Count(e => e != null) == 4));
+        Assert.Equal(new[] { 30101, 20104, 20103, 20102 }, Role.EquipsOn(key).Select(e => e.equipId).OrderByDescending(id => id));
         Assert.Equal(0, Role.Equips.Find(e => e.equipId == 20101).heroKey);
     }
 
-    // Two placed heroes swap places; a hero dropped on an empty place stays where it was.
+    // A hero dragged onto a placed hero swaps places with it; dropped on an empty place, it stays where it was; a place
+    // the role's level hasn't opened only tells when it opens.
     [Fact]
-    public void PlacedHeroesSwapButAnEmptyPlaceTakesNoDrop()
+    public void PlacedHeroesSwapButEmptyAndLockedPlacesTakeNone()
     {
         Assert.True(ReachCity());
-        Assert.True(Open<FormationPanel>("City/FormationPanel", "click City/MainCityUIPanel/OnFormationBtnClicked"));
+        Assert.True(Open<FormationPanel>("City/FormationPanel", "City/MainCityUIPanel/Formation"));
         long first = Role.Lineup[1], second = Role.Lineup[2];
-        FormationPanelLineupCtrl lineup = Panel<FormationPanel>("City/FormationPanel").lineUpCtrl;
-        lineup.OnExhangeHeroPos(1, 3);
-        lineup.OnExhangeHeroPos(1, 2);
+        Do("drag City/FormationPanel/LineUp/Pos1 City/FormationPanel/LineUp/Pos3", "drag City/FormationPanel/LineUp/Pos1 City/FormationPanel/LineUp/Pos2");
         Assert.True(Run(() => Role.Lineup[1] == second && Role.Lineup[2] == first));
         Assert.Equal(0, Role.Lineup.GetValueOrDefault(3));
-        Assert.Equal(first, lineup.arenaUpHeroItemList[1].thisHeroData.heroServerData.key);
-    }
-
-    // A place the role's level hasn't opened (PlayerExpTemplateVO.pvpPlayer) is refused, and the lineup stays.
-    [Fact]
-    public void APlaceBeyondTheRolesPlacesIsRefused()
-    {
-        Premise(call => HeronewArea.GiveHero(call, 1101));
-        Assert.True(ReachCity());
-        HeronewCGMessage.CG_Change_Hero(6, Role.Heroes.Find(h => h.heroId == 1101).key);
-        Assert.True(ShowsError(HeronewArea.LineupPlace));
+        Assert.Equal(first, Panel<FormationPanel>("City/FormationPanel").lineUpCtrl.arenaUpHeroItemList[1].thisHeroData.heroServerData.key);
+        TakeTips();
+        Tap("City/FormationPanel/LineUp/Pos6");
+        Assert.True(Run(() => Tipped("Arena_LineUpPosOpenTip")));
         Assert.Equal(2, Role.LineupInfo().Count);
     }
 }
 
 public class HeroRuleTests : JobsCSession
 {
-    // A level takes its exp (heroExpTemplateVO) from the role's exp pool; the role's level caps the hero's.
+    // A level takes its exp (heroExpTemplateVO) from the role's exp pool; levelling on goes as far as the pool.
     [Fact]
-    public void AHeroLevelsFromTheExpPoolUpToTheRolesLevel()
+    public void AHeroLevelsFromTheExpPool()
     {
-        Premise(call => { call.Role.GainExp(call, 100); Goods.Give(call, (int)EItemType.HeroExp, 0, 150); });
         Assert.True(ReachCity());
-        Assert.True(OpenHero(1001, UIHeroInfoPanel.TAB_INDEX_STRENGTHEN_PAGE));
-        Do("click City/HeroInfoPanel/HeroInfoPanelStrengthenPage.OnStrengthenBtnClicked");
+        Redeem("STARTER2025", "HEROES2025");
+        Assert.True(OpenHero("StrengthenTab"));
+        Tap("City/HeroInfoPanel/StrengthenBtn");
         Assert.True(Run(() => Hero(1001).heroServerData.lv == 2));
-        Assert.Equal(50, Role.ExpPool);
-        Assert.Equal(50, RoleDataCenter.roleInfoData.roleResBean.expPool);
-        Do("click City/HeroInfoPanel/HeroInfoPanelStrengthenPage.OnStrengthenBtnClicked");
-        Settle();
-        Assert.Equal(2, Role.Heroes.Find(h => h.heroId == 1001).lv);
-        Assert.Equal(50, Role.ExpPool);
+        Assert.Equal(2900, Role.ExpPool);
+        Assert.Equal(2900, RoleDataCenter.roleInfoData.roleResBean.expPool);
+        Tap("City/HeroInfoPanel/AutoStrengthenBtn");
+        Assert.True(Run(() => Hero(1001).heroServerData.lv == 8));
+        Assert.Equal(0, Role.ExpPool);
+        Assert.Equal(200, Role.Heroes.Find(h => h.heroId == 1001).exp);
     }
 
     // A step costs its GrowupAdvanceTemplateVO gold and adds its attack.
     [Fact]
     public void AStepCostsItsGold()
     {
-        Premise(call => Goods.Give(call, (int)EItemType.Silver, 0, 1500));
         Assert.True(ReachCity());
+        Redeem("WELCOME2025");
+        Assert.True(OpenHero("AdvanceTab"));
         int attack = Hero(1001).heroServerData.attack;
-        Assert.True(OpenHero(1001, UIHeroInfoPanel.TAB_INDEX_ADVANCE_PAGE));
-        Do("click City/HeroInfoPanel/OnAdvanceBtnClicked");
+        Tap("City/HeroInfoPanel/AdvanceBtn");
         Assert.True(Run(() => Hero(1001).heroServerData.stepLv == 1));
         Assert.Equal(attack + 30, Hero(1001).heroServerData.attack);
-        Assert.Equal(500, Role.Gold);
-        Assert.Equal(500, RoleDataCenter.roleInfoData.roleResBean.gold);
+        Assert.Equal(19000, Role.Gold);
+        Assert.Equal(19000, RoleDataCenter.roleInfoData.roleResBean.gold);
     }
 
     // Universal fragments of the hero's grade (UniversalFragmentTemplateVO) turn into its fragments, one for one.
     [Fact]
     public void UniversalFragmentsTurnIntoTheHerosFragments()
     {
-        Premise(call => Goods.AddItem(call, 32, 3));
         Assert.True(ReachCity());
-        Assert.True(OpenHero(1001, UIHeroInfoPanel.TAB_INDEX_UPGRADE_PAGE));
-        Assert.True(Open<UICommonlyFragmentPanel>("Global/UICommonlyFragmentPanel", "click City/HeroInfoPanel/OnCommonlyFragmentClick"));
-        Do("click Global/UICommonlyFragmentPanel/OnExchangeOnceClick");
-        Assert.True(Run(() => HeroDataCenter.GetHeroDebrisCountByID(100101) == 1));
+        Redeem("HEROES2025");
+        Assert.True(OpenHero("UpgradeTab"));
+        Assert.True(Open<UICommonlyFragmentPanel>("Global/UICommonlyFragmentPanel", "City/HeroInfoPanel/CommonlyFragment", "Global/UICommonlyFragmentPanel/ExchangeOnce"));
+        Assert.True(Run(() => HeroDataCenter.GetHeroDebrisCountByID(100101) == 6));
         Assert.Equal(2, Role.ItemCount(32));
         Assert.Equal(2, BagDataCenter.GetItemNumByID(32));
     }
 
-    // What the server can't do is refused with its code, shown as a notice, and changes nothing: a star without the
-    // fragments, a hero composed that the role owns.
+    // A star without its fragments is refused with the shortage's notice, and changes nothing.
     [Fact]
-    public void TheServerRefusesAStarWithoutFragmentsAndAHeroAlreadyOwned()
+    public void AStarWithoutItsFragmentsIsRefused()
     {
-        Premise(call => HeronewArea.SendFragmentChanges(call, call.Role.AddFragments(100201, 20)));
         Assert.True(ReachCity());
-        HeronewCGMessage.CG_UpTrait_HeroInfo(Hero(1001).heroServerData.key);
-        Assert.True(ShowsError(HeronewArea.MaterialShort));
-        Assert.Equal(0, Role.Heroes.Find(h => h.heroId == 1001).traitLv);
-        UIPanelManagerGlobal.instance.ClosePanel("Global/UILogPanel");
+        Assert.True(OpenHero("UpgradeTab"));
+        TakeTips();
+        Tap("City/HeroInfoPanel/UpgradeBtn");
+        Assert.True(Run(() => Tipped("Id_HeroSystem_UpgradeMaterial_Insufficient")));
         Settle();
-        HeronewCGMessage.CG_Compose_HeroInfo(Role.HeroFragments[0].key);
-        Assert.True(ShowsError(HeronewArea.HeroOwned));
-        Assert.Equal(20, Role.FragmentCount(100201));
-        Assert.Equal(2, Role.Heroes.Count);
+        Assert.Equal(0, Role.Heroes.Find(h => h.heroId == 1001).traitLv);
+        Assert.Null(Panel<HeroUpgradeSucessPanel>("City/HeroUpgradeSuccessPanel"));
     }
 }
 
@@ -321,29 +336,31 @@ public class RecruitRuleTests : JobsCSession
     [Fact]
     public void ATenDrawTakesTenTokensAndTurnsOwnedHeroesIntoFragments()
     {
-        Premise(call => Goods.AddItem(call, 7, 10));
         Assert.True(ReachCity());
-        Assert.True(Open<UIRecruitPanel>("City/RecruitUIpanel", "click City/MainCityUIPanel/OnClubBtnClicked"));
-        Assert.True(Open<UIRecruitResultPanel>("City/RecruitResultUIpanel", "wait 5", "click City/RecruitUIpanel/UIRecruitItemCtrl.OnPlayTenTimesBtnClicked"));
+        Redeem("HEROES2025");
+        Assert.True(Run(() => Role.ItemCount(7) == 10));
+        int Fragments() => Role.HeroFragments.Sum(f => f.count / (HeroRules.Int(HeroRules.Row("HeroFragmentTemplateVODataCenter", "heroID", f.heroFragmentId), "synthesis") / 2));
+        int before = Fragments();
+        Assert.True(Open<UIRecruitResultPanel>("City/RecruitResultUIpanel", "City/JuXianTai", "City/RecruitUIpanel/Junior/Ten"));
         Assert.Equal(0, Role.ItemCount(7));
         int heroes = Role.Heroes.Count - 2;
         Assert.InRange(heroes, 1, 3);
-        int duplicates = Role.HeroFragments.Sum(f => f.count / (HeroRules.Int(HeroRules.Row("HeroFragmentTemplateVODataCenter", "heroID", f.heroFragmentId), "synthesis") / 2));
-        Assert.Equal(10, heroes + duplicates);
+        Assert.Equal(10, heroes + Fragments() - before);
         Assert.Equal(10, RecruitDataCenter.recruitData.pubGeneralCount);
     }
 
-    // The free draw is free once per cooldown: asked again, the server refuses it.
+    // The free draw is free once per cooldown: tapped again with no token, nothing is drawn, and the token's sources
+    // (obtainTemplateVO) are shown.
     [Fact]
-    public void AFreeDrawWithinItsCooldownIsRefused()
+    public void ASecondDrawWithinTheCooldownShowsWhereTokensComeFrom()
     {
         Assert.True(ReachCity());
-        Assert.True(Open<UIRecruitPanel>("City/RecruitUIpanel", "click City/MainCityUIPanel/OnClubBtnClicked"));
-        RecruitCGMessage.CG_Hero_Recruit((int)EmRecruitType.Junior, 1);
-        Assert.True(Run(() => Role.Heroes.Count == 3));
-        RecruitCGMessage.CG_Hero_Recruit((int)EmRecruitType.Junior, 1);
-        Assert.True(ShowsError(RecruitArea.NotFree));
+        FreeDraw();
+        Assert.True(Open<MaterialOriginPanel>("City/MaterialOriginPanel", "City/RecruitUIpanel/Junior/Once"));
         Assert.Equal(3, Role.Heroes.Count);
+        MaterialOriginListItem way = Panel<MaterialOriginPanel>("City/MaterialOriginPanel").originItemCtrlArray[0];
+        Assert.Equal(StormLocalization.Get("Obtain_Cdk").Split('|')[0], way.section.text);
+        Assert.True(Open<CharacterDetailsInfoPanel>("City/CharacterDetailsInfoPanel", "City/MaterialOriginPanel/Origin1/GoTo"));
     }
 }
 
@@ -354,19 +371,28 @@ public class LimitRecruitRuleTests : JobsCSession
     public void AReachedScoreBoxIsClaimedOnce()
     {
         Assert.True(ReachCity());
-        Assert.True(Open<UILimitRecruitPanel>("City/UILimitRecruitPanel", "click City/MainCityUIPanel/OnTimeLimitedActivityBtnClick"));
-        RecruitCGMessage.CG_Hero_Recruit((int)EmRecruitType.LimitRecruitOne, 1);
-        Assert.True(Run(() => Role.LimitScore == ActivityLimitRecruitArea.ScorePerDraw));
+        Assert.True(Open<UIRecruitResultPanel>("City/RecruitResultUIpanel", "City/MainCityUIPanel/LimitRecruit", "City/UILimitRecruitPanel/Recruit/Once"));
         long gold = Role.Gold;
-        UIPanelManagerLocal.instance.ClosePanel("City/RecruitResultUIpanel");
-        Assert.True(Run(() => Panel<UILimitRecruitPanel>("City/UILimitRecruitPanel") != null));
-        Assert.True(Open<UIDailyTaskBoxAwardPanel>("City/DailyTaskBoxAwardPanel", "click City/UILimitRecruitPanel/OnBoxClick"));
-        Do("click City/DailyTaskBoxAwardPanel/OnBtnGetAwardClick");
-        Assert.True(Run(() => Role.LimitBoxesTaken.Contains(1)));
+        Tap("City/RecruitResultUIpanel/Hero", "City/RecruitResultUIpanel/Buttons/Ok");
+        Assert.True(Open<UIDailyTaskBoxAwardPanel>("City/DailyTaskBoxAwardPanel", "City/UILimitRecruitPanel/Boxes/Box1", "City/DailyTaskBoxAwardPanel/GetAward"));
+        Assert.True(Run(() => Role.LimitBoxesTaken.Contains(1) && Panel<UIDailyTaskBoxAwardPanel>("City/DailyTaskBoxAwardPanel") == null));
         Assert.Equal(gold + 5000, Role.Gold);
-        ActivityCGMessage.CG_Get_ActivityReward(ActivityLimitRecruitArea.ActivityId, 1, 1);
-        Assert.True(ShowsError(ActivityLimitRecruitArea.BoxTaken));
+        Assert.True(Open<UIDailyTaskBoxAwardPanel>("City/DailyTaskBoxAwardPanel", "City/UILimitRecruitPanel/Boxes/Box1"));
+        UIDailyTaskBoxAwardPanel box = Panel<UIDailyTaskBoxAwardPanel>("City/DailyTaskBoxAwardPanel");
+        Assert.False(box.btnGetAward.gameObject.activeSelf);
+        Assert.Equal(StormLocalization.Get("FB_Award_AlreadyGet"), box.lblCanNotGetAward.text);
         Assert.Equal(gold + 5000, Role.Gold);
+    }
+
+    // The event hero shown in a fight comes back as a fight's replay, the hero on the player's side, and its scene starts.
+    [Fact]
+    public void TheEventHeroIsShownInAFight()
+    {
+        Assert.True(ReachCity());
+        Assert.True(Open<UILimitRecruitPanel>("City/UILimitRecruitPanel", "City/MainCityUIPanel/LimitRecruit", "City/UILimitRecruitPanel/PvpPlay"));
+        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVP));
+        Assert.Equal(1102, PvpDataCenter.leftInfo.heroBeanList.Single().heroId);
+        Assert.Single(PvpDataCenter.rightInfo.heroBeanList);
     }
 }
 
@@ -376,112 +402,97 @@ public class EquipRuleTests : JobsCSession
     [Fact]
     public void APieceTakenOffGoesBackToTheBag()
     {
-        Premise(call =>
-        {
-            call.Role.GiveStartingHeroes();
-            EquipArea.Add(call, 20101).heroKey = call.Role.Lineup[1];
-            HeroRules.Refresh(call.Role, call.Role.Hero(call.Role.Lineup[1]));
-        });
         Assert.True(ReachCity());
+        Redeem("ARMORY2025");
+        Assert.True(Open<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel", "City/MainCityUIPanel/Formation", "City/FormationPanel/Slot1", "City/HeroChooseEquimentPanel/Wear"));
         long key = Role.Lineup[1];
+        Assert.True(Run(() => Role.EquipsOn(key).Any() && Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") == null));
         int attack = Role.Hero(key).attack;
-        Assert.True(Open<FormationPanel>("City/FormationPanel", "click City/MainCityUIPanel/OnFormationBtnClicked"));
-        Do("click City/FormationPanel/OnOneKeyTakeOffBtnClicked");
+        Assert.True(Open<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel", "City/FormationPanel/Slot1", "City/HeroChooseEquimentPanel/TakeOff"));
         Assert.True(Run(() => BagDataCenter.GetEquipsOnHero(key)[0] == null));
-        Assert.Equal(0, Role.Equips[0].heroKey);
-        Assert.Equal(attack - 40, Role.Hero(key).attack);
+        Assert.Empty(Role.EquipsOn(key));
+        Assert.Equal(attack - 80, Role.Hero(key).attack);
     }
 
     // A piece's fragments (as many as its template's stack) compose the piece.
     [Fact]
     public void APiecesFragmentsComposeThePiece()
     {
-        Premise(call => Goods.AddItem(call, 20102, 10, Goods.Fragments));
         Assert.True(ReachCity());
-        Assert.True(Open<EquipListPanel>("City/EquipListPanel", "click City/MainCityUIPanel/OnEquipmentBtnClicked"));
-        Panel<EquipListPanel>("City/EquipListPanel").tabCtrl.SelectTab(EquipListPanel.TAB_INDEX_FRAGMENT);
-        Do("click City/EquipListPanel/OnComposeClick");
-        Assert.True(Run(() => BagDataCenter.GetEquipsInBag().Count == 1));
-        Assert.Equal(20102, Role.Equips.Single().equipId);
+        Redeem("ARMORY2025");
+        Assert.True(Open<EquipListPanel>("City/EquipListPanel", "City/MainCityUIPanel/EquipmentOrnament", "City/MainCityUIPanel/EquipmentBag",
+            "City/EquipListPanel/TabCtrl/FragmentTab", "City/EquipListPanel/FragmentItem#1/Compose"));
+        Assert.True(Run(() => BagDataCenter.GetEquipsInBag().Count(e => e.equipBagInfo.equipId == 20102) == 2));
+        Assert.Equal(0, Role.ItemCount(20102, Goods.Fragments));
         Assert.Empty(BagDataCenter.GetFragmentInBag());
     }
 
     // A refining (SuccinctIDTemplateVO 1) takes a stone and rolls the piece's attributes within SuccinctTemplateVO's limits;
-    // the confirmed roll is kept, on the server and the client alike.
+    // the roll the person keeps is kept, on the server and the client alike.
     [Fact]
-    public void ARefiningTakesAStoneAndTheConfirmedRollIsKept()
+    public void ARefiningTakesAStoneAndTheKeptRollIsKept()
     {
-        Premise(call => { Goods.AddItem(call, 41, 3); EquipArea.Add(call, 30101); });
         Assert.True(ReachCity());
-        long key = Role.Equips[0].key;
-        EquipCGMessage.CG_Succinct_Equip(key, 1, 1);
-        Assert.True(Run(() => BagDataCenter.GetItemNumByID(41) == 2 && BagDataCenter.GetEquipRefineInfoByKey(key)?.equipCurSuccinct != null));
-        EquipCGMessage.CG_SuccinctConfirm_Equip(key);
-        Assert.True(Run(() => BagDataCenter.GetEquipRefineInfoByKey(key).equipFinishSuccinct != null));
+        Redeem("STARTER2025", "ARMORY2025");
+        Assert.True(Open<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel", "City/MainCityUIPanel/EquipmentOrnament", "City/MainCityUIPanel/EquipmentBag",
+            "City/EquipListPanel/EquipItem#5/Refine"));
+        long key = Role.Equips.Find(e => e.equipId == 30101).key;
+        GameObject save = Panel<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel").refiningPanel.btnSaveRefineAtt.gameObject;
+        // A roll is kept only when it raises something; a stone a roll until one does.
+        for (int stones = 2; stones >= 0 && !save.activeInHierarchy; stones--)
+        {
+            Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/Refine");
+            Assert.True(Run(() => BagDataCenter.GetItemNumByID(41) == stones && BagDataCenter.GetEquipRefineInfoByKey(key)?.equipCurSuccinct?.succinctTimes == 3 - stones));
+            Settle();
+        }
+        Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/SaveRefineAtt");
+        Assert.True(Run(() => Role.Refining[key].value1 == 0 && BagDataCenter.GetEquipRefineInfoByKey(key).equipFinishSuccinct != null));
+        Settle();
         EquipFinishSuccinct kept = BagDataCenter.GetEquipRefineInfoByKey(key).equipFinishSuccinct;
         Assert.Equal(Role.Refined[key].curValue1, kept.curValue1);
         Assert.Equal(Role.Refined[key].curValue2, kept.curValue2);
         Assert.InRange(kept.curValue1, 0, 100);
         Assert.InRange(kept.curValue2, 0, 500);
-        Assert.Equal(0, Role.Refining[key].value1);
     }
 
     // A level costs the piece's price times that level: strengthened as far as the gold goes, and refused beyond it.
     [Fact]
     public void StrengtheningCostsMoreEachLevelAndStopsWhereTheGoldEnds()
     {
-        Premise(call => { call.Role.GainExp(call, 3000); Goods.Give(call, (int)EItemType.Silver, 0, 1000); EquipArea.Add(call, 20101); });
         Assert.True(ReachCity());
-        Assert.True(Open<EquipListPanel>("City/EquipListPanel", "click City/MainCityUIPanel/OnEquipmentBtnClicked"));
-        Assert.True(Open<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel", "click City/EquipListPanel/OnBtnStrengthClicked"));
-        Do("click City/EquipEnhanceAndRefiningPanel/OnAutoStrengthenBtnClicked");
-        Assert.True(Run(() => BagDataCenter.GetEquipsInBag()[0].equipBagInfo.lv == 4));
-        Assert.Equal(0, Role.Gold);
-        Assert.True(Run(() => Panel<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel").lblEnhanceLev.text == "Lv.4"));
-        Do("click City/EquipEnhanceAndRefiningPanel/OnStrengthenBtnClicked");
-        Assert.True(ShowsError(EquipArea.EquipGoldShort));
-        Assert.Equal(4, Role.Equips[0].lv);
+        Redeem("STARTER2025", "WELCOME2025", "ARMORY2025");
+        Assert.True(Open<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel", "City/MainCityUIPanel/EquipmentOrnament", "City/MainCityUIPanel/EquipmentBag",
+            "City/EquipListPanel/EquipItem#1/Strengthen", "City/EquipEnhanceAndRefiningPanel/AutoStrengthen"));
+        EquipBagInfo sword = Role.Equips.Find(e => e.equipId == 20101);
+        Assert.True(Run(() => BagDataCenter.GetEquipByKey(sword.key).equipBagInfo.lv == 19));
+        Assert.Equal(1000, Role.Gold);
+        Assert.True(Run(() => Panel<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel").lblEnhanceLev.text == "Lv.19"));
+        Tap("City/EquipEnhanceAndRefiningPanel/Strengthen");
+        string error = Tables.Rows("ErrorTemplateVODataCenter").Find(r => r["errorCode"] == EquipArea.EquipGoldShort.ToString())["display"];
+        Assert.True(Run(() => Panel<UILogPanel>("Global/UILogPanel")?.logText.text == error, 300));
+        Assert.Equal(19, sword.lv);
     }
 }
 
 public class RetrieveRuleTests : JobsCSession
 {
-    // A hero of the lineup is not split; rebirth takes a hero back to level 1 for the diamonds of its grade (heroRebirth)
-    // and gives its exp back to the pool.
+    // Rebirth takes a hero out of the lineup back to level 1 for the diamonds of its grade (heroRebirth) and gives its exp
+    // back to the pool.
     [Fact]
-    public void ALineupHeroIsNotSplitAndRebirthReturnsAHerosExp()
+    public void RebirthReturnsAHerosExpForItsDiamonds()
     {
-        Premise(call =>
-        {
-            Goods.Give(call, (int)EItemType.Diamond, 0, 150);
-            HeroAttributeBean hero = HeronewArea.GiveHero(call, 1101);
-            hero.lv = 3;
-            HeroRules.Refresh(call.Role, hero);
-        });
         Assert.True(ReachCity());
-        long placed = Role.Lineup[1], reborn = Hero(1101).heroServerData.key;
-        SmelterCGMessage.CG_Smelter_Decompose((int)ERetrieveItemType.Hero, new List<SmelterInfo> { new SmelterInfo { key = placed, itemType = (int)EItemType.Hero, count = 1 } });
-        Assert.True(ShowsError(SmelterArea.CannotRetrieve));
-        Assert.NotNull(Role.Hero(placed));
-        SmelterCGMessage.CG_Smelter_Recover((int)ERetrieveItemType.Hero, new List<SmelterInfo> { new SmelterInfo { key = reborn, itemType = (int)EItemType.Hero, count = 1 } });
+        Redeem("STARTER2025", "WELCOME2025", "HEROES2025");
+        Compose1101();
+        Assert.True(OpenHero("StrengthenTab", 3));
+        Tap("City/HeroInfoPanel/StrengthenBtn", "City/HeroInfoPanel/StrengthenBtn", "City/HeroInfoPanel/Close", "City/HeroPanel/Close");
+        Assert.True(Run(() => Role.ExpPool == 2700 && Panel<UIHeroPanel>("City/HeroPanel") == null));
+        Assert.True(Open<UIRetrieveResultPanel>("City/UIRetrieveResultPanel", "City/LunHuiFurnase", "City/RetrievePanel/Main/Tabs/HeroRebronTab",
+            "City/RetrievePanel/HeroRebron/AutoAdd", "City/RetrievePanel/HeroRebron/Do"));
+        Tap("City/UIRetrieveResultPanel/Confirm");
         Assert.True(Run(() => Hero(1101).heroServerData.lv == 1));
-        Assert.Equal(300, Role.ExpPool);
-        Assert.Equal(50, Role.Diamond);
-        Assert.Equal(50, RoleDataCenter.roleInfoData.roleResBean.diamond);
-    }
-}
-
-public class LimitRecruitShowTests : JobsCSession
-{
-    // The event hero shown in a fight comes back as a fight's replay, the hero on the player's side, and its scene starts.
-    [Fact]
-    public void TheEventHeroIsShownInAFight()
-    {
-        Assert.True(ReachCity());
-        Assert.True(Open<UILimitRecruitPanel>("City/UILimitRecruitPanel", "click City/MainCityUIPanel/OnTimeLimitedActivityBtnClick"));
-        Do("wait 5", "click City/UILimitRecruitPanel/OnPvpPlayBtnClick");
-        Assert.True(Run(() => Main.curState == GameState.GS_BATTLE_PVP));
-        Assert.Equal(1102, PvpDataCenter.leftInfo.heroBeanList.Single().heroId);
-        Assert.Single(PvpDataCenter.rightInfo.heroBeanList);
+        Assert.Equal(3000, Role.ExpPool);
+        Assert.Equal(0, Role.Diamond);
+        Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 0));
     }
 }

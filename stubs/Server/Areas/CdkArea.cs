@@ -15,8 +15,9 @@ namespace ServerStandIn
             ["GROWUP25"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 490000) },
             // With STARTER2025, from level 25 to 35.
             ["GROWUP35"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 878500) },
-            // Hero exp, hero fragments: a star of 1001, the hero 1101 composed; blue universal fragments.
-            ["HEROES2025"] = new[] { RoleState.Reward(EItemType.HeroExp, 0, 3000), RoleState.Reward(EItemType.HeroDebris, 100101, 5), RoleState.Reward(EItemType.HeroDebris, 110101, 20), RoleState.Reward(EItemType.NormalItem, 32, 3) },
+            // Hero exp, hero fragments (a star of 1001, the hero 1101 composed), blue universal fragments, recruit tokens.
+            ["HEROES2025"] = new[] { RoleState.Reward(EItemType.HeroExp, 0, 3000), RoleState.Reward(EItemType.HeroDebris, 100101, 5), RoleState.Reward(EItemType.HeroDebris, 110101, 20), RoleState.Reward(EItemType.NormalItem, 32, 3),
+                RoleState.Reward(EItemType.NormalItem, 7, 10) },
             // A set of bronze equipment, a black-iron sword, the fragments of a second helmet and refining stones.
             ["ARMORY2025"] = new[]
             {

@@ -22,10 +22,7 @@ namespace ServerStandIn
             {
                 RoleState role = call.Role;
                 call.Reply(NetMessageType.GC_Show_EquipBagInfo_List, new GC_Show_EquipBagInfo_List_Msg { feedback = 1000, showEquipBagList = role.Equips }.Write);
-                call.Reply(NetMessageType.GC_Equip_SuccinctInfo, new GC_Equip_SuccinctInfo_Msg
-                {
-                    feedback = 1000, equipFinishSuccinctList = role.Refined.Values.ToList(), equipCurSuccinctList = role.Refining.Values.ToList()
-                }.Write);
+                SendRefining(call);
             });
             server.On(NetMessageType.CG_Dress_Equip, call =>
             {
@@ -225,14 +222,26 @@ namespace ServerStandIn
         static void Send(Call call, int status, IEnumerable<EquipBagInfo> pieces) =>
             call.Reply(NetMessageType.GC_UpDate_EquipBagInfo_List, new GC_UpDate_EquipBagInfo_List_Msg { feedback = 1000, statusType = status, updateEquipBagList = pieces.ToList() }.Write);
 
-        // A new piece of equipment in the role's bag.
+        // A new piece of equipment in the role's bag; a piece that can be refined (SuccinctTemplateVO) starts its refining
+        // records, as the client's refining page reads them.
         public static EquipBagInfo Add(Call call, int equipId)
         {
             EquipBagInfo equip = new EquipBagInfo { key = call.Role.NewKey(), equipId = equipId, price = HeroRules.Int(HeroRules.Row("EquipTemplateVODataCenter", "equipID", equipId), "sell") };
             call.Role.Equips.Add(equip);
             Send(call, 1, new[] { equip });
+            if (HeroRules.Row("SuccinctTemplateVODataCenter", "equipID", equipId) != null)
+            {
+                call.Role.RefinedOf(equip.key);
+                call.Role.RefiningOf(equip.key);
+                SendRefining(call);
+            }
             return equip;
         }
+
+        static void SendRefining(Call call) => call.Reply(NetMessageType.GC_Equip_SuccinctInfo, new GC_Equip_SuccinctInfo_Msg
+        {
+            feedback = 1000, equipFinishSuccinctList = call.Role.Refined.Values.ToList(), equipCurSuccinctList = call.Role.Refining.Values.ToList()
+        }.Write);
 
         public static void Remove(Call call, List<EquipBagInfo> pieces)
         {
