@@ -32,8 +32,8 @@ public abstract class JobsCSession : GameSession
         foreach (string code in codes)
         {
             Do("tap City/MainCityUIPanel/roleImg", "wait-panel City/CharacterDetailsInfoPanel", "tap City/CharacterDetailsInfoPanel/Cdk", "wait-panel City/CDKPanel",
-                "input City/CDKPanel/inputExchange " + code, "tap City/CDKPanel/Exchange", "wait 20", "tap City/CDKPanel/Close", "wait 5",
-                "tap City/CharacterDetailsInfoPanel/Close", "wait 5");
+                "input City/CDKPanel/inputExchange " + code, "tap City/CDKPanel/Exchange", "wait 20", "tap City/CDKPanel/Close", "wait 15",
+                "tap City/CharacterDetailsInfoPanel/Close", "wait 15");
         }
     }
 

@@ -51,7 +51,7 @@ namespace ServerStandIn
                         int fragmentId = HeroRules.Int(HeroRules.Template(heroId), "fragmentID");
                         int count = Math.Max(HeroRules.Int(HeroRules.Row("HeroFragmentTemplateVODataCenter", "heroID", fragmentId), "synthesis") / 2, 1);
                         HeronewArea.SendFragmentChanges(call, role.AddFragments(fragmentId, count));
-                        result.recruitHeroList.Add(new RecruitHeroInfo { isFragment = 0, heroId = heroId, count = count });
+                        result.recruitHeroList.Add(new RecruitHeroInfo { isFragment = 0, heroId = fragmentId, count = count });
                     }
                     else
                     {
