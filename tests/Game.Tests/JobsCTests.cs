@@ -26,13 +26,15 @@ public abstract class JobsCSession : GameSession
         return open;
     }
 
-    // A gift code, from the profile.
+    // A gift code, from the profile; its rewards shown (five a page) are tapped away.
     protected void Redeem(params string[] codes)
     {
         foreach (string code in codes)
         {
             Do("tap City/MainCityUIPanel/roleImg", "wait-panel City/CharacterDetailsInfoPanel", "tap City/CharacterDetailsInfoPanel/Cdk", "wait-panel City/CDKPanel",
-                "input City/CDKPanel/inputExchange " + code, "tap City/CDKPanel/Exchange", "wait 20", "tap City/CDKPanel/Close", "wait 15",
+                "input City/CDKPanel/inputExchange " + code, "tap City/CDKPanel/Exchange", "wait-panel Global/CommonRewardPanel", "wait 5");
+            for (int page = 0; page < (CdkArea.Codes[code].Length + 4) / 5; page++) Do("tap Global/CommonRewardPanel", "wait 15");
+            Do("tap City/CDKPanel/Close", "wait 15",
                 "tap City/CharacterDetailsInfoPanel/Close", "wait 15");
         }
     }
