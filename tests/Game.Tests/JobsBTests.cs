@@ -173,17 +173,17 @@ public class OrnamentTests : JobsBSession
         Redeem("STARTER2025", "ORNAMENTS2025");
         long hero = Role.Lineup[1];
         Do("tap City/MainCityUIPanel/Formation", "wait-panel City/FormationPanel", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel",
-            "tap City/HeroChooseEquimentPanel/Ornament#1", "tap City/HeroChooseEquimentPanel/OrnamentPage/ZhuangBei");
+            "tap City/HeroChooseEquimentPanel/Ornament#1", "tap City/HeroChooseEquimentPanel/OrnamentPage/Wear");
         Assert.True(Run(() => Role.Ornaments.Count(o => o.heroKey == hero) == 1 && Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") == null));
         long first = Role.Ornaments.Single(o => o.heroKey == hero).key;
         Do("wait 5", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel", "tap City/HeroChooseEquimentPanel/Ornament#3",
-            "tap City/HeroChooseEquimentPanel/OrnamentPage/TiHuan");
+            "tap City/HeroChooseEquimentPanel/OrnamentPage/Replace");
         Assert.True(Run(() => Role.Ornaments.Count(o => o.heroKey == hero) == 1 && Role.Ornaments.Single(o => o.heroKey == hero).key != first));
         long second = Role.Ornaments.Single(o => o.heroKey == hero).key;
         Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(second).OrnamentBagInfo.heroKey == hero && OrnamentDataCenter.GetShiPingByKey(first).OrnamentBagInfo.heroKey == 0
             && Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") == null));
 
-        Do("wait 5", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel", "tap City/HeroChooseEquimentPanel/OrnamentPage/XieXia");
+        Do("wait 5", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel", "tap City/HeroChooseEquimentPanel/OrnamentPage/TakeOff");
         Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(second).OrnamentBagInfo.heroKey == 0));
         Assert.All(Role.Ornaments, o => Assert.Equal(0, o.heroKey));
     }
