@@ -82,7 +82,7 @@ public class BagTests : JobsBSession
         Do("tap City/MainCityUIPanel/Bag", "wait-panel City/UIBagPanel", "tap City/UIBagPanel/BagItem#1", "tap City/UIBagPanel/ItemDetail/Use",
             "wait-panel City/BagBatchUse", "tap City/BagBatchUse/Add", "tap City/BagBatchUse/Confirm");
         Assert.True(Run(() => Role.ItemCount(5) == 0 && Role.Mails?[0].status == 3), "pills left: " + Role.ItemCount(5));
-        Assert.True(Shows("Global/CommonRewardPanel", "lblNumber", "120"));
+        Assert.True(Shows("Global/CommonRewardPanel", "Number", "120"));
         Settle();
         Assert.Equal("0/20", Panel<UIBagPanel>("City/UIBagPanel").gridLimitLabel.text);
         Assert.Equal(Role.Physical, RoleDataCenter.strengthEnergyInfo.physical);
@@ -290,8 +290,8 @@ public class MailTests : JobsBSession
         Do("tap City/MailPanel/Content/Use");
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 300));
         // The reward panel shows each good of the attachment.
-        Assert.True(Shows("Global/CommonRewardPanel", "lblName", Text("Coin_Name_2")));
-        Assert.True(Shows("Global/CommonRewardPanel", "lblNumber", "20000"));
+        Assert.True(Shows("Global/CommonRewardPanel", "Name", Text("Coin_Name_2")));
+        Assert.True(Shows("Global/CommonRewardPanel", "Number", "20000"));
         Assert.Equal(2, BagDataCenter.GetItemNumByID(5));
         Do("tap Global/CommonRewardPanel", "tap City/MailPanel/DeleteAll", "tap Global/UILogPanel/Sure");
         Assert.True(Run(() => MailDataCenter.mailList.Count == 0));
