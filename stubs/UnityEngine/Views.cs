@@ -8,8 +8,9 @@
 // of the first of the object's components that has it. Values: an int or float, true/false, "string" (\" \\ \n),
 // @path (an object of this view by its path from the root, e.g. @Panel/Close; @ alone is the root; for a field of a
 // Component type, that object's component of the field's type), @path:Method (an EventDelegate: the method, taking
-// nothing, of the first of that object's scripts that has it, e.g. - onClick = [@:OnCloseClicked]), [v, v, ...] (an
-// array or List).
+// nothing, of the first of that object's scripts that has it, e.g. - onClick = [@:OnCloseClicked]; @path:Method(@path)
+// hands the method taking one parameter that object's component of the parameter's type), [v, v, ...] (an array or
+// List).
 // An enum field takes its member's name or number. Component types are looked up by name in all loaded assemblies,
 // the global namespace first, then UnityEngine. "- localPosition = [x, y, z]" places the object in its parent;
 // "- field = null" leaves a reference field empty, as a prefab may (Instantiate gives it no blank child);
@@ -144,12 +145,18 @@ namespace UnityEngine
             }
             if (v.StartsWith("@") && type == typeof(EventDelegate))
             {
+                int open = v.IndexOf('(');
+                string argument = open < 0 ? null : v.Substring(open + 1, v.Length - open - 2);
+                if (open >= 0) v = v.Substring(0, open);
                 int colon = v.LastIndexOf(':');
                 string method = colon < 0 ? "" : v.Substring(colon + 1);
                 GameObject owner = ((Transform)Convert(colon < 0 ? v : v.Substring(0, colon), typeof(Transform), root)).gameObject;
                 MonoBehaviour target = owner.components.Find(c => c is MonoBehaviour mb && Messages.Has(mb, method)) as MonoBehaviour;
                 if (target == null) throw new FormatException("no script of " + owner.name + " has a method " + method + " in the view " + root.name);
-                return new EventDelegate(target, method);
+                if (argument == null) return new EventDelegate(target, method);
+                Type parameter = Array.Find(target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic),
+                    m => m.Name == method && m.GetParameters().Length == 1).GetParameters()[0].ParameterType;
+                return new EventDelegate(target, method, new[] { new EventDelegate.Parameter { obj = (Object)Convert(argument, parameter, root) } });
             }
             if (v.StartsWith("@"))
             {

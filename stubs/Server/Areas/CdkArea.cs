@@ -12,6 +12,8 @@ namespace ServerStandIn
         public static readonly Dictionary<string, RewardData[]> Codes = new Dictionary<string, RewardData[]>(StringComparer.OrdinalIgnoreCase)
         {
             ["WELCOME2025"] = new[] { RoleState.Reward(EItemType.Diamond, 0, 100), RoleState.Reward(EItemType.Silver, 0, 20000) },
+            // A club's founding price (ClubConstantTemplateVO createMoney).
+            ["FOUNDER2025"] = new[] { RoleState.Reward(EItemType.Diamond, 0, 500) },
             ["GROWUP25"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 490000) },
             // With STARTER2025, from level 25 to 35.
             ["GROWUP35"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 878500) },

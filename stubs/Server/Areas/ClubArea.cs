@@ -117,7 +117,7 @@ namespace ServerStandIn
                 if (canJoin)
                 {
                     club.Add(applicant, Club.Member);
-                    club.Log(LogJoined, applicant.Name);
+                    Logged(call, club.Log(LogJoined, applicant.Name));
                 }
                 call.Reply(NetMessageType.GC_Accept_Apply, new GC_Accept_Apply_Msg { feedback = 1000, applyState = canJoin ? ApplyState.CAN_JOIN : 0 }.Write);
             });
@@ -157,6 +157,7 @@ namespace ServerStandIn
                 club.LimitCond = cond;
                 club.LimitLv = lv;
                 club.LimitVip = vip;
+                club.World.Seek(club);
                 call.Reply(NetMessageType.GC_Update_Club_Info, new GC_Update_Club_Info_Msg { feedback = 1000, clubInfo = club.PublicInfo() }.Write);
                 call.Reply(NetMessageType.GC_Modify_Club_Apply, new GC_Modify_Club_Apply_Msg { feedback = 1000 }.Write);
             });
@@ -185,7 +186,7 @@ namespace ServerStandIn
                 LogInfoBean log = club.Log(LogContributed, role.Name, exp.ToString());
                 call.Reply(NetMessageType.GC_Contribution, new GC_Contribution_Msg { feedback = 1000, contributeId = feeId }.Write);
                 call.Reply(NetMessageType.GC_Update_Club_Info, new GC_Update_Club_Info_Msg { feedback = 1000, clubInfo = club.PublicInfo() }.Write);
-                call.Reply(NetMessageType.GC_Update_Club_Log_Info, new GC_Update_Club_Log_Info_Msg { feedback = 1000, logInfo = log }.Write);
+                Logged(call, log);
             });
             server.On(NetMessageType.CG_Get_Score_Reward, call =>
             {
@@ -228,7 +229,7 @@ namespace ServerStandIn
                 if (target == null) return;
                 if (target.ClubTitle <= call.Role.ClubTitle) { Goods.Refuse(call, NoRight); return; }
                 club.Remove(target);
-                club.Log(LogEvicted, target.Name, call.Role.Name);
+                Logged(call, club.Log(LogEvicted, target.Name, call.Role.Name));
                 call.Reply(NetMessageType.GC_Evict_Club, new GC_Evict_Club_Msg { feedback = 1000, uid = uid }.Write);
             });
             server.On(NetMessageType.CG_Abdicate_Club, call =>
@@ -241,7 +242,7 @@ namespace ServerStandIn
                 if (target.Lv < Goods.Int(constants, "createLv") && target.VipLv < Goods.Int(constants, "createVip")) { Goods.Refuse(call, CannotFound); return; }
                 target.ClubTitle = Club.Leader;
                 call.Role.ClubTitle = Club.Member;
-                club.Log(LogDemise, call.Role.Name, target.Name);
+                Logged(call, club.Log(LogDemise, call.Role.Name, target.Name));
                 call.Reply(NetMessageType.GC_Abdicate_Club, new GC_Abdicate_Club_Msg { feedback = 1000 }.Write);
                 call.Reply(NetMessageType.GC_Update_My_Club_Info, new GC_Update_My_Club_Info_Msg { feedback = 1000, myInfo = MyInfo(call.Role) }.Write);
                 call.Reply(NetMessageType.GC_Update_Club_Info, new GC_Update_Club_Info_Msg { feedback = 1000, clubInfo = club.PublicInfo() }.Write);
@@ -254,7 +255,7 @@ namespace ServerStandIn
                 if (target.ClubTitle != Club.Member) { Goods.Refuse(call, NoRight); return; }
                 if (club.Members.Count(m => m.ClubTitle == Club.ViceLeader) >= Goods.Int(ClubWorld.Constants, "deputyHeadCount")) { Goods.Refuse(call, VicesFull); return; }
                 target.ClubTitle = Club.ViceLeader;
-                club.Log(LogAppointed, target.Name);
+                Logged(call, club.Log(LogAppointed, target.Name));
                 call.Reply(NetMessageType.GC_Appoint_ViceLead, new GC_Appoint_ViceLead_Msg { feedback = 1000 }.Write);
             });
             server.On(NetMessageType.CG_Cancle_ViceLead, call =>
@@ -293,6 +294,7 @@ namespace ServerStandIn
             club.LimitCond = cond;
             club.LimitLv = lv;
             club.LimitVip = vip;
+            club.World.Seek(club);
             call.Reply(NetMessageType.GC_Update_Role, new GC_Update_Role_Msg { feedback = 1000, roleInfoBean = role.InfoBean() }.Write);
             call.Reply(NetMessageType.GC_Create_Club, new GC_Create_Club_Msg { feedback = 1000, clubId = club.Id }.Write);
         }
@@ -355,6 +357,10 @@ namespace ServerStandIn
             call.Reply(gcId, reply);
             call.Reply(NetMessageType.GC_Update_Club_Notice_Info, new GC_Update_Club_Notice_Info_Msg { feedback = 1000, noticeInfo = NoticeInfo(club) }.Write);
         }
+
+        // A line of the log, to the member whose request wrote it.
+        static void Logged(Call call, LogInfoBean log) =>
+            call.Reply(NetMessageType.GC_Update_Club_Log_Info, new GC_Update_Club_Log_Info_Msg { feedback = 1000, logInfo = log }.Write);
 
         public static void ContributeState(Call call) => call.Reply(NetMessageType.GC_Get_Contribute_State, new GC_Get_Contribute_State_Msg
         {

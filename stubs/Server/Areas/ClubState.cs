@@ -1,6 +1,6 @@
 // Stand-in for the game's servers: what the club server keeps: the clubs of this server (ClubWorld: a few clubs its
-// other players founded, then the ones roles found; each club's members, applicants, notice, log and today's score), and
-// of a role its club, its job there and its contribution.
+// other players founded, then the ones roles found, and a few players in no club who apply to them; each club's members,
+// applicants, notice, log and today's score), and of a role its club, its job there and its contribution.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -126,13 +126,15 @@ namespace ServerStandIn
     {
         static readonly ConditionalWeakTable<object, ClubWorld> worlds = new ConditionalWeakTable<object, ClubWorld>();
         public readonly List<Club> Clubs = new List<Club>();
+        // The server's players in no club, who apply to the clubs that take applications and let them in.
+        public readonly List<RoleState> Seekers = new List<RoleState>();
         int nextId = 10001;
 
         public static Dictionary<string, string> Constants => Goods.Row("ClubConstantTemplateVODataCenter", "clubConstID", 1);
 
-        public static ClubWorld Of(StandIn server) => worlds.GetValue(server, s => new ClubWorld());
+        public static ClubWorld Of(StandIn server) => worlds.GetValue(server, s => new ClubWorld(Rivals.Of((StandIn)s)));
 
-        ClubWorld()
+        ClubWorld(Rivals rivals)
         {
             string[][] founded =
             {
@@ -140,20 +142,37 @@ namespace ServerStandIn
                 new[] { "江东", "孙权", "周瑜" },
                 new[] { "魏武", "曹操", "夏侯惇", "许褚", "张辽" },
             };
-            long key = 9000001;
             for (int i = 0; i < founded.Length; i++)
             {
-                Club club = Found(founded[i][0], NewPlayer(key++, founded[i][1], 40 - i * 5, 6 - i));
+                Club club = Found(founded[i][0], NewPlayer(rivals, founded[i][1], 40 - i * 5, 6 - i));
                 club.LimitCond = (short)(i + 1);
                 club.GainExp(3000 - i * 1200);
-                for (int m = 2; m < founded[i].Length; m++) club.Add(NewPlayer(key++, founded[i][m], 30 + m, 2), Club.Member);
+                for (int m = 2; m < founded[i].Length; m++) club.Add(NewPlayer(rivals, founded[i][m], 30 + m, 2), Club.Member);
             }
+            Seekers.Add(NewPlayer(rivals, "赵云", 30, 1));
+            Seekers.Add(NewPlayer(rivals, "马超", 28, 0));
         }
 
-        static RoleState NewPlayer(long key, string name, int lv, int vip) => new RoleState
+        // The seekers apply to the club when it takes applications (limitCond 2) and they meet its limits.
+        public void Seek(Club club)
         {
-            Key = key, Name = name, Lv = lv, VipLv = vip, Image = Goods.Int(Tables.Rows("constantTemplateVODataCenter")[0], "initroleicon"), New = false
-        };
+            if (club.LimitCond != 2) return;
+            foreach (RoleState seeker in Seekers)
+                if (seeker.Club == null && seeker.Lv >= club.LimitLv && seeker.VipLv >= club.LimitVip && !club.Applicants.Contains(seeker))
+                {
+                    club.Applicants.Add(seeker);
+                    seeker.ClubApplied.Add(club.Id);
+                }
+        }
+
+        // A player of this server: a rival of the server's other players (heroes in its lineup), by that name.
+        static RoleState NewPlayer(Rivals rivals, string name, int lv, int vip)
+        {
+            RoleState player = rivals.Make(lv, 3);
+            player.Name = name;
+            player.VipLv = vip;
+            return player;
+        }
 
         public Club Found(string name, RoleState leader)
         {
