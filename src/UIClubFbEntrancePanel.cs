@@ -20,6 +20,7 @@ public class UIClubFbEntrancePanel : UIPanelCtrlBase
         UpdateFirstKill();
         DynamicDataCenter.RequestData(EmDataType.CLUB_BATTLE_ENTER, OnEnterBattle, true);
         DynamicDataCenter.RequestData(EmDataType.CLUB_BATTLE_HERO_UPDATE, OnHeroUpdate);
+        DynamicDataCenter.RequestData(EmDataType.CLUB_BATTLE_MY_HERO, OnHeroUpdate);
         DynamicDataCenter.RequestData(EmDataType.CLUB_BATTLE_STATUS, OnBattleStatus);
     }
 
@@ -28,6 +29,7 @@ public class UIClubFbEntrancePanel : UIPanelCtrlBase
         instance = null;
         DynamicDataCenter.RemoveCallBack(EmDataType.CLUB_BATTLE_ENTER, OnEnterBattle);
         DynamicDataCenter.RemoveCallBack(EmDataType.CLUB_BATTLE_HERO_UPDATE, OnHeroUpdate);
+        DynamicDataCenter.RemoveCallBack(EmDataType.CLUB_BATTLE_MY_HERO, OnHeroUpdate);
         DynamicDataCenter.RemoveCallBack(EmDataType.CLUB_BATTLE_STATUS, OnBattleStatus);
     }
 

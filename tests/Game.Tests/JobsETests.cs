@@ -262,7 +262,7 @@ public class JobsETests : GameSession
         UIClubFbEntrancePanel panel = Panel<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel");
         Assert.Equal(4, ClubBattleDataCenter.castleCount);
         Assert.Equal(new[] { "汜水关·守城", "虎牢关·守城", "长坂坡·守城", "赤壁·守城" }, panel.castles.Select(c => c.labelPve.text));
-        Assert.Equal(StormLocalization.Get("clubfb_status_" + ClubBattleArea.Status(ClubWorld.Of(server))), panel.lblStatus.text);
+        Assert.Equal(StormLocalization.Get("clubfb_status_" + ClubBattleArea.Status()), panel.lblStatus.text);
         Assert.Equal(1, ClubBattleDataCenter.selectLevel);
 
         Do("click Club/ClubFbEntrancePanel/OnRankBtnClicked");
@@ -273,7 +273,7 @@ public class JobsETests : GameSession
     void Clock(bool fighting)
     {
         int hour = Goods.Int(ClubWorld.Constants, fighting ? "battleTime" : "closeTime");
-        ClubWorld.Of(server).Now = () => DateTime.Today.AddHours(hour);
+        StandIn.Shift = DateTime.Today.AddHours(hour) - DateTime.Now;
     }
 
     // The club battle's castles, entered from the club's main panel; then a click on the first castle.

@@ -1,7 +1,8 @@
 // Stand-in for the game's servers: the club battle (ClubBattleCGMessage): the castles of the level the club chose
 // (ClubBattleTemplateVO rows of that level, ClubLevelTemplateVO's openLevel reached), the heroes members send to help
-// in them (a castle at most ClubConstantTemplateVO helpNum), the lineups a helper sets there, and the battle's status:
-// fighting from the battleTime to the closeTime hour of the day (the club world's clock), preparing otherwise. A
+// in them (a castle at most ClubConstantTemplateVO helpNum; the members the server plays help too), the lineups a helper
+// sets there, and the battle's status:
+// fighting from the battleTime to the closeTime hour of the day (the server's clock), preparing otherwise. A
 // challenge is taken only while fighting and from a helper of the castle; the guards' fight (PvE) is reported as a
 // campaign wave's is, and won beats the castle's guards; once they are beaten,
 // a challenge of its lord (PvP) costs one of the castle's challenges and is fought as the club boss's fights are,
@@ -25,7 +26,7 @@ namespace ServerStandIn
                 if (club == null) return;
                 Castles(club);
                 LevelInfo(call, club);
-                call.Reply(NetMessageType.GC_Club_Battle_Status, new GC_Club_Battle_Status_Msg { feedback = 1000, status = Status(club.World) }.Write);
+                call.Reply(NetMessageType.GC_Club_Battle_Status, new GC_Club_Battle_Status_Msg { feedback = 1000, status = Status() }.Write);
                 HelpList(call, club);
                 Club first = club.World.FirstKills.TryGetValue(club.BattleLevel, out Club c) ? c : null;
                 if (first != null) call.Reply(NetMessageType.GC_Club_Battle_FirstKill, new GC_Club_Battle_FirstKill_Msg { feedback = 1000, clubName = first.Name, clubLordName = first.Lead.Name }.Write);
@@ -43,7 +44,7 @@ namespace ServerStandIn
             server.On(NetMessageType.CG_Club_Battle_Status, call =>
             {
                 Club club = Mine(call);
-                if (club != null) call.Reply(NetMessageType.GC_Club_Battle_Status, new GC_Club_Battle_Status_Msg { feedback = 1000, status = Status(club.World) }.Write);
+                if (club != null) call.Reply(NetMessageType.GC_Club_Battle_Status, new GC_Club_Battle_Status_Msg { feedback = 1000, status = Status() }.Write);
             });
             server.On(NetMessageType.CG_Club_Battle_Show_Help_Hero, call =>
             {
@@ -112,7 +113,7 @@ namespace ServerStandIn
                 int castleId = call.Reader.readInt(), type = call.Reader.readInt();
                 if (club == null) return;
                 if (!club.Castles.TryGetValue(castleId, out ClubCastleInfo castle)) { Goods.Refuse(call, NoSuchCastle); return; }
-                if (Status(club.World) != Fighting) { Goods.Refuse(call, NotFighting); return; }
+                if (Status() != Fighting) { Goods.Refuse(call, NotFighting); return; }
                 CastleHelp help = club.Helpers.Find(h => h.Role == call.Role && h.CastleId == castleId);
                 if (help == null) { Goods.Refuse(call, NotHelping); return; }
                 if (type == ClubBattleDataCenter.CLUB_BATTLE_TYPE_PVP)
@@ -169,10 +170,10 @@ namespace ServerStandIn
             call.Reply(NetMessageType.GC_Club_Battle_HeroIn, new GC_Club_Battle_HeroIn_Msg { feedback = 1000, castleId = castleId, clubWaveType = type }.Write);
         }
 
-        public static int Status(ClubWorld world)
+        public static int Status()
         {
             Dictionary<string, string> constants = ClubWorld.Constants;
-            int hour = world.Now().Hour;
+            int hour = StandIn.Now.LocalDateTime.Hour;
             return hour >= Goods.Int(constants, "battleTime") && hour < Goods.Int(constants, "closeTime") ? Fighting : Prepare;
         }
 
@@ -187,6 +188,11 @@ namespace ServerStandIn
                 if (!club.Castles.ContainsKey(id))
                     club.Castles[id] = new ClubCastleInfo { castleId = id, challenge = (byte)Goods.Int(ClubWorld.Constants, "clubBattleNum"), waveId = Goods.Int(row, "PVELevelID"), bossId = Goods.Int(row, "PVPBossID") };
             }
+            // The club's members the server plays send the first hero of their lineup to help, a castle each in turn.
+            List<int> ids = club.Castles.Keys.OrderBy(k => k).ToList();
+            foreach (RoleState m in club.Members.Where(m => club.World.Players.Contains(m) && !club.Helpers.Exists(h => h.Role == m)).ToList())
+                if (ids.Count > 0 && Rivals.Side(m).FirstOrDefault() is HeroAttributeBean hero)
+                    club.Helpers.Add(new CastleHelp { Role = m, CastleId = ids[club.Helpers.Count % ids.Count], Hero = hero });
         }
 
         static void LevelInfo(Call call, Club club)

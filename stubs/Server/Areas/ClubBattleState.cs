@@ -1,7 +1,6 @@
 // Stand-in for the game's servers: what the club battle keeps of a club: the level chosen (ClubLevelTemplateVO), its
 // castles' state and the hp their lords have left, the heroes members sent to help in them, their lineups there and the
-// inspires; of the server its clock and the first club to pass each level.
-using System;
+// inspires; of the server the first club to pass each level.
 using System.Collections.Generic;
 
 namespace ServerStandIn
@@ -30,6 +29,5 @@ namespace ServerStandIn
     public partial class ClubWorld
     {
         public readonly Dictionary<int, Club> FirstKills = new Dictionary<int, Club>();
-        public Func<DateTime> Now = () => StandIn.Now.LocalDateTime;
     }
 }

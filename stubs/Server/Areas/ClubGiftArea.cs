@@ -2,7 +2,7 @@
 // ClubFeeTemplateVO (types 4 to 6) for its cost in diamonds, gets the row's rewards and gives the club its exp; members
 // grab its feeNum shares of feeRewardNum goods, each share minRatio to maxRatio percent of an even one (the last takes
 // what is left), once per packet and getFeeLimit times a day; the club's own packets are grabbed alike once the club
-// reaches their openLevel. The rankings count what members sent and grabbed.
+// reaches their openLevel. The rankings count the diamonds members sent and grabbed.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -62,8 +62,8 @@ namespace ServerStandIn
                     : Math.Min(left, Math.Max(1, left / sharesLeft * random.Next(Goods.Int(fee, "minRatio"), Goods.Int(fee, "maxRatio") + 1) / 100));
                 packet.Taken.Add((role, count));
                 role.PacketsGrabbed++;
-                role.PacketGoodsGrabbed += count;
                 RewardData reward = new RewardData { rewardKind = Goods.Int(fee, "feeRewardType"), rewardId = Goods.Int(fee, "feeRewardID"), rewardCount = count };
+                if (reward.rewardKind == (int)EItemType.Diamond) role.PacketDiamondsGrabbed += count;
                 Goods.Give(call, reward.rewardKind, reward.rewardId, reward.rewardCount);
                 MyGiftInfoBean got = new MyGiftInfoBean { giftRoleName = packet.Sender?.Name ?? club.Name, itemType = reward.rewardKind, itemId = reward.rewardId, itemCount = count };
                 role.PacketsGot.Insert(0, got);
@@ -98,11 +98,11 @@ namespace ServerStandIn
                 GC_Show_RoleSendGiftRank_Msg rank = new GC_Show_RoleSendGiftRank_Msg { feedback = 1000, rankType = type };
                 int n = 0;
                 foreach (RoleState m in club.Members.Where(m => (sent ? m.PacketsSent : m.PacketsGrabbed) > 0)
-                             .OrderByDescending(m => sent ? m.PacketDiamondsSent : m.PacketGoodsGrabbed).ThenByDescending(m => sent ? m.PacketsSent : m.PacketsGrabbed))
+                             .OrderByDescending(m => sent ? m.PacketDiamondsSent : m.PacketDiamondsGrabbed).ThenByDescending(m => sent ? m.PacketsSent : m.PacketsGrabbed))
                     rank.clubGiftRankList.Add(new ClubGiftRankBean
                     {
                         uid = m.Key, rank = ++n, headIcon = m.Image, roleName = m.Name, roleLv = m.Lv, roleVipLv = m.VipLv,
-                        giftNum = sent ? m.PacketsSent : m.PacketsGrabbed, diamondNum = sent ? m.PacketDiamondsSent : m.PacketGoodsGrabbed
+                        giftNum = sent ? m.PacketsSent : m.PacketsGrabbed, diamondNum = sent ? m.PacketDiamondsSent : m.PacketDiamondsGrabbed
                     });
                 call.Reply(NetMessageType.GC_Show_RoleSendGiftRank, rank.Write);
             });

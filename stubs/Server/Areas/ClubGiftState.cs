@@ -30,7 +30,7 @@ namespace ServerStandIn
         public int PacketsSent;
         public int PacketDiamondsSent;
         public int PacketsGrabbed;
-        public int PacketGoodsGrabbed;
+        public int PacketDiamondsGrabbed;
         public readonly List<MyGiftInfoBean> PacketsGot = new List<MyGiftInfoBean>();
     }
 }

@@ -128,6 +128,8 @@ namespace ServerStandIn
         public readonly List<Club> Clubs = new List<Club>();
         // The server's players in no club, who apply to the clubs that take applications and let them in.
         public readonly List<RoleState> Seekers = new List<RoleState>();
+        // The players of the server the club world made (the founders, their members and the seekers).
+        public readonly List<RoleState> Players = new List<RoleState>();
         int nextId = 10001;
 
         public static Dictionary<string, string> Constants => Goods.Row("ClubConstantTemplateVODataCenter", "clubConstID", 1);
@@ -166,11 +168,12 @@ namespace ServerStandIn
         }
 
         // A player of this server: a rival of the server's other players (heroes in its lineup), by that name.
-        static RoleState NewPlayer(Rivals rivals, string name, int lv, int vip)
+        RoleState NewPlayer(Rivals rivals, string name, int lv, int vip)
         {
             RoleState player = rivals.Make(lv, 3);
             player.Name = name;
             player.VipLv = vip;
+            Players.Add(player);
             return player;
         }
 

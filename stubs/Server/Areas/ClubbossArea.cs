@@ -89,6 +89,9 @@ namespace ServerStandIn
                 call.Reply(NetMessageType.GC_ClubBoss_battle, new GC_ClubBoss_battle_Msg { feedback = 1000 }.Write);
                 call.Reply(NetMessageType.GC_ClubBoss_battle_reward, new GC_ClubBoss_battle_reward_Msg { feedback = 1000, honor = honor, hurt = (int)hurt }.Write);
                 call.Reply(NetMessageType.GC_PVP_Battle, fight.Write);
+                // The fight's result (PVPResultPanel's army boss kinds: 37 the boss killed, 38 not) with the honour it earned.
+                call.Reply(NetMessageType.GC_Grab_Result, Rivals.Result(club.BossHp < 0 ? 37 : 38,
+                    new List<RewardData> { new RewardData { rewardKind = (int)EItemType.ClubContribute, rewardCount = honor } }).Write);
             });
             server.On(NetMessageType.CG_Get_Club_BossRanking, call =>
             {
