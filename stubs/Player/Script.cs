@@ -1,8 +1,10 @@
 // Stand-in for the Unity player: the person at the screen. Steps run in order between frames:
 //   tap PATH                             touches the object at PATH as NGUI's UICamera delivers a touch: OnPress(true),
-//                                        OnPress(false), OnClick (an object of the scene, outside the UI roots, also gets
-//                                        the scene's OnPressEvent(true/false) first, as InputManager passes it on);
-//                                        only an active object with an enabled collider takes the touch
+//                                        OnPress(false), OnClick; an object of the scene, outside the UI roots, also gets
+//                                        what InputManager passes on to the object its raycast hits: OnPressEvent(true),
+//                                        OnPressEvent(false), then the click (InputManager.ClickTower in a PvE battle,
+//                                        else OnMouseClickEvent); only an active object with an enabled collider takes
+//                                        the touch
 //   drag PATH PATH                       drags the first object onto the second: OnPress, OnDragStart, OnDrag, OnDragEnd,
 //                                        OnPress(false), then OnDrop on the object under the finger
 //   click PANEL/[Component.]Method       calls a method of the panel's components once the panel is open
@@ -17,7 +19,7 @@
 // name#N the N-th shown of that name (the 2nd row: Item#2); or ROOT/name... for an object of the loaded scene
 // (City/Arena: the city's arena building) or of the UI root (UIMoneyPanel/...). A tap or drag waits for its objects
 // to be shown, and is dropped with a note when they aren't within a few seconds. A step that throws is reported and
-// dropped. Each floating tip is printed as it shows ("tip: TEXT"). The login answers (--guest,
+// dropped. The person's touches come one a frame. Each floating tip is printed as it shows ("tip: TEXT"). The login answers (--guest,
 // --account, --register) and the new role's name (--name) are given to the login panels and the rename panel each time
 // one of them opens, through the panels' own handlers.
 using System;
@@ -106,11 +108,13 @@ public class Script
             Run("Global/RenamePanel click OnSaveNameClicked");
         }
         WatchTips();
+        // One touch (tap, drag, click, input) a frame, as a person's hand gives them; waits and prints take none.
         while (!Quit && steps.Count > 0)
         {
+            string step = steps.Peek();
             try
             {
-                if (!Run(steps.Peek())) break;
+                if (!Run(step)) break;
             }
             catch (TargetInvocationException e)
             {
@@ -118,6 +122,7 @@ public class Script
             }
             steps.Dequeue();
             waited = 0;
+            if (!step.StartsWith("wait") && !step.StartsWith("print") && !step.StartsWith("quit")) break;
         }
     }
 
@@ -152,7 +157,7 @@ public class Script
                 return shown != null;
             case "tap":
             case "drag":
-                string[] paths = rest.Split(' ');
+                string[] paths = verb == "tap" ? new[] { rest } : rest.Split(' ');
                 GameObject[] objects = paths.Select(Find).ToArray();
                 string missing = paths.Where((path, i) => objects[i] == null || !objects[i].activeInHierarchy).FirstOrDefault();
                 if (missing != null)
@@ -225,6 +230,11 @@ public class Script
         if (scene) target.SendMessage("OnPressEvent", false, SendMessageOptions.DontRequireReceiver);
         if (target != null) target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
         if (target != null && target.activeInHierarchy) target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        if (scene && target != null && target.activeInHierarchy)
+        {
+            if (Main.IsInPveBattle()) InputManager.ClickTower(target);
+            else target.SendMessage("OnMouseClickEvent", SendMessageOptions.DontRequireReceiver);
+        }
         UICamera.currentTouch = null;
     }
 

@@ -1,11 +1,12 @@
 // Stand-in for the game's servers: the arena. The server's ranking starts with made-up rivals (the stronger the better
 // their rank); a role takes the place below the last on its first look. The list a role sees: the top ten, the places
-// above its own (constantTemplateVO.arenaBaseSpace apart), itself and two below. A challenge costs energyConsumption
-// energy and needs a lineup; it is fought (Rivals.Fight), pays silver (arenawingoldratio / arenalosegoldratio per role
-// level), swaps the places when a better-ranked rival falls, pays the diamonds of ArenaHistoryTemplateVO for each place
-// of a new best rank, and a loss starts the arenaCD cooldown. The sweep fights a lower-ranked rival arenaSweepNum
-// times; worship (a top-ten rank, or 0: all of them) pays worshipReward silver once a day per rank. Other players'
-// lineups and heroes are shown from their roles (CG_Show_RoleHero, CG_Select_RoleHero).
+// above its own (constantTemplateVO.arenaBaseSpace apart) and two below; not itself, whose row the client makes. A
+// challenge costs energyConsumption energy and needs a lineup; it is fought (Rivals.Fight), pays silver
+// (arenawingoldratio / arenalosegoldratio per role level), swaps the places when a better-ranked rival falls, pays the
+// diamonds of ArenaHistoryTemplateVO for each place of a new best rank, and a loss starts the arenaCD cooldown. The
+// sweep fights a lower-ranked rival arenaSweepNum times; worship (a top-ten rank, or 0: all of them) pays worshipReward
+// silver once a day per rank. Other players' lineups and heroes are shown from their roles (CG_Show_RoleHero,
+// CG_Select_RoleHero).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -92,7 +93,7 @@ namespace ServerStandIn
             GC_Show_Arena_Msg msg = new GC_Show_Arena_Msg
             {
                 feedback = 1000, rank = mine, isOpenArena = 1, arenaLv = ArenaLv, loseCdTime = Math.Max(0, call.Role.ArenaLoseCdUntil - Now),
-                isWorship = new List<int>(Worshipped(call.Role)), arenaInfoList = shown.Select(r => Rivals.Info(list[r - 1], r)).ToList()
+                isWorship = new List<int>(Worshipped(call.Role)), arenaInfoList = shown.Where(r => r != mine).Select(r => Rivals.Info(list[r - 1], r)).ToList()
             };
             call.Reply(NetMessageType.GC_Show_Arena, msg.Write);
         }
@@ -114,7 +115,8 @@ namespace ServerStandIn
             bool won = false;
             for (int n = 0; n < times; n++)
             {
-                GC_PVP_Battle_Msg battle = Rivals.Of(call.Server).Fight(role, rival, out won, out _);
+                GC_PVP_Battle_Msg battle = Rivals.Of(call.Server).Fight(role, rival, out won, out long report);
+                EmailArea.Report(call, rival, "Arena", won, report);
                 if (!sweep) call.Reply(NetMessageType.GC_PVP_Battle, battle.Write);
                 int silver = Goods.Int(Constant, won ? "arenawingoldratio" : "arenalosegoldratio") * role.Lv;
                 Goods.Give(call, (int)EItemType.Silver, 0, silver);
