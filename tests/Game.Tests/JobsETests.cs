@@ -15,9 +15,9 @@ public class JobsETests : GameSession
     // clears them).
     public JobsETests() => DynamicDataCenter.RemoveAllData();
 
-    // Taps, a frame apart. (A tap taps an object in the frame it shows; a panel's tabs take their buttons' handlers in
-    // their Start, a frame after the panel opens: a test waits for the panel before tapping its tabs.)
-    void Tap(params string[] paths) => Do(paths.SelectMany(p => new[] { "tap " + p, "wait 1" }).ToArray());
+    // Taps, each a frame after the last step. (A tap taps an object in the frame it shows, and a panel's tabs take their
+    // buttons' handlers in their Start, the frame after the panel opens: a test waits for the panel before its tabs.)
+    void Tap(params string[] paths) => Do(paths.SelectMany(p => new[] { "wait 1", "tap " + p }).ToArray());
 
     bool Open<T>(string path) where T : UIPanelCtrlBase => Run(() => Panel<T>(path) != null, 300);
 
