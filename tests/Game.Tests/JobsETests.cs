@@ -39,13 +39,13 @@ public class JobsETests : GameSession
             Tap("City/CDKPanel/Exchange", "City/CDKPanel/Close", "City/CharacterDetailsInfoPanel/Close");
             Assert.True(Run(() => Role.RedeemedCodes.Contains(code) && Panel<CharacterDetailsInfoPanel>("City/CharacterDetailsInfoPanel") == null, 500));
         }
-        Settle(60);
-        for (int i = 0; i < 80; i++)
+        Assert.True(Open<LevelUpNotePanel>("City/LevelUpNotepanel"));
+        Tap("City/LevelUpNotepanel/OK");
+        while (Run(() => Panel<OpenNewFunctionPanel>("City/OpenNewFunctionPanel") != null, 100))
         {
-            if (Panel<LevelUpNotePanel>("City/LevelUpNotepanel") != null) Tap("City/LevelUpNotepanel/OK");
-            else if (Panel<OpenNewFunctionPanel>("City/OpenNewFunctionPanel") != null) Tap("City/OpenNewFunctionPanel");
-            else break;
-            Settle(30);
+            NewFunctionTemplateVO tip = BeginnersGuideLogic.GetCurNewFunctionTip();
+            Tap("City/OpenNewFunctionPanel");
+            Assert.True(Run(() => Panel<OpenNewFunctionPanel>("City/OpenNewFunctionPanel") == null || BeginnersGuideLogic.GetCurNewFunctionTip() != tip, 500));
         }
         TakeTips();
     }
@@ -333,9 +333,12 @@ public class JobsETests : GameSession
             Assert.True(Run(() => Shown<ClubFbHelpHeroPanel>("Club/ClubFbHelpHeroPanel").lblHelpNum.text == count, 100));
             Assert.False(Shown<ClubFbHelpHeroPanel>("Club/ClubFbHelpHeroPanel").btnChallenge.activeSelf);
             Assert.Equal(count, entrance.castles[0].labelHelp.text);
+            // The level picker lists the club battle's levels.
+            Tap("Club/ClubFbHelpHeroPanel/Close", "Club/ClubFbEntrancePanel/SelectLevel");
+            Assert.True(Run(() => Panel<UIClubBattleSelectedPanel>("Club/ClubFBSelectedLevelPanel")?.battlesSuperGrid.itemInfoCount == 2, 300));
 
             Clock(true);
-            Tap("Club/ClubFbHelpHeroPanel/Close", "Club/ClubFbEntrancePanel/Castle1", "Club/ClubFbHelpHeroPanel/BtnChallenge");
+            Tap("Club/ClubFBSelectedLevelPanel/Close", "Club/ClubFbEntrancePanel/Castle1", "Club/ClubFbHelpHeroPanel/BtnChallenge");
             Assert.True(Run(() => Main.curState == GameState.GS_CLUB_PVE && !LoadingManager.IsLoading() && LevelManagerBattle.IsFormation(), 2000));
             Assert.Equal(club.Helpers.Where(h => h.CastleId == 11).Select(h => h.Hero.key).OrderBy(k => k), LevelTowerHero.freeHeroList.Select(h => h.heroBean.key).OrderBy(k => k));
         }
