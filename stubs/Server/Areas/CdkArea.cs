@@ -20,6 +20,8 @@ namespace ServerStandIn
             },
             // Hero souls for the mystery shop and honours for the arena's shop.
             ["MERCHANT2025"] = new[] { RoleState.Reward(EItemType.herosoul, 0, 2000), RoleState.Reward(EItemType.Honor, 0, 600) },
+            // A club's founding price (ClubConstantTemplateVO createMoney).
+            ["FOUNDER2025"] = new[] { RoleState.Reward(EItemType.Diamond, 0, 500) },
             ["GROWUP25"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 490000) },
             // With STARTER2025, from level 25 to 35.
             ["GROWUP35"] = new[] { RoleState.Reward(EItemType.PlayerExp, 0, 878500) },
