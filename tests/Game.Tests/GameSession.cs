@@ -20,6 +20,9 @@ public abstract class GameSession : IDisposable
     // one login to the next, so each test's server takes the same port.
     static readonly int port = FreePort();
     protected Script person;
+    // What a person would see go wrong in the run: an exception, or a table row, text or file the code looks up and
+    // doesn't find. The session fails on them when it ends.
+    protected readonly List<string> faults = new List<string>();
 
     protected GameSession(bool guideFinished = true)
     {
@@ -37,6 +40,12 @@ public abstract class GameSession : IDisposable
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT", Path.Combine(assets, "persistent"));
         server = new StandIn(port, guideFinished);
         server.Start();
+        Application.logMessageReceived += NoteFault;
+    }
+
+    void NoteFault(string text, string trace, LogType type)
+    {
+        if (type == LogType.Exception || text.Contains("isn't found") || text.Contains("Load Failed")) faults.Add(text);
     }
 
     static int FreePort()
@@ -64,6 +73,8 @@ public abstract class GameSession : IDisposable
         Environment.SetEnvironmentVariable("UNITY_ASSETS", assetsBefore);
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT", null);
         Directory.Delete(assets, true);
+        Application.logMessageReceived -= NoteFault;
+        Xunit.Assert.Empty(faults);
     }
 
     // Starts the program with the player's options (a new guest by default) and runs it until the main city is open.
