@@ -10,7 +10,7 @@
 // Component type, that object's component of the field's type), @path:Method (an EventDelegate: the method, taking
 // nothing, of the first of that object's scripts that has it, e.g. - onClick = [@:OnCloseClicked]; @path:Method(@path)
 // hands the method taking one parameter that object's component of the parameter's type), [v, v, ...] (an array or
-// List).
+// List), {field = v; field = v} (an object of a [Serializable] class, as a list's element).
 // An enum field takes its member's name or number. Component types are looked up by name in all loaded assemblies,
 // the global namespace first, then UnityEngine. "- localPosition = [x, y, z]" places the object in its parent;
 // "- field = null" leaves a reference field empty, as a prefab may (Instantiate gives it no blank child);
@@ -173,6 +173,16 @@ namespace UnityEngine
                 return c;
             }
             if (v.StartsWith("\"")) return Unquote(v);
+            if (v.StartsWith("{"))
+            {
+                object o = Serialized.New(type);
+                foreach (string pair in v.Substring(1, v.Length - 2).Split(';', StringSplitOptions.RemoveEmptyEntries))
+                {
+                    FieldInfo f = type.GetField(pair.Split('=')[0].Trim()) ?? throw new FormatException("no field in " + type.Name + ": " + pair);
+                    f.SetValue(o, Convert(pair.Substring(pair.IndexOf('=') + 1).Trim(), f.FieldType, root));
+                }
+                return o;
+            }
             return Scalar(v, type);
         }
 
@@ -215,8 +225,8 @@ namespace UnityEngine
                 char ch = inner[i];
                 if (ch == '\\' && quoted) i++;
                 else if (ch == '"') quoted = !quoted;
-                else if (!quoted && ch == '[') level++;
-                else if (!quoted && ch == ']') level--;
+                else if (!quoted && (ch == '[' || ch == '{')) level++;
+                else if (!quoted && (ch == ']' || ch == '}')) level--;
             }
             return items;
         }

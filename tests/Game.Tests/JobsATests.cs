@@ -208,6 +208,8 @@ public class JobsATests : GameSession, IDisposable
             Settle(40);
         }
         Assert.True(Open<PetUpSuccessPanel>("City/PetUpSuccessPanel"));
+        // The new stage's stats show once the panel's animation ends.
+        Assert.True(Run(() => Panel<PetUpSuccessPanel>("City/PetUpSuccessPanel").labelHpTo.GetComponent<UILabel>().text == "1200", 300));
         Assert.Equal(102, Role.PetId);
         Assert.Equal(0, Role.PetWish);
         Assert.Equal(2, Role.ItemCount(30004));
@@ -225,6 +227,13 @@ public class JobsATests : GameSession, IDisposable
         Tap("City/PetUnrealPanel/ChangeBeastUnreal");
         Assert.True(Run(() => PetDataCenter.curUnrealID == 201, 300));
         Assert.Equal(201, Role.PetDress);
+
+        // A skin the pet's stage unlocks names that stage, and its icon finds its item.
+        List<string> errors = new List<string>();
+        UnityEngine.Application.logMessageReceived += (text, trace, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
+        Tap("City/PetUnrealPanel/Skin#2");
+        Assert.True(Run(() => Panel<PetUnrealPanel>("City/PetUnrealPanel").unlockAutoLabel.text == string.Format(StormLocalization.Get("Pet_Unreal_UnlockLevel"), 2), 100));
+        Assert.DoesNotContain(errors, e => e.Contains("isn't found"));
     }
 
     // The god beast's screen holds the soul slots and the way to compose them.
