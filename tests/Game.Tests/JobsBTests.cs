@@ -303,15 +303,18 @@ public class MailTests : JobsBSession
     {
         Assert.True(ReachCity("--register", "alice01", "secret01", "--name", "Alice"));
         RoleState alice = Role;
-        Assert.True(Run(() => alice.Name == "Alice"));
-        ArenaCGMessage.CG_Show_Arena(0);
-        Assert.True(Run(() => Rivals.Of(server).ArenaRank(alice) > 0));
-        LogInAgain("--guest", "--name", "Bob");
-        ArenaCGMessage.CG_Show_Arena(0);
-        Assert.True(Run(() => server.FindUser(2)?.Role?.Name == "Bob" && Rivals.Of(server).ArenaRank(server.FindUser(2).Role) > 0));
-        ArenaCGMessage.CG_Challenge_Arena(alice.Key);
-        Assert.True(Run(() => alice.Mails?.Any(m => m.battleinfoid > 0) == true && Main.curState == GameState.GS_BATTLE_PVP && !LoadingManager.IsLoading()), "no report");
-        LogInAgain("--account", "alice01", "secret01");
+        Redeem("STARTER2025");
+        Do("tap City/Arena", "tap City/CompetitiveEntranceUIpanel/Arena", "wait-panel City/ArenaPanel", "wait 5", "tap City/ArenaPanel/Close");
+        Assert.True(Run(() => Rivals.Of(server).ArenaRank(alice) > 0 && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null));
+        SwitchUser("--guest", "--name", "Bob");
+        Redeem("STARTER2025");
+        // Bob challenges the rival just above him, Alice, skips the fight and goes back to the city.
+        Do("tap City/Arena", "tap City/CompetitiveEntranceUIpanel/Arena", "wait-panel City/ArenaPanel", "wait 5", "tap City/ArenaPanel/ChallengeBig#5",
+            "tap Battle/PvpPanel/Skip", "wait-panel Battle/PVPResultPanel", "tap Battle/PVPResultPanel/Continue", "tap Battle/PVPResultPanel/OK",
+            "wait-panel City/ArenaRankUpPanel", "tap City/ArenaRankUpPanel/Ok", "wait-panel City/ArenaPanel", "tap City/ArenaPanel/Close");
+        Assert.True(Run(() => alice.Mails?.Any(m => m.battleinfoid > 0) == true && Main.curState == GameState.GS_CITY && Panel<ArenaPanel>("City/ArenaPanel") == null
+            && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 5000), "no report");
+        SwitchUser("--account", "alice01", "secret01");
         Do("tap City/MainCityUIPanel/Mail", "wait-panel City/MailPanel");
         Assert.True(Run(() => Panel<UIMailPanel>("City/MailPanel")?.contentViewNoReword.content.text.StartsWith("Bob") == true));
         Assert.True(Panel<UIMailPanel>("City/MailPanel").contentViewNoReword.viewPvp.activeSelf);
@@ -321,10 +324,11 @@ public class MailTests : JobsBSession
         Assert.NotEmpty(PvpDataCenter.pvpBattleList);
     }
 
-    // Logs out as the program does and logs in again with the player's options.
-    void LogInAgain(params string[] args)
+    // Switches the user from the settings, as a person does, and logs in with the player's options.
+    void SwitchUser(params string[] args)
     {
-        Main.ReturnTOLogin(true, true);
+        Do("tap City/MainCityUIPanel/roleImg", "tap City/CharacterDetailsInfoPanel/Setting", "tap City/SetUpPanel/SwitchUser");
+        Assert.True(Run(() => Main.curState == GameState.GS_LOGIN, 500));
         person = Script.FromArgs(args);
         Assert.True(Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null, 5000), "not back in the city");
         Settle();
