@@ -132,8 +132,11 @@ public class RecruitTests : JobsCSession
         Assert.True(Open<UIRecruitResultPanel>("City/RecruitResultUIpanel", "City/JuXianTai", "City/RecruitUIpanel/Junior/Once"));
         HeroAttributeBean drawn = Role.Heroes.Last();
         Assert.Contains(drawn.heroId, new[] { 1003, 1004, 1101 });
-        Tap("City/RecruitResultUIpanel/Hero");
         UIRecruitResultPanel result = Panel<UIRecruitResultPanel>("City/RecruitResultUIpanel");
+        // The drawn hero's showcase tells its core skill before a tap skips it.
+        string skill = StormLocalization.Get(HeroLocationTemplateVODataCenter.GetTemplateVO(drawn.heroId).coreSkillsID);
+        Assert.True(Run(() => result.showItemCtrl.showHeroCtrl.resultHeroInfo.coreSkillValue.text == skill && skill != ""));
+        Tap("City/RecruitResultUIpanel/Hero");
         string name = StormLocalization.Get(HeroTemplateVODataCenter.GetTemplateVO(drawn.heroId).nameType);
         Assert.True(Run(() => result.btnGroup.activeInHierarchy && result.showItemCtrl.gridItemList[0].namelabel.text.Contains(name)));
         Assert.Equal(3, HeroDataCenter.GetHeroDataCount());
