@@ -142,6 +142,10 @@ public class RecruitTests : JobsCSession
         Assert.Equal(3, HeroDataCenter.GetHeroDataCount());
         Assert.True(RecruitDataCenter.GetRecruitInfo((int)EmRecruitType.Junior).freeCdTime > 0);
         Assert.Equal(1, RecruitDataCenter.recruitData.pubGeneralCount);
+        // Another draw in the cooldown wants the token the role lacks: its sources show, and what it is for.
+        Tap("City/RecruitResultUIpanel/Buttons/Ok", "City/RecruitUIpanel/Junior/Once");
+        Assert.True(Run(() => Panel<MaterialOriginPanel>("City/MaterialOriginPanel")?.materialDesc.text == StormLocalization.Get("Item_Name_7_Des")));
+        Assert.NotEqual("Item_Name_7_Des", StormLocalization.Get("Item_Name_7_Des"));
     }
 
     // J13: the preview lists the heroes of each draw's pool (RecruityPreviewTemplateVO), a tab a draw.
