@@ -132,13 +132,20 @@ public class RecruitTests : JobsCSession
         Assert.True(Open<UIRecruitResultPanel>("City/RecruitResultUIpanel", "City/JuXianTai", "City/RecruitUIpanel/Junior/Once"));
         HeroAttributeBean drawn = Role.Heroes.Last();
         Assert.Contains(drawn.heroId, new[] { 1003, 1004, 1101 });
-        Tap("City/RecruitResultUIpanel/Hero");
         UIRecruitResultPanel result = Panel<UIRecruitResultPanel>("City/RecruitResultUIpanel");
+        // The drawn hero's showcase tells its core skill before a tap skips it.
+        string skill = StormLocalization.Get(HeroLocationTemplateVODataCenter.GetTemplateVO(drawn.heroId).coreSkillsID);
+        Assert.True(Run(() => result.showItemCtrl.showHeroCtrl.resultHeroInfo.coreSkillValue.text == skill && skill != ""));
+        Tap("City/RecruitResultUIpanel/Hero");
         string name = StormLocalization.Get(HeroTemplateVODataCenter.GetTemplateVO(drawn.heroId).nameType);
         Assert.True(Run(() => result.btnGroup.activeInHierarchy && result.showItemCtrl.gridItemList[0].namelabel.text.Contains(name)));
         Assert.Equal(3, HeroDataCenter.GetHeroDataCount());
         Assert.True(RecruitDataCenter.GetRecruitInfo((int)EmRecruitType.Junior).freeCdTime > 0);
         Assert.Equal(1, RecruitDataCenter.recruitData.pubGeneralCount);
+        // Another draw in the cooldown wants the token the role lacks: its sources show, and what it is for.
+        Tap("City/RecruitResultUIpanel/Buttons/Ok", "City/RecruitUIpanel/Junior/Once");
+        Assert.True(Run(() => Panel<MaterialOriginPanel>("City/MaterialOriginPanel")?.materialDesc.text == StormLocalization.Get("Item_Name_7_Des")));
+        Assert.NotEqual("Item_Name_7_Des", StormLocalization.Get("Item_Name_7_Des"));
     }
 
     // J13: the preview lists the heroes of each draw's pool (RecruityPreviewTemplateVO), a tab a draw.
