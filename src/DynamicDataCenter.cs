@@ -3,7 +3,9 @@ using System.Collections.Generic;
 /// <summary>
 /// Hub between the data centers and the UI: panels register a callback per data type, handlers
 /// report new data of that type. The last data of each type is kept, so a request made after it
-/// arrived is answered at once; a forced request is answered at once even with nothing kept.
+/// arrived is answered at once with it; a forced request is answered at once with nothing, so that
+/// the panel draws from its data centers and a kept one-off answer (a recruit, a split) isn't
+/// taken for a new one.
 /// </summary>
 public class DynamicDataCenter
 {
@@ -26,13 +28,13 @@ public class DynamicDataCenter
         }
 
         object[] data;
-        if (dataMap.TryGetValue(dataType, out data))
-        {
-            callBack(data);
-        }
-        else if (isForce)
+        if (isForce)
         {
             callBack(new object[0]);
+        }
+        else if (dataMap.TryGetValue(dataType, out data))
+        {
+            callBack(data);
         }
     }
 

@@ -13,7 +13,7 @@ public class UIClubInfoLogPage : MonoBehaviour
     public void OpenThisPanel()
     {
         gameObject.SetActive(true);
-        DynamicDataCenter.RequestData(EmDataType.CLUB_LOG_INFO, UpdateLog, true);
+        DynamicDataCenter.RequestData(EmDataType.CLUB_LOG_INFO, UpdateLog);
     }
 
     public void CloseThisPanel()

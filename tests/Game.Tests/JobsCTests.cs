@@ -216,12 +216,13 @@ public class EquipTests : JobsCSession
 public class RetrieveTests : JobsCSession
 {
     // J20: a hero out of the lineup (composed) and a hero's fragments are split at the furnace for the hero souls their
-    // grade gives; the lineup's heroes are not put in.
+    // grade gives; the lineup's heroes are not put in. Then the pieces in the bag are split for refining stones, the
+    // result panel opened again (not closed at once by the answer of the first split).
     [Fact]
     public void AHeroOutOfTheLineupIsSplitForHeroSouls()
     {
         Assert.True(ReachCity());
-        Redeem("STARTER2025", "HEROES2025");
+        Redeem("STARTER2025", "HEROES2025", "ARMORY2025");
         Compose1101();
         Assert.True(Open<UIRetrieveResultPanel>("City/UIRetrieveResultPanel", "City/LunHuiFurnase", "City/RetrievePanel/HeroSplit/AutoAdd", "City/RetrievePanel/HeroSplit/Do"));
         Assert.True(Run(() => Panel<UIRetrieveResultPanel>("City/UIRetrieveResultPanel").grid.itemObjList.Count == 1));
@@ -233,6 +234,12 @@ public class RetrieveTests : JobsCSession
         Assert.Equal(2, Role.LineupInfo().Count);
         Assert.Equal(30, RoleDataCenter.roleInfoData.roleResBean.herosoul);
         Assert.Null(Hero(1101));
+        int pieces = Role.Equips.Count;
+        Assert.True(Open<UIRetrieveResultPanel>("City/UIRetrieveResultPanel", "City/RetrievePanel/Main/Tabs/EquipSplitTab", "City/RetrievePanel/EquipSplit/AutoAdd",
+            "City/RetrievePanel/EquipSplit/Do"));
+        Settle();
+        Tap("City/UIRetrieveResultPanel/Confirm");
+        Assert.True(Run(() => Role.Equips.Count == pieces - 5));
     }
 }
 
