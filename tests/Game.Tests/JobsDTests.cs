@@ -46,6 +46,9 @@ public class JobsDTests : GameSession
     // The shown row (name#N) of a grid whose data the condition picks.
     static string Row(UISuperGrid grid, string name, Func<GameObject, bool> picks) => name + "#" + (grid.itemObjList.FindIndex(o => picks(o)) + 1);
 
+    // The texts of the labels of that name (in the view) that a widget shows.
+    static string[] Shown(Component c, string label) => c.GetComponentsInChildren<UILabel>().Where(l => l.name == label).Select(l => l.text).ToArray();
+
     // The notice the client shows for an error code of ErrorTemplateVO.
     bool Refused(int code)
     {
@@ -111,6 +114,8 @@ public class JobsDTests : GameSession
         List<UITaskListItemCtrl> items = panel.itemList.itemObjList.Select(o => o.GetComponent<UITaskListItemCtrl>()).ToList();
         Assert.Equal(new[] { "主公等级达到1级", "主公等级达到10级" }, items.Select(i => i.taskNameLabel.text));
         Assert.Equal("10级开启", items[1].taskConditionLabel.text);
+        Assert.Equal(new[] { "钻石", "银币" }, Shown(items[0].awardGrid, "Name"));
+        Assert.Equal(new[] { "100", "2000" }, Shown(items[0].awardGrid, "Number"));
 
         int diamonds = Role.Diamond;
         Tap("City/TaskPanel/TaskItem#1/Commit");
@@ -122,6 +127,8 @@ public class JobsDTests : GameSession
         Assert.Equal("主公等级达到5级", next.taskNameLabel.text);
         Assert.Equal("[ff0000]1/5", next.taskProgressLabel.text);
         Assert.True(next.goBtn.gameObject.activeSelf);
+        Tap("City/TaskPanel/TaskItem#1/Go");
+        Assert.True(Open<UIFbLevelPanel>("City/UIFbLevelPanel"));
     }
 
     [Fact]
@@ -133,6 +140,7 @@ public class JobsDTests : GameSession
         Settle();
         UIDailyTaskPanel panel = Panel<UIDailyTaskPanel>("City/DailyTaskPanel");
         Assert.False(panel.taskBoxList[0].canOpenObj.activeSelf);
+        Assert.Equal(new[] { "1000", "银币" }, Shown(panel.superGrid.itemObjList[0].transform, "Number").Concat(Shown(panel.superGrid.itemObjList[0].transform, "Name")));
 
         long gold = Role.Gold;
         int exp = Role.Exp;
@@ -144,7 +152,11 @@ public class JobsDTests : GameSession
         Assert.Equal("20", panel.integralLabel.text);
         Assert.True(panel.taskBoxList[0].canOpenObj.activeSelf);
 
-        Tap("City/DailyTaskPanel/Box1", "City/DailyTaskBoxAwardPanel/GetAward");
+        Tap("City/DailyTaskPanel/Box1");
+        Assert.True(Open<UIDailyTaskBoxAwardPanel>("City/DailyTaskBoxAwardPanel"));
+        Settle();
+        Assert.Equal(new[] { "银币" }, Shown(Panel<UIDailyTaskBoxAwardPanel>("City/DailyTaskBoxAwardPanel"), "Name"));
+        Tap("City/DailyTaskBoxAwardPanel/GetAward");
         Assert.True(Run(() => panel.taskBoxList[0].openedObj.activeSelf, 300));
         Assert.Equal(gold + 3000, Role.Gold);
         Assert.Equal(new[] { 1 }, Role.DailyChests);
@@ -174,7 +186,11 @@ public class JobsDTests : GameSession
     public void J26_APaidRechargeCreditsDiamondsVipAndTheFirstRechargeGift()
     {
         City();
-        Tap("City/MainCityUIPanel/FirstRecharge", "City/FirstChargePanel/Recharge");
+        Tap("City/MainCityUIPanel/FirstRecharge");
+        Assert.True(Open<UIFirstRechargePanel>("City/FirstChargePanel"));
+        Settle();
+        Assert.Equal(new[] { "钻石", "银币", "体力" }, Shown(Panel<UIFirstRechargePanel>("City/FirstChargePanel"), "Name"));
+        Tap("City/FirstChargePanel/Recharge");
         Buy(2, true);
         Assert.Equal(600, Role.Diamond);
         Assert.Equal(600, RoleDataCenter.roleInfoData.roleResBean.diamond);
@@ -228,11 +244,24 @@ public class JobsDTests : GameSession
     public void J42_TheActivityCentreListsTheActivitiesAndAnExchangeTradesItsCost()
     {
         City("WELCOME2025");
-        Tap("City/MainCityUIPanel/OperationActivity");
+        // At login the running activities' advert figures show one by one, then the sign-in.
+        Assert.True(Open<AdvActivityPanel>("City/AdvActivityPanel"));
+        UITexture advert = Panel<AdvActivityPanel>("City/AdvActivityPanel").textureCtr.uiTexture;
+        List<string> adverts = new List<string>();
+        for (int i = 0; i < 4; i++)
+        {
+            adverts.Add(advert.mainTexture.name);
+            Tap("City/AdvActivityPanel/Picture");
+            Settle(2);
+        }
+        Assert.Equal(new[] { "ad_exchange", "ad_gambling", "ad_rechargeback", "ad_stargiftbag" }, adverts);
+        Assert.True(Open<SignInPanel>("City/SignInPanel"));
+        Tap("City/SignInPanel/Close", "City/MainCityUIPanel/OperationActivity");
         Assert.True(Open<UIOperationActivityPanel>("City/OperationActivity"));
         UIOperationActivityPanel panel = Panel<UIOperationActivityPanel>("City/OperationActivity");
         Assert.True(Run(() => panel.exchangePage.gameObject.activeSelf, 300));
         Assert.Equal("限时兑换\n财神到\n星级礼包\n充值返利", panel.lblActivityList.text.Replace("\r", ""));
+        Assert.Equal(new[] { "钻石", "银币", "体力丹", "钻石" }, Shown(panel.exchangePage.conditionGrid, "Name"));
         Assert.Equal("今日还可兑换5次", panel.exchangePage.conditionGrid.itemObjList[0].GetComponent<UIOperationActivityExchangeItem>().timesLabel.text);
 
         Tap("City/OperationActivity/ConditionItem#1/Exchange", "City/OperationActiviyMulBuy/Add", "City/OperationActiviyMulBuy/Confirm");
@@ -322,6 +351,7 @@ public class JobsDTests : GameSession
         City("STARTER2025", "GROWUP35");
         Assert.True(Open<UIShareJumpPanel>("City/ShareJumpPanel"));
         Assert.Equal(StormLocalization.Get("Share_Name_2"), Panel<UIShareJumpPanel>("City/ShareJumpPanel").GetComponent<UIShareFundItem>().prompt.text);
+        Assert.Equal(new[] { "100", "10000" }, Shown(Panel<UIShareJumpPanel>("City/ShareJumpPanel"), "Number"));
         Tap("City/ShareJumpPanel", "City/MainCityUIPanel/Activity", "City/ActivityPanel/ActivityItem#3");
         Assert.True(Open<UIShareFundPanel>("City/ShareFundPanel"));
         Settle();
@@ -435,6 +465,7 @@ public class JobsDTests : GameSession
         Tap("City/RechargePanel/GiftTab/Get");
         Assert.True(Run(() => ChargeDataCenter.hasGetDailyVipGifBag, 300));
         Assert.False(panel.vipGifTab.getBtn.isEnabled);
+        Assert.Equal(new[] { "1000", "10" }, Shown(panel.vipGifTab.dailyGifAwardGrid, "Number"));
         Assert.Equal(1000, Role.Gold);
         Assert.Equal(10, Role.Diamond);
         VipCGMessage.CG_Draw_VipDailyGift();

@@ -3,7 +3,8 @@
 // of the day when it resets daily), the god of wealth's gambling (a page that leads to the betting panel), the
 // recharge-back red packet (RechargeBackPercent of what the role charged on each day of the event, shown by day; its
 // page's one condition leads to the recharge panel) and the star gift bags (one bag a day of the event, each the role
-// takes once from its day on; its page's one condition leads to the bags).
+// takes once from its day on; its page's one condition leads to the bags). While they run, a role's loading also
+// brings their advert figures, one a listed activity in its order (TextureData rows Poster + the activity's number).
 // The limited recruit's score boxes (ActivityLimitRecruitArea) are claimed through the same reward request.
 using System;
 using System.Collections.Generic;
@@ -14,7 +15,7 @@ namespace ServerStandIn
     public class ActivityArea : Area
     {
         public const int NoActivity = -4801, NoTimesLeft = -4802, CostNotEnough = -4803, BagNotYet = -4804, BagTaken = -4805;
-        public const int ExchangeId = 33001, GamblingId = 33002, RechargeBackId = 33003, StarBagId = 33004, Days = 7, RechargeBackPercent = 10;
+        public const int ExchangeId = 33001, GamblingId = 33002, RechargeBackId = 33003, StarBagId = 33004, Poster = 9600010, Days = 7, RechargeBackPercent = 10;
         // The star gift bags: the item of each, by the day of the event it can be taken from.
         public static readonly int[] StarBags = { 3601, 3602, 3603 };
         // Exchange item id, cost (kind, id, count), goods (kind, id, count), times, resets daily (1) or not (0).
@@ -35,6 +36,11 @@ namespace ServerStandIn
                 list.activityList.Add(Listed(RechargeBackId, ActivityType.SEND_PACKET, ActivtyTemplateType.Common, "充值返利", "活动期间充值，按天返还钻石"));
                 list.activityList.Add(Listed(StarBagId, ActivityType.STAR_PACKET, ActivtyTemplateType.Common, "星级礼包", "活动期间每天可领取一个星级礼包"));
                 call.Reply(NetMessageType.GC_Show_Activity, list.Write);
+                GC_Get_AdvFigure_Msg figures = new GC_Get_AdvFigure_Msg { feedback = 1000 };
+                if (End > StandIn.Now.ToUnixTimeMilliseconds())
+                    foreach (ActivityList a in list.activityList)
+                        figures.advFigureList.Add(new AdvFigureBean { picId = Poster + a.activityId % 100, orders = figures.advFigureList.Count + 1 });
+                call.Reply(NetMessageType.GC_Get_AdvFigure, figures.Write);
             });
             server.On(NetMessageType.CG_Show_ActivityDetail, call =>
             {
