@@ -12,7 +12,7 @@ public class InviteDataCenter
     public static List<int> inviteRewardidlist = new List<int>();
 
     /// <summary>
-    /// No template table of the invite rewards is loaded, so this list stays empty.
+    /// The invite reward tiers of InviteTemplateVODataCenter, taken when the main info arrives.
     /// </summary>
     public static List<InviteTemplateVO> inviteTemplateVOLst = new List<InviteTemplateVO>();
     public static List<ActiveTemplateVO> activeTemplateVOLst = new List<ActiveTemplateVO>();
@@ -20,6 +20,7 @@ public class InviteDataCenter
     public static void SetInviteMainInfo(GC_Get_Share_Msg msg)
     {
         inviteActiveData = msg;
+        inviteTemplateVOLst = new List<InviteTemplateVO>(InviteTemplateVODataCenter.instance.array);
         DynamicDataCenter.ReceiveData(EmDataType.InviteActiveMainInfo);
     }
 

@@ -346,6 +346,29 @@ public class JobsDTests : GameSession
     }
 
     [Fact]
+    public void J44_AnInvitationTierReachedGivesItsRewardsOnce()
+    {
+        // A friend has entered the role's code.
+        server.Loading.Insert(0, call => call.Role.Invited.Add(new RoleState { Key = 1000778, Name = "Friend" }));
+        City();
+        Tap("City/MainCityUIPanel/Activity", "City/ActivityPanel/ActivityItem#2");
+        Assert.True(Open<InviteMainUIPanel>("City/InviteActivePanel"));
+        Settle();
+        InviteFriendItemCtrl[] Tiers() => Panel<InviteMainUIPanel>("City/InviteActivePanel").inviteFriendPage.inviteFriendGrid.itemObjList.Select(o => o.GetComponent<InviteFriendItemCtrl>()).ToArray();
+        Assert.Equal(new[] { true, false, false }, Tiers().Select(t => t.objGetAwardBtn.activeSelf));
+        Assert.Equal(new[] { "50" }, Shown(Tiers()[0], "Number"));
+        Tap("City/InviteActivePanel/InviteFriendItem#1/Get");
+        Assert.True(Run(() => Tiers()[0].objAlreadyGetAwardBtn.activeSelf, 300));
+        Assert.Equal(50, Role.Diamond);
+        ShareCGMessage.CG_Get_InvitationReward(1);
+        Assert.True(Refused(ShareArea.NoSuchInviteReward));
+        Tap("Global/UILogPanel/Sure");
+        ShareCGMessage.CG_Get_InvitationReward(2);
+        Assert.True(Refused(ShareArea.NoSuchInviteReward));
+        Assert.Equal(50, Role.Diamond);
+    }
+
+    [Fact]
     public void J44_ATaskALevelUnlocksIsOfferedAndASharedTaskGivesItsRewardsOnce()
     {
         City("STARTER2025", "GROWUP35");

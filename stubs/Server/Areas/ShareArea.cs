@@ -1,5 +1,5 @@
 // Stand-in for the game's servers: inviting friends (a role enters another's invitation code once, and gets the
-// invitation gift; the inviter counts it), the daily reward for the invited friends active yesterday (ActiveTemplateVO),
+// invitation gift; the inviter counts it), each tier of invitations (InviteTemplateVO) rewarded once it is reached, the daily reward for the invited friends active yesterday (ActiveTemplateVO),
 // and the share tasks (ShareTemplateVO): a task a level reached unlocks is sent as unlocked (the client then offers
 // it), and a shared task's rewards are taken once.
 using System;
@@ -21,7 +21,7 @@ namespace ServerStandIn
                 {
                     feedback = 1000, invitationcount = role.Invited.Count, invitationstatus = role.InvitedBy != null ? 1 : 0, invitationnum = role.InvitationCode
                 }.Write);
-                call.Reply(NetMessageType.GC_Get_InvitationRewardList, new GC_Get_InvitationRewardList_Msg { feedback = 1000 }.Write);
+                call.Reply(NetMessageType.GC_Get_InvitationRewardList, new GC_Get_InvitationRewardList_Msg { feedback = 1000, rewardidlist = new List<int>(role.InviteRewardsTaken) }.Write);
                 GC_Get_ShareList_Msg shares = new GC_Get_ShareList_Msg { feedback = 1000 };
                 foreach (Dictionary<string, string> task in Tables.Rows("ShareTemplateVODataCenter"))
                     shares.shareList.Add(new Share { shareid = Goods.Int(task, "taskID"), status = role.Share(task) });
@@ -43,8 +43,18 @@ namespace ServerStandIn
                 int gift = Goods.Int(Tables.Rows("constantTemplateVODataCenter")[0], "invitegift");
                 role.Grant(call, new List<RewardData> { RoleState.Reward(EItemType.GoodieBag, gift, 1) });
             });
-            // The invitation rewards' tiers ship in no table the servers share: none can be taken.
-            server.On(NetMessageType.CG_Get_InvitationReward, call => Goods.Refuse(call, NoSuchInviteReward));
+            server.On(NetMessageType.CG_Get_InvitationReward, call =>
+            {
+                int id = call.Reader.readInt();
+                Dictionary<string, string> tier = Goods.Row("InviteTemplateVODataCenter", "id", id);
+                if (tier == null || call.Role.Invited.Count < Goods.Int(tier, "inviteNum") || !call.Role.InviteRewardsTaken.Add(id))
+                {
+                    Goods.Refuse(call, NoSuchInviteReward);
+                    return;
+                }
+                call.Reply(NetMessageType.GC_Get_InvitationReward, new GC_Get_InvitationReward_Msg { feedback = 1000, invitationid = id }.Write);
+                call.Role.Grant(call, Rewards(tier));
+            });
             server.On(NetMessageType.CG_Get_ActionCount, call => call.Reply(NetMessageType.GC_Get_ActionCount, ActionCount(call.Role).Write));
             server.On(NetMessageType.CG_Get_ActionReward, call =>
             {

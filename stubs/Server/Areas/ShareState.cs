@@ -1,5 +1,5 @@
 // Stand-in for the game's servers: a role's invitation code, the role that invited it and those it invited, the days
-// it was active (loaded), yesterday's active-friend reward taken, and the status of each share task (ShareStatu).
+// it was active (loaded), the invitation tiers whose rewards it took, yesterday's active-friend reward taken, and the status of each share task (ShareStatu).
 using System;
 using System.Collections.Generic;
 
@@ -10,6 +10,7 @@ namespace ServerStandIn
         public RoleState InvitedBy;
         public readonly List<RoleState> Invited = new List<RoleState>();
         public readonly HashSet<DateTime> ActiveDays = new HashSet<DateTime>();
+        public readonly HashSet<int> InviteRewardsTaken = new HashSet<int>();
         public DateTime ActionRewardDay;
         public readonly Dictionary<int, int> ShareStatus = new Dictionary<int, int>();
 
