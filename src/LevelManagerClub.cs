@@ -34,7 +34,8 @@ public class LevelManagerClub : LevelManagerBase
 
     /// <summary>
     /// Destroys the spawned models and drops one asset reference per function mark, matching the
-    /// loads made in CreateNpc.
+    /// loads made in CreateNpc; the club battle's scene, entered back from a castle's fight, has no
+    /// level and no marks.
     /// </summary>
     public override void Release(bool half = false)
     {
@@ -44,7 +45,7 @@ public class LevelManagerClub : LevelManagerBase
             GameObject.Destroy(obj);
         modelList.Clear();
 
-        for (int i = 0; i < levelInfo.funcNpcMarkList.Count; i++)
+        for (int i = 0; levelInfo != null && i < levelInfo.funcNpcMarkList.Count; i++)
         {
             AssetBundleLoader.RemoveAssetRefCount(levelInfo.funcNpcMarkList[i]);
         }
