@@ -6,7 +6,8 @@
 // challenge is taken only while fighting and from a helper of the castle; the guards' fight (PvE) is reported as a
 // campaign wave's is, and won beats the castle's guards; once they are beaten,
 // a challenge of its lord (PvP) costs one of the castle's challenges and is fought as the club boss's fights are,
-// against the ArmyBossTemplateVO row of PVPBossID made PVPBossRatio percent as strong; the lord's hp stays.
+// against the ArmyBossTemplateVO row of PVPBossID made PVPBossRatio percent as strong, its result the army boss's
+// (37 the lord killed, 38 not); the lord's hp stays.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,23 +24,7 @@ namespace ServerStandIn
             server.On(NetMessageType.CG_Club_Enter_Battle, call =>
             {
                 Club club = Mine(call);
-                if (club == null) return;
-                Castles(club);
-                LevelInfo(call, club);
-                call.Reply(NetMessageType.GC_Club_Battle_Status, new GC_Club_Battle_Status_Msg { feedback = 1000, status = Status() }.Write);
-                HelpList(call, club);
-                Club first = club.World.FirstKills.TryGetValue(club.BattleLevel, out Club c) ? c : null;
-                if (first != null) call.Reply(NetMessageType.GC_Club_Battle_FirstKill, new GC_Club_Battle_FirstKill_Msg { feedback = 1000, clubName = first.Name, clubLordName = first.Lead.Name }.Write);
-                GC_Club_Enter_Battle_Msg enter = new GC_Club_Enter_Battle_Msg { feedback = 1000 };
-                foreach (ClubCastleInfo castle in club.Castles.Values)
-                {
-                    CastleHelp mine = club.Helpers.Find(h => h.Role == call.Role && h.CastleId == castle.castleId);
-                    castle.isHelp = (byte)(mine != null ? 1 : 0);
-                    castle.heroXYInfoPveList = mine?.PveLineup ?? new List<HeroXYInfo>();
-                    castle.heroXYInfoPvpList = mine?.PvpLineup ?? new List<HeroXYInfo>();
-                    enter.clubCastleInfoList.Add(castle);
-                }
-                call.Reply(NetMessageType.GC_Club_Enter_Battle, enter.Write);
+                if (club != null) Enter(call, club);
             });
             server.On(NetMessageType.CG_Club_Battle_Status, call =>
             {
@@ -133,6 +118,7 @@ namespace ServerStandIn
                     if (hp <= 0) castle.isFinishPvp = castle.isCompletePvP = 1;
                     call.Reply(NetMessageType.GC_Club_Battle_Challenge, new GC_Club_Battle_Challenge_Msg { feedback = 1000, castleId = castleId, clubWaveType = type }.Write);
                     call.Reply(NetMessageType.GC_PVP_Battle, fight.Write);
+                    call.Reply(NetMessageType.GC_Grab_Result, Rivals.Result(hp <= 0 ? 37 : 38, new List<RewardData>()).Write);
                     return;
                 }
                 help.GuardsFight = true;
@@ -147,6 +133,27 @@ namespace ServerStandIn
                     rank.clubBattleRankInfoList.Add(new ClubBattleRankInfo());
                 call.Reply(NetMessageType.GC_Club_Battle_Rank, rank.Write);
             });
+        }
+
+        // The club's battle as the role finds it: level, status, helpers, first kill, and its castles.
+        static void Enter(Call call, Club club)
+        {
+            Castles(club);
+            LevelInfo(call, club);
+            call.Reply(NetMessageType.GC_Club_Battle_Status, new GC_Club_Battle_Status_Msg { feedback = 1000, status = Status() }.Write);
+            HelpList(call, club);
+            Club first = club.World.FirstKills.TryGetValue(club.BattleLevel, out Club c) ? c : null;
+            if (first != null) call.Reply(NetMessageType.GC_Club_Battle_FirstKill, new GC_Club_Battle_FirstKill_Msg { feedback = 1000, clubName = first.Name, clubLordName = first.Lead.Name }.Write);
+            GC_Club_Enter_Battle_Msg enter = new GC_Club_Enter_Battle_Msg { feedback = 1000 };
+            foreach (ClubCastleInfo castle in club.Castles.Values)
+            {
+                CastleHelp mine = club.Helpers.Find(h => h.Role == call.Role && h.CastleId == castle.castleId);
+                castle.isHelp = (byte)(mine != null ? 1 : 0);
+                castle.heroXYInfoPveList = mine?.PveLineup ?? new List<HeroXYInfo>();
+                castle.heroXYInfoPvpList = mine?.PvpLineup ?? new List<HeroXYInfo>();
+                enter.clubCastleInfoList.Add(castle);
+            }
+            call.Reply(NetMessageType.GC_Club_Enter_Battle, enter.Write);
         }
 
         // A helper's placement of the castle's helpers (PvE) or of its own heroes (PvP) there.
@@ -214,7 +221,8 @@ namespace ServerStandIn
         };
 
         // The report of a castle's guards' fight the role took (CG_War_Report of the castle's wave): won (the end point
-        // still standing), the castle's guards are beaten. False when the role took no such fight.
+        // still standing), the castle's guards are beaten and the helper has passed, and the role hears of its club's
+        // battle as it now stands. False when the role took no such fight.
         public static bool GuardsReport(Call call, int waveId, long ep)
         {
             Club club = call.Role.Club;
@@ -222,8 +230,9 @@ namespace ServerStandIn
             if (help == null) return false;
             help.GuardsFight = false;
             int win = ep > 0 ? 1 : 0;
-            if (win == 1) club.Castles[help.CastleId].isCompletePve = 1;
+            if (win == 1) club.Castles[help.CastleId].isCompletePve = (byte)(help.Complete = 1);
             call.Reply(NetMessageType.GC_War_End, new GC_War_End_Msg { feedback = 1000, waveId = waveId, win = win }.Write);
+            if (win == 1) Enter(call, club);
             return true;
         }
 
