@@ -81,9 +81,12 @@ public class JobsETests : GameSession
         UIRankItemDetail[] rows = panel.rankGrid.itemObjList.Select(o => o.GetComponent<UIRankItemDetail>()).ToArray();
         Assert.Equal(rows.Select(r => long.Parse(r.fightLabel.text)).OrderByDescending(p => p), rows.Select(r => long.Parse(r.fightLabel.text)));
         Assert.Equal(Role.FightPower().ToString(), rows.Single(r => r.nameLabel.text == "Tester").fightLabel.text);
+        // Of the tabs only the first, the tier's boards, shows its page of boards; the club tab, chosen, hides it.
+        Assert.Equal(panel.listCtrl.itemList[0], Assert.Single(panel.listCtrl.itemList, t => t.content.activeInHierarchy));
 
         Tap("City/TotalRankingPanel/Tab#2");
         Assert.True(Run(() => panel.rankGrid.itemObjList.FirstOrDefault()?.GetComponent<UIRankClubItemDetail>() != null, 300));
+        Assert.DoesNotContain(panel.listCtrl.itemList, t => t.content.activeInHierarchy);
         Assert.Equal(ClubWorld.Of(server).Ranked().Select(c => c.Name),
             panel.rankGrid.itemObjList.Select(o => o.GetComponent<UIRankClubItemDetail>().nameLabel.text));
     }
@@ -250,6 +253,11 @@ public class JobsETests : GameSession
         Assert.True(Run(() => ClubShakeDiceDataCenter.shakeDiceData.gameStatus == 0, 300));
         Assert.Equal(silver + 2000 * (images + 1), Role.Gold);
         Assert.Equal((images, images), (club.DiceImages, ClubShakeDiceDataCenter.shakeDiceBestPlayerData.imageCount));
+        // The third of the heads' rewards, which the panel always shows: diamonds, given.
+        UIIconCtrl award = panel.shakeResultAwardLst[2].IconCtrl;
+        Assert.Equal(StormLocalization.Get("Coin_Name_2"), award.lblName.text);
+        Assert.InRange(Role.Diamond - diamond, 1, 60);
+        Assert.Equal((Role.Diamond - diamond).ToString(), award.lblNumber.text);
     }
 
     [Fact]
@@ -312,9 +320,10 @@ public class JobsETests : GameSession
         StandIn.Shift = DateTime.Today.AddHours(Goods.Int(ClubWorld.Constants, fighting ? "battleTime" : "closeTime")) - DateTime.Now;
 
     // Before the fight a hero sent to help counts on its castle (the castle hears of one's own help); in the fight the
-    // castle's guards are fought with the castle's helpers.
+    // castle's guards are beaten with the castle's helpers on the towers, and back in the club battle (a scene of no
+    // level) the castle's lord is challenged.
     [Fact]
-    public void J41_AHeroSentToHelpCountsOnItsCastleAndIsOfferedInItsGuardsFight()
+    public void J41_AHeroSentToHelpCountsOnItsCastleWhoseGuardsItsHelpersBeatBeforeItsLordIsChallenged()
     {
         try
         {
@@ -341,6 +350,56 @@ public class JobsETests : GameSession
             Tap("Club/ClubFBSelectedLevelPanel/Close", "Club/ClubFbEntrancePanel/Castle1", "Club/ClubFbHelpHeroPanel/BtnChallenge");
             Assert.True(Run(() => Main.curState == GameState.GS_CLUB_PVE && !LoadingManager.IsLoading() && LevelManagerBattle.IsFormation(), 2000));
             Assert.Equal(club.Helpers.Where(h => h.CastleId == 11).Select(h => h.Hero.key).OrderBy(k => k), LevelTowerHero.freeHeroList.Select(h => h.heroBean.key).OrderBy(k => k));
+            // The castle's helpers on two towers, then the guards' fight, won; the castle's lord is next.
+            Settle();
+            Tap("Battle01/2 No Hero", "Battle/UIBattlePostedPanel/HeroItem", "Battle01/3 No Hero", "Battle/UIBattlePostedPanel/HeroItem", "Battle/UIBattlePostedPanel/Fight");
+            Assert.True(Run(() => Panel<ClubFbResultPanel>("Battle/ClubFbResultPanel") != null, 4000));
+            Assert.Equal((1, 1), (ClubBattleDataCenter.warEndMsg.win, club.Castles[11].isCompletePve));
+            Tap("Battle/ClubFbResultPanel/Ok");
+            Assert.True(Run(() => Main.curState == GameState.GS_CLUB_BATTLE && !LoadingManager.IsLoading() && Shown<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel")?.castles[0].labelPve.text == "汜水关·攻城", 2000));
+            Tap("Club/ClubFbEntrancePanel/Castle1");
+            Assert.True(Open<ClubFbPVPPanel>("Club/ClubFbPVPPanel"));
+            Assert.Equal("3", Shown<ClubFbPVPPanel>("Club/ClubFbPVPPanel").lblChallenge.text);
+            Tap("Club/ClubFbPVPPanel/Fight");
+            Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 4000));
+            Assert.Equal(2, club.Castles[11].challenge);
+            Assert.InRange(club.LordHp[11], 0, 4999);
+            Assert.Equal(38, PvpDataCenter.pvpBattleResult.status);
+            Tap("Battle/PVPResultPanel/OK");
+            Assert.True(Run(() => Main.curState == GameState.GS_CLUB && !LoadingManager.IsLoading() && Panel<ClubMainUIPanel>("Club/ClubMainUIPanel") != null, 2000));
+        }
+        finally
+        {
+            StandIn.Shift = TimeSpan.Zero;
+        }
+    }
+
+    // A castle's lord challenged with none of the castle's challenges left: the server's refusal, shown by the code as
+    // its error's text, and no fight. (As an operator would: the role helps in the first castle, whose guards are beaten
+    // and whose challenges are spent.)
+    [Fact]
+    public void J41_ALordChallengedWithNoChallengesLeftIsRefusedAndNotFought()
+    {
+        try
+        {
+            Club club = JoinAndEnter();
+            Clock(true);
+            Tap("Club/ClubMainUIPanel/ClubBattle");
+            Assert.True(Open<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel"));
+            club.Helpers.RemoveAll(h => h.Role == Role);
+            club.Helpers.Add(new CastleHelp { Role = Role, CastleId = 11, Hero = Role.Heroes[0] });
+            (club.Castles[11].isCompletePve, club.Castles[11].challenge) = (1, 0);
+            Tap("Club/ClubFbEntrancePanel/Back");
+            Assert.True(Run(() => Panel<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel") == null, 100));
+            Tap("Club/ClubMainUIPanel/ClubBattle");
+            Assert.True(Run(() => Shown<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel")?.castles[0].labelPve.text == "汜水关·攻城", 300));
+            Tap("Club/ClubFbEntrancePanel/Castle1");
+            Assert.True(Open<ClubFbPVPPanel>("Club/ClubFbPVPPanel"));
+            Assert.Equal("0", Shown<ClubFbPVPPanel>("Club/ClubFbPVPPanel").lblChallenge.text);
+            Tap("Club/ClubFbPVPPanel/Fight");
+            Assert.True(Run(() => Notice() == Error(ClubbossArea.NoTimes), 300));
+            Assert.Equal(GameState.GS_CLUB, Main.curState);
+            Assert.False(club.LordHp.ContainsKey(11));
         }
         finally
         {
