@@ -389,7 +389,8 @@ public class Script
         Console.WriteLine("[" + path + "]");
         foreach (UILabel label in panel.GetComponentsInChildren<UILabel>())
         {
-            if (string.IsNullOrEmpty(label.text)) continue;
+            // A label scaled to nothing (a result grid's unused cells) isn't seen.
+            if (string.IsNullOrEmpty(label.text) || label.transform.lossyScale.x == 0) continue;
             string at = label.name;
             for (Transform t = label.transform.parent; t != null && t != panel.transform; t = t.parent) at = t.name + "/" + at;
             Console.WriteLine("  " + at + ": " + label.text.Replace("\n", "\\n"));
