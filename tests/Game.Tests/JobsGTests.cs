@@ -85,8 +85,8 @@ public abstract class JobsGSession : GameSession
 public class ArenaTests : JobsGSession
 {
     // J08: from the arena building, the list holds the role once; a won challenge of the rival above takes its place, pays
-    // silver and energy, and the first new best rank pays its diamonds; the result leads back to the arena, the rank-up
-    // shown, and the arena's close leads to the city.
+    // silver and exp for energy, and the first new best rank pays its diamonds; the result leads back to the arena, the
+    // rank-up shown, and the arena's close leads to the city.
     [Fact]
     public void J08_AWonChallengeTakesTheRivalsPlace()
     {
@@ -100,6 +100,7 @@ public class ArenaTests : JobsGSession
         Assert.Equal(ArenaArea.Rivals0, World.ArenaRank(Role));
         Assert.Equal(energy - 2, Role.Energy);
         Assert.True(Role.Gold >= gold + 100 * 14);
+        Assert.Equal(2 * 14, result.rewardsList[0].rewardDataList.Single(r => r.rewardKind == (int)EItemType.PlayerExp).rewardCount);
         Assert.Equal(1, ArenaDataCenter.breakRecordAward.upRank);
         Assert.True(Leave<ArenaRankUpPanel>("City/ArenaRankUpPanel", true));
         Assert.True(Open<ArenaPanel>("City/ArenaPanel", "tap City/ArenaRankUpPanel/Ok"));
@@ -293,7 +294,8 @@ public class ArenaRuleTests : JobsGSession
 public class GrabRuleTests : JobsGSession
 {
     // Five grabs from a rival stop at the first chip taken (a sure chance): one fight's energy, its card, the five-grab
-    // result; with the rest of the set in the bag the ornament is composed, one of each chip taken.
+    // result with the fight's exp; with the rest of the set in the bag the ornament is composed, one of each chip
+    // taken.
     [Fact]
     public void FiveGrabsStopAtTheFirstChipAndAFullSetComposes()
     {
@@ -304,6 +306,7 @@ public class GrabRuleTests : JobsGSession
         Assert.Equal(energy - 2, Role.Energy);
         Assert.Equal(1, Role.OrnamentChips.Single(c => c.code == 110101).count);
         Assert.Equal(string.Format(StormLocalization.Get("Ornament_PickResult_Times"), 1), Panel<OrnamentQiangDuoResultpanel>("City/OrnamentQiangDuoResultpanel").labelPickTimes.text);
+        Assert.Equal((2 * 20).ToString(), Panel<OrnamentQiangDuoResultpanel>("City/OrnamentQiangDuoResultpanel").labelExp.text);
         Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel", "tap City/OrnamentQiangDuoResultpanel/Ok"));
         Assert.True(Run(() => UIOrnamentPickSuiPianPanel.canCompose && Panel<UIOrnamentPickPanel>("City/OrnamentPickPanel").ornamentSuiPianPanel.btnHeCheng.gameObject.activeInHierarchy));
         Do("tap City/OrnamentPickPanel/HeCheng");

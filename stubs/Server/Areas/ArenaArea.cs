@@ -1,9 +1,10 @@
 // Stand-in for the game's servers: the arena. The server's ranking starts with made-up rivals (the stronger the better
 // their rank); a role takes the place below the last on its first look. The list a role sees: the top ten, the places
 // above its own (constantTemplateVO.arenaBaseSpace apart) and two below; not itself, whose row the client makes. A
-// challenge costs energyConsumption energy and needs a lineup; it is fought (Rivals.Fight), pays silver
-// (arenawingoldratio / arenalosegoldratio per role level), swaps the places when a better-ranked rival falls, pays the
-// diamonds of ArenaHistoryTemplateVO for each place of a new best rank, and a loss starts the arenaCD cooldown. The
+// challenge costs energyConsumption energy and needs a lineup; it is fought (Rivals.Fight), pays silver and exp
+// (arenawingoldratio / arenalosegoldratio, arenawinexpratio / arenaloseexpratio per role level), swaps the places
+// when a better-ranked rival falls, pays the diamonds of ArenaHistoryTemplateVO for each place of a new best rank, and
+// a loss starts the arenaCD cooldown. The
 // sweep fights a lower-ranked rival arenaSweepNum times; worship (a top-ten rank, or 0: all of them) pays worshipReward
 // silver once a day per rank. Other players' lineups and heroes are shown from their roles (CG_Show_RoleHero,
 // CG_Select_RoleHero).
@@ -120,7 +121,8 @@ namespace ServerStandIn
                 if (!sweep) call.Reply(NetMessageType.GC_PVP_Battle, battle.Write);
                 int silver = Goods.Int(Constant, won ? "arenawingoldratio" : "arenalosegoldratio") * role.Lv;
                 Goods.Give(call, (int)EItemType.Silver, 0, silver);
-                result.rewardsList.Add(new RewardsList { rewardDataList = { new RewardData { rewardKind = (int)EItemType.Silver, rewardCount = silver } } });
+                result.rewardsList.Add(new RewardsList { rewardDataList = { new RewardData { rewardKind = (int)EItemType.Silver, rewardCount = silver },
+                    role.FightExp(call, won ? "arenawinexpratio" : "arenaloseexpratio") } });
             }
             if (sweep)
             {

@@ -7,6 +7,14 @@ namespace ServerStandIn
 {
     public partial class RoleState
     {
+        // The exp of a fight (constantTemplateVO's ratio, e.g. arenawinexpratio, times the level), given; the reward shown.
+        public RewardData FightExp(Call call, string ratio)
+        {
+            int exp = Goods.Int(Tables.Rows("constantTemplateVODataCenter")[0], ratio) * Lv;
+            GainExp(call, exp);
+            return new RewardData { rewardKind = (int)EItemType.PlayerExp, rewardCount = exp };
+        }
+
         public void GainExp(Call call, int exp)
         {
             List<int> before = OpenFunctions();

@@ -2,8 +2,8 @@
 // offered the other roles that own the chip and are not under a truce, and four made-up rivals about the level of its
 // lineup's heroes (a new four on a refresh). A grab costs energyConsumption energy and is fought (Rivals.Fight); a won
 // fight takes the chip with the chip's chance (OrnamentsTemplateVO.robot from a rival, .player from a role, in
-// ten-thousandths; a role loses the chip it gave) and pays ornamentwingoldratio silver per role level
-// (ornamentlosegoldratio when lost); grabbing from a role ends the grabber's own truce; a truce item
+// ten-thousandths; a role loses the chip it gave) and pays ornamentwingoldratio silver and ornamentwinexpratio exp per
+// role level (ornamentlosegoldratio, ornamentloseexpratio when lost); grabbing from a role ends the grabber's own truce; a truce item
 // (constantTemplateVO mianzhan1, mianzhan2: the client's one-hour and eight-hour truce) used from the bag starts or
 // lengthens the truce. Each won fight draws a card (Rivals.DrawCard). The one-key pick grabs an ornament's missing
 // chips one after another from the weakest rival offered, each until it is taken, while the energy lasts (with its
@@ -142,7 +142,8 @@ namespace ServerStandIn
                 got = won && random.Next(10000) < Goods.Int(chip, fromRole ? "player" : "robot");
                 int silver = Goods.Int(Constant, won ? "ornamentwingoldratio" : "ornamentlosegoldratio") * role.Lv;
                 Goods.Give(call, (int)EItemType.Silver, 0, silver);
-                RewardsList rewards = new RewardsList { rewardDataList = { new RewardData { rewardKind = (int)EItemType.Silver, rewardCount = silver } } };
+                RewardsList rewards = new RewardsList { rewardDataList = { new RewardData { rewardKind = (int)EItemType.Silver, rewardCount = silver },
+                    role.FightExp(call, won ? "ornamentwinexpratio" : "ornamentloseexpratio") } };
                 if (won) rewards.cardId = ServerStandIn.Rivals.DrawCard(call);
                 if (got)
                 {
@@ -175,7 +176,8 @@ namespace ServerStandIn
                     ServerStandIn.Rivals.Of(call.Server).Fight(role, rival, out bool won, out _);
                     int silver = Goods.Int(Constant, won ? "ornamentwingoldratio" : "ornamentlosegoldratio") * role.Lv;
                     Goods.Give(call, (int)EItemType.Silver, 0, silver);
-                    RewardsList rewards = new RewardsList { rewardDataList = { new RewardData { rewardKind = (int)EItemType.Silver, rewardCount = silver } } };
+                    RewardsList rewards = new RewardsList { rewardDataList = { new RewardData { rewardKind = (int)EItemType.Silver, rewardCount = silver },
+                        role.FightExp(call, won ? "ornamentwinexpratio" : "ornamentloseexpratio") } };
                     if (won) rewards.cardId = ServerStandIn.Rivals.DrawCard(call);
                     if (won && random.Next(10000) < Goods.Int(Template(chipId), "robot"))
                     {
