@@ -485,8 +485,8 @@ public class EquipRuleTests : JobsCSession
 
 public class RetrieveRuleTests : JobsCSession
 {
-    // Rebirth takes a hero out of the lineup back to level 1 for the diamonds of its grade (heroRebirth) and gives its exp
-    // back to the pool.
+    // Rebirth takes a hero out of the lineup back to level 1 for the diamonds of its grade (heroRebirth), shown before,
+    // and gives its exp back to the pool.
     [Fact]
     public void RebirthReturnsAHerosExpForItsDiamonds()
     {
@@ -496,8 +496,9 @@ public class RetrieveRuleTests : JobsCSession
         Assert.True(OpenHero("StrengthenTab", 3));
         Tap("City/HeroInfoPanel/StrengthenBtn", "City/HeroInfoPanel/StrengthenBtn", "City/HeroInfoPanel/Close", "City/HeroPanel/Close");
         Assert.True(Run(() => Role.ExpPool == 2700 && Panel<UIHeroPanel>("City/HeroPanel") == null));
-        Assert.True(Open<UIRetrieveResultPanel>("City/UIRetrieveResultPanel", "City/LunHuiFurnase", "City/RetrievePanel/Main/Tabs/HeroRebronTab",
-            "City/RetrievePanel/HeroRebron/AutoAdd", "City/RetrievePanel/HeroRebron/Do"));
+        Assert.True(Open<UIRetrievePanel>("City/RetrievePanel", "City/LunHuiFurnase", "City/RetrievePanel/Main/Tabs/HeroRebronTab", "City/RetrievePanel/HeroRebron/AutoAdd"));
+        Assert.Equal("100", Panel<UIRetrievePanel>("City/RetrievePanel").GetComponentInChildren<UIRetrieveHeroRebronPanel>().costNum.text);
+        Assert.True(Open<UIRetrieveResultPanel>("City/UIRetrieveResultPanel", "City/RetrievePanel/HeroRebron/Do"));
         Tap("City/UIRetrieveResultPanel/Confirm");
         Assert.True(Run(() => Hero(1101).heroServerData.lv == 1));
         Assert.Equal(3000, Role.ExpPool);
