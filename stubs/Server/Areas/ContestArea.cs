@@ -5,7 +5,8 @@
 // pays, once (its reward box), the CompetitionRankRewardTemplateVO row (awardPrizes 1) whose range holds the number of wins
 // up to it (none before the first win). In the betting
 // phase a role bets on an entrant (ordinaryBettingGold or seniorBettingGold silver, bettingTimes a day) and draws its
-// buff (CompetitionBuffTemplateVO, by weight). Past days are not kept.
+// buff (CompetitionBuffTemplateVO, by weight). The knockout of the eight with the most audition wins is sent with the main
+// info from the auditions' end, and fought in the final. Past days are not kept.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -55,6 +56,9 @@ namespace ServerStandIn
             {
                 RoleState role = call.Role;
                 bool signed = SignedUp(call, role);
+                (int status, _, _) = Phase(ContestWorld.Of(call.Server).Now);
+                if (status >= AuditionEnd && status != Closed)
+                    call.Reply(NetMessageType.GC_Get_Eliminate, new GC_Get_Eliminate_Msg { feedback = 1000, histroyEliminateInfoList = Knockout(call) }.Write);
                 GC_Get_MainContestInfo_Msg info = new GC_Get_MainContestInfo_Msg
                     { feedback = 1000, hadsignup = signed ? 1 : 0, herocount = Rivals.Side(role).Count, teamNum = signed ? role.ContestTeam : 0, buffId = signed ? role.ContestBuff : 0 };
                 List<RoleState> all = Field(call);
@@ -150,6 +154,50 @@ namespace ServerStandIn
             call.Reply(NetMessageType.GC_Get_SelfScheduleInfo, new GC_Get_SelfScheduleInfo_Msg
                 { feedback = 1000, wincount = wins, failcount = role.ContestBattles.Count - wins, isout = 0, battleInfoList = list }.Write);
         }
+
+        // The knockout, once the auditions are over: the eight of the field with the most audition wins (the stronger first
+        // on a tie) meet in pairs (groups 1-4, the first against the eighth), their winners (5-6) and theirs (7); each of
+        // the final's three parts fights its groups when it begins. Kept for the day.
+        static List<ContestBattleInfo> Knockout(Call call)
+        {
+            ContestWorld world = ContestWorld.Of(call.Server);
+            Dictionary<string, string> c = Constant;
+            if (world.KnockoutDay != world.Now.Date) world.Knockout.Clear();
+            world.KnockoutDay = world.Now.Date;
+            List<RoleState> field = Field(call);
+            if (world.Knockout.Count == 0)
+            {
+                List<RoleState> top = Ranked(call).Take(8).ToList();
+                for (int g = 1; g <= 4; g++) world.Knockout.Add(Pair(call, g, top[g - 1], top[8 - g]));
+            }
+            long t = (long)world.Now.TimeOfDay.TotalMilliseconds, start = Goods.Int(c, "startOfTheFinal"), end = Goods.Int(c, "endOfTheFinal");
+            int begun = t < start ? 0 : t >= end ? 3 : (int)((t - start) * 3 / (end - start)) + 1;
+            for (int g = 1; g <= 7 && (g <= 4 ? 1 : g <= 6 ? 2 : 3) <= begun; g++)
+            {
+                if (g > world.Knockout.Count)
+                    world.Knockout.Add(Pair(call, g, field.Find(r => r.Key == world.Knockout[2 * g - 10].winuid), field.Find(r => r.Key == world.Knockout[2 * g - 9].winuid)));
+                ContestBattleInfo battle = world.Knockout[g - 1];
+                if (battle.winuid != 0) continue;
+                RoleState a = field.Find(r => r.Key == battle.contestRoleList[0].roleKey), b = field.Find(r => r.Key == battle.contestRoleList[1].roleKey);
+                Rivals.Of(call.Server).Fight(a, b, out bool won, out long report);
+                battle.winuid = won ? a.Key : b.Key;
+                battle.battleinfoid = report;
+            }
+            return world.Knockout;
+        }
+
+        // Today's field by audition wins (fought up to now), the stronger first on a tie: the competition's ranking.
+        public static List<RoleState> Ranked(Call call)
+        {
+            List<RoleState> field = Field(call);
+            foreach (RoleState r in field.Except(ContestWorld.Of(call.Server).Entrants)) Fight(call, r);
+            return field.OrderByDescending(r => Wins(field, r)).ThenByDescending(r => r.FightPower()).ToList();
+        }
+
+        public static int Wins(List<RoleState> field, RoleState role) => field.SelectMany(o => o.ContestBattles).Count(b => b.winuid == role.Key);
+
+        static ContestBattleInfo Pair(Call call, int group, RoleState a, RoleState b) =>
+            new ContestBattleInfo { stage = 2, round = group <= 4 ? 1 : group <= 6 ? 2 : 3, group = group, contestRoleList = { Info(call, a), Info(call, b) } };
 
         static bool SignedUp(Call call, RoleState role) => role.ContestDay == ContestWorld.Of(call.Server).Now.Date;
 

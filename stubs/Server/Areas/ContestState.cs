@@ -1,7 +1,7 @@
 // Stand-in for the game's servers: the competition's day, read from CompetitionConstantsTemplateVO (milliseconds of the
 // day): sign-up, its end, eleven audition rounds of roundTime (the first half of a round fought, the second shown),
 // the wait for the betting, betting and buffs, the final, then the settlement; before the sign-up it is closed. The
-// day runs on the servers' one clock (StandIn.Now). What it keeps of the server: the made-up entrants. What it keeps of a
+// day runs on the servers' one clock (StandIn.Now). What it keeps of the server: the made-up entrants and the day's knockout. What it keeps of a
 // role: the day it signed up and its team, its audition battles, the bets it placed and their day, its buff.
 using System;
 using System.Collections.Generic;
@@ -13,6 +13,8 @@ namespace ServerStandIn
     {
         static readonly ConditionalWeakTable<StandIn, ContestWorld> worlds = new ConditionalWeakTable<StandIn, ContestWorld>();
         public readonly List<RoleState> Entrants = new List<RoleState>();
+        public readonly List<ContestBattleInfo> Knockout = new List<ContestBattleInfo>();
+        public DateTime KnockoutDay;
 
         public static ContestWorld Of(StandIn server) => worlds.GetValue(server, s => new ContestWorld());
 

@@ -1,6 +1,6 @@
 // Stand-in for the game's servers: the rankings (RankCGMessage) of this server's players (the users' roles and the
 // clubs' other players), each board of a tier (RoleWarBean.rankLv) holding the players of that tier: power (the
-// lineup's heroes' power) and the strongest hero; the arena's board (UIRankingPanel.RankTypeMatch) is its ranking. The
+// lineup's heroes' power) and the strongest hero; the arena's board (UIRankingPanel.RankTypeMatch) is its ranking, the competition's today's field by audition wins. The
 // boards of values this stand-in keeps nowhere (stars, arena tiers, equipment, ornaments, tower) are empty; a player's own rank is 0 when it is not on the board.
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +16,7 @@ namespace ServerStandIn
             server.On(NetMessageType.CG_Show_Rank, call =>
             {
                 ERankingType type = (ERankingType)call.Reader.readInt();
-                List<RoleState> board = Board(server, type);
+                List<RoleState> board = type == ERankingType.CompetitionRanking ? ContestArea.Ranked(call).Take(BoardSize).ToList() : Board(server, type);
                 if (IsHeroBoard(type))
                 {
                     GC_HeroShow_Rank_Msg heroes = new GC_HeroShow_Rank_Msg { feedback = 1000 };
@@ -48,8 +48,9 @@ namespace ServerStandIn
             server.On(NetMessageType.CG_Self_Rank, call =>
             {
                 ERankingType type = (ERankingType)call.Reader.readInt();
-                int at = Board(server, type).IndexOf(call.Role);
-                call.Reply(NetMessageType.GC_Self_Rank, new GC_Self_Rank_Msg { feedback = 1000, rank = at + 1, rankValue = (int)Value(call.Role, type) }.Write);
+                List<RoleState> board = type == ERankingType.CompetitionRanking ? ContestArea.Ranked(call) : Board(server, type);
+                int at = board.IndexOf(call.Role), wins = at < 0 || type != ERankingType.CompetitionRanking ? 0 : ContestArea.Wins(board, call.Role);
+                call.Reply(NetMessageType.GC_Self_Rank, new GC_Self_Rank_Msg { feedback = 1000, rank = at + 1, rankValue = type == ERankingType.CompetitionRanking ? wins : (int)Value(call.Role, type) }.Write);
             });
         }
 
