@@ -242,6 +242,28 @@ public class CompetitionTests : JobsGSession
     }
 }
 
+public class CompetitionKnockoutTests : JobsGSession
+{
+    // J30: in the final the main field shows the knockout of the auditions' best eight (none won a round here: the stronger
+    // first), the first against the eighth, their quarter-finals fought; the ranking lists the day's field.
+    [Fact]
+    public void J30_TheAuditionsBestEightMeetInTheKnockoutAndTheRankingListsTheField()
+    {
+        At(20, 5);
+        Assert.True(OpenCompetition());
+        CompetionTop8Ctrl top8 = Panel<CompetitionPanel>("Competition/CompetitionPanel").mainFieldPage.top8Ctrl;
+        List<RoleState> field = ContestWorld.Of(server).Entrants.OrderByDescending(e => e.FightPower()).ToList();
+        Assert.True(Run(() => top8.gameObject.activeSelf && top8.top8CoupleArray[0].roleCtrls[1].roleNameLabel.text == field[7].Name));
+        Assert.Equal(field[0].Name, top8.top8CoupleArray[0].roleCtrls[0].roleNameLabel.text);
+        Assert.Equal(StormLocalization.Get("Competition_knockoutBattle_four"), top8.lblTitle.text);
+        Assert.Equal(4, CompetitionDataCenter.CurKnockoutResoult.Count(b => b.winuid != 0));
+        Assert.True(Open<CompetitionRankingPanel>("Competition/CompetitionRankingPanel", "tap Competition/CompetitionPanel/Rank"));
+        UISuperGrid ranking = Panel<CompetitionRankingPanel>("Competition/CompetitionRankingPanel").rankCompetitionGrid;
+        Assert.True(Run(() => ranking.itemInfoCount == field.Count));
+        Assert.Equal(field[0].Name, ranking.itemObjList[0].GetComponent<UIRankItemDetail>().nameLabel.text);
+    }
+}
+
 public class ArenaRuleTests : JobsGSession
 {
     // A lost challenge leaves the ranks, pays the lesser silver, shows the result's ways to grow stronger and its back
@@ -393,7 +415,7 @@ public class CompetitionRuleTests : JobsGSession
     }
 
     // After the auditions a signed-up role's last round pays once from its schedule's reward box, as many wins as it
-    // holds by then; in the betting phase bets cost silver up to bettingTimes a day.
+    // holds by then; in the betting phase a role of the knockout draws its buff, and bets cost silver up to bettingTimes a day.
     [Fact]
     public void AWonRoundPaysOnceAndBetsAreLimited()
     {
@@ -411,7 +433,16 @@ public class CompetitionRuleTests : JobsGSession
         Assert.Equal(1, Role.ContestBattles.Last().contestRoleList.Find(r => r.roleKey == Role.Key).givereward);
         Assert.Equal(gold + (wins == 0 ? 0 : wins <= 3 ? 2000 : 5000), Role.Gold);
         gold = Role.Gold;
-        Do("tap Competition/CompetitionPanel/MainFieldTab", "tap Competition/CompetitionPanel/Bet");
+        // A role of the knockout's eight (it won a round) draws its buff first, then sees the main field.
+        Do("tap Competition/CompetitionPanel/MainFieldTab");
+        Assert.Equal(wins > 0, Run(() => Script.Find("Competition/CompetitionPanel/MainField/Buff")?.activeInHierarchy == true, 100));
+        if (wins > 0)
+        {
+            Do("tap Competition/CompetitionPanel/MainField/Buff/Select");
+            Assert.True(Run(() => Role.ContestBuff != 0 && Panel<CompetitionPanel>("Competition/CompetitionPanel").mainFieldPage.buffObj.GetComponent<CompetitionBuffPanel>().buffDesLabel.text != ""));
+            Do("tap Competition/CompetitionPanel/MainField/Buff/Close");
+        }
+        Do("tap Competition/CompetitionPanel/Bet");
         for (int i = 0; i < 3; i++) Do("tap Competition/CompetitionBetPanel/Role#1", "tap Competition/CompetitionBetPanel/OrdinaryBet", "wait 10");
         Assert.True(Run(() => Role.ContestBets.Sum(b => b.bettingCount) == 3));
         Assert.Equal(gold - 3000, Role.Gold);
