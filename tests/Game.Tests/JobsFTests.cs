@@ -246,6 +246,10 @@ public class JobsFTests : GameSession
         WarhighestRankBean row = ranking.rankGrid.itemObjList[0].GetComponent<UIWarHighestRankItemDetail>().rankInfo;
         Assert.Equal(("Tester", 10, 1), (row.roleName, row.score, row.rank));
         Assert.Equal(("1", "10"), (ranking.selftRankLabel.text, ranking.selfScoreLabel.text));
+        // The rewards' page lists each range of ranks with its awards.
+        Assert.True(After(() => ranking.rankGrid.itemInfoCount == 4, "wait 5", "tap City/WarHighestRankingPanel/Reward"));
+        AwardCtrl silver = ranking.rankGrid.itemObjList[3].GetComponent<UIWarHighestRewardItemDetail>().awardGrid.listAwardCtrl[1];
+        Assert.Equal(("20000", true), (silver.IconCtrl.lblNumber.text, silver.gameObject.activeInHierarchy));
         BackToCity("tap City/WarHighestRankingPanel/Close", "wait 15", "tap WarHighest/WarHighestPveUIpanel/Close");
     }
 
