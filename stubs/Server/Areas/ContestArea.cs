@@ -38,7 +38,7 @@ namespace ServerStandIn
             }
             if (t < Goods.Int(c, "bettingStart")) return (AuditionEnd, Rounds, Goods.Int(c, "bettingStart") - t);
             if (t < Goods.Int(c, "startOfTheFinal")) return (Betting, 0, Goods.Int(c, "startOfTheFinal") - t);
-            if (t < Goods.Int(c, "endOfTheFinal")) return (Final, 0, Goods.Int(c, "endOfTheFinal") - t);
+            if (t < Goods.Int(c, "endOfTheFinal")) return (Final, (int)((t - Goods.Int(c, "startOfTheFinal")) * 3 / (Goods.Int(c, "endOfTheFinal") - Goods.Int(c, "startOfTheFinal"))) + 1, Goods.Int(c, "endOfTheFinal") - t);
             return (Settlement, 0, 86400000 - t);
         }
 
@@ -161,7 +161,6 @@ namespace ServerStandIn
         static List<ContestBattleInfo> Knockout(Call call)
         {
             ContestWorld world = ContestWorld.Of(call.Server);
-            Dictionary<string, string> c = Constant;
             if (world.KnockoutDay != world.Now.Date) world.Knockout.Clear();
             world.KnockoutDay = world.Now.Date;
             List<RoleState> field = Field(call);
@@ -170,8 +169,8 @@ namespace ServerStandIn
                 List<RoleState> top = Ranked(call).Take(8).ToList();
                 for (int g = 1; g <= 4; g++) world.Knockout.Add(Pair(call, g, top[g - 1], top[8 - g]));
             }
-            long t = (long)world.Now.TimeOfDay.TotalMilliseconds, start = Goods.Int(c, "startOfTheFinal"), end = Goods.Int(c, "endOfTheFinal");
-            int begun = t < start ? 0 : t >= end ? 3 : (int)((t - start) * 3 / (end - start)) + 1;
+            (int status, int round, _) = Phase(world.Now);
+            int begun = status == Final ? round : status == Settlement ? 3 : 0;
             for (int g = 1; g <= 7 && (g <= 4 ? 1 : g <= 6 ? 2 : 3) <= begun; g++)
             {
                 if (g > world.Knockout.Count)
