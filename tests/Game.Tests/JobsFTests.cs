@@ -48,6 +48,9 @@ public class JobsFTests : GameSession
 
     static bool Shown(string path) => Script.Find(path)?.activeInHierarchy == true;
 
+    // The text of the label shown at the path (an award's count or name), or null.
+    static string Text(string path) => Shown(path) ? Script.Find(path).GetComponent<UILabel>().text : null;
+
     // Back to the main city by the program's own way out of a battle or a scene (the session ends with a logout from
     // the city).
     void BackToCity(params string[] steps)
@@ -93,6 +96,8 @@ public class JobsFTests : GameSession
         Assert.Null(Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel"));
         Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "tap City/UIFbLevelPanel/Item1"));
         Assert.True(Run(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text == "3/3", 300));
+        string drop = Text("City/FbWaveDetailPanel/AwardGrid/AwardItem/Name");
+        Assert.False(string.IsNullOrEmpty(drop));
         int physical = Role.Physical;
         long gold = Role.Gold;
         Fight("City/FbWaveDetailPanel/Fight");
@@ -130,6 +135,8 @@ public class JobsFTests : GameSession
         Assert.True(After(() => Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel")?.lblFightTimes.text == "3/3" && !Shown("City/FbWaveDetailPanel/Reset"), "tap City/FbWaveDetailPanel/Close", "wait 15", "tap City/UIFbLevelPanel/Item1"));
         Assert.True(Open<FbSaoDangResultpanel>("City/FbSaoDangResultpanel", "tap City/FbWaveDetailPanel/SaoDangManyTimes"));
         Assert.Equal(3, Role.Waves[10103].num);
+        // Each sweep's row shows its awards.
+        Assert.True(Run(() => Text("City/FbSaoDangResultpanel/ResultItem/AwardItem/Name") == drop, 300));
         Assert.True(After(() => Panel<FbSaoDangResultpanel>("City/FbSaoDangResultpanel") == null && Shown("City/FbWaveDetailPanel/Reset"), "tap City/FbSaoDangResultpanel/SureGo"));
         Assert.Equal("0/3", Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text);
         Assert.True(Open<FbResetUIPanel>("City/FbResetUIPanel", "tap City/FbWaveDetailPanel/Reset"));
@@ -142,10 +149,12 @@ public class JobsFTests : GameSession
 
         // The elite wave the level opened gives the elite chapter's stars, and its first chest their gift.
         Assert.True(Open<FbSpecialWaveDetailPanel>("City/FbSpecialWaveDetailUIpanel", "tap City/FbResetUIPanel/Cancel", "tap City/FbWaveDetailPanel/Close", "wait 15", "tap City/UIFbLevelPanel/Elite", "wait 10", "tap City/UIFbLevelPanel/Item1"));
+        Assert.Equal(drop, Text("City/FbSpecialWaveDetailUIpanel/AwardGrid/AwardItem/Name"));
         Fight("City/FbSpecialWaveDetailUIpanel/Fight");
         Assert.Equal(3, Role.Waves[10151].star);
         gold = Role.Gold;
         Assert.True(Open<FbStarAwardUIpanel>("City/FbStarAwardUIpanel", "tap Battle/FbJieSuanUIpanel/winPanel/Back", "tap City/MainCityUIPanel/Instance", "wait 5", "tap City/UIFbLevelPanel/Elite", "tap City/UIFbLevelPanel/Award/Box1"));
+        Assert.True(Run(() => Text("City/FbStarAwardUIpanel/AwardItem/Number") == "2000", 100));
         Assert.True(After(() => Role.Gold == gold + 2000, "tap City/FbStarAwardUIpanel/GetAward"));
         Assert.Contains(1, Role.ChestsClaimed[11]);
         BackToCity("tap City/UIFbLevelPanel/Back");
@@ -169,6 +178,7 @@ public class JobsFTests : GameSession
         Assert.Equal(1, Role.DailyUsed);
         // One kill of score 10: 200 silver for each 10, and the 500 bonus past 5.
         Assert.Equal(gold + 700, Role.Gold);
+        Assert.True(Run(() => Text("Battle/DailyResultPanel/AwardItem/Number") == "700", 300));
         // Back in the city (whose new functions' tips, opened by the gift code's levels, come before the instance's
         // panel), the mirror is tapped again.
         BackToCity("tap Battle/DailyResultPanel/OK");
@@ -195,6 +205,7 @@ public class JobsFTests : GameSession
         long hurt = PvpDataCenter.worldBossBattleResult.hurt;
         Assert.True(hurt > 0);
         Assert.Equal((1, 20000 + hurt), (Role.WorldBossUsed, Role.Gold));
+        Assert.True(Run(() => Text("Battle/WorldBossResultPanel/AwardItem/Number") == hurt.ToString(), 300));
         BackToCity("tap Battle/WorldBossResultPanel/OK");
         Assert.True(Open<WorldBossUIPanel>("City/WorldBossUIPanel", "tap City/GuillotineForMonsters"));
         panel = Panel<WorldBossUIPanel>("City/WorldBossUIPanel");
