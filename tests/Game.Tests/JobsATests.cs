@@ -167,6 +167,14 @@ public class JobsATests : GameSession, IDisposable
         Assert.Equal(0, Role.ItemCount(30003));
         Assert.Equal("Tester", SystemDataCenter.worldChatList[^1].name);
         Assert.True(Run(() => chat.grid.GetComponentsInChildren<UIUseHornListItem>().Last().contentLabel.text == "hello 4"));
+
+        // Out of messages and horns, the send button offers a horn at the day's VIP limit.
+        Tap("City/UITalkPanel/Send");
+        Assert.True(Open<StrengthEnergyBuyPanel>("City/StrengthEnergyBuyPanel"));
+        StrengthEnergyBuyPanel buy = Panel<StrengthEnergyBuyPanel>("City/StrengthEnergyBuyPanel");
+        Assert.Equal(string.Format(StormLocalization.Get("id_item_vip_buytime"), 3), buy.labelVip.text);
+        Assert.Equal(StormLocalization.Get("Shop_Desc_3007"), buy.labelTip.text);
+        Assert.NotEqual("Shop_Desc_3007", buy.labelTip.text);
     }
 
     [Fact]
