@@ -301,6 +301,22 @@ public class JobsATests : GameSession, IDisposable
         Assert.Equal(1, Role.Interactions);
     }
 
+    // A heroine's hero drawn at the recruit is announced when the city shows again, the announcement flying to the harem.
+    [Fact]
+    public void J34_AHeroinesHeroDrawnAtTheRecruitIsAnnouncedBackInTheCity()
+    {
+        City();
+        Redeem("HEROES2025");
+        Tap("City/JuXianTai", "City/RecruitUIpanel/Junior/Ten");
+        Assert.True(Open<UIRecruitResultPanel>("City/RecruitResultUIpanel"));
+        if (!Role.OwnsHero(1004)) return; // ten draws of three heroes left her out (1.7%)
+        Do(Enumerable.Repeat("tap City/RecruitResultUIpanel/Hero", 10).Append("tap City/RecruitResultUIpanel/Buttons/Ok").Append("tap City/RecruitUIpanel/Close").ToArray());
+        Assert.True(Open<GetNewHaremHeroPanel>("City/GetNewHaremHeroPanel"));
+        Tap("City/GetNewHaremHeroPanel");
+        Settle(150);
+        Assert.Empty(thrown);
+    }
+
     [Fact]
     public void J34_ALockedHaremAndALockedHeroineShowTheirTips()
     {
