@@ -167,6 +167,14 @@ public class JobsATests : GameSession, IDisposable
         Assert.Equal(0, Role.ItemCount(30003));
         Assert.Equal("Tester", SystemDataCenter.worldChatList[^1].name);
         Assert.True(Run(() => chat.grid.GetComponentsInChildren<UIUseHornListItem>().Last().contentLabel.text == "hello 4"));
+
+        // Out of messages and horns, the send button offers a horn at the day's VIP limit.
+        Tap("City/UITalkPanel/Send");
+        Assert.True(Open<StrengthEnergyBuyPanel>("City/StrengthEnergyBuyPanel"));
+        StrengthEnergyBuyPanel buy = Panel<StrengthEnergyBuyPanel>("City/StrengthEnergyBuyPanel");
+        Assert.Equal(string.Format(StormLocalization.Get("id_item_vip_buytime"), 3), buy.labelVip.text);
+        Assert.Equal(StormLocalization.Get("Shop_Desc_3007"), buy.labelTip.text);
+        Assert.NotEqual("Shop_Desc_3007", buy.labelTip.text);
     }
 
     [Fact]
@@ -291,6 +299,22 @@ public class JobsATests : GameSession, IDisposable
         }
         Assert.Equal(170, Role.Favor[1002]);
         Assert.Equal(1, Role.Interactions);
+    }
+
+    // A heroine's hero drawn at the recruit is announced when the city shows again, the announcement flying to the harem.
+    [Fact]
+    public void J34_AHeroinesHeroDrawnAtTheRecruitIsAnnouncedBackInTheCity()
+    {
+        City();
+        Redeem("HEROES2025");
+        Tap("City/JuXianTai", "City/RecruitUIpanel/Junior/Ten");
+        Assert.True(Open<UIRecruitResultPanel>("City/RecruitResultUIpanel"));
+        if (!Role.OwnsHero(1004)) return; // ten draws of three heroes left her out (1.7%)
+        Do(Enumerable.Repeat("tap City/RecruitResultUIpanel/Hero", 10).Append("tap City/RecruitResultUIpanel/Buttons/Ok").Append("tap City/RecruitUIpanel/Close").ToArray());
+        Assert.True(Open<GetNewHaremHeroPanel>("City/GetNewHaremHeroPanel"));
+        Tap("City/GetNewHaremHeroPanel");
+        Settle(150);
+        Assert.Empty(thrown);
     }
 
     [Fact]
