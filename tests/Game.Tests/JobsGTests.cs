@@ -86,7 +86,7 @@ public class ArenaTests : JobsGSession
 {
     // J08: from the arena building, the list holds the role once; a won challenge of the rival above takes its place, pays
     // silver and exp for energy, and the first new best rank pays its diamonds; the result leads back to the arena, the
-    // rank-up shown, and the arena's close leads to the city.
+    // rank-up shown with its record's diamonds, and the arena's close leads to the city.
     [Fact]
     public void J08_AWonChallengeTakesTheRivalsPlace()
     {
@@ -103,6 +103,8 @@ public class ArenaTests : JobsGSession
         Assert.Equal(2 * 14, result.rewardsList[0].rewardDataList.Single(r => r.rewardKind == (int)EItemType.PlayerExp).rewardCount);
         Assert.Equal(1, ArenaDataCenter.breakRecordAward.upRank);
         Assert.True(Leave<ArenaRankUpPanel>("City/ArenaRankUpPanel", true));
+        string record = string.Format(StormLocalization.Get("ArenabreakRecordAwardTips"), ArenaDataCenter.breakRecordAward.diamond);
+        Assert.True(Run(() => Panel<ArenaRankUpPanel>("City/ArenaRankUpPanel").labeltitle.text == record, 300));
         Assert.True(Open<ArenaPanel>("City/ArenaPanel", "tap City/ArenaRankUpPanel/Ok"));
         Assert.True(Run(() => ArenaDataCenter.arenaRank == ArenaArea.Rivals0));
         Assert.Single(ArenaDataCenter.arenaInfoList, i => i.roleKey == Role.Key);
