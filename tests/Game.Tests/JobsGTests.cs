@@ -219,6 +219,12 @@ public class CompetitionTests : JobsGSession
         ContestBattleInfo battle = CompetitionDataCenter.myCurBattleInfo.battleInfoList.Last();
         Assert.Equal(Role.ContestBattles.Last().winuid, battle.winuid);
         Assert.True(Run(() => Panel<CompetitionPanel>("Competition/CompetitionPanel")?.myFightPage.mybattleItem.recordbtn.activeSelf == true));
+        // A drag down the page shows the round before, once the page's close animation has ended.
+        string shown = panel.myFightPage.mybattleItem.roundNumLabel.text;
+        Do("drag Competition/CompetitionPanel/MyFight Competition/CompetitionPanel/MyFight/Battle");
+        Assert.True(Run(() => panel.myFightPage.mybattleItem.roundNumLabel.text != shown, 200));
+        Assert.Equal(ContestArea.Rounds - 2, CompetitionDataCenter.CurShowbattleInfoIndex);
+        battle = CompetitionDataCenter.myCurBattleInfo.battleInfoList[ContestArea.Rounds - 2];
         Assert.Equal(battle.winuid == Role.Key ? 35 : 36, Fight("tap Competition/CompetitionPanel/Record").status);
         Assert.True(Open<CompetitionPanel>("Competition/CompetitionPanel", "tap Battle/PVPResultPanel/ReportBack"));
     }
