@@ -70,6 +70,21 @@ public class JobsETests : GameSession
         return Role.Club;
     }
 
+    // Founds a club of one's own (level 1, open to anyone; FOUNDER2025's diamonds pay for it) and enters its scene.
+    Club FoundAndEnter()
+    {
+        ClubList("FOUNDER2025");
+        Tap("City/ClubAddUIPanel/Create");
+        Assert.True(Open<ClubCreateUIPanel>("City/ClubCreateUIPanel"));
+        Do("input City/ClubCreateUIPanel/NameInput 桃园");
+        Tap("City/ClubCreateUIPanel/Ok", "Global/UILogPanel/Sure");
+        Assert.True(Run(() => Main.curState == GameState.GS_CLUB && !LoadingManager.IsLoading() && Panel<ClubMainUIPanel>("Club/ClubMainUIPanel") != null, 1500));
+        Settle();
+        TakeTips();
+        Assert.Equal(1, Role.Club.Lv);
+        return Role.Club;
+    }
+
     [Fact]
     public void J35_ThePowerBoardRanksThePlayersByPowerAndTheClubTabTheClubs()
     {
@@ -261,9 +276,9 @@ public class JobsETests : GameSession
     }
 
     [Fact]
-    public void J39_APacketSentForDiamondsIsGrabbedByAMemberOnce()
+    public void J39_APacketSentForDiamondsInALevel1ClubIsGrabbedByAMemberOnce()
     {
-        Club club = JoinAndEnter();
+        Club club = FoundAndEnter();
         long diamond = Role.Diamond;
         Tap("Club/RedEnvelope");
         Assert.True(Open<ClubRedPacketPanel>("Club/ClubRedPacket"));
