@@ -301,15 +301,27 @@ public class JobsETests : GameSession
         Assert.True(row.btnAlreadyPick.activeSelf);
     }
 
+    // A club of one's own reaches its boss in a day: a second account joins and gives its three contributions, and the
+    // leader's contribution tells the club it is level 2. The second account's attempts have left the boss 1,000 hp; the
+    // leader buys an attempt and kills it, and hands the drop in the club's warehouse to the second account.
     [Fact]
-    public void J40_ABoughtAttemptAndAFightWithTheClubBossLeaveTheDamageOnTheBoss()
+    public void J40_AFoundedClubsBossIsKilledAndItsLeaderHandsOutTheWarehousesDrop()
     {
-        Club club = JoinAndEnter();
+        Club club = FoundAndEnter();
+        RoleState second = ClubWorld.Of(server).Seekers[0];
+        club.Add(second, Club.Member);
+        club.GainExp(10 + 60 + 250);
+        Tap("Club/Contribution");
+        Assert.True(Open<UIClubContributionPanel>("Club/Clubcontribution"));
+        Tap("Club/Clubcontribution/Contribute1/Button", "Club/Clubcontribution/Close");
+        Assert.True(Run(() => ClubDataCenter.clubInfo.lv == 2, 300));
+        club.BossHp = 1000;
+
         Tap("Club/Instance");
         Assert.True(Open<ClubBossUIPanel>("Club/ClubWorldBossUIPanel"));
         ClubBossUIPanel panel = Shown<ClubBossUIPanel>("Club/ClubWorldBossUIPanel");
         Assert.True(Run(() => ClubBossDataCenter.clubBossInfo != null && panel.lblTodayCanFightTimes.text == "3/3", 300));
-        Assert.Equal(5000, ClubBossDataCenter.clubBossInfo.hp);
+        Assert.Equal(1000, ClubBossDataCenter.clubBossInfo.hp);
         long diamond = Role.Diamond;
         Tap("Club/ClubWorldBossUIPanel/AddFightCount");
         Assert.True(Open<UIDailyBuyChallege>("City/UIDailyBuyChallege"));
@@ -320,14 +332,24 @@ public class JobsETests : GameSession
 
         Tap("Club/ClubWorldBossUIPanel/DragBoss");
         Assert.True(Run(() => Main.curState == GameState.GS_CLUB_PVP, 300));
-        long hurt = club.BossHurt[Role];
-        Assert.True(hurt > 0);
-        Assert.Equal((3, 5000 - hurt), (Role.BossTimes, club.BossHp));
         Assert.Equal(Role.Heroes.Count(h => Role.Lineup.ContainsValue(h.key)), PvpDataCenter.leftInfo.heroBeanList.Count);
         Assert.Equal(StormLocalization.Get("ArmyBoss_Name_1"), PvpDataCenter.rightInfo.name);
-        // The boss stands: the army boss's lost result.
+        // The boss falls: the army boss's won result; the club's next boss stands and the level's drop is in the warehouse.
         Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 4000));
-        Assert.Equal(38, PvpDataCenter.pvpBattleResult.status);
+        Assert.Equal((37, 3, 2), (PvpDataCenter.pvpBattleResult.status, Role.BossTimes, club.BossLv));
+        ClubBossItem drop = Assert.Single(club.Warehouse);
+        Assert.Equal((41, 10), (drop.itemId, drop.count));
+
+        Tap("Battle/PVPResultPanel/OK");
+        Assert.True(Open<ClubBossUIPanel>("Club/ClubWorldBossUIPanel"));
+        Tap("Club/ClubWorldBossUIPanel/Close", "Club/Hall");
+        Assert.True(Open<UIClubInfoPanel>("Club/ClubInfoPanel"));
+        Tap("Club/ClubInfoPanel/TabCtrl/Warehouse");
+        ClubBossWarehousePage warehouse = Shown<UIClubInfoPanel>("Club/ClubInfoPanel").warehousePage;
+        Assert.True(Run(() => warehouse.logGrid.itemObjList.FirstOrDefault()?.GetComponent<ClubBossWarehouseItemUI>().iconCtrl.lblName.text == "精炼石", 300));
+        Tap("Club/ClubInfoPanel/WarehousePage/Item#1", "Club/ClubBossPropsPanel/SendBtn", "Club/ClubBossSendItemPanel/AddTen", "Club/ClubBossSendItemPanel/Ok", "Club/ClubAssignTheTreasurePanel/MemberItem#2");
+        Assert.True(Run(() => club.Warehouse.Count == 0, 500));
+        Assert.Equal(10, second.Bag[Goods.Items].Single(s => s.itemId == 41).count);
     }
 
     // The club battle at a time of day of the server's clock: its hour of fighting (battleTime) or another.
