@@ -430,7 +430,14 @@ public class JobsETests : GameSession
             Assert.True(Run(() => Panel<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel") == null, 100));
             Tap("Club/ClubMainUIPanel/ClubBattle");
             Assert.True(Run(() => Shown<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel")?.castles[0].labelPve.text == "汜水关·攻城", 300));
-            Tap("Club/ClubFbEntrancePanel/Castle1");
+            // The ranking's row: the club, its level and the lords it has taken of its castles.
+            club.Castles[12].isFinishPvp = 1;
+            Tap("Club/ClubFbEntrancePanel/Rank");
+            Assert.True(Run(() => Panel<ClubFBRankPanel>("Club/ClubFBRankPanel")?.rankGrid.itemInfoCount == 1, 300));
+            ClubFBRankItem row = Shown<ClubFBRankPanel>("Club/ClubFBRankPanel").rankGrid.itemObjList[0].GetComponent<ClubFBRankItem>();
+            Assert.Equal(("1", club.Name, StormLocalization.Get("Club_Level_1"), string.Format(StormLocalization.Get("clubfb_passnum"), 1, 4)),
+                (row.lblRank.text, row.lblClubName.text, row.lblLevel.text, row.lblPass.text));
+            Tap("Club/ClubFBRankPanel/Close", "Club/ClubFbEntrancePanel/Castle1");
             Assert.True(Open<ClubFbPVPPanel>("Club/ClubFbPVPPanel"));
             Assert.Equal("0", Shown<ClubFbPVPPanel>("Club/ClubFbPVPPanel").lblChallenge.text);
             Tap("Club/ClubFbPVPPanel/Fight");

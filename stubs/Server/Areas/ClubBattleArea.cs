@@ -130,7 +130,10 @@ namespace ServerStandIn
                 if (Mine(call) == null) return;
                 GC_Club_Battle_Rank_Msg rank = new GC_Club_Battle_Rank_Msg { feedback = 1000 };
                 foreach (Club c in ClubWorld.Of(server).Clubs.Where(c => c.BattleLevel > 0).OrderByDescending(c => c.BattleLevel).ThenByDescending(c => c.Castles.Values.Count(k => k.isFinishPvp == 1)))
-                    rank.clubBattleRankInfoList.Add(new ClubBattleRankInfo());
+                    rank.clubBattleRankInfoList.Add(new ClubBattleRankInfo
+                    {
+                        rank = (short)(rank.clubBattleRankInfoList.Count + 1), clubName = c.Name, level = c.BattleLevel, passNum = c.Castles.Values.Count(k => k.isFinishPvp == 1)
+                    });
                 call.Reply(NetMessageType.GC_Club_Battle_Rank, rank.Write);
             });
         }
