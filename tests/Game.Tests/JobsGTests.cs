@@ -324,12 +324,15 @@ public class ArenaRuleTests : JobsGSession
 public class GrabRuleTests : JobsGSession
 {
     // Five grabs from a rival stop at the first chip taken (a sure chance): one fight's energy, its card, the five-grab
-    // result with the fight's exp; with the rest of the set in the bag the ornament is composed, one of each chip
-    // taken.
+    // result with the fight's exp; with the rest of the set in the bag (kept from an earlier session) the ornament is
+    // composed, one of each chip taken.
     [Fact]
     public void FiveGrabsStopAtTheFirstChipAndAFullSetComposes()
     {
-        Assert.True(Enter(20, call => { OrnamentGrabArea.AddChip(call, call.Role, 110102, 1); OrnamentGrabArea.AddChip(call, call.Role, 110103, 1); }));
+        Assert.True(Enter(20, call =>
+        {
+            foreach (int code in new[] { 110102, 110103 }) call.Role.OrnamentChips.Add(new OrnamentsChipInfo { key = call.Role.NewKey(), code = code, count = 1 });
+        }));
         Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel", "tap City/GrabField"));
         int energy = Role.Energy;
         Assert.True(Open<OrnamentQiangDuoResultpanel>("City/OrnamentQiangDuoResultpanel", "tap City/OrnamentPickPanel/Chip1", "tap City/OrnamentPickPanel/QiangWuCi#1"));

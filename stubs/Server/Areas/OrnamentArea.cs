@@ -21,13 +21,9 @@ namespace ServerStandIn
                 GC_Get_OrnamentsInfo_List_Msg list = new GC_Get_OrnamentsInfo_List_Msg { feedback = 1000 };
                 list.updateOrnamentsList.AddRange(call.Role.Ornaments);
                 call.Reply(NetMessageType.GC_Get_OrnamentsInfo_List, list.Write);
+                Chips(call);
             });
-            server.On(NetMessageType.CG_Get_OrnamentsChipList, call =>
-            {
-                GC_Get_OrnamentsChipInfo_List_Msg list = new GC_Get_OrnamentsChipInfo_List_Msg { feedback = 1000 };
-                list.updateOrnamentsChipList.AddRange(call.Role.OrnamentChips);
-                call.Reply(NetMessageType.GC_Get_OrnamentsChipInfo_List, list.Write);
-            });
+            server.On(NetMessageType.CG_Get_OrnamentsChipList, Chips);
             server.On(NetMessageType.CG_Dress_Ornaments, Dress);
             server.On(NetMessageType.CG_Unsnatch_Ornaments, call =>
             {
@@ -44,6 +40,14 @@ namespace ServerStandIn
             });
             server.On(NetMessageType.CG_Streng_Ornaments, Strengthen);
             server.On(NetMessageType.CG_Refine_Ornaments, Refine);
+        }
+
+        // The role's ornament chips: sent while it loads too, as the client asks for them only after a grab's error.
+        static void Chips(Call call)
+        {
+            GC_Get_OrnamentsChipInfo_List_Msg list = new GC_Get_OrnamentsChipInfo_List_Msg { feedback = 1000 };
+            list.updateOrnamentsChipList.AddRange(call.Role.OrnamentChips);
+            call.Reply(NetMessageType.GC_Get_OrnamentsChipInfo_List, list.Write);
         }
 
         static Dictionary<string, string> Template(int ornamentId) => Goods.Row("OrnamentsTemplateVODataCenter", "ornamentsID", ornamentId);
