@@ -348,6 +348,17 @@ public class GrabRuleTests : JobsGSession
         Assert.True(Run(() => OrnamentDataCenter.GetOrnamentChipsInBag(110101) == null));
     }
 
+    // Five grabs lost to a stronger rival: each fight flips a card, as the result panel reads every fight's.
+    [Fact]
+    public void FiveLostGrabsFlipFiveCards()
+    {
+        Assert.True(Enter(20, call => call.Role.GrabRivals.Add(World.Make(60, 5))));
+        Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel", "tap City/GrabField"));
+        Assert.True(Open<OrnamentQiangDuoResultpanel>("City/OrnamentQiangDuoResultpanel", "tap City/OrnamentPickPanel/Chip1", "tap City/OrnamentPickPanel/QiangWuCi#1"));
+        Assert.Equal(string.Format(StormLocalization.Get("Ornament_PickResult_Times"), 5), Panel<OrnamentQiangDuoResultpanel>("City/OrnamentQiangDuoResultpanel").labelPickTimes.text);
+        Assert.Empty(Role.OrnamentChips);
+    }
+
     // A truce item bought from the grab field's truce panel and used there starts the role's truce (an hour for
     // mianzhan1): the server keeps it, the client counts it down.
     [Fact]

@@ -9,7 +9,7 @@
 // chips one after another from the weakest rival offered, each until it is taken, while the energy lasts (with its
 // toggle, the energy items of constantTemplateVO.energyCode are used up first). Five grabs from a rival are fought at
 // once; a full set of an ornament's chips (one of each of its stack) composes the ornament. Five grabs stop at the
-// first chip taken.
+// first chip taken; each of their fights, lost too, draws a card (their result flips a card a fight).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -144,7 +144,7 @@ namespace ServerStandIn
                 Goods.Give(call, (int)EItemType.Silver, 0, silver);
                 RewardsList rewards = new RewardsList { rewardDataList = { new RewardData { rewardKind = (int)EItemType.Silver, rewardCount = silver },
                     role.FightExp(call, won ? "ornamentwinexpratio" : "ornamentloseexpratio") } };
-                if (won) rewards.cardId = ServerStandIn.Rivals.DrawCard(call);
+                if (won || times == FiveGrabs) rewards.cardId = ServerStandIn.Rivals.DrawCard(call);
                 if (got)
                 {
                     AddChip(call, role, chipId, 1);
