@@ -358,6 +358,9 @@ public class GuideTests : GameSession
         Assert.True(LevelManagerBattle.isBattleWin);
         RoleState role = server.FindUser(1).Role;
         Assert.True(Run(() => (role.GuideStep, role.GuideDetailedStep) == (520, 2), 100));
+        // The win panel's rewards (5 lord exp, 10 diamonds) are the role's.
+        Assert.True(Run(() => (RoleDataCenter.roleInfoData.roleInfoBean.curExp, RoleDataCenter.roleInfoData.roleResBean.diamond) == (5, 10), 100));
+        Assert.Equal((5, 10), (role.Exp, role.Diamond));
 
         Do("tap Battle/FbJieSuanUIpanel/winPanel/backBtn");
         Assert.True(Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null && role.Name == "Tester", 3000));
