@@ -175,6 +175,12 @@ public class JobsATests : GameSession, IDisposable
         Assert.Equal(string.Format(StormLocalization.Get("id_item_vip_buytime"), 3), buy.labelVip.text);
         Assert.Equal(StormLocalization.Get("Shop_Desc_3007"), buy.labelTip.text);
         Assert.NotEqual("Shop_Desc_3007", buy.labelTip.text);
+
+        // Logged out (the settings' log-out; a guest's next start) and in again, the chat is shown as it was.
+        Main.ReturnTOLogin(true, true);
+        Assert.True(Run(() => Main.curState == GameState.GS_LOGIN && SystemDataCenter.worldChatList.Count == 0, 500));
+        Assert.True(Run(() => Main.curState == GameState.GS_CITY && SystemDataCenter.worldChatList.Count == 4, 5000));
+        Assert.Equal("hello 1", SystemDataCenter.worldChatList[0].content);
     }
 
     [Fact]

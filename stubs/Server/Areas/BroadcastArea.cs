@@ -12,7 +12,8 @@ namespace ServerStandIn
 
         public override void Register(StandIn server)
         {
-            server.Loading.Add(Chat);
+            // A client logging in has no chat yet: the chat kept (the last useHornCount messages) is sent again.
+            server.Loading.Add(call => { call.Role.ChatSent = 0; Chat(call); });
             server.On(NetMessageType.CG_Get_FreeTime, Chat);
             server.On(NetMessageType.CG_Get_SystemBroadcastList, call =>
             {
