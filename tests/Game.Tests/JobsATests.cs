@@ -175,6 +175,12 @@ public class JobsATests : GameSession, IDisposable
         Assert.Equal(string.Format(StormLocalization.Get("id_item_vip_buytime"), 3), buy.labelVip.text);
         Assert.Equal(StormLocalization.Get("Shop_Desc_3007"), buy.labelTip.text);
         Assert.NotEqual("Shop_Desc_3007", buy.labelTip.text);
+
+        // Logged out (the settings' log-out; a guest's next start) and in again, the chat is shown as it was.
+        Main.ReturnTOLogin(true, true);
+        Assert.True(Run(() => Main.curState == GameState.GS_LOGIN && SystemDataCenter.worldChatList.Count == 0, 500));
+        Assert.True(Run(() => Main.curState == GameState.GS_CITY && SystemDataCenter.worldChatList.Count == 4, 5000));
+        Assert.Equal("hello 1", SystemDataCenter.worldChatList[0].content);
     }
 
     [Fact]
@@ -358,6 +364,9 @@ public class GuideTests : GameSession
         Assert.True(LevelManagerBattle.isBattleWin);
         RoleState role = server.FindUser(1).Role;
         Assert.True(Run(() => (role.GuideStep, role.GuideDetailedStep) == (520, 2), 100));
+        // The win panel's rewards (5 lord exp, 10 diamonds) are the role's.
+        Assert.True(Run(() => (RoleDataCenter.roleInfoData.roleInfoBean.curExp, RoleDataCenter.roleInfoData.roleResBean.diamond) == (5, 10), 100));
+        Assert.Equal((5, 10), (role.Exp, role.Diamond));
 
         Do("tap Battle/FbJieSuanUIpanel/winPanel/backBtn");
         Assert.True(Run(() => Main.curState == GameState.GS_CITY && Panel<MainCityUIPanel>("City/MainCityUIPanel") != null && role.Name == "Tester", 3000));

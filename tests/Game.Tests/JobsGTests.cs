@@ -324,12 +324,15 @@ public class ArenaRuleTests : JobsGSession
 public class GrabRuleTests : JobsGSession
 {
     // Five grabs from a rival stop at the first chip taken (a sure chance): one fight's energy, its card, the five-grab
-    // result with the fight's exp; with the rest of the set in the bag the ornament is composed, one of each chip
-    // taken.
+    // result with the fight's exp; with the rest of the set in the bag (kept from an earlier session) the ornament is
+    // composed, one of each chip taken.
     [Fact]
     public void FiveGrabsStopAtTheFirstChipAndAFullSetComposes()
     {
-        Assert.True(Enter(20, call => { OrnamentGrabArea.AddChip(call, call.Role, 110102, 1); OrnamentGrabArea.AddChip(call, call.Role, 110103, 1); }));
+        Assert.True(Enter(20, call =>
+        {
+            foreach (int code in new[] { 110102, 110103 }) call.Role.OrnamentChips.Add(new OrnamentsChipInfo { key = call.Role.NewKey(), code = code, count = 1 });
+        }));
         Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel", "tap City/GrabField"));
         int energy = Role.Energy;
         Assert.True(Open<OrnamentQiangDuoResultpanel>("City/OrnamentQiangDuoResultpanel", "tap City/OrnamentPickPanel/Chip1", "tap City/OrnamentPickPanel/QiangWuCi#1"));
@@ -343,6 +346,17 @@ public class GrabRuleTests : JobsGSession
         Assert.True(Run(() => Role.Ornaments.Any(o => o.itemId == 1101), 500));
         Assert.Empty(Role.OrnamentChips);
         Assert.True(Run(() => OrnamentDataCenter.GetOrnamentChipsInBag(110101) == null));
+    }
+
+    // Five grabs lost to a stronger rival: each fight flips a card, as the result panel reads every fight's.
+    [Fact]
+    public void FiveLostGrabsFlipFiveCards()
+    {
+        Assert.True(Enter(20, call => call.Role.GrabRivals.Add(World.Make(60, 5))));
+        Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel", "tap City/GrabField"));
+        Assert.True(Open<OrnamentQiangDuoResultpanel>("City/OrnamentQiangDuoResultpanel", "tap City/OrnamentPickPanel/Chip1", "tap City/OrnamentPickPanel/QiangWuCi#1"));
+        Assert.Equal(string.Format(StormLocalization.Get("Ornament_PickResult_Times"), 5), Panel<OrnamentQiangDuoResultpanel>("City/OrnamentQiangDuoResultpanel").labelPickTimes.text);
+        Assert.Empty(Role.OrnamentChips);
     }
 
     // A truce item bought from the grab field's truce panel and used there starts the role's truce (an hour for
