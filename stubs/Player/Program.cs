@@ -131,7 +131,7 @@ public static class Program
     const string BundleVersion = "2.5.0";
 
     const string Usage = "usage: Player [--frames N] [--guest | --account NAME PASSWORD | --register NAME PASSWORD] [--name ROLE]\n" +
-        "              [--click PANEL/METHOD]... [--script FILE] [--print]";
+        "              [--channel N] [--click PANEL/METHOD]... [--script FILE] [--print]";
 
     static Type Ngui(string name) => Type.GetType(name + ", Stubs");
 

@@ -21,7 +21,8 @@
 // to be shown, and is dropped with a note when they aren't within a few seconds. A step that throws is reported and
 // dropped. The person's touches come one a frame. Each floating tip is printed as it shows ("tip: TEXT"). The login answers (--guest,
 // --account, --register) and the new role's name (--name) are given to the login panels and the rename panel each time
-// one of them opens, through the panels' own handlers.
+// one of them opens, through the panels' own handlers. The device (Device.cs; --channel N) answers the game before the
+// person acts.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -37,6 +38,7 @@ public class Script
     readonly List<KeyValuePair<string, string[]>> answers = new List<KeyValuePair<string, string[]>>();
     readonly HashSet<string> answered = new HashSet<string>();
     string name;
+    readonly Device device = new Device();
     int waitUntil = -1;
     public bool PrintAtEnd;
     public bool Quit;
@@ -55,6 +57,7 @@ public class Script
                 case "--script": foreach (string line in File.ReadAllLines(Next())) if (line.Trim().Length > 0 && !line.StartsWith("#")) s.steps.Enqueue(line.Trim()); break;
                 case "--print": s.PrintAtEnd = true; break;
                 case "--name": s.name = Next(); break;
+                case "--channel": s.device.Channel = int.TryParse(Next(), out int channel) ? channel : throw new ArgumentException("--channel needs a number"); break;
                 case "--guest":
                     s.Answer("Login/ChooseLoginTypePanel", "click YKLogin");
                     s.Answer("Global/GuestRegistNotice", "click OnYKLoginClicked");
@@ -93,6 +96,7 @@ public class Script
     // while the game blocks the screen (the loading flower, the full-screen input blocker).
     public void Step()
     {
+        device.Step();
         if (Blocked()) return;
         foreach (KeyValuePair<string, string[]> answer in answers)
         {

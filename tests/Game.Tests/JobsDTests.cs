@@ -20,11 +20,11 @@ public class JobsDTests : GameSession
 
     void Tap(params string[] paths) => Do(paths.Select(p => "tap " + p).ToArray());
 
-    // The main city, then each gift code redeemed from the profile; a level reached is noted (its note and the tips of the
-    // functions it opens closed).
+    // The main city on the Juhe channel's device, then each gift code redeemed from the profile; a level reached is noted
+    // (its note and the tips of the functions it opens closed).
     void City(params string[] codes)
     {
-        Assert.True(ReachCity());
+        Assert.True(ReachCity("--guest", "--name", "Tester", "--channel", PlatformType.PTT_JUHESDK.ToString()));
         foreach (string code in codes)
         {
             Tap("City/MainCityUIPanel/roleImg", "City/CharacterDetailsInfoPanel/Cdk");
@@ -56,33 +56,29 @@ public class JobsDTests : GameSession
         return Run(() => Panel<UILogPanel>("Global/UILogPanel") is UILogPanel log && log.GetComponentsInChildren<UILabel>().Any(l => l.text == display), 300);
     }
 
-    // A recharge of the pack, tapped in the recharge panel (opened from the VIP button), through the Juhe SDK channel: the
-    // order comes from the login server, then the SDK reports the payment done (the test marks it paid on the payment
-    // platform's side) or cancelled.
+    // A recharge of the pack, tapped in the recharge panel (opened from the VIP button): the order comes from the login
+    // server, the channel's SDK answers the payment unpaid and the screen comes back; a paid one is the test's own: it
+    // marks the order paid on the payment platform's side and reports the SDK's success.
     long Buy(int chargeId, bool paid)
     {
-        Main.platformType = PlatformType.PTT_JUHESDK;
-        try
+        if (Panel<UIRechargePanel>("City/RechargePanel") == null) Tap("City/MainCityUIPanel/Vip");
+        Assert.True(Open<UIRechargePanel>("City/RechargePanel"));
+        Settle();
+        int orders = Role.Orders.Count;
+        Tap("City/RechargePanel/" + Row(Panel<UIRechargePanel>("City/RechargePanel").rechargeTab.gridCharge, "ChargeItem",
+            o => o.GetComponent<RechargeItemCtrl>().rechargeItemData.chargeTempVO.ID == chargeId) + "/Buy");
+        Assert.True(Run(() => Role.Orders.Count > orders && RechargeManager.GetInstance().orderNumLst != null, 300));
+        long order = Role.Orders.Keys.Max();
+        Assert.True(Run(() => !ForceInputCtrl.IsActive(), 300));
+        Assert.False(Role.Orders[order].Credited);
+        if (paid)
         {
-            if (Panel<UIRechargePanel>("City/RechargePanel") == null) Tap("City/MainCityUIPanel/Vip");
-            Assert.True(Open<UIRechargePanel>("City/RechargePanel"));
-            Settle();
-            int orders = Role.Orders.Count;
-            Tap("City/RechargePanel/" + Row(Panel<UIRechargePanel>("City/RechargePanel").rechargeTab.gridCharge, "ChargeItem",
-                o => o.GetComponent<RechargeItemCtrl>().rechargeItemData.chargeTempVO.ID == chargeId) + "/Buy");
-            Assert.True(Run(() => Role.Orders.Count > orders && RechargeManager.GetInstance().orderNumLst != null, 300));
-            long order = Role.Orders.Keys.Max();
-            Settle();
-            if (paid) Role.Orders[order].Paid = true;
-            Main.GetInstance().GetComponent<JuheCallbackMessage>().OnJuheGameSdkCallback("{\"callbackType\":\"Pay\",\"code\":0,\"data\":\"" + (paid ? "00" : "cancelled") + "\"}");
-            Assert.True(Run(() => !paid || Role.Orders[order].Credited, 300));
-            Settle();
-            return order;
+            Role.Orders[order].Paid = true;
+            Main.GetInstance().GetComponent<JuheCallbackMessage>().OnJuheGameSdkCallback("{\"callbackType\":\"Pay\",\"code\":0,\"data\":\"00\"}");
+            Assert.True(Run(() => Role.Orders[order].Credited, 300));
         }
-        finally
-        {
-            Main.platformType = 0;
-        }
+        Settle();
+        return order;
     }
 
     [Fact]
@@ -381,10 +377,6 @@ public class JobsDTests : GameSession
         UISuperGrid grid = Panel<UIShareFundPanel>("City/ShareFundPanel").grid;
         string task = "City/ShareFundPanel/" + Row(grid, "Task", o => o.GetComponent<UIShareFundItem>().prompt.text == StormLocalization.Get("Share_Name_2"));
         Tap(task + "/Share");
-        Settle();
-        Assert.False(Role.ShareStatus.ContainsKey(2));
-        // WeChat reports the link shared.
-        GameObject.Find("Main").SendMessage("ONSendWeiXinMessageSuccesCallback");
         Assert.True(Run(() => ShareDataCenter.shareList.Find(t => t.shareid == 2).status == (int)ShareStatu.REWARD, 300));
         int diamonds = Role.Diamond;
         Tap("City/ShareFundPanel/" + Row(grid, "Task", o => o.GetComponent<UIShareFundItem>().rewardObj.activeSelf) + "/Reward");
