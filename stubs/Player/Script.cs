@@ -13,6 +13,7 @@
 //   wait N                               lets N frames run
 //   wait-panel PANEL                     waits until the panel is open
 //   print PANEL                          prints the labels the panel shows, once it is open
+//                                        (both give up with a note when it isn't open within half a minute or so)
 //   quit                                 stops the player
 // PANEL is a panel's path (as UIPanelDefine names it, e.g. City/MainCityUIPanel). PATH names an object as a person sees
 // it: PANEL/name/name..., each name that of an object somewhere under the one before (a clone's "(Clone)" left off),
@@ -20,9 +21,9 @@
 // (City/Arena: the city's arena building) or of the UI root (UIMoneyPanel/...). A tap or drag waits for its objects
 // to be shown, and is dropped with a note when they aren't within a few seconds. A step that throws is reported and
 // dropped. The person's touches come one a frame. Each floating tip is printed as it shows ("tip: TEXT"). The login answers (--guest,
-// --account, --register) and the new role's name (--name) are given to the login panels and the rename panel each time
-// one of them opens, through the panels' own handlers. The device (Device.cs; --channel N) answers the game before the
-// person acts.
+// --account, --register) are given to the login panels each time one of them opens, through the panels' own handlers; the
+// role's name (--name), if given, is typed into the rename panel each time it shows and saved with its OK. The device
+// (Device.cs; --channel N) answers the game before the person acts.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -104,12 +105,11 @@ public class Script
             if (open && answered.Add(answer.Key)) foreach (string command in answer.Value) Run(answer.Key + " " + command);
             if (!open) answered.Remove(answer.Key);
         }
-        Component rename = Panel("Global/RenamePanel");
-        if (rename == null) answered.Remove("Global/RenamePanel");
-        else if ((name != null || Label(rename, "inputName.label").Length > 0) && answered.Add("Global/RenamePanel"))
+        if (Panel("Global/RenamePanel") == null) answered.Remove("Global/RenamePanel");
+        else if (name != null && Find("Global/RenamePanel/Group/OK") is GameObject ok && ok.activeInHierarchy && answered.Add("Global/RenamePanel"))
         {
-            if (name != null) Run("Global/RenamePanel input inputName " + name);
-            Run("Global/RenamePanel click OnSaveNameClicked");
+            Run("input Global/RenamePanel/Group/inputName " + name);
+            Run("tap Global/RenamePanel/Group/OK");
         }
         WatchTips();
         // One touch (tap, drag, click, input) a frame, as a person's hand gives them; waits and prints take none.
@@ -151,14 +151,19 @@ public class Script
                 waitUntil = -1;
                 return true;
             case "wait-panel":
-                return Panel(rest) != null;
+            case "print":
+                Component shown = Panel(rest);
+                if (shown == null)
+                {
+                    if (++waited < PanelWaitFrames) return false;
+                    Console.Error.WriteLine("player: " + verb + " " + rest + ": the panel isn't open");
+                    return true;
+                }
+                if (verb == "print") Print(rest, shown);
+                return true;
             case "quit":
                 Quit = true;
                 return true;
-            case "print":
-                Component shown = Panel(rest);
-                if (shown != null) Print(rest, shown);
-                return shown != null;
             case "tap":
             case "drag":
                 string[] paths = verb == "tap" ? new[] { rest } : rest.Split(' ');
@@ -219,8 +224,8 @@ public class Script
         }
     }
 
-    // How long a tap waits for its object to show.
-    const int WaitFrames = 300;
+    // How long a tap waits for its object to show, and a wait-panel or print for its panel.
+    const int WaitFrames = 300, PanelWaitFrames = 900;
     int waited;
 
     // A touch on the object, as UICamera delivers it to the object under the finger (and, for an object of the scene,
@@ -384,8 +389,6 @@ public class Script
         }
         return null;
     }
-
-    static string Label(Component panel, string member) => (Walk(panel, member, out string last) is object owner ? Get(owner, last) as UILabel : null)?.text ?? "";
 
     // The labels a panel shows: each active label with text, by its path under the panel.
     public static void Print(string path, Component panel)

@@ -4,13 +4,15 @@ using ServerStandIn;
 using Xunit;
 
 // The start (job J01): from Main through the splash, the settings, the center, login and game servers (the stand-in)
-// to the main city, as `./start --guest --name NAME` plays it.
+// to the main city, as `./start --guest` plays it.
 public class StartTests : GameSession
 {
     [Fact]
-    public void ANewGuestReachesTheMainCityWithItsNameAndLevel()
+    public void ANewGuestReachesTheMainCityAndTypesItsOwnNameAndHasItsLevel()
     {
-        Assert.True(ReachCity("--guest", "--name", "Zhao Yun"), "state " + Main.curState);
+        Assert.True(ReachCity("--guest"), "state " + Main.curState);
+        Assert.True(Run(() => Panel<UIRenamePanel>("Global/RenamePanel")?.inputName.label.text.Length > 0, 300));
+        Do("input Global/RenamePanel/Group/inputName Zhao Yun", "tap Global/RenamePanel/Group/OK");
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleInfoBean.name == "Zhao Yun"));
         Settle();
 
