@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Accordion list: one item per datum from the item prefab, stacked from the top, each as high as
 /// its title bar plus its content while open. A click on an item goes to the handler given by
-/// SetCallBackFunction, which opens or closes items.
+/// SetCallBackFunction, which opens or closes items; with no handler the item opens or closes itself.
 /// </summary>
 public class UICollapsibleListCtrl : MonoBehaviour
 {
@@ -70,6 +70,10 @@ public class UICollapsibleListCtrl : MonoBehaviour
         if (handleObject != null && !string.IsNullOrEmpty(functionName))
         {
             handleObject.SendMessage(functionName, item);
+        }
+        else
+        {
+            item.ClickTitleBar();
         }
     }
 
