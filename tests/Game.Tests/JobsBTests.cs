@@ -172,20 +172,27 @@ public class OrnamentTests : JobsBSession
         Enter();
         Redeem("STARTER2025", "ORNAMENTS2025");
         long hero = Role.Lineup[1];
+        int attack = Role.Hero(hero).attack;
+        // The hero, as the client has it, has the attack of the ornament it wears (at level 0, OrnamentsTemplateVO.attack).
+        bool Attack(int ornament) => Run(() => HeroDataCenter.GetHeroDataByHeroKey(hero).heroServerData.attack == attack + OrnamentsTemplateVODataCenter.GetTemplateVO(ornament).attack
+            && RoleDataCenter.roleInfoData.roleInfoBean.fightpower == Role.FightPower());
         Do("tap City/MainCityUIPanel/Formation", "wait-panel City/FormationPanel", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel",
             "tap City/HeroChooseEquimentPanel/Ornament#1", "tap City/HeroChooseEquimentPanel/OrnamentPage/Wear");
         Assert.True(Run(() => Role.Ornaments.Count(o => o.heroKey == hero) == 1 && Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") == null));
         long first = Role.Ornaments.Single(o => o.heroKey == hero).key;
+        Assert.True(Attack(Role.Ornament(first).itemId));
         Do("wait 5", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel", "tap City/HeroChooseEquimentPanel/Ornament#3",
             "tap City/HeroChooseEquimentPanel/OrnamentPage/Replace");
         Assert.True(Run(() => Role.Ornaments.Count(o => o.heroKey == hero) == 1 && Role.Ornaments.Single(o => o.heroKey == hero).key != first));
         long second = Role.Ornaments.Single(o => o.heroKey == hero).key;
+        Assert.True(Attack(Role.Ornament(second).itemId));
         Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(second).OrnamentBagInfo.heroKey == hero && OrnamentDataCenter.GetShiPingByKey(first).OrnamentBagInfo.heroKey == 0
             && Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") == null));
 
         Do("wait 5", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel", "tap City/HeroChooseEquimentPanel/OrnamentPage/TakeOff");
         Assert.True(Run(() => OrnamentDataCenter.GetShiPingByKey(second).OrnamentBagInfo.heroKey == 0));
         Assert.All(Role.Ornaments, o => Assert.Equal(0, o.heroKey));
+        Assert.True(Run(() => HeroDataCenter.GetHeroDataByHeroKey(hero).heroServerData.attack == attack));
     }
 }
 

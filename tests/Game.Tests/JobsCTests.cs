@@ -49,16 +49,23 @@ public abstract class JobsCSession : GameSession
         return Role.Heroes.Last();
     }
 
-    // The hero panel's n-th hero (the first: 1001; the third: a composed 1101) on a tab of its info panel.
-    protected bool OpenHero(string tab, int n = 1) =>
-        Open<UIHeroInfoPanel>("City/HeroInfoPanel", "City/MainCityUIPanel/Hero", "City/HeroPanel/Hero#" + n, "City/HeroInfoPanel/Tabs/" + tab)
-        && HeroDataCenter.GetHeroDataByIndex(Panel<UIHeroInfoPanel>("City/HeroInfoPanel").GetCurHeroIndex()) == Hero(n == 1 ? 1001 : 1101);
+    // The hero (1001, or a composed 1101) on a tab of its info panel, from its place in the hero panel.
+    protected bool OpenHero(string tab, int heroId = 1001)
+    {
+        int n = 1;
+        while (HeroDataCenter.GetHeroDataByIndex(n - 1) != Hero(heroId)) n++;
+        return Open<UIHeroInfoPanel>("City/HeroInfoPanel", "City/MainCityUIPanel/Hero", "City/HeroPanel/Hero#" + n, "City/HeroInfoPanel/Tabs/" + tab)
+            && HeroDataCenter.GetHeroDataByIndex(Panel<UIHeroInfoPanel>("City/HeroInfoPanel").GetCurHeroIndex()) == Hero(heroId);
+    }
 
-    // The hero 1101 composed from HEROES2025's fragments, at the hero panel's fragments tab.
+    // The hero 1101 composed from HEROES2025's fragments, at the hero panel's fragments tab; the fate it finishes for 1001
+    // of the lineup is shown (City/UIFateTriggerPanel) and closed.
     protected void Compose1101()
     {
         Assert.True(Open<UIHeroComposePanel>("City/HeroComposeUIPanel", "City/MainCityUIPanel/Hero", "City/HeroPanel/Tabs/FragmentTab", "City/HeroPanel/Fragment#1/Synthesis"));
-        Tap("City/HeroComposeUIPanel/Ok", "City/HeroPanel/Close");
+        Assert.True(Open<UIFateTriggerPanel>("City/UIFateTriggerPanel"));
+        Assert.Equal(100101, Panel<UIFateTriggerPanel>("City/UIFateTriggerPanel").GetComponentInChildren<FateItemCtrl>().fateData.id);
+        Tap("City/UIFateTriggerPanel/Close", "City/HeroComposeUIPanel/Ok", "City/HeroPanel/Close");
         Assert.True(Run(() => Panel<UIHeroPanel>("City/HeroPanel") == null && Role.OwnsHero(1101)));
     }
 
@@ -108,7 +115,8 @@ public class HeroTests : JobsCSession
         Assert.Equal(0, HeroDataCenter.GetHeroDebrisCountByID(100101));
     }
 
-    // J12: a hero the role lacks is composed from its fragments; the new hero finishes the fate it shares with 1001.
+    // J12: a hero the role lacks is composed from its fragments; the new hero and 1001 finish the fates they share, each
+    // for its attack (StoryTemplateVO: +50).
     [Fact]
     public void AHeroIsComposedFromItsFragments()
     {
@@ -119,6 +127,21 @@ public class HeroTests : JobsCSession
         Assert.Equal(0, Role.FragmentCount(110101));
         Assert.Equal("110101", HeroDataCenter.GetHeroDataByHeroKey(hero.key).heroServerData.finishFateIds);
         Assert.Equal(0, HeroDataCenter.GetHeroDebrisCountByID(110101));
+        Assert.Equal((190, 530L), (Hero(1101).heroServerData.attack, Hero(1101).heroServerData.fightPower));
+        Assert.Equal(("100101", 190), (Hero(1001).heroServerData.finishFateIds, Hero(1001).heroServerData.attack));
+    }
+
+    // J11: the skill book (from the lineup) lists the hero's skills (HeroSkillTemplateVO): its PvE skill 2 opens at 2 stars.
+    [Fact]
+    public void TheSkillBookListsTheHerosSkills()
+    {
+        Assert.True(ReachCity());
+        Assert.True(Open<UIHeroSkillBookPanel>("City/HeroSkillBook", "City/MainCityUIPanel/Formation", "City/FormationPanel/SkillBook", "City/HeroSkillBook/Skill#2"));
+        UIHeroSkillItemDetail[] skills = Panel<UIHeroSkillBookPanel>("City/HeroSkillBook").GetComponentsInChildren<UIHeroSkillItemDetail>();
+        Assert.Equal(new[] { "Skill_Name_301", "Skill_Name_302", "Skill_Name_311" }.Select(StormLocalization.Get), skills.Select(s => s.nameLabel.text));
+        Assert.True(skills[1].content.activeSelf);
+        Assert.Equal("[ff1f00]" + StormLocalization.Get("HeroSkillOpenConditionPve2"), skills[1].openCondition.text);
+        Assert.Equal(new[] { 301, 311 }, Hero(1001).heroServerData.heroSkillList.Select(s => s.skillId));
     }
 }
 
@@ -200,6 +223,34 @@ public class EquipTests : JobsCSession
         FormationPanelHeroAttributeCtrl hero = Panel<FormationPanel>("City/FormationPanel").heroAttributeCtrl;
         Assert.True(Run(() => hero.labelAttack.text == (attack + 80).ToString()), hero.labelAttack.text);
         Assert.Equal(30101, BagDataCenter.GetEquipsOnHero(key)[0].equipBagInfo.equipId);
+    }
+
+    // J15: the four pieces worn at once, each strengthened a level from its slot, give the hero the first strengthen
+    // master (EquipMasterTemplateVO 101): its tips show, and the hero and the role gain its attack.
+    [Fact]
+    public void FourPiecesStrengthenedGiveTheStrengthenMastersAttack()
+    {
+        Assert.True(ReachCity());
+        Redeem("STARTER2025", "WELCOME2025", "ARMORY2025");
+        long key = Role.Lineup[1];
+        Assert.True(Open<FormationPanel>("City/FormationPanel", "City/MainCityUIPanel/Formation", "City/FormationPanel/OneKeyPutOn"));
+        Assert.True(Run(() => Role.EquipsOn(key).Count() == 4));
+        int attack = Role.Hero(key).attack;
+        TakeTips();
+        for (int slot = 1; slot <= 4; slot++)
+        {
+            Assert.True(Open<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel", "City/FormationPanel/Slot" + slot, "City/HeroChooseEquimentPanel/Enhance",
+                "City/EquipEnhanceAndRefiningPanel/Strengthen"));
+            Assert.True(Run(() => Role.EquipsOn(key).Count(e => e.lv == 1) == slot));
+            Tap("City/EquipEnhanceAndRefiningPanel/Close");
+            Assert.True(Run(() => Panel<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel") == null));
+        }
+        Assert.Equal(101, Role.Hero(key).equipStrengId);
+        Assert.Equal(attack + 16 + 20, Role.Hero(key).attack);
+        Assert.True(Run(() => HeroDataCenter.GetHeroDataByHeroKey(key).heroServerData.attack == attack + 36 && RoleDataCenter.roleInfoData.roleInfoBean.fightpower == Role.FightPower()));
+        List<string> tips = TakeTips();
+        Assert.Contains(tips, t => t.EndsWith(StormLocalization.Get("EquipMaster_Name_1") + StormLocalization.Get("EquipMaster_AlreadyActive")));
+        Assert.Contains(tips, t => t.EndsWith(StormLocalization.Get("EquipRefineType1") + "+20"));
     }
 
     // J15: a piece's details (Global/EquipDetailPanel), from its icon in the equipment list.
@@ -443,15 +494,20 @@ public class EquipRuleTests : JobsCSession
         Assert.Empty(BagDataCenter.GetFragmentInBag());
     }
 
-    // A refining (SuccinctIDTemplateVO 1) takes a stone and rolls the piece's attributes within SuccinctTemplateVO's limits;
-    // the roll the person keeps is kept, on the server and the client alike.
+    // A refining (SuccinctIDTemplateVO 1) of a worn piece takes a stone and rolls the piece's attributes within
+    // SuccinctTemplateVO's limits; the roll the person keeps is kept, on the server and the client alike, and the hero
+    // wearing the piece gains it.
     [Fact]
     public void ARefiningTakesAStoneAndTheKeptRollIsKept()
     {
         Assert.True(ReachCity());
         Redeem("STARTER2025", "ARMORY2025");
-        Assert.True(Open<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel", "City/MainCityUIPanel/EquipmentOrnament", "City/MainCityUIPanel/EquipmentBag",
-            "City/EquipListPanel/EquipItem#5/Refine"));
+        long hero = Role.Lineup[1];
+        Assert.True(Open<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel", "City/MainCityUIPanel/Formation", "City/FormationPanel/Slot1"));
+        Tap("City/HeroChooseEquimentPanel/Wear");
+        Assert.True(Run(() => Role.EquipsOn(hero).Any() && Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") == null));
+        (int attack, int hp) = (Role.Hero(hero).attack, Role.Hero(hero).hp);
+        Assert.True(Open<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel", "City/FormationPanel/Slot1", "City/HeroChooseEquimentPanel/Refine"));
         long key = Role.Equips.Find(e => e.equipId == 30101).key;
         GameObject save = Panel<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel").refiningPanel.btnSaveRefineAtt.gameObject;
         // A roll is kept only when it raises something; a stone a roll until one does.
@@ -469,6 +525,8 @@ public class EquipRuleTests : JobsCSession
         Assert.Equal(Role.Refined[key].curValue2, kept.curValue2);
         Assert.InRange(kept.curValue1, 0, 100);
         Assert.InRange(kept.curValue2, 0, 500);
+        Assert.True(Run(() => HeroDataCenter.GetHeroDataByHeroKey(hero).heroServerData.attack == attack + kept.curValue1
+            && HeroDataCenter.GetHeroDataByHeroKey(hero).heroServerData.hp == hp + kept.curValue2));
     }
 
     // A level costs the piece's price times that level: strengthened as far as the gold goes, and refused beyond it.
@@ -500,7 +558,7 @@ public class RetrieveRuleTests : JobsCSession
         Assert.True(ReachCity());
         Redeem("STARTER2025", "WELCOME2025", "HEROES2025");
         Compose1101();
-        Assert.True(OpenHero("StrengthenTab", 3));
+        Assert.True(OpenHero("StrengthenTab", 1101));
         Tap("City/HeroInfoPanel/StrengthenBtn", "City/HeroInfoPanel/StrengthenBtn", "City/HeroInfoPanel/Close", "City/HeroPanel/Close");
         Assert.True(Run(() => Role.ExpPool == 2700 && Panel<UIHeroPanel>("City/HeroPanel") == null));
         Assert.True(Open<UIRetrievePanel>("City/RetrievePanel", "City/LunHuiFurnase", "City/RetrievePanel/Main/Tabs/HeroRebronTab", "City/RetrievePanel/HeroRebron/AutoAdd"));

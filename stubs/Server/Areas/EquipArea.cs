@@ -2,8 +2,8 @@
 // replies; pieces are worn and taken off (one per slot, EquipTemplateVO.equipType), worn the best of the bag at once,
 // strengthened for gold (the template's price times the next level, up to the role's level), refined for the stones and
 // money of SuccinctIDTemplateVO within SuccinctTemplateVO's limits, and promoted with PromotionTemplateVO's goods.
-// A change of a worn piece comes back with the hero's new attributes (GC_HeroDetailedList_Show) and, when the hero's
-// strengthen master (EquipMasterTemplateVO type 1) changes, GC_EquipMaster_Active / GC_EquipMaster_UnActive.
+// A change of a worn piece comes back with the hero's new attributes (GC_HeroDetailedList_Show) and, when one of the hero's
+// masters (EquipMasterTemplateVO) changes, GC_EquipMaster_Active / GC_EquipMaster_UnActive (HeronewArea.HeroChanged).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -161,6 +161,7 @@ namespace ServerStandIn
                 Remove(call, copies);
                 done.grade++;
                 call.Reply(NetMessageType.GC_SuccinctPromotion_Equip, new GC_SuccinctPromotion_Equip_Msg { feedback = 1000, equipFinishSuccinct = done }.Write);
+                if (role.Hero(equip.heroKey) != null) HeronewArea.HeroChanged(call, role.Hero(equip.heroKey));
             });
         }
 
@@ -185,14 +186,7 @@ namespace ServerStandIn
         static void Strengthened(Call call, EquipBagInfo equip)
         {
             Goods.SendRes(call);
-            HeroAttributeBean hero = call.Role.Hero(equip.heroKey);
-            int master = hero?.equipStrengId ?? 0;
-            Changed(call, hero, equip);
-            if (hero == null || hero.equipStrengId == master) return;
-            if (hero.equipStrengId > master)
-                call.Reply(NetMessageType.GC_EquipMaster_Active, new GC_EquipMaster_Active_Msg { feedback = 1000, equipMasterType = 1, equipMasterId = hero.equipStrengId }.Write);
-            else
-                call.Reply(NetMessageType.GC_EquipMaster_UnActive, new GC_EquipMaster_UnActive_Msg { feedback = 1000, equipMasterType = 1, equipMasterId = master }.Write);
+            Changed(call, call.Role.Hero(equip.heroKey), equip);
         }
 
         // Each piece onto the hero, in place of what the hero wears in its slot.

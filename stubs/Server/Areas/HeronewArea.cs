@@ -160,16 +160,22 @@ namespace ServerStandIn
         public static void SendFragmentChanges(Call call, params HeroFragmentMsgBean[] changes) =>
             call.Reply(NetMessageType.GC_Update_HeroFragment_Info, new GC_Update_HeroFragment_Info_Msg { feedback = 1000, updateHeroFragmentList = changes.ToList() }.Write);
 
-        // The hero's new attributes; and the fates that this change finished for any hero, first (GC_Update_HeroFate_Info).
+        // The hero's new attributes; and the fates that this change finished for any hero, first (GC_Update_HeroFate_Info);
+        // then a master (EquipMasterTemplateVO) that it gave or took (GC_EquipMaster_Active / GC_EquipMaster_UnActive).
         public static void HeroChanged(Call call, params HeroAttributeBean[] changed)
         {
             RoleState role = call.Role;
             List<HeroAttributeBean> heroes = new List<HeroAttributeBean>(changed);
             List<HeroFateMsgBean> fates = new List<HeroFateMsgBean>();
+            List<(int type, int before, int after)> masters = new List<(int, int, int)>();
             foreach (HeroAttributeBean hero in role.Heroes)
             {
                 string before = hero.finishFateIds;
+                int[] mastersBefore = { hero.equipStrengId, hero.equipSuccinctId, hero.ornamentsStrengId, hero.ornamentsRefineId };
                 HeroRules.Refresh(role, hero);
+                int[] mastersAfter = { hero.equipStrengId, hero.equipSuccinctId, hero.ornamentsStrengId, hero.ornamentsRefineId };
+                for (int m = 0; m < 4; m++)
+                    if (mastersAfter[m] != mastersBefore[m]) masters.Add((m + 1, mastersBefore[m], mastersAfter[m]));
                 if (hero.finishFateIds == before) continue;
                 foreach (string id in hero.finishFateIds.Split(',').Except(before.Split(',')))
                     if (id.Length > 0) fates.Add(new HeroFateMsgBean { fateId = int.Parse(id) });
@@ -178,6 +184,11 @@ namespace ServerStandIn
             if (fates.Count > 0) call.Reply(NetMessageType.GC_Update_HeroFate_Info, new GC_Update_HeroFate_Info_Msg { feedback = 1000, updateHeroFateList = fates }.Write);
             SendHeroes(call, heroes);
             SendPower(call);
+            foreach ((int type, int before, int after) in masters)
+                if (after > before)
+                    call.Reply(NetMessageType.GC_EquipMaster_Active, new GC_EquipMaster_Active_Msg { feedback = 1000, equipMasterType = type, equipMasterId = after }.Write);
+                else
+                    call.Reply(NetMessageType.GC_EquipMaster_UnActive, new GC_EquipMaster_UnActive_Msg { feedback = 1000, equipMasterType = type, equipMasterId = before }.Write);
         }
 
         // The role's power (its lineup's) after a change of its heroes, as GC_Update_Role carries it.

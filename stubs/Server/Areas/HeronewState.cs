@@ -1,7 +1,8 @@
 // Stand-in for the game's servers: what the hero server keeps of a role (its heroes, the lineup, hero fragments and the
 // exp pool) and the hero rules read from the tables: a hero's attributes and fight power from its template, level,
-// stars (GrowupskillTemplateVO), steps (GrowupAdvanceTemplateVO) and worn equipment; its strengthen master (the highest
-// EquipMasterTemplateVO of type 1 whose level its four worn pieces all reach); the fates it has finished.
+// stars (GrowupskillTemplateVO), steps (GrowupAdvanceTemplateVO), worn equipment and ornaments, masters and finished fates;
+// its masters (the highest EquipMasterTemplateVO of each kind whose level its worn pieces or ornaments all reach); the fates
+// it has finished; its skills.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,11 +39,11 @@ namespace ServerStandIn
             }
         }
 
+        // A new hero, its attributes and fates not yet counted (HeroRules.Refresh), so that the fates it finishes are new.
         public HeroAttributeBean AddHero(int heroId)
         {
             HeroAttributeBean hero = new HeroAttributeBean { key = NewKey(), heroId = heroId, lv = 1, finishFateIds = "" };
             Heroes.Add(hero);
-            HeroRules.Refresh(this, hero);
             return hero;
         }
 
@@ -97,45 +98,101 @@ namespace ServerStandIn
         // The exp a hero of level lv needs for the next level; 0: no next level.
         public static int LevelExp(int lv) => Int(Row("heroExpTemplateVODataCenter", "lv", lv), "exp");
 
-        // Attributes: the template's, 10% more of them a level above 1, the stars' and steps' gains, the worn equipment's.
+        // Attributes: the template's, 10% more of them a level above 1, the stars' and steps' gains, the worn equipment's
+        // and its kept refining (SuccinctTemplateVO), the worn ornaments' and their refining (OrnamentsRefineTemplateVO, in
+        // ten-thousandths), the masters' (EquipMasterTemplateVO) and the finished fates' (StoryTemplateVO). The skills:
+        // HeroSkillTemplateVO's skill n once the star's skillOpen reaches n, its PvP skill 1 and the PvP skills the star opens.
         public static void Refresh(RoleState role, HeroAttributeBean hero)
         {
             Dictionary<string, string> tmpl = Template(hero.heroId);
             float grow = 1 + (hero.lv - 1) * 0.1f;
-            int hp = (int)(Int(tmpl, "hp") * grow), attack = (int)(Int(tmpl, "attack") * grow);
-            int armor = (int)(Int(tmpl, "armor") * grow), magic = (int)(Int(tmpl, "magicResistance") * grow);
-            List<HeroSkill> skills = new List<HeroSkill>();
-            Dictionary<string, string> skillTmpl = Row("HeroSkillTemplateVODataCenter", "heroID", hero.heroId);
-            for (int i = 1; i <= 4; i++)
-                if (Int(skillTmpl, "skill" + i) > 0) skills.Add(new HeroSkill { key = i, skillId = Int(skillTmpl, "skill" + i) });
+            // By the attribute numbers of EquipRefineType: 1 attack, 2 armor, 3 hp, 4 crit, 5 tenacity, 6 dodge, 7 hit, 8 block,
+            // 9 storm, 10 magic resistance; flat, and in ten-thousandths.
+            int[] flat = new int[11], percent = new int[11];
+            flat[3] = (int)(Int(tmpl, "hp") * grow); flat[1] = (int)(Int(tmpl, "attack") * grow);
+            flat[2] = (int)(Int(tmpl, "armor") * grow); flat[10] = (int)(Int(tmpl, "magicResistance") * grow);
+            string[] names = { "", "attack", "armor", "hp", "crit", "tenacity", "dodge", "hit", "block", "storm", "magicResistance" };
             for (int t = 1; t <= hero.traitLv; t++)
-            {
-                Dictionary<string, string> trait = Trait(hero.heroId, t);
-                hp += Int(trait, "hpUp"); attack += Int(trait, "attackUp"); armor += Int(trait, "armorUp"); magic += Int(trait, "magicResistanceUp");
-                if (Int(trait, "unlockSkill") > 0) skills.Add(new HeroSkill { key = 10 + t, skillId = Int(trait, "unlockSkill") });
-            }
+                foreach (int a in new[] { 1, 2, 3, 10 }) flat[a] += Int(Trait(hero.heroId, t), names[a] + "Up");
             for (int s = 1; s <= hero.stepLv; s++)
-            {
-                Dictionary<string, string> step = Step(hero.heroId, s);
-                hp += Int(step, "hpUp"); attack += Int(step, "attackUp"); armor += Int(step, "armorUp"); magic += Int(step, "magicResistanceUp");
-            }
-            foreach (EquipBagInfo equip in role.EquipsOn(hero.key))
+                foreach (int a in new[] { 1, 2, 3, 10 }) flat[a] += Int(Step(hero.heroId, s), names[a] + "Up");
+            List<EquipBagInfo> worn = role.EquipsOn(hero.key).ToList();
+            foreach (EquipBagInfo equip in worn)
             {
                 Dictionary<string, string> e = Row("EquipTemplateVODataCenter", "equipID", equip.equipId);
-                hp += Int(e, "hp") + Int(e, "hpUp") * equip.lv; attack += Int(e, "attack") + Int(e, "attackUp") * equip.lv;
-                armor += Int(e, "armor") + Int(e, "armorUp") * equip.lv; magic += Int(e, "magicResistance") + Int(e, "magicResistanceUp") * equip.lv;
+                foreach (int a in new[] { 1, 2, 3, 10 }) flat[a] += Int(e, names[a]) + Int(e, names[a] + "Up") * equip.lv;
+                Dictionary<string, string> limits = Row("SuccinctTemplateVODataCenter", "equipID", equip.equipId);
+                if (limits != null && role.Refined.TryGetValue(equip.key, out EquipFinishSuccinct kept))
+                {
+                    int[] values = { kept.curValue1, kept.curValue2, kept.curValue3, kept.curValue4 };
+                    for (int i = 0; i < 4; i++) flat[Math.Clamp(Int(limits, "succinct" + (i + 1)), 0, 10)] += values[i];
+                }
             }
-            List<EquipBagInfo> worn = role.EquipsOn(hero.key).ToList();
-            int least = worn.Count == 4 ? worn.Min(e => e.lv) : 0;
-            hero.equipStrengId = Tables.Rows("EquipMasterTemplateVODataCenter").Where(r => Int(r, "equipMasterType") == 1 && Int(r, "parameter") > 0 && Int(r, "parameter") <= least)
-                .Select(r => Int(r, "ID")).DefaultIfEmpty(0).Max();
-            hero.hp = hp; hero.attack = attack; hero.armor = armor; hero.magicResistance = magic;
-            hero.attackSpeed = Int(tmpl, "attackSpeed"); hero.hit = Int(tmpl, "hit"); hero.dodge = Int(tmpl, "dodge");
-            hero.crit = Int(tmpl, "crit"); hero.critDamage = Int(tmpl, "critDamage"); hero.tenacity = Int(tmpl, "tenacity");
-            hero.block = Int(tmpl, "block"); hero.storm = Int(tmpl, "storm");
-            hero.fightPower = hp / 5 + attack + armor + magic;
-            hero.heroSkillList = skills;
-            hero.finishFateIds = string.Join(",", Fates(role, hero));
+            List<OrnamentsInfo> ornaments = role.Ornaments.Where(o => o.heroKey == hero.key && hero.key != 0).ToList();
+            foreach (OrnamentsInfo ornament in ornaments)
+            {
+                Dictionary<string, string> o = Row("OrnamentsTemplateVODataCenter", "ornamentsID", ornament.itemId);
+                foreach (int a in new[] { 1, 3, 4, 5, 6, 7, 8, 9 })
+                    flat[a] += Int(o, names[a]) + (Int(o, names[a] + "Up") + Int(o, names[a] + "up")) * ornament.lv;
+                Dictionary<string, string> refine = Tables.Rows("OrnamentsRefineTemplateVODataCenter").Find(r => Int(r, "ornamentsid") == ornament.itemId && Int(r, "lv") == ornament.refinelv);
+                foreach (int a in new[] { 1, 3, 4, 5, 6, 7, 8, 9 })
+                    (a == 1 || a == 3 ? percent : flat)[a] += Int(refine, names[a] + "Up2") + Int(refine, names[a] + "up2");
+            }
+            // A master of each kind: the highest whose parameter the least level of the worn pieces (all four) or ornaments
+            // (both) reaches, by strengthening and by refining.
+            int[] least =
+            {
+                worn.Count == 4 ? worn.Min(e => e.lv) : 0,
+                worn.Count == 4 ? worn.Min(e => role.Refined.TryGetValue(e.key, out EquipFinishSuccinct kept) ? kept.grade : 0) : 0,
+                ornaments.Count == 2 ? ornaments.Min(o => o.lv) : 0,
+                ornaments.Count == 2 ? ornaments.Min(o => o.refinelv) : 0
+            };
+            int[] masters = new int[4];
+            for (int m = 0; m < 4; m++)
+            {
+                Dictionary<string, string> master = Tables.Rows("EquipMasterTemplateVODataCenter").Where(r => Int(r, "equipMasterType") == m + 1 && Int(r, "parameter") > 0 && Int(r, "parameter") <= least[m])
+                    .OrderBy(r => Int(r, "ID")).LastOrDefault();
+                masters[m] = Int(master, "ID");
+                for (int i = 1; i <= 4; i++)
+                {
+                    int a = Math.Clamp(Int(master, "propertyType" + i), 0, 10);
+                    flat[a] += Int(master, "value" + i); percent[a] += Int(master, "percentage" + i);
+                }
+            }
+            hero.equipStrengId = masters[0]; hero.equipSuccinctId = masters[1]; hero.ornamentsStrengId = masters[2]; hero.ornamentsRefineId = masters[3];
+            // A fate's attributes are numbered as EmFateAttributes: those of EquipRefineType, 2 (defense) both defenses.
+            List<int> done = Fates(role, hero);
+            hero.finishFateIds = string.Join(",", done);
+            foreach (int fate in done)
+            {
+                Dictionary<string, string> story = Row("StoryTemplateVODataCenter", "ID", fate);
+                for (int i = 1; i <= 2; i++)
+                {
+                    int a = Math.Clamp(Int(story, "attribute" + i), 0, 9);
+                    flat[a] += Int(story, "attributeNum" + i);
+                    if (a == 2) flat[10] += Int(story, "attributeNum" + i);
+                }
+            }
+            int Total(int a) => (int)(flat[a] * (1 + percent[a] / 10000f));
+            hero.hp = Total(3); hero.attack = Total(1); hero.armor = Total(2); hero.magicResistance = Total(10);
+            hero.attackSpeed = Int(tmpl, "attackSpeed"); hero.hit = Int(tmpl, "hit") + Total(7); hero.dodge = Int(tmpl, "dodge") + Total(6);
+            hero.crit = Int(tmpl, "crit") + Total(4); hero.critDamage = Int(tmpl, "critDamage"); hero.tenacity = Int(tmpl, "tenacity") + Total(5);
+            hero.block = Int(tmpl, "block") + Total(8); hero.storm = Int(tmpl, "storm") + Total(9);
+            hero.fightPower = hero.hp / 5 + hero.attack + hero.armor + hero.magicResistance;
+            hero.heroSkillList = Skills(hero);
+        }
+
+        static List<HeroSkill> Skills(HeroAttributeBean hero)
+        {
+            List<HeroSkill> skills = new List<HeroSkill>();
+            Dictionary<string, string> skillTmpl = Row("HeroSkillTemplateVODataCenter", "heroID", hero.heroId);
+            Dictionary<string, string> star = Trait(hero.heroId, hero.traitLv);
+            string open = star != null && star.TryGetValue("skillOpen", out string cell) && cell.Length > 0 ? cell : "1";
+            for (int i = 1; i <= 4; i++)
+                if (Int(skillTmpl, "skill" + i) > 0 && i <= Math.Max(open[open.Length - 1] - '0', 1)) skills.Add(new HeroSkill { key = i, skillId = Int(skillTmpl, "skill" + i) });
+            for (int i = 1; i <= 3; i++)
+                if (Int(skillTmpl, "skillPVP" + i) > 0 && (i == 1 || Int(star, "skillPVP" + (i - 1)) == 1)) skills.Add(new HeroSkill { key = 10 + i, skillId = Int(skillTmpl, "skillPVP" + i) });
+            return skills;
         }
 
         // The fates of the hero's template (StoryTemplateVO) whose other heroes the role owns (any of "a|b"), and whose

@@ -2,9 +2,11 @@
 // each kind, equipType 5 or 6, a hero; the one worn there before comes off) or taken off; strengthened by spending other
 // unworn ornaments, their exp (the template's exp and the exp of the levels they had, OrnamentsUpTemplateVO) and as much
 // silver, up to the level that the role's level and constantTemplateVO.upperLimit allow; or refined a level up
-// (RefineTemplateVO by grade: an item, unused copies of the same ornament, silver, a role level).
+// (RefineTemplateVO by grade: an item, unused copies of the same ornament, silver, a role level). A change of a worn
+// ornament comes back with the hero's new attributes, as a piece's does (HeronewArea.HeroChanged).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ServerStandIn
 {
@@ -40,6 +42,7 @@ namespace ServerStandIn
                 }
                 ornament.heroKey = 0;
                 Send(call, Modify, ornament);
+                HeronewArea.HeroChanged(call, call.Role.Hero(heroKey));
                 call.Reply(NetMessageType.GC_Unsnatch_Ornaments, new GC_Unsnatch_Ornaments_Msg { feedback = 1000 }.Write);
             });
             server.On(NetMessageType.CG_Streng_Ornaments, Strengthen);
@@ -83,8 +86,10 @@ namespace ServerStandIn
                 worn.heroKey = 0;
                 changed.Add(worn);
             }
+            HeroAttributeBean before = call.Role.Hero(ornament.heroKey);
             ornament.heroKey = heroKey;
             Send(call, Modify, changed.ToArray());
+            HeronewArea.HeroChanged(call, new[] { call.Role.Hero(heroKey), before }.Where(h => h != null).Distinct().ToArray());
             call.Reply(NetMessageType.GC_Dress_Ornaments, new GC_Dress_Ornaments_Msg { feedback = 1000 }.Write);
         }
 
@@ -126,6 +131,7 @@ namespace ServerStandIn
             Send(call, Delete, materials.ToArray());
             Send(call, Modify, target);
             Goods.Give(call, (int)EItemType.Silver, 0, -exp);
+            if (role.Hero(target.heroKey) != null) HeronewArea.HeroChanged(call, role.Hero(target.heroKey));
             Strengthened(call, 1000);
         }
 
@@ -156,6 +162,7 @@ namespace ServerStandIn
             Goods.Give(call, (int)EItemType.Silver, 0, -Goods.Int(step, "money"));
             target.refinelv++;
             Send(call, Modify, target);
+            if (role.Hero(target.heroKey) != null) HeronewArea.HeroChanged(call, role.Hero(target.heroKey));
             Refined(call, 1000);
         }
 
