@@ -842,7 +842,7 @@ public class LevelManagerPVP : LevelManagerBase
 		// result, world boss, then the battlefield settlement.
 		if (Main.IsInClubPvpBattle())
 		{
-			UIPanelManagerLocal.instance.OpenPanel("Battle/PVPResultPanel", new object[]
+			UIPanelManagerLocal.instance.OpenPanel(PvpDataCenter.pvpType == EmPVPType.ClubBoss ? "Battle/WorldBossResultPanel" : "Battle/PVPResultPanel", new object[]
 			{
 				LevelManagerPVP.pvpPanelInit
 			});

@@ -76,6 +76,7 @@ public class WorldBossResultPanel : UIPanelCtrlBase
         InitUI();
         
         awardGrid.gameObject.SetActive(false);
+        ShowTitle();
     }
 
     public void SetWorldBossData(GC_Boss_battle_reward_Msg result)

@@ -398,12 +398,13 @@ public class JobsETests : GameSession
             Assert.True(Open<ClubFbPVPPanel>("Club/ClubFbPVPPanel"));
             Assert.Equal("3", Shown<ClubFbPVPPanel>("Club/ClubFbPVPPanel").lblChallenge.text);
             Tap("Club/ClubFbPVPPanel/Fight");
-            Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 4000));
+            // The lord stands: the club battle's result, and its OK back in the club battle.
+            Assert.True(Run(() => Panel<WorldBossResultPanel>("Battle/WorldBossResultPanel") != null, 4000));
             Assert.Equal(2, club.Castles[11].challenge);
-            Assert.InRange(club.LordHp[11], 0, 4999);
-            Assert.Equal(38, PvpDataCenter.pvpBattleResult.status);
-            Tap("Battle/PVPResultPanel/OK");
-            Assert.True(Run(() => Main.curState == GameState.GS_CLUB && !LoadingManager.IsLoading() && Panel<ClubMainUIPanel>("Club/ClubMainUIPanel") != null, 2000));
+            Assert.InRange(club.LordHp[11], 1, 4999);
+            Assert.Equal(0, ClubBattleDataCenter.warEndMsg.win);
+            Tap("Battle/WorldBossResultPanel/OK");
+            Assert.True(Run(() => Main.curState == GameState.GS_CLUB_BATTLE && !LoadingManager.IsLoading() && Panel<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel") != null, 2000));
         }
         finally
         {

@@ -6,8 +6,8 @@
 // challenge is taken only while fighting and from a helper of the castle; the guards' fight (PvE) is reported as a
 // campaign wave's is, and won beats the castle's guards; once they are beaten,
 // a challenge of its lord (PvP) costs one of the castle's challenges and is fought as the club boss's fights are,
-// against the ArmyBossTemplateVO row of PVPBossID made PVPBossRatio percent as strong, its result the army boss's
-// (37 the lord killed, 38 not); the lord's hp stays.
+// against the ArmyBossTemplateVO row of PVPBossID made PVPBossRatio percent as strong, its result a GC_War_End (win 1
+// the lord killed, 0 not), which the club battle's result panel reads; the lord's hp stays.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -118,7 +118,7 @@ namespace ServerStandIn
                     if (hp <= 0) castle.isFinishPvp = castle.isCompletePvP = 1;
                     call.Reply(NetMessageType.GC_Club_Battle_Challenge, new GC_Club_Battle_Challenge_Msg { feedback = 1000, castleId = castleId, clubWaveType = type }.Write);
                     call.Reply(NetMessageType.GC_PVP_Battle, fight.Write);
-                    call.Reply(NetMessageType.GC_Grab_Result, Rivals.Result(hp <= 0 ? 37 : 38, new List<RewardData>()).Write);
+                    call.Reply(NetMessageType.GC_War_End, new GC_War_End_Msg { feedback = 1000, win = hp <= 0 ? 1 : 0 }.Write);
                     return;
                 }
                 help.GuardsFight = true;
