@@ -167,7 +167,8 @@ public class TowerTests : JobsGSession
 {
     // J27: from the tower building, the first floor's stages are won at two stars each: the floor's end shows its
     // star rewards for all six stars (the 3- and 6-star tiers), the climb moves to the second floor, and the awards
-    // preview shows the floor's tiers.
+    // preview shows the floor's tiers. The role of the starting heroes climbs on at the easy difficulty: the third floor's
+    // end offers the attributes, one taken with stars, and the fifth floor's end the treasure.
     [Fact]
     public void J27_AFloorsStagesPayItsStarRewards()
     {
@@ -188,7 +189,23 @@ public class TowerTests : JobsGSession
         Assert.Equal((2, 6), (Role.ClimbFloor, Role.ClimbStars));
         Assert.Equal(gold + 3 * 200 + 2 * 500, Role.Gold);
         Assert.True(Run(() => InfiniteTowerDataCenter.floorInfo.steps == 2 && Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel").availableStars.text == "6"));
-        Assert.True(Open<MainCityUIPanel>("City/MainCityUIPanel", "tap Global/CommonRewardPanel", "tap City/InfiniteTowerPanel/Close"));
+        Do("tap Global/CommonRewardPanel");
+        for (int floor = 2; floor <= 5; floor++)
+        {
+            for (int stage = 1; stage <= 3; stage++)
+            {
+                Assert.Equal(21, Fight("tap City/InfiniteTowerPanel/Level" + stage, "tap City/InfiniteTowerChooseDifficultyPanel/Easy").status);
+                Assert.True(Leave<InfiniteTowerPanel>("City/InfiniteTowerPanel", false));
+            }
+            Assert.True(Run(() => Panel<CommonRewardPanel>("Global/CommonRewardPanel") != null));
+            Do("tap Global/CommonRewardPanel");
+            if (floor != 3) continue;
+            Assert.True(Run(() => Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel").chooseAttributePage.gameObject.activeSelf));
+            Do("tap City/InfiniteTowerPanel/Att1");
+            Assert.True(Run(() => Role.ClimbTaken.Count == 1 && InfiniteTowerDataCenter.climbInfo.addAttList.Count == 1));
+        }
+        Assert.True(Run(() => Panel<InfiniteTowerPanel>("City/InfiniteTowerPanel").infiniteTreasurePage.gameObject.activeSelf && Role.ClimbTreasureStatus == 1));
+        Assert.True(Open<MainCityUIPanel>("City/MainCityUIPanel", "tap City/InfiniteTowerPanel/Close"));
     }
 }
 
