@@ -202,7 +202,11 @@ public class ShopTests : JobsBSession
         Assert.True(Run(() => ShopDataCenter.QuickShopBuyInfo(EItemType.NormalItem, 5).num == 0));
         // The horn (constantTemplateVO.worldoutid) is one of the gold shop's goods.
         Assert.NotNull(ShopDataCenter.QuickShopBuyInfo(EItemType.NormalItem, StaticDataCenter.GetConstVO().worldoutid));
-        Do("wait 5", "tap City/TotalShop/ShopItem#7/Buy", "wait-panel City/ShopMulBuy", "tap City/ShopMulBuy/Confirm");
+        Do("wait 5", "tap City/TotalShop/ShopItem#7/Buy", "wait-panel City/ShopMulBuy");
+        // The horn has no VIP growth: the pills' VIP count and tip aren't shown with it.
+        Assert.True(Run(() => Panel<UIShopMulBuy>("City/ShopMulBuy")?.nameLabel.text.Contains(StormLocalization.Get("Item_Name_30003")) == true));
+        Assert.False(Panel<UIShopMulBuy>("City/ShopMulBuy").vipLabel.gameObject.activeInHierarchy);
+        Do("tap City/ShopMulBuy/Confirm");
         Assert.True(Run(() => Role.ItemCount(30003) == 1));
         Assert.Equal(175 - 20, Role.Diamond);
     }
