@@ -265,6 +265,9 @@ public class CompetitionTests : JobsGSession
         Assert.Equal(4000, Role.Gold);
         Do("tap Competition/CompetitionBetPanel/Close");
         Assert.True(Run(() => Panel<CompetitionBetPanel>("Competition/CompetitionBetPanel") == null && Panel<CompetitionPanel>("Competition/CompetitionPanel").mainFieldPage.gameObject.activeSelf));
+        // The exchange button opens the competition's own shop, its goods shown.
+        Do("tap Competition/CompetitionPanel/Exchange");
+        Assert.True(Run(() => Panel<CombineShopPanel>("City/CombineShopPanel")?.competitionShopPanel.shopItemGrid.itemInfoCount > 0));
     }
 }
 
