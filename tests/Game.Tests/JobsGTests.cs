@@ -290,6 +290,11 @@ public class CompetitionKnockoutTests : JobsGSession
         UISuperGrid ranking = Panel<CompetitionRankingPanel>("Competition/CompetitionRankingPanel").rankCompetitionGrid;
         Assert.True(Run(() => ranking.itemInfoCount == field.Count));
         Assert.Equal(field[0].Name, ranking.itemObjList[0].GetComponent<UIRankItemDetail>().nameLabel.text);
+        // The rewards' tab lists each range with its awards.
+        Do("tap Competition/CompetitionRankingPanel/RewardTab");
+        UISuperGrid rewards = Panel<CompetitionRankingPanel>("Competition/CompetitionRankingPanel").rewardCompetitionGrid;
+        Assert.True(Run(() => rewards.itemObjList.Count == CompetitionRankRewardTemplateVODataCenter.instance.array.Length));
+        Assert.Equal(new[] { "1~3", "2000", "银币" }, rewards.itemObjList[0].GetComponentsInChildren<UILabel>().Select(l => l.text));
     }
 }
 
