@@ -113,6 +113,25 @@ public class ArenaTests : JobsGSession
     }
 }
 
+public class ArenaShopTests : JobsGSession
+{
+    // J21: the arena's shop, below the arena levels of its senior and top goods, tells when each opens; a good bought
+    // without the honour it costs shows where that honour is got.
+    [Fact]
+    public void J21_TheArenaShopsHigherGoodsTellWhenTheyOpenAndWhereTheirHonourIsGot()
+    {
+        OpenArena();
+        Assert.True(Open<CombineShopPanel>("City/CombineShopPanel", "tap City/ArenaPanel/Shop"));
+        UIArenaShopPanel shop = Panel<CombineShopPanel>("City/CombineShopPanel").arenaShopPanel;
+        Do("wait 1", "tap City/CombineShopPanel/ArenaShop/Tabs/Senior");
+        Assert.True(Run(() => shop.shopUnlockTipLabel.text == "晋级中级竞技场后开启", 300));
+        Assert.True(Open<MaterialOriginPanel>("City/MaterialOriginPanel", "tap City/CombineShopPanel/ArenaShop/ShopItem/Buy", "tap City/ShopMulBuy/Confirm"));
+        Do("tap City/MaterialOriginPanel/Close", "tap City/CombineShopPanel/ArenaShop/Tabs/Top");
+        Assert.True(Run(() => shop.shopUnlockTipLabel.text == "晋级高级竞技场后开启", 300));
+        Assert.True(Open<MaterialOriginPanel>("City/MaterialOriginPanel", "tap City/CombineShopPanel/ArenaShop/ShopItem/Buy"));
+    }
+}
+
 public class InspectTests : JobsGSession
 {
     // J09: the top player of the arena list is inspected: its lineup opens, its first hero's full attributes and worn
