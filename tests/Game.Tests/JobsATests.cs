@@ -223,6 +223,17 @@ public class JobsATests : GameSession, IDisposable
         Assert.Equal(2, Role.ItemCount(30004));
         Tap("City/PetUpSuccessPanel");
         Assert.True(Run(() => PetDataCenter.curPetID == 102, 300));
+        // Out of offerings, the advance shows where they are got.
+        for (int left = 1; left >= 0; left--)
+        {
+            int expected = left;
+            Settle(40);
+            Tap("City/PetPanel/AdvanceBtn");
+            Assert.True(Run(() => Role.ItemCount(30004) == expected, 300));
+        }
+        Settle(40);
+        Tap("City/PetPanel/AdvanceBtn");
+        Assert.True(Open<MaterialOriginPanel>("City/MaterialOriginPanel"));
     }
 
     [Fact]

@@ -371,7 +371,11 @@ public class GrabRuleTests : JobsGSession
     {
         Assert.True(Enter(15, call => call.Role.Diamond = 100));
         Assert.True(Open<UIOrnamentPickPanel>("City/OrnamentPickPanel", "tap City/GrabField"));
-        Do("tap City/OrnamentPickPanel/MianZhanBtn", "tap City/OrnamentPickPanel/MZ1", "tap City/OrnamentPickPanel/BuyBtn");
+        // Used with none in the bag, it shows where it is got.
+        Assert.True(Open<MaterialOriginPanel>("City/MaterialOriginPanel", "tap City/OrnamentPickPanel/MianZhanBtn", "tap City/OrnamentPickPanel/MZ1", "tap City/OrnamentPickPanel/Use"));
+        Settle();
+        Assert.DoesNotContain(errors, e => e.Contains("image is not existed"));
+        Do("tap City/MaterialOriginPanel/Close", "tap City/OrnamentPickPanel/BuyBtn");
         Assert.True(Run(() => Role.ItemCount(30001) == 1));
         Assert.Equal(80, Role.Diamond);
         Do("tap City/OrnamentPickPanel/Use");
