@@ -287,8 +287,14 @@ public class JobsATests : GameSession, IDisposable
         Assert.Equal(1002, Panel<UIHaremSinglePanel>("Harem/HaremSinglePanel").currentData.haremdata.heroID);
         Tap("Harem/HaremSinglePanel/Reward");
         Assert.True(Run(() => Role.Favor[1002] == 150, 300));
-        Assert.Equal(0, Role.ItemCount(30008));
+        Assert.Equal(0, Role.ItemCount(50));
         Assert.True(Run(() => HaremDataCenter.HaremListdata.Exists(h => h.haremId == 1002 && h.favor == 150), 300));
+
+        // With no gift left (its favor counted up), the gift shows where it is got.
+        Settle(100);
+        Tap("Harem/HaremSinglePanel/Reward");
+        Assert.True(Open<MaterialOriginPanel>("City/MaterialOriginPanel"));
+        Tap("City/MaterialOriginPanel/Close");
 
         // The dice pick the sleep event or the touch game; the touch game is won with ten red bubbles, each tapped once
         // while it floats (a bubble comes back to life after it died).

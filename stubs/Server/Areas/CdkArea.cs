@@ -38,7 +38,7 @@ namespace ServerStandIn
             ["STARTER2025"] = new[]
             {
                 RoleState.Reward(EItemType.PlayerExp, 0, 490000), RoleState.Reward(EItemType.NormalItem, 30003, 1), RoleState.Reward(EItemType.NormalItem, 30004, 5),
-                RoleState.Reward(EItemType.NormalItem, 30007, 2), RoleState.Reward(EItemType.NormalItem, 30008, 1), RoleState.Reward(EItemType.flag, 1001, 4)
+                RoleState.Reward(EItemType.NormalItem, 30007, 2), RoleState.Reward(EItemType.NormalItem, 50, 1), RoleState.Reward(EItemType.flag, 1001, 4)
             },
         };
 
