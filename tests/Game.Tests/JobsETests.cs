@@ -313,6 +313,9 @@ public class JobsETests : GameSession
         // The boss stands: the army boss's lost result.
         Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 4000));
         Assert.Equal(38, PvpDataCenter.pvpBattleResult.status);
+        // Back at the boss, the role's rank under the top three.
+        Tap("Battle/PVPResultPanel/OK");
+        Assert.True(Run(() => Panel<ClubBossUIPanel>("Club/ClubWorldBossUIPanel")?.top3Ranks[3].text == "[ffd535]我的排名:1[-]", 1500));
     }
 
     // The club battle at a time of day of the server's clock: its hour of fighting (battleTime) or another.

@@ -122,6 +122,7 @@ public class JobsFTests : GameSession
         Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "tap Battle/FbJieSuanUIpanel/winPanel/Refight"));
         Assert.True(Open<PVPResultPanel>("Battle/PVPResultPanel", "tap City/FbWaveDetailPanel/Fight"));
         Assert.Equal(1, Role.Wave(10103).isPvp);
+        Assert.True(Run(() => Text("Battle/PVPResultPanel/PassedPVPCheck") == "守关武将已被击败，关卡已开启", 300));
         Assert.True(Open<UIFbLevelPanel>("City/UIFbLevelPanel", "tap Battle/PVPResultPanel/OK"));
         Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "wait 5", "tap City/UIFbLevelPanel/Item1"));
         Fight("City/FbWaveDetailPanel/Fight");
