@@ -10,7 +10,7 @@ public class ClubDataCenter
     public static MyInfoBean myInfo = null;
     public static JobTemplateVO myJobTempData = null;
     public static NoticeInfoBean noticeInfo = null;
-    private static List<LogInfoBean> clubLogList = new List<LogInfoBean>();
+    public static List<LogInfoBean> clubLogList = new List<LogInfoBean>();
 
     /// <summary>
     /// Set when the club info arrives on entering the club; the main club panel shows the notice

@@ -2,10 +2,11 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Hub between the data centers and the UI: panels register a callback per data type, handlers
-/// report new data of that type. The last data of each type is kept, so a request made after it
-/// arrived is answered at once with it; a forced request is answered at once with nothing, so that
-/// the panel draws from its data centers and a kept one-off answer (a recruit, a split) isn't
-/// taken for a new one.
+/// report new data of that type. The last data of each type is kept; a request made after it
+/// arrived is answered at once with it if no callback has had it yet, else with nothing (an empty
+/// answer), so that the panel draws from its data centers and a one-off answer already taken (a
+/// free stamina's claim, a purchase) isn't taken for a new one. A forced request is answered at
+/// once with nothing; a request for a type that never came isn't answered.
 /// </summary>
 public class DynamicDataCenter
 {
@@ -13,6 +14,8 @@ public class DynamicDataCenter
 
     private static Dictionary<EmDataType, object[]> dataMap = new Dictionary<EmDataType, object[]>();
     private static Dictionary<EmDataType, List<DataReceiveDelegate>> callBackMap = new Dictionary<EmDataType, List<DataReceiveDelegate>>();
+    // The types whose kept data came while no callback was registered.
+    private static HashSet<EmDataType> untakenTypes = new HashSet<EmDataType>();
 
     public static void RequestData(EmDataType dataType, DataReceiveDelegate callBack, bool isForce = false)
     {
@@ -34,7 +37,7 @@ public class DynamicDataCenter
         }
         else if (dataMap.TryGetValue(dataType, out data))
         {
-            callBack(data);
+            callBack(untakenTypes.Remove(dataType) ? data : new object[0]);
         }
     }
 
@@ -50,6 +53,15 @@ public class DynamicDataCenter
     public static void ReceiveData(EmDataType dataType, params object[] objs)
     {
         dataMap[dataType] = objs;
+        List<DataReceiveDelegate> callBacks;
+        if (callBackMap.TryGetValue(dataType, out callBacks) && callBacks.Count > 0)
+        {
+            untakenTypes.Remove(dataType);
+        }
+        else
+        {
+            untakenTypes.Add(dataType);
+        }
         ReceiveSubData(dataType, objs);
     }
 
@@ -72,12 +84,14 @@ public class DynamicDataCenter
     public static void RemoveDataAndRelatedCallBack(EmDataType dataType)
     {
         dataMap.Remove(dataType);
+        untakenTypes.Remove(dataType);
         callBackMap.Remove(dataType);
     }
 
     public static void RemoveAllData()
     {
         dataMap.Clear();
+        untakenTypes.Clear();
         callBackMap.Clear();
     }
 }

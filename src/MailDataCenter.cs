@@ -15,13 +15,18 @@ public class MailDataCenter
     private static bool isMailListReceived = false;
 
     /// <summary>
-    /// Asks the server for the list unless it has been received already; isForce asks anyway.
+    /// Asks the server for the list unless it has been received already, in which case the kept
+    /// list is told again (a panel opened anew draws it); isForce asks anyway.
     /// </summary>
     public static void CheckMailList(bool isForce = false)
     {
         if (isForce || !isMailListReceived)
         {
             EmailCGMessage.CG_Get_EmailList(true);
+        }
+        else
+        {
+            DynamicDataCenter.ReceiveData(EmDataType.GET_MAIL_LIST, mailList);
         }
     }
 

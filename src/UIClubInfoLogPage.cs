@@ -13,7 +13,7 @@ public class UIClubInfoLogPage : MonoBehaviour
     public void OpenThisPanel()
     {
         gameObject.SetActive(true);
-        DynamicDataCenter.RequestData(EmDataType.CLUB_LOG_INFO, UpdateLog);
+        DynamicDataCenter.RequestData(EmDataType.CLUB_LOG_INFO, UpdateLog, true);
     }
 
     public void CloseThisPanel()
@@ -24,7 +24,7 @@ public class UIClubInfoLogPage : MonoBehaviour
 
     void UpdateLog(params object[] objs)
     {
-        List<LogInfoBean> logList = objs.Length > 0 ? objs[0] as List<LogInfoBean> : null;
+        List<LogInfoBean> logList = ClubDataCenter.clubLogList;
         StringBuilder sb = new StringBuilder();
         if (logList != null)
         {

@@ -101,6 +101,12 @@ public class JobsDTests : GameSession
         Tap("City/StrengthRaise");
         Assert.True(Run(() => Panel<UIStrengthRaisePanel>("City/StrengthRaise") == null && Role.Physical == physical + 50, 300));
         Assert.Contains(StormLocalization.Get("strengthRaisePrompt"), TakeTips());
+        // Opened again, the claimed period's panel stays open: the first claim's answer isn't taken for a second one.
+        Tap("City/MainCityUIPanel/Activity", "City/ActivityPanel/ActivityItem#1");
+        Assert.True(Open<UIStrengthRaisePanel>("City/StrengthRaise"));
+        Settle();
+        Assert.NotNull(Panel<UIStrengthRaisePanel>("City/StrengthRaise"));
+        Assert.Empty(TakeTips());
     }
 
     [Fact]
