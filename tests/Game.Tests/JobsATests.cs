@@ -253,12 +253,19 @@ public class JobsATests : GameSession, IDisposable
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 100, 300));
         Tap("City/MainCityUIPanel/Pet", "City/PetPanel/Soul2", "City/ChooseBeastSoulPanel/Select", "City/ChooseBeastSoulPanel/OK");
         Assert.True(Run(() => Role.SoulSlots[1] == 1001, 300));
+        // The installed soul leaves the bag: of the four, the three left make one of the next level.
+        Assert.True(Run(() => GodBeastDataCenter.GetSoulCount(1001) == 3, 300));
 
         Tap("City/PetPanel/CompoundSoul", "City/CompoundBeastSoulPanel/Compound");
         Assert.True(Run(() => GodBeastDataCenter.GetSoulCount(1002) == 1, 300));
-        Assert.Equal(1, GodBeastDataCenter.GetSoulCount(1001));
+        Assert.Equal(0, GodBeastDataCenter.GetSoulCount(1001));
+        // The new soul takes the slot: the one it held goes back to the bag, one short of three bought.
+        Tap("City/CompoundBeastSoulPanel/Close", "City/PetPanel/Soul2", "City/ChooseBeastSoulPanel/Select", "City/ChooseBeastSoulPanel/OK");
+        Assert.True(Run(() => Role.SoulSlots[1] == 1002 && GodBeastDataCenter.GetSoulCount(1001) == 1, 300));
+        Assert.Equal(0, GodBeastDataCenter.GetSoulCount(1002));
+        Tap("City/PetPanel/CompoundSoul");
         Do("wait 5", "tap City/CompoundBeastSoulPanel/Buy");
-        Assert.True(Run(() => GodBeastDataCenter.GetSoulCount(1002) == 2, 300));
+        Assert.True(Run(() => GodBeastDataCenter.GetSoulCount(1002) == 1, 300));
         Assert.Equal(0, GodBeastDataCenter.GetSoulCount(1001));
         Assert.Equal(100 - 2 * 20, Role.Diamond);
     }

@@ -1,7 +1,7 @@
 // Stand-in for the game's servers: beast souls. Three of a soul below level 10 make one of the next (ID + 1); a soul
 // short of three is made up with its price (buyItemType × buyItemCount each); composing all, a VIP privilege
 // (synthesisAllOpen), composes every soul that has three as often as it can. A soul the role has is installed in one of
-// the god beast's five slots (0 empties it).
+// the god beast's five slots (0 empties it): it leaves the bag, and the soul the slot held goes back to it.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -34,8 +34,13 @@ namespace ServerStandIn
                 RoleState role = call.Role;
                 int id = call.Reader.readInt(), position = call.Reader.readInt();
                 bool ok = position >= 1 && position <= role.SoulSlots.Length && (id == 0 || role.Souls.ContainsKey(id));
-                if (ok) role.SoulSlots[position - 1] = id;
                 call.Reply(NetMessageType.GC_Install_Flag, new GC_Install_Flag_Msg { feedback = ok ? 1000 : SoulNotHad }.Write);
+                if (!ok) return;
+                GC_Update_FlagList_Msg update = new GC_Update_FlagList_Msg { feedback = 1000 };
+                if (role.SoulSlots[position - 1] != 0) update.flagList.Add(role.AddSouls(role.SoulSlots[position - 1], 1));
+                if (id != 0) update.flagList.Add(role.AddSouls(id, -1));
+                role.SoulSlots[position - 1] = id;
+                call.Reply(NetMessageType.GC_Update_FlagList, update.Write);
             });
             server.On(NetMessageType.CG_Compose_All_Flag, call =>
             {
