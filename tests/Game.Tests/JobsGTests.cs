@@ -115,8 +115,9 @@ public class ArenaTests : JobsGSession
 
 public class InspectTests : JobsGSession
 {
-    // J09: the top player of the arena list is inspected: its lineup opens, its first hero's full attributes and worn
-    // equipment arrive as the server keeps them, and the empty places ask for no hero; a tap on the second shows it.
+    // J09: the top player of the arena list is inspected: its lineup opens with its god beast, its first hero's full
+    // attributes and worn equipment arrive as the server keeps them, and the empty places ask for no hero; a tap on the
+    // second shows it.
     [Fact]
     public void J09_TheTopPlayersLineupAndHeroAreShown()
     {
@@ -126,6 +127,10 @@ public class InspectTests : JobsGSession
         Assert.Equal(top.Key, OtherPlayerDataCenter.othersInfo.roleKey);
         Assert.Equal(top.Lineup.Count, OtherPlayerDataCenter.othersFomation.Count(f => f.heroKey != 0));
         HeroAttributeBean first = top.Hero(top.Lineup[1]), second = top.Hero(top.Lineup[2]);
+        // The god beast its role owns shows first; the first place's hero at a tap.
+        Assert.Equal(top.PetId, OtherPlayerDataCenter.othersInfo.godBeast.petId);
+        Assert.True(Panel<FormationOthersPanel>("City/FormationOthersPanel").petAttributeCtrl.gameObject.activeSelf);
+        Do("tap City/FormationOthersPanel/Pos1");
         Assert.True(Run(() => OtherPlayerDataCenter.GetOthersHeroData(first.key).heroServerData.attack == first.attack));
         Assert.True(Run(() => OtherPlayerDataCenter.GetOthersEquipmentOrnamentData(first.key) != null));
         FormationOthersPanel panel = Panel<FormationOthersPanel>("City/FormationOthersPanel");

@@ -27,6 +27,13 @@ namespace ServerStandIn
                     PetDresses.Add(Goods.Int(skin, "ID"));
         }
 
+        // The beast as the other players see it (the arena's list, a role inspected).
+        public RolePet Pet()
+        {
+            PetNow();
+            return new RolePet { petId = PetId, dressId = PetDress, battleValue = PetFight() };
+        }
+
         public long PetFight()
         {
             Dictionary<string, string> row = PetRow(PetDress == 0 ? PetId : PetDress);

@@ -59,7 +59,7 @@ namespace ServerStandIn
         public static ArenaInfo Info(RoleState role, int rank) => new ArenaInfo
         {
             roleKey = role.Key, name = role.Name, image = role.Image, lv = role.Lv, vipLevel = role.VipLv, fightPower = role.FightPower(), rank = rank,
-            clubName = string.Empty, worshipNum = role.ArenaWorshipNum,
+            clubName = string.Empty, worshipNum = role.ArenaWorshipNum, godBeast = role.Pet(),
             arenaHeroList = role.Lineup.Where(p => p.Value != 0 && role.Hero(p.Value) != null).OrderBy(p => p.Key).Select(p => role.Hero(p.Value) is HeroAttributeBean h
                 ? new ArenaHeroInfo { key = h.key, heroId = h.heroId, lv = h.lv, traitLv = h.traitLv, fightPower = h.fightPower, pvpbattle = (byte)p.Key } : null).ToList()
         };
