@@ -71,9 +71,10 @@ public class JobsETests : GameSession
     }
 
     [Fact]
-    public void J35_ThePowerBoardRanksThePlayersByPowerAndTheClubTabTheClubs()
+    public void J35_TheTierBoardsRankThePlayersAndTheClubTabTheClubs()
     {
-        City();
+        City("ARMORY2025", "ORNAMENTS2025");
+        Role.Wave(10101).star = 3;
         Tap("City/MainCityUIPanel/Ranking");
         Assert.True(Open<UITotalRankingPanel>("City/TotalRankingPanel"));
         UITotalRankingPanel panel = Shown<UITotalRankingPanel>("City/TotalRankingPanel");
@@ -83,6 +84,21 @@ public class JobsETests : GameSession
         Assert.Equal(Role.FightPower().ToString(), rows.Single(r => r.nameLabel.text == "Tester").fightLabel.text);
         // Of the tabs only the first, the tier's boards, shows its page of boards; the club tab, chosen, hides it.
         Assert.Equal(panel.listCtrl.itemList[0], Assert.Single(panel.listCtrl.itemList, t => t.content.activeInHierarchy));
+        // The stars, equipment and ornament boards rank by the campaign's stars and the pieces' grades, the arena's by its
+        // ranking; the role's own value (or arena rank) below.
+        Tap("City/TotalRankingPanel/Stars");
+        Assert.True(Run(() => panel.rankGrid.itemObjList.FirstOrDefault()?.GetComponent<UIRankFubenItemDetail>()?.startNum.text == "3" && panel.selfValueLabel.text == "3", 300));
+        foreach (string board in new[] { "Equip", "Ornament" })
+        {
+            Tap("City/TotalRankingPanel/" + board);
+            UIRankEquipmentItemDetail row = null;
+            Assert.True(Run(() => (row = panel.rankGrid.itemObjList.FirstOrDefault()?.GetComponent<UIRankEquipmentItemDetail>())?.isOrnament == (board == "Ornament"), 300));
+            Assert.Equal(("Tester", panel.selfValueLabel.text), (row.nameLabel.text, row.totalScoreLabel.text));
+            Assert.NotEqual("0", row.totalScoreLabel.text);
+        }
+        Tap("City/TotalRankingPanel/Pvp");
+        Assert.True(Run(() => panel.selftRankLabel.text == Rivals.Of(server).ArenaRank(Role).ToString() && panel.selftRankLabel.gameObject.activeSelf, 300));
+        Assert.Equal(Rivals.Of(server).ArenaRanks.Select(r => r.Name), panel.rankGrid.itemObjList.Select(o => o.GetComponent<UIRankItemDetail>().nameLabel.text));
 
         Tap("City/TotalRankingPanel/Tab#2");
         Assert.True(Run(() => panel.rankGrid.itemObjList.FirstOrDefault()?.GetComponent<UIRankClubItemDetail>() != null, 300));
