@@ -88,12 +88,12 @@ public class InfiniteTowerDataCenter
 
     public static void SweepOut()
     {
-        sweepFloor = floorInfo.steps;
         ClimbCGMessage.CG_Sweep_Steps(true);
     }
 
     public static void OnSweepFinished(GC_Sweep_Steps_Msg msg)
     {
+        sweepFloor = floorInfo.steps;
         if (InfiniteTowerPanel.intance != null)
             InfiniteTowerPanel.intance.ShowSweepResult(sweepFloor);
     }

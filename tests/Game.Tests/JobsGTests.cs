@@ -189,10 +189,10 @@ public class GrabTests : JobsGSession
 
 public class TowerTests : JobsGSession
 {
-    // J27: from the tower building, the first floor's stages are won at two stars each: the floor's end shows its
-    // star rewards for all six stars (the 3- and 6-star tiers), the climb moves to the second floor, and the awards
-    // preview shows the floor's tiers. The role of the starting heroes climbs on at the easy difficulty: the third floor's
-    // end offers the attributes, one taken with stars, and the fifth floor's end the treasure.
+    // J27: from the tower building, the first floor's stages are won at two stars each (a sweep of it refused first):
+    // the floor's end shows its star rewards for all six stars (the 3- and 6-star tiers), the climb moves to the second
+    // floor, and the awards preview shows the floor's tiers. The role of the starting heroes climbs on at the easy
+    // difficulty: the third floor's end offers the attributes, one taken with stars, and the fifth floor's end the treasure.
     [Fact]
     public void J27_AFloorsStagesPayItsStarRewards()
     {
@@ -201,6 +201,8 @@ public class TowerTests : JobsGSession
         Assert.True(Open<InfiniteTowerAwardsPreviewPanel>("City/InfiniteTowerAwardsPreviewPanel", "tap City/InfiniteTowerPanel/CurFloorAward"));
         Assert.Equal("0", Panel<InfiniteTowerAwardsPreviewPanel>("City/InfiniteTowerAwardsPreviewPanel").page.starCount.text);
         Do("tap City/InfiniteTowerAwardsPreviewPanel/Close");
+        Do("tap City/InfiniteTowerPanel/SweepOut");
+        Refused(ClimbArea.NotNow);
         long gold = Role.Gold;
         for (int stage = 1; stage <= 3; stage++)
         {
