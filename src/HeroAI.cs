@@ -108,6 +108,10 @@ public class HeroAI : ActorAIBase
                     heroServerData = heroData.heroServerData;
                 }
             }
+            else if (Main.battleType == BattleType.WARHIGHEST_BATTLE)
+            {
+                heroServerData = WarhighestDataCenter.GetHerolist(WarhighestDataCenter.curEnterLevelID).Find(hero => hero.key == playerKey);
+            }
             else
             {
                 HeroHelpInfo huzhuheroInfo = HeroDataCenter.GetHeroHelpInfoByHeroId(heroTemp.heroID);

@@ -246,7 +246,12 @@ public class JobsFTests : GameSession
         WarhighestChooseUIPanel choose = Panel<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel");
         Assert.True(Run(() => choose.wavelist.itemInfoList.Count == 2, 300));
         Assert.Equal(StormLocalization.Get("WarHighest_Level_1"), choose.levelNameLabel.text);
-        Fight("WarHighest/WarHighestChoosePanel/WaveItem", null, () => WarhighestDataCenter.totalScore > 0);
+        // The hero posted fights on its own bean.
+        Fight("WarHighest/WarHighestChoosePanel/WaveItem", () =>
+        {
+            HeroAI hero = LevelManagerBattle.towerCtrlList.Find(t => t.towerID == 2).myHero;
+            Assert.Same(WarhighestDataCenter.GetHerolist(1).Find(h => h.key == hero.playerKey).heroSkillList, hero.heroSkillList);
+        }, () => WarhighestDataCenter.totalScore > 0);
         Assert.True(LevelManagerBattle.isBattleWin);
         Assert.Equal((10, 0), (Role.WarhighestScore(1), Role.WarhighestStarted));
         // The event has no result panel: the person leaves the battle from its pause panel, and comes back to the ranking.
