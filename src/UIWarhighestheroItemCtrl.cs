@@ -14,8 +14,7 @@ public class UIWarhighestheroItemCtrl : UISuperGridItemCtrl
 		if (myData != null)
 		{
 			HeroTemplateVO _vo = HeroTemplateVODataCenter.GetTemplateVO((int)myData.heroId, true);
-			// Passes only the template; the other arguments are left at zero.
-			heroiconCtrl.SetPortrait(_vo, 0, 0L, 0);	
+			heroiconCtrl.SetPortrait(_vo, myData);
 		}
 	}
 }

@@ -234,7 +234,8 @@ public class JobsFTests : GameSession
     }
 
     // J29: at level 35 (gift codes) the god-of-war event is entered from the challenge entrance of the tower building;
-    // a wave of the week's first level is fought with the level's heroes, and its score ranks the role.
+    // a wave of the week's first level is fought with the level's heroes (their power shown), and its score ranks the
+    // role.
     [Fact]
     public void J29_AWaveOfTheWeeksFirstLevelIsFoughtWithItsHeroesAndItsScoreRanksTheRole()
     {
@@ -246,7 +247,8 @@ public class JobsFTests : GameSession
         WarhighestChooseUIPanel choose = Panel<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel");
         Assert.True(Run(() => choose.wavelist.itemInfoList.Count == 2, 300));
         Assert.Equal(StormLocalization.Get("WarHighest_Level_1"), choose.levelNameLabel.text);
-        // The hero posted fights on its own bean.
+        // The level's heroes show their power; the one posted fights on its own bean.
+        Assert.True(Run(() => choose.herogrid.itemObjList[0].GetComponent<UIWarhighestheroItemCtrl>().heroiconCtrl.heroPower.text == "480"));
         Fight("WarHighest/WarHighestChoosePanel/WaveItem", () =>
         {
             HeroAI hero = LevelManagerBattle.towerCtrlList.Find(t => t.towerID == 2).myHero;
