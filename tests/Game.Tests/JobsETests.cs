@@ -319,7 +319,8 @@ public class JobsETests : GameSession
 
     // A club of one's own reaches its boss in a day: a second account joins and gives its three contributions, and the
     // leader's contribution tells the club it is level 2. The second account's attempts have left the boss 1,000 hp; the
-    // leader buys an attempt and kills it, and hands the drop in the club's warehouse to the second account.
+    // leader buys two attempts (the second at the next price) and kills it, and hands the drop in the club's warehouse to
+    // the second account.
     [Fact]
     public void J40_AFoundedClubsBossIsKilledAndItsLeaderHandsOutTheWarehousesDrop()
     {
@@ -344,7 +345,12 @@ public class JobsETests : GameSession
         Assert.Equal("20", Shown<UIDailyBuyChallege>("City/UIDailyBuyChallege").lblPrice.text);
         Tap("City/UIDailyBuyChallege/Ok");
         Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "4/3" && RoleDataCenter.roleInfoData.roleResBean.diamond == diamond - 20, 300));
-        Assert.Equal((4, 1, diamond - 20), (Role.BossTimes, Role.BossBought, Role.Diamond));
+        // The second attempt bought at the next row's price.
+        Tap("Club/ClubWorldBossUIPanel/AddFightCount");
+        Assert.True(Run(() => Panel<UIDailyBuyChallege>("City/UIDailyBuyChallege")?.lblPrice.text == "40", 300));
+        Tap("City/UIDailyBuyChallege/Ok");
+        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "5/3", 300));
+        Assert.Equal((5, 2, diamond - 60), (Role.BossTimes, Role.BossBought, Role.Diamond));
 
         Tap("Club/ClubWorldBossUIPanel/DragBoss");
         Assert.True(Run(() => Main.curState == GameState.GS_CLUB_PVP, 300));
@@ -352,7 +358,7 @@ public class JobsETests : GameSession
         Assert.Equal(StormLocalization.Get("ArmyBoss_Name_1"), PvpDataCenter.rightInfo.name);
         // The boss falls: the army boss's won result; the club's next boss stands and the level's drop is in the warehouse.
         Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 4000));
-        Assert.Equal((37, 3, 2), (PvpDataCenter.pvpBattleResult.status, Role.BossTimes, club.BossLv));
+        Assert.Equal((37, 4, 2), (PvpDataCenter.pvpBattleResult.status, Role.BossTimes, club.BossLv));
         ClubBossItem drop = Assert.Single(club.Warehouse);
         Assert.Equal((41, 10), (drop.itemId, drop.count));
 

@@ -57,6 +57,8 @@ namespace ServerStandIn
                 role.BossBought++;
                 role.BossTimes++;
                 call.Reply(NetMessageType.GC_ClubBoss_Buy_BattleCount, new GC_ClubBoss_Buy_BattleCount_Msg { feedback = 1000 }.Write);
+                // The boss's info again: the client takes the count bought (the next buy's price) from it.
+                Info(call);
             });
             server.On(NetMessageType.CG_ClubBoss_battle, call =>
             {
