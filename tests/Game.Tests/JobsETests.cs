@@ -380,7 +380,8 @@ public class JobsETests : GameSession
 
     // Before the fight a hero sent to help counts on its castle (the castle hears of one's own help); in the fight the
     // castle's guards are beaten with the castle's helpers on the towers, and back in the club battle (a scene of no
-    // level) the castle's lord is challenged.
+    // level) the castle's lord is challenged: the castle shows the challenge spent, and the lord beaten is taken, the
+    // level's first kill.
     [Fact]
     public void J41_AHeroSentToHelpCountsOnItsCastleWhoseGuardsItsHelpersBeatBeforeItsLordIsChallenged()
     {
@@ -427,6 +428,16 @@ public class JobsETests : GameSession
             Assert.Equal(0, ClubBattleDataCenter.warEndMsg.win);
             Tap("Battle/WorldBossResultPanel/OK");
             Assert.True(Run(() => Main.curState == GameState.GS_CLUB_BATTLE && !LoadingManager.IsLoading() && Panel<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel") != null, 2000));
+            // The castle as the challenge left it; the lord, left 1 hp, falls: the castle is taken, the level's first kill.
+            Tap("Club/ClubFbEntrancePanel/Castle1");
+            Assert.True(Run(() => Panel<ClubFbPVPPanel>("Club/ClubFbPVPPanel")?.lblChallenge.text == "2", 300));
+            club.LordHp[11] = 1;
+            Tap("Club/ClubFbPVPPanel/Fight");
+            Assert.True(Run(() => Panel<WorldBossResultPanel>("Battle/WorldBossResultPanel") != null, 4000));
+            Tap("Battle/WorldBossResultPanel/OK");
+            Assert.True(Run(() => Main.curState == GameState.GS_CLUB_BATTLE && !LoadingManager.IsLoading() && Panel<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel") != null, 2000));
+            entrance = Shown<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel");
+            Assert.Equal((true, club.Name + " " + club.Lead.Name), (entrance.castles[0].sprPass.gameObject.activeSelf, entrance.lblFirstKill.text));
         }
         finally
         {

@@ -7,7 +7,8 @@
 // campaign wave's is, and won beats the castle's guards; once they are beaten,
 // a challenge of its lord (PvP) costs one of the castle's challenges and is fought as the club boss's fights are,
 // against the ArmyBossTemplateVO row of PVPBossID made PVPBossRatio percent as strong, its result a GC_War_End (win 1
-// the lord killed, 0 not), which the club battle's result panel reads; the lord's hp stays.
+// the lord killed, 0 not), which the club battle's result panel reads, then the club's battle as it now stands; the lord's
+// hp stays, and the first club to kill a lord of a level is the level's first kill.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -116,9 +117,11 @@ namespace ServerStandIn
                     GC_PVP_Battle_Msg fight = ClubbossArea.Fight(call.Role, heroes, boss, castle.bossId, ref hp, max, Goods.Int(boss, "attack") * ratio / 100);
                     club.LordHp[castleId] = hp;
                     if (hp <= 0) castle.isFinishPvp = castle.isCompletePvP = 1;
+                    if (hp <= 0) club.World.FirstKills.TryAdd(club.BattleLevel, club);
                     call.Reply(NetMessageType.GC_Club_Battle_Challenge, new GC_Club_Battle_Challenge_Msg { feedback = 1000, castleId = castleId, clubWaveType = type }.Write);
                     call.Reply(NetMessageType.GC_PVP_Battle, fight.Write);
                     call.Reply(NetMessageType.GC_War_End, new GC_War_End_Msg { feedback = 1000, win = hp <= 0 ? 1 : 0 }.Write);
+                    Enter(call, club);
                     return;
                 }
                 help.GuardsFight = true;

@@ -1,6 +1,6 @@
 // Stand-in for the game's servers: what the club battle keeps of a club: the level chosen (ClubLevelTemplateVO), its
 // castles' state and the hp their lords have left, the heroes members sent to help in them, their lineups there and the
-// inspires; of the server the first club to pass each level.
+// inspires; of the server the first club to take a castle (kill its lord) of each level.
 using System.Collections.Generic;
 
 namespace ServerStandIn
