@@ -319,7 +319,8 @@ public class JobsETests : GameSession
 
     // A club of one's own reaches its boss in a day: a second account joins and gives its three contributions, and the
     // leader's contribution tells the club it is level 2. The second account's attempts have left the boss 1,000 hp; the
-    // leader buys an attempt and kills it, and hands the drop in the club's warehouse to the second account.
+    // leader buys two attempts (the second at the next price) and kills it, and hands the drop in the club's warehouse to
+    // the second account.
     [Fact]
     public void J40_AFoundedClubsBossIsKilledAndItsLeaderHandsOutTheWarehousesDrop()
     {
@@ -344,7 +345,12 @@ public class JobsETests : GameSession
         Assert.Equal("20", Shown<UIDailyBuyChallege>("City/UIDailyBuyChallege").lblPrice.text);
         Tap("City/UIDailyBuyChallege/Ok");
         Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "4/3" && RoleDataCenter.roleInfoData.roleResBean.diamond == diamond - 20, 300));
-        Assert.Equal((4, 1, diamond - 20), (Role.BossTimes, Role.BossBought, Role.Diamond));
+        // The second attempt bought at the next row's price.
+        Tap("Club/ClubWorldBossUIPanel/AddFightCount");
+        Assert.True(Run(() => Panel<UIDailyBuyChallege>("City/UIDailyBuyChallege")?.lblPrice.text == "40", 300));
+        Tap("City/UIDailyBuyChallege/Ok");
+        Assert.True(Run(() => panel.lblTodayCanFightTimes.text == "5/3", 300));
+        Assert.Equal((5, 2, diamond - 60), (Role.BossTimes, Role.BossBought, Role.Diamond));
 
         Tap("Club/ClubWorldBossUIPanel/DragBoss");
         Assert.True(Run(() => Main.curState == GameState.GS_CLUB_PVP, 300));
@@ -352,7 +358,7 @@ public class JobsETests : GameSession
         Assert.Equal(StormLocalization.Get("ArmyBoss_Name_1"), PvpDataCenter.rightInfo.name);
         // The boss falls: the army boss's won result; the club's next boss stands and the level's drop is in the warehouse.
         Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 4000));
-        Assert.Equal((37, 3, 2), (PvpDataCenter.pvpBattleResult.status, Role.BossTimes, club.BossLv));
+        Assert.Equal((37, 4, 2), (PvpDataCenter.pvpBattleResult.status, Role.BossTimes, club.BossLv));
         ClubBossItem drop = Assert.Single(club.Warehouse);
         Assert.Equal((41, 10), (drop.itemId, drop.count));
 
@@ -374,7 +380,8 @@ public class JobsETests : GameSession
 
     // Before the fight a hero sent to help counts on its castle (the castle hears of one's own help); in the fight the
     // castle's guards are beaten with the castle's helpers on the towers, and back in the club battle (a scene of no
-    // level) the castle's lord is challenged.
+    // level) the castle's lord is challenged: the castle shows the challenge spent, and the lord beaten is taken, the
+    // level's first kill.
     [Fact]
     public void J41_AHeroSentToHelpCountsOnItsCastleWhoseGuardsItsHelpersBeatBeforeItsLordIsChallenged()
     {
@@ -421,6 +428,16 @@ public class JobsETests : GameSession
             Assert.Equal(0, ClubBattleDataCenter.warEndMsg.win);
             Tap("Battle/WorldBossResultPanel/OK");
             Assert.True(Run(() => Main.curState == GameState.GS_CLUB_BATTLE && !LoadingManager.IsLoading() && Panel<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel") != null, 2000));
+            // The castle as the challenge left it; the lord, left 1 hp, falls: the castle is taken, the level's first kill.
+            Tap("Club/ClubFbEntrancePanel/Castle1");
+            Assert.True(Run(() => Panel<ClubFbPVPPanel>("Club/ClubFbPVPPanel")?.lblChallenge.text == "2", 300));
+            club.LordHp[11] = 1;
+            Tap("Club/ClubFbPVPPanel/Fight");
+            Assert.True(Run(() => Panel<WorldBossResultPanel>("Battle/WorldBossResultPanel") != null, 4000));
+            Tap("Battle/WorldBossResultPanel/OK");
+            Assert.True(Run(() => Main.curState == GameState.GS_CLUB_BATTLE && !LoadingManager.IsLoading() && Panel<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel") != null, 2000));
+            entrance = Shown<UIClubFbEntrancePanel>("Club/ClubFbEntrancePanel");
+            Assert.Equal((true, club.Name + " " + club.Lead.Name), (entrance.castles[0].sprPass.gameObject.activeSelf, entrance.lblFirstKill.text));
         }
         finally
         {
