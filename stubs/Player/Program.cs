@@ -1,5 +1,6 @@
-// Stand-in for the Unity player: makes what the start scene holds (the main camera with its building filter camera, the
-// UI roots carrying UIPanelManagerGlobal (with the floating tips' UIPopTipsManager) and UIPanelManagerLocal with their
+// Stand-in for the Unity player: makes what the start scene holds (the main camera, high above the levels' ground (y = 0)
+// looking down on it, with its building filter camera, the UI roots carrying UIPanelManagerGlobal (with the floating
+// tips' UIPopTipsManager and the full-screen UI background, UIScreenBackgroundMessage) and UIPanelManagerLocal with their
 // cameras, the object carrying Main and the game's managers that no code adds: TDDebug, AssetBundleLoader,
 // ResourceManager, DownloadCondition, GameSettingData, SplashManager) and runs the frame loop until --frames N have
 // run or it is stopped (Ctrl-C, or the quit step); between frames the person at the screen acts (Script.cs).
@@ -65,6 +66,8 @@ public static class Program
         int ui = LayerMask.NameToLayer("UI");
         GameObject mainCamera = Make("Main Camera", "MainCamera", 0, null, typeof(Camera));
         mainCamera.GetComponent<Camera>().cullingMask = ~(1 << ui);
+        mainCamera.transform.position = new Vector3(0f, 4000f, 0f);
+        mainCamera.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
         // Its first child: the camera that draws a building being unlocked (IrregularObjectBorderGlint), shown only then.
         Make("Building Filter Camera", "Untagged", 0, mainCamera.transform, typeof(Camera)).SetActive(false);
 
@@ -82,6 +85,8 @@ public static class Program
             uiCamera.orthographicSize = 1f;
             uiCamera.cullingMask = 1 << ui;
             uiCamera.clearFlags = CameraClearFlags.Depth;
+            // Behind the panels, the full-screen background that takes the touches no widget takes.
+            Make("Background", "Untagged", ui, root.transform, typeof(BoxCollider), game.GetType("UIScreenBackgroundMessage"));
             // The money bar that the pages show above themselves (UIMoneyPanel.ShowMoney).
             UnityEngine.Object.Instantiate(Resources.Load("GameCtrl/UIMoneyPanel"), root.transform);
 

@@ -5,8 +5,14 @@
 //                                        OnPressEvent(false), then the click (InputManager.ClickTower in a PvE battle,
 //                                        else OnMouseClickEvent); only an active object with an enabled collider takes
 //                                        the touch
+//   touch PATH                           touches the screen at the place of an object of the scene, where no widget is:
+//                                        the full-screen UI background takes OnPress(true), OnPress(false), OnClick and
+//                                        passes them on to InputManager, which raycasts the scene there (a battle's
+//                                        ground: a selected hero skill is cast at that point)
 //   drag PATH PATH                       drags the first object onto the second: OnPress, OnDragStart, OnDrag, OnDragEnd,
-//                                        OnPress(false), then OnDrop on the object under the finger
+//                                        OnPress(false), then OnDrop on the object under the finger; on an object of the
+//                                        scene the finger is on the UI background (a skill's button dragged onto a point
+//                                        of the ground; a swipe of the scene, its drag events passed on to InputManager)
 //   click PANEL/[Component.]Method       calls a method of the panel's components once the panel is open
 //   input PANEL/[Component.]field TEXT   sets the value of a field's control (a UIInput's text, a UIToggle's state);
 //   input PATH TEXT                      or types into the UIInput (or sets the UIToggle) of the object at PATH
@@ -165,8 +171,9 @@ public class Script
                 Quit = true;
                 return true;
             case "tap":
+            case "touch":
             case "drag":
-                string[] paths = verb == "tap" ? new[] { rest } : rest.Split(' ');
+                string[] paths = verb == "drag" ? rest.Split(' ') : new[] { rest };
                 GameObject[] objects = paths.Select(Find).ToArray();
                 string missing = paths.Where((path, i) => objects[i] == null || !objects[i].activeInHierarchy).FirstOrDefault();
                 if (missing != null)
@@ -176,13 +183,14 @@ public class Script
                     return true;
                 }
                 Collider collider = objects[0].GetComponent<Collider>();
-                if (collider == null || !collider.enabled)
+                if (verb != "touch" && !(verb == "drag" && InScene(objects[0])) && (collider == null || !collider.enabled))
                 {
                     Console.Error.WriteLine("player: " + verb + " " + rest + ": " + paths[0] + " takes no touch (" + (collider == null ? "no collider" : "its collider is off") + ")");
                     return true;
                 }
                 Console.Error.WriteLine("player: " + line);
                 if (verb == "tap") Tap(objects[0]);
+                else if (verb == "touch") TouchScreen(objects[0]);
                 else Drag(objects[0], objects[1]);
                 return true;
             case "click":
@@ -232,7 +240,7 @@ public class Script
     // as InputManager passes the press on to it).
     static void Tap(GameObject target)
     {
-        bool scene = target.GetComponentInParent<UIRoot>() == null;
+        bool scene = InScene(target);
         Touch(target);
         if (scene) target.SendMessage("OnPressEvent", true, SendMessageOptions.DontRequireReceiver);
         target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
@@ -247,20 +255,40 @@ public class Script
         UICamera.currentTouch = null;
     }
 
-    // A finger pressed on one object, moved onto another and lifted there.
-    static void Drag(GameObject from, GameObject to)
+    // The screen touched at the place of an object of the scene, where no widget is: the full-screen UI background takes
+    // the touch (and passes it on to InputManager).
+    static void TouchScreen(GameObject at)
     {
-        Vector2 start = Touch(from);
-        from.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-        from.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
-        Vector2 end = Touch(to);
-        UICamera.currentTouch.current = from;
-        from.SendMessage("OnDrag", end - start, SendMessageOptions.DontRequireReceiver);
-        from.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
-        from.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-        to.SendMessage("OnDrop", from, SendMessageOptions.DontRequireReceiver);
+        GameObject background = UIScreenBackgroundMessage.backgroundGo;
+        Touch(at);
+        UICamera.currentTouch.current = background;
+        background.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        background.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        background.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         UICamera.currentTouch = null;
     }
+
+    // A finger pressed on one object, moved onto another and lifted there; on an object of the scene, the finger is on
+    // the full-screen UI background.
+    static void Drag(GameObject from, GameObject to)
+    {
+        GameObject background = UIScreenBackgroundMessage.backgroundGo;
+        GameObject pressed = InScene(from) ? background : from;
+        Vector2 start = Touch(from);
+        UICamera.currentTouch.current = pressed;
+        pressed.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        pressed.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+        Vector2 end = Touch(to);
+        UICamera.currentTouch.current = InScene(to) ? background : from;
+        pressed.SendMessage("OnDrag", end - start, SendMessageOptions.DontRequireReceiver);
+        pressed.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+        pressed.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        (InScene(to) ? background : to).SendMessage("OnDrop", pressed, SendMessageOptions.DontRequireReceiver);
+        UICamera.currentTouch = null;
+    }
+
+    // An object of the scene, outside the UI roots.
+    static bool InScene(GameObject g) => g.GetComponentInParent<UIRoot>() == null;
 
     // Puts the finger on the object: the touch UICamera reports and the mouse position, in the screen points of the
     // camera that shows the object; returns that point.

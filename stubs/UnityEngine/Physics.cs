@@ -1,22 +1,70 @@
-// Stand-in for the Unity engine: colliders, rays and Physics (there is no physics world: raycasts hit nothing).
+// Stand-in for the Unity engine: colliders, rays and Physics. There is no physics world: a raycast meets the enabled
+// colliders of the active objects on the layers of its mask, each as the box of its bounds (axis-aligned, the object's
+// rotation left out), where the ray enters it (not one the ray starts inside), the nearest first.
+using System;
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public Bounds bounds => new Bounds(transform.position, Vector3.zero);
+        public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
+
+        // Where the ray enters the box of the bounds.
+        internal bool Hit(Ray ray, out RaycastHit hit)
+        {
+            hit = default;
+            Bounds b = bounds;
+            float near = 0f, far = float.PositiveInfinity;
+            int side = -1;
+            for (int i = 0; i < 3; i++)
+            {
+                float o = ray.origin[i], d = ray.direction[i];
+                if (Math.Abs(d) < 1e-9f)
+                {
+                    if (o < b.min[i] || o > b.max[i]) return false;
+                    continue;
+                }
+                float t1 = (b.min[i] - o) / d, t2 = (b.max[i] - o) / d;
+                if (Math.Min(t1, t2) > near) { near = Math.Min(t1, t2); side = i; }
+                far = Math.Min(far, Math.Max(t1, t2));
+                if (near > far) return false;
+            }
+            if (side < 0) return false;
+            Vector3 normal = Vector3.zero;
+            normal[side] = ray.direction[side] > 0 ? -1f : 1f;
+            hit = new RaycastHit { collider = this, point = ray.GetPoint(near), normal = normal, distance = near };
+            return true;
+        }
     }
 
     public class BoxCollider : Collider
     {
-        public Vector3 center { get; set; }
-        public Vector3 size { get; set; } = Vector3.one;
+        public Vector3 center;
+        public Vector3 size = Vector3.one;
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 s = Vector3.Scale(size, transform.lossyScale);
+                return new Bounds(transform.TransformPoint(center), new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)));
+            }
+        }
     }
 
     public class SphereCollider : Collider
     {
-        public Vector3 center { get; set; }
-        public float radius { get; set; } = 0.5f;
+        public Vector3 center;
+        public float radius = 0.5f;
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 s = transform.lossyScale;
+                return new Bounds(transform.TransformPoint(center), Vector3.one * 2f * radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))));
+            }
+        }
     }
 
     public struct Ray
@@ -39,13 +87,29 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default; return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = default; return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default; return false; }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default; return false; }
-        public static RaycastHit[] RaycastAll(Ray ray) => new RaycastHit[0];
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) => new RaycastHit[0];
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) => new RaycastHit[0];
+        public const int DefaultRaycastLayers = ~(1 << 2);
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) => Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers);
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) => Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers);
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
+        {
+            RaycastHit[] hits = RaycastAll(ray, maxDistance, layerMask);
+            hitInfo = hits.Length > 0 ? hits[0] : default;
+            return hits.Length > 0;
+        }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) =>
+            Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
+        public static RaycastHit[] RaycastAll(Ray ray) => RaycastAll(ray, float.PositiveInfinity, DefaultRaycastLayers);
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) => RaycastAll(ray, maxDistance, DefaultRaycastLayers);
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
+        {
+            List<RaycastHit> hits = new List<RaycastHit>();
+            foreach (Object o in Scene.FindObjects(typeof(Collider)))
+                if (o is Collider c && c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0 && c.Hit(ray, out RaycastHit hit) && hit.distance <= maxDistance)
+                    hits.Add(hit);
+            hits.Sort((a, b) => a.distance.CompareTo(b.distance));
+            return hits.ToArray();
+        }
     }
 
     // The layers: Unity's built-in ones, then each other name gets the next user layer (8..31) when first asked for,

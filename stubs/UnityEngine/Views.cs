@@ -10,9 +10,10 @@
 // Component type, that object's component of the field's type), @path:Method (an EventDelegate: the method, taking
 // nothing, of the first of that object's scripts that has it, e.g. - onClick = [@:OnCloseClicked]; @path:Method(@path)
 // hands the method taking one parameter that object's component of the parameter's type), [v, v, ...] (an array or
-// List), {field = v; field = v} (an object of a [Serializable] class, as a list's element).
+// List), {field = v; field = v} (an object of a [Serializable] class, as a list's element; a Vector3: {x = 1; z = 1}).
 // An enum field takes its member's name or number. Component types are looked up by name in all loaded assemblies,
 // the global namespace first, then UnityEngine. "- localPosition = [x, y, z]" places the object in its parent;
+// "- layer = NAME" puts the object on that layer;
 // "- field = null" leaves a reference field empty, as a prefab may (Instantiate gives it no blank child);
 // "- active = false" makes it inactive (as a prefab's template objects are: a clone of one of its children is active).
 // A view whose root is an NGUI UIPanel has all its objects on the UI layer.
@@ -58,6 +59,11 @@ namespace UnityEngine
                     if (name == "active")
                     {
                         owner.activeSelfFlag = bool.Parse(value);
+                        continue;
+                    }
+                    if (name == "layer")
+                    {
+                        owner.layer = LayerMask.NameToLayer(value);
                         continue;
                     }
                     if (name == "localPosition")
