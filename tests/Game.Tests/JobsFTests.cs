@@ -85,6 +85,24 @@ public class JobsFTests : GameSession
         Assert.True(Run(ended ?? (() => Panel<FbJieSuanUIpanel>("Battle/FbJieSuanUIpanel") != null || Panel<DailyResultPanel>("Battle/DailyResultPanel") != null), 3000));
     }
 
+    // A hero's skill, its tip telling its cost and cooldown, cast by a touch at the first monster's place (far from the
+    // towers): its mana is spent and the monster's hp falls by its damage; tried again in its cooldown, it is refused.
+    void CastOnTheFirstMonster()
+    {
+        Assert.True(Run(() => LevelManagerBattle.GetMonsterList().Count > 0 && Shown("Battle/UIBattlePanel/Skill1"), 1000));
+        ActorAIBase monster = LevelManagerBattle.GetMonsterList()[0];
+        SkillManager skill = Panel<UIBattlePanel>("Battle/UIBattlePanel").skillTable[0].skillAIHero.skill1;
+        Assert.True(After(() => Shown("Battle/UIBattlePanel/skillTip"), "tap Battle/UIBattlePanel/Skill1"));
+        Assert.Matches("消耗法力5 .*冷却15秒", Text("Battle/UIBattlePanel/skillTip"));
+        string touch = "touch Battle01/enemyRoot/" + monster.name;
+        Assert.True(After(() => skill.CDTime > 0 && !skill.isPlaying, touch));
+        Assert.Equal(15, LevelManagerBattle.CurrentMana());
+        Assert.True(monster.actorInfo.curHp < monster.actorInfo.maxHp && monster.actorInfo.curHp == monster.actorInfo.maxHp - skill.skillEffectAI1.skillTotalDamage);
+        Assert.True(Shown("Battle/UIBattlePanel/Skill1/labelDisable"));
+        Assert.True(After(() => WaveRecord.instance.warReportUser.dt == 2, "tap Battle/UIBattlePanel/Skill1", touch));
+        Assert.Equal(15, LevelManagerBattle.CurrentMana());
+    }
+
     // J06: each wave of the first level is won from its detail panel (the second a new monster's, introduced in the
     // battle; the third after its PvP check); at level 25 (a gift code) the last is swept and its fights are bought
     // again, and the elite wave it opened gives the chapter's first star chest.
@@ -100,8 +118,10 @@ public class JobsFTests : GameSession
         Assert.False(string.IsNullOrEmpty(drop));
         int physical = Role.Physical;
         long gold = Role.Gold;
-        Fight("City/FbWaveDetailPanel/Fight");
+        Fight("City/FbWaveDetailPanel/Fight", CastOnTheFirstMonster);
         Assert.True(LevelManagerBattle.isBattleWin);
+        // The report sent has the cast and the refused try.
+        Assert.Equal((1, 2), (WaveRecord.instance.warReportUser.ds, WaveRecord.instance.warReportUser.dt));
         Assert.Equal((3, 1, 10102), (Role.Waves[10101].star, Role.Waves[10101].num, Role.MaxWave));
         Assert.Equal((physical - 6, gold + 100, 1), (Role.Physical, Role.Gold, Role.ItemCount(41)));
         // The won panel shows its awards, then its buttons.
