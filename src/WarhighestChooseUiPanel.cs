@@ -90,4 +90,10 @@ public class WarhighestChooseUIPanel : UIPanelCtrlBase
 	private void OnHeroIconClick()
 	{
 	}
+
+	protected override void _OnClose()
+	{
+		base._OnClose();
+		DynamicDataCenter.RemoveCallBack(EmDataType.WarHighestWaveDataList, UpdateLevelData);
+	}
 }

@@ -234,7 +234,8 @@ public class JobsFTests : GameSession
     }
 
     // J29: at level 35 (gift codes) the god-of-war event is entered from the challenge entrance of the tower building;
-    // a wave of the week's first level is fought with the level's heroes, and its score ranks the role.
+    // a wave of the week's first level is fought with the level's heroes, and its score ranks the role; a swipe brings
+    // the second level to the front.
     [Fact]
     public void J29_AWaveOfTheWeeksFirstLevelIsFoughtWithItsHeroesAndItsScoreRanksTheRole()
     {
@@ -262,7 +263,11 @@ public class JobsFTests : GameSession
         Assert.True(After(() => ranking.rankGrid.itemInfoCount == 4, "wait 5", "tap City/WarHighestRankingPanel/Reward"));
         AwardCtrl silver = ranking.rankGrid.itemObjList[3].GetComponent<UIWarHighestRewardItemDetail>().awardGrid.listAwardCtrl[1];
         Assert.Equal(("20000", true), (silver.IconCtrl.lblNumber.text, silver.gameObject.activeInHierarchy));
-        BackToCity("tap City/WarHighestRankingPanel/Close", "wait 15", "tap WarHighest/WarHighestPveUIpanel/Close");
+        // A swipe of the bosses brings the second level to the front, and a tap on it shows its waves.
+        Assert.True(Open<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel", "tap City/WarHighestRankingPanel/Close", "wait 15",
+            "drag EnhanceBattle/Model2 EnhanceBattle/Model1", "wait 60", "tap EnhanceBattle/Model2"));
+        Assert.Equal(StormLocalization.Get("WarHighest_Level_2"), Panel<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel").levelNameLabel.text);
+        BackToCity("tap WarHighest/WarHighestChoosePanel/Close", "wait 15", "tap WarHighest/WarHighestPveUIpanel/Close");
     }
 
     // The god-of-war event, from the tower building's challenge entrance.
