@@ -273,6 +273,7 @@ public class BagDataCenter
 	public static void UpdateEquipRefineDatas(GC_SuccinctConfirm_Equip_Msg msg)
 	{
 		GetOrCreateRefineInfo(msg.equipFinishSuccinct.key).equipFinishSuccinct = msg.equipFinishSuccinct;
+		GetOrCreateRefineInfo(msg.equipFinishSuccinct.key).equipCurSuccinct = new EquipCurSuccinct { key = msg.equipFinishSuccinct.key };
 		DynamicDataCenter.ReceiveData(EmDataType.EQUIP_REFINE_DATA);
 	}
 
