@@ -12,11 +12,12 @@ namespace ServerStandIn
         public static readonly Dictionary<string, RewardData[]> Codes = new Dictionary<string, RewardData[]>(StringComparer.OrdinalIgnoreCase)
         {
             ["WELCOME2025"] = new[] { RoleState.Reward(EItemType.Diamond, 0, 100), RoleState.Reward(EItemType.Silver, 0, 20000) },
-            // Ornaments to wear, strengthen (with the exp vases) and refine (with the refining stones).
+            // Ornaments to wear, strengthen (with the exp vases) and refine (with the refining stones): a purple one of each kind
+            // (the grade refining starts at) to Lv.5 and refined once, the ornament masters.
             ["ORNAMENTS2025"] = new[]
             {
-                RoleState.Reward(EItemType.ornaments, 1301, 1), RoleState.Reward(EItemType.ornaments, 1101, 2), RoleState.Reward(EItemType.ornaments, 1102, 1),
-                RoleState.Reward(EItemType.ornaments, 1701, 2), RoleState.Reward(EItemType.NormalItem, 55, 2)
+                RoleState.Reward(EItemType.ornaments, 1301, 1), RoleState.Reward(EItemType.ornaments, 1302, 1), RoleState.Reward(EItemType.ornaments, 1101, 2),
+                RoleState.Reward(EItemType.ornaments, 1102, 1), RoleState.Reward(EItemType.ornaments, 1701, 10), RoleState.Reward(EItemType.NormalItem, 55, 4)
             },
             // Hero souls for the mystery shop and honours for the arena's shop.
             ["MERCHANT2025"] = new[] { RoleState.Reward(EItemType.herosoul, 0, 2000), RoleState.Reward(EItemType.Honor, 0, 600) },
@@ -28,12 +29,13 @@ namespace ServerStandIn
             // Hero exp, hero fragments (a star of 1001, the hero 1101 composed), blue universal fragments, recruit tokens.
             ["HEROES2025"] = new[] { RoleState.Reward(EItemType.HeroExp, 0, 3000), RoleState.Reward(EItemType.HeroDebris, 100101, 5), RoleState.Reward(EItemType.HeroDebris, 110101, 20), RoleState.Reward(EItemType.NormalItem, 32, 3),
                 RoleState.Reward(EItemType.NormalItem, 7, 10) },
-            // A set of bronze equipment, a black-iron sword, the fragments of a second helmet and refining stones.
+            // A set of bronze equipment, a black-iron sword, the fragments of a second helmet and refining stones (the four
+            // bronze pieces worn refined full and a grade up: the refine master).
             ["ARMORY2025"] = new[]
             {
                 RoleState.Reward(EItemType.EquipmentAndDebris, 20101, 1), RoleState.Reward(EItemType.EquipmentAndDebris, 20102, 1), RoleState.Reward(EItemType.EquipmentAndDebris, 20103, 1),
                 RoleState.Reward(EItemType.EquipmentAndDebris, 20104, 1), RoleState.Reward(EItemType.EquipmentAndDebris, 30101, 1), RoleState.Reward(EItemType.EquipmentAndDebris, 120102, 10),
-                RoleState.Reward(EItemType.NormalItem, 41, 3)
+                RoleState.Reward(EItemType.NormalItem, 41, 250)
             },
             ["STARTER2025"] = new[]
             {
