@@ -253,6 +253,45 @@ public class EquipTests : JobsCSession
         Assert.Contains(tips, t => t.EndsWith(StormLocalization.Get("EquipRefineType1") + "+20"));
     }
 
+    // J15: the four bronze pieces worn, each refined (ten rolls at a time, each roll that raises something kept) until its
+    // attributes are full and raised a refining grade (PromotionTemplateVO 2), give the hero the first refine master
+    // (EquipMasterTemplateVO 201). The refining panel opens from the black-iron sword in the bag and steps back to them.
+    [Fact]
+    public void FourWornPiecesRefinedAGradeGiveTheRefineMaster()
+    {
+        Assert.True(ReachCity());
+        Redeem("STARTER2025", "ARMORY2025");
+        long hero = Role.Lineup[1];
+        Assert.True(Open<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel", "City/MainCityUIPanel/Formation", "City/FormationPanel/OneKeyPutOn", "City/FormationPanel/Slot1"));
+        Tap("City/HeroChooseEquimentPanel/Equip#2", "City/HeroChooseEquimentPanel/EquipPage/Replace");
+        Assert.True(Run(() => Role.EquipsOn(hero).Count(e => e.equipId / 100 == 201) == 4 && Panel<HeroChooseEquimentPanel>("City/HeroChooseEquimentPanel") == null));
+        Tap("City/FormationPanel/Close");
+        Assert.True(Open<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel", "City/MainCityUIPanel/EquipmentOrnament", "City/MainCityUIPanel/EquipmentBag",
+            "City/EquipListPanel/EquipItem#5/Refine", "City/EquipEnhanceAndRefiningPanel/RefiningPanel/OpenChooseTimes", "City/EquipEnhanceAndRefiningPanel/RefiningPanel/ChooseTimes/Times10"));
+        UIEquipRefiningPanel panel = Panel<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel").refiningPanel;
+        GameObject save = panel.btnSaveRefineAtt.gameObject;
+        TakeTips();
+        for (int piece = 1; piece <= 4; piece++)
+        {
+            string before = panel.lblEquipAndHeroName.text;
+            Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/PreEquip");
+            Assert.True(Run(() => panel.lblEquipAndHeroName.text != before && panel.lblStarLev.text == "0"));
+            for (int taps = 0; !panel.objRefineUpLevel.activeInHierarchy; taps++)
+            {
+                Assert.InRange(taps, 0, 12);
+                int stones = BagDataCenter.GetItemNumByID(41);
+                bool keep = save.activeInHierarchy;
+                Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/" + (keep ? "SaveRefineAtt" : "Refine"));
+                Assert.True(Run(() => keep ? !save.activeInHierarchy : BagDataCenter.GetItemNumByID(41) == stones - 10));
+                Settle(5);
+            }
+            Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/UpLevel/UpLevelBtn");
+            Assert.True(Run(() => panel.lblStarLev.text == "1"));
+        }
+        Assert.True(Run(() => Role.Hero(hero).equipSuccinctId == 201));
+        Assert.Contains(TakeTips(), t => t.EndsWith(StormLocalization.Get("EquipMaster_Name_4") + StormLocalization.Get("EquipMaster_AlreadyActive")));
+    }
+
     // J15: a piece's details (Global/EquipDetailPanel), from its icon in the equipment list.
     [Fact]
     public void APiecesDetailsShowItsLevelAndAttributes()
@@ -495,8 +534,8 @@ public class EquipRuleTests : JobsCSession
     }
 
     // A refining (SuccinctIDTemplateVO 1) of a worn piece takes a stone and rolls the piece's attributes within
-    // SuccinctTemplateVO's limits; the roll the person keeps is kept, on the server and the client alike, and the hero
-    // wearing the piece gains it.
+    // SuccinctTemplateVO's limits; the roll the person keeps is kept, on the server and the client alike, and is no longer
+    // pending (Refine shows again, Save not); the hero wearing the piece gains it.
     [Fact]
     public void ARefiningTakesAStoneAndTheKeptRollIsKept()
     {
@@ -509,17 +548,20 @@ public class EquipRuleTests : JobsCSession
         (int attack, int hp) = (Role.Hero(hero).attack, Role.Hero(hero).hp);
         Assert.True(Open<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel", "City/FormationPanel/Slot1", "City/HeroChooseEquimentPanel/Refine"));
         long key = Role.Equips.Find(e => e.equipId == 30101).key;
-        GameObject save = Panel<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel").refiningPanel.btnSaveRefineAtt.gameObject;
+        UIEquipRefiningPanel panel = Panel<UIEquipEnhanceAndRefiningPanel>("City/EquipEnhanceAndRefiningPanel").refiningPanel;
+        GameObject save = panel.btnSaveRefineAtt.gameObject;
+        int stones = Role.ItemCount(41);
         // A roll is kept only when it raises something; a stone a roll until one does.
-        for (int stones = 2; stones >= 0 && !save.activeInHierarchy; stones--)
+        for (int rolls = 1; rolls <= 3 && !save.activeInHierarchy; rolls++)
         {
             Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/Refine");
-            Assert.True(Run(() => BagDataCenter.GetItemNumByID(41) == stones && BagDataCenter.GetEquipRefineInfoByKey(key)?.equipCurSuccinct?.succinctTimes == 3 - stones));
+            Assert.True(Run(() => BagDataCenter.GetItemNumByID(41) == stones - rolls && BagDataCenter.GetEquipRefineInfoByKey(key)?.equipCurSuccinct?.succinctTimes == rolls));
             Settle();
         }
         Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/SaveRefineAtt");
         Assert.True(Run(() => Role.Refining[key].value1 == 0 && BagDataCenter.GetEquipRefineInfoByKey(key).equipFinishSuccinct != null));
         Settle();
+        Assert.True(panel.btnRefine.gameObject.activeInHierarchy && !save.activeInHierarchy);
         EquipFinishSuccinct kept = BagDataCenter.GetEquipRefineInfoByKey(key).equipFinishSuccinct;
         Assert.Equal(Role.Refined[key].curValue1, kept.curValue1);
         Assert.Equal(Role.Refined[key].curValue2, kept.curValue2);
