@@ -141,28 +141,42 @@ public class PhysicalTests : JobsBSession
 
 public class OrnamentTests : JobsBSession
 {
+    // J18: the purple 法宝 and 护符 worn, each strengthened from its slot with the others (the exp vases first) to Lv.5 and
+    // refined, give the hero the ornament strengthen and refine masters (EquipMasterTemplateVO 301, 401); a second refining
+    // asks for more than is left.
     [Fact]
     public void J18_AnOrnamentIsStrengthenedWithTheOthersAndRefinedUntilItsMaterialsLack()
     {
         Enter(true);
         Redeem("STARTER2025", "ORNAMENTS2025");
-        Do("tap City/MainCityUIPanel/EquipmentOrnament", "tap City/MainCityUIPanel/OrnamentBag", "wait-panel City/OrnamentBagPanel",
-            "tap City/OrnamentBagPanel/Ornament#1/QiangHua", "wait-panel City/OrnamentStrengthAndRefiningPanel",
-            "tap City/OrnamentStrengthAndRefiningPanel/AutoAdd", "tap City/OrnamentStrengthAndRefiningPanel/QiangHua");
-        OrnamentsInfo target = Role.Ornaments.Find(o => o.itemId == 1301);
-        Assert.True(Run(() => target.lv == 3 && Role.Ornaments.Count == 1, 600));
-        Assert.Equal(250, target.exp);
-        Assert.Equal(20000 - 1150, Role.Gold);
-        OrnamentStrengthAndRefiningPanel panel = Panel<OrnamentStrengthAndRefiningPanel>("City/OrnamentStrengthAndRefiningPanel");
-        Assert.True(Run(() => panel.strengthPanel.lblEnhanceLev.text == "Lv.3"));
-
-        Do("tap City/OrnamentStrengthAndRefiningPanel/TabCtrl/Refine", "tap City/OrnamentStrengthAndRefiningPanel/RefineGroup/Refine");
-        Assert.True(Run(() => target.refinelv == 1 && panel.refineSuccessDlg.gameObject.activeSelf));
+        long hero = Role.Lineup[1];
+        Do("tap City/MainCityUIPanel/Formation", "wait-panel City/FormationPanel", "tap City/FormationPanel/Slot5", "wait-panel City/HeroChooseEquimentPanel",
+            "tap City/HeroChooseEquimentPanel/OrnamentPage/Wear", "wait 20", "tap City/FormationPanel/Slot6", "wait-panel City/HeroChooseEquimentPanel",
+            "tap City/HeroChooseEquimentPanel/OrnamentPage/Wear");
+        Assert.True(Run(() => Role.Ornaments.Where(o => o.heroKey == hero).Select(o => o.itemId).OrderBy(id => id).SequenceEqual(new[] { 1301, 1302 })));
+        TakeTips();
+        foreach ((string slot, int ornament) in new[] { ("Slot5", 1301), ("Slot6", 1302) })
+        {
+            long gold = Role.Gold;
+            Do("wait 20", "tap City/FormationPanel/" + slot, "wait-panel City/HeroChooseEquimentPanel", "tap City/HeroChooseEquimentPanel/OrnamentPage/Enhance",
+                "wait-panel City/OrnamentStrengthAndRefiningPanel", "tap City/OrnamentStrengthAndRefiningPanel/AutoAdd", "tap City/OrnamentStrengthAndRefiningPanel/QiangHua");
+            OrnamentsInfo target = Role.Ornaments.Find(o => o.itemId == ornament);
+            Assert.True(Run(() => target.lv == 5, 600));
+            Assert.Equal((250, gold - 2500), (target.exp, Role.Gold));
+            OrnamentStrengthAndRefiningPanel panel = Panel<OrnamentStrengthAndRefiningPanel>("City/OrnamentStrengthAndRefiningPanel");
+            Assert.True(Run(() => panel.strengthPanel.lblEnhanceLev.text == "Lv.5"));
+            Do("tap City/OrnamentStrengthAndRefiningPanel/TabCtrl/Refine", "tap City/OrnamentStrengthAndRefiningPanel/RefineGroup/Refine");
+            Assert.True(Run(() => target.refinelv == 1 && panel.refineSuccessDlg.gameObject.activeSelf));
+            Assert.Equal(gold - 2500 - 1000, Role.Gold);
+            Do("tap City/OrnamentStrengthAndRefiningPanel/SuccessDlg");
+            if (slot == "Slot5") Do("tap City/OrnamentStrengthAndRefiningPanel/Close");
+        }
+        Assert.Equal((301, 401), (Role.Hero(hero).ornamentsStrengId, Role.Hero(hero).ornamentsRefineId));
+        Assert.True(TipShown(MUtils.GetHeroQualityColor(1) + Text("EquipMaster_Name_10") + Text("EquipMaster_AlreadyActive")));
         Assert.Equal(0, Role.ItemCount(55));
-        Assert.Equal(20000 - 1150 - 1000, Role.Gold);
-        Do("tap City/OrnamentStrengthAndRefiningPanel/SuccessDlg", "tap City/OrnamentStrengthAndRefiningPanel/RefineGroup/Refine");
+        Do("tap City/OrnamentStrengthAndRefiningPanel/RefineGroup/Refine");
         Assert.True(TipShown(Text("Ornament_Refine_MaterialNotEnough")));
-        Assert.Equal(1, target.refinelv);
+        Assert.Equal(1, Role.Ornaments.Find(o => o.itemId == 1302).refinelv);
     }
 
 
