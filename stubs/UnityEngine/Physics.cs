@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: colliders, rays and Physics. There is no physics world: a raycast meets the enabled
 // colliders of the active objects on the layers of its mask, each as the box of its bounds (axis-aligned, the object's
-// rotation left out), where the ray enters it (not one the ray starts inside), the nearest first.
+// rotation left out), where the ray enters it (not one the ray starts inside), the nearest first. A box's center and
+// size and a sphere's radius are fields, so that a view sets them and Instantiate keeps them.
 using System;
 using System.Collections.Generic;
 
