@@ -129,6 +129,10 @@ public class HeroTests : JobsCSession
         Assert.Equal(0, HeroDataCenter.GetHeroDebrisCountByID(110101));
         Assert.Equal((190, 530L), (Hero(1101).heroServerData.attack, Hero(1101).heroServerData.fightPower));
         Assert.Equal(("100101", 190), (Hero(1001).heroServerData.finishFateIds, Hero(1001).heroServerData.attack));
+        // The new hero's attributes list the fate by its name in the colour of a finished one.
+        Assert.True(OpenHero("AttributeTab", 1101));
+        string fate = StormLocalization.Get(StoryTemplateVODataCenter.GetTemplateVO(110101).storyNameID);
+        Assert.Equal("[5eff19]" + fate + "[-]", Panel<UIHeroInfoPanel>("City/HeroInfoPanel").GetComponentInChildren<FateSimpleItemCtrl>().textLabel.text);
     }
 
     // J11: the skill book (from the lineup) lists the hero's skills (HeroSkillTemplateVO): its PvE skill 2 opens at 2 stars.
