@@ -9,11 +9,12 @@ public class RoleGodBeastDetailPanel : UIPanelCtrlBase
 
     protected override void _OnOpen(params object[] obj)
     {
-        Pet info = obj[0] as Pet;
+        RolePet info = obj[0] as RolePet;
         if (info == null)
             return;
+        beastIcon.SetIcon(info);
         SacredTemplateVO vo =
-            SacredTemplateVODataCenter.GetTemplateVO(info.petid, true);
+            SacredTemplateVODataCenter.GetTemplateVO(info.petId, true);
         if (vo != null)
         {
             // Template values are stored in hundredths of a percent; 1234 shows as "12.3%", and 0
@@ -23,14 +24,6 @@ public class RoleGodBeastDetailPanel : UIPanelCtrlBase
             attribute2Label.text =
             string.Format("{0:0.#}%", vo.propertyValue2/100.0f);
         }
-
-        // Exactly five soul slots are filled from flagid1..flagid5, so soulList must hold at least
-        // five entries in that order.
-        soulList[0].SetInfo(info.flagid1);
-        soulList[1].SetInfo(info.flagid2);
-        soulList[2].SetInfo(info.flagid3);
-        soulList[3].SetInfo(info.flagid4);
-        soulList[4].SetInfo(info.flagid5); 
     }
 
     public void OnClick()

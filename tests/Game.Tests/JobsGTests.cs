@@ -158,6 +158,10 @@ public class InspectTests : JobsGSession
         Assert.True(Run(() => panel.heroAttributeCtrl.bigPortraitCtrl.heroName.text.Contains(StormLocalization.Get(HeroTemplateVODataCenter.GetTemplateVO(second.heroId).nameType))));
         Assert.DoesNotContain(errors, e => e.StartsWith("hero data is not found"));
         Assert.True(Open<ArenaPanel>("City/ArenaPanel", "tap City/FormationOthersPanel/Close"));
+        // Its god beast's icon in the list shows the beast and its two attributes (SacredTemplateVO, hundredths of a percent).
+        Assert.True(Open<RoleGodBeastDetailPanel>("City/RoleGodBeastDetailPanel", "tap City/ArenaPanel/Beast#1"));
+        RoleGodBeastDetailPanel beast = Panel<RoleGodBeastDetailPanel>("City/RoleGodBeastDetailPanel");
+        Assert.Equal((101, "青鸾", "3%", "3%"), (top.PetId, beast.beastIcon.beastName.text, beast.attribute1Label.text, beast.attribute2Label.text));
     }
 }
 
