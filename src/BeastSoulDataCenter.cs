@@ -14,6 +14,7 @@ public class BeastSoulData
 public class GodBeastDataCenter
 {
     public static RolePet beastData = new RolePet();
+    public static Pet beastPet = new Pet();
     public static Dictionary<int, BeastSoulData> beastSoulDict = new Dictionary<int, BeastSoulData>();
     public const int MAX_SOUL_LV = 10;
 
@@ -46,6 +47,7 @@ public class GodBeastDataCenter
 
     public static void OnBeastDataReceived(GC_Get_PetList_Msg msg)
     {
+        beastPet = msg.pet;
         DynamicDataCenter.ReceiveData(EmDataType.BeastData);
         RedPointManager.GetInstance().GodBeastHigherSoulToEquip();
         RedPointManager.GetInstance().GodBeastSoulCanCompound();
@@ -53,6 +55,7 @@ public class GodBeastDataCenter
 
     public static void OnBeastDataUpdated(GC_Update_PetList_Msg msg)
     {
+        beastPet = msg.pet;
         DynamicDataCenter.ReceiveData(EmDataType.BeastData);
         RedPointManager.GetInstance().GodBeastHigherSoulToEquip();
         RedPointManager.GetInstance().GodBeastSoulCanCompound();

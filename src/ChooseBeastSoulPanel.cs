@@ -68,8 +68,9 @@ public class ChooseBeastSoulPanel : UIPanelCtrlBase
         list.Sort(CompareFunc);
         if (curEquipSoulID > 0) //添加自己装备的英灵到列表
         {
-            // Inserted after sorting so the equipped soul always stays at index 0.
-            list.Insert(0, GodBeastDataCenter.GetBeasSoulDataById(curEquipSoulID));
+            // Inserted after sorting so the equipped soul always stays at index 0; it left the bag when it was
+            // installed, so with none of it left there its row is made from its template.
+            list.Insert(0, GodBeastDataCenter.GetBeasSoulDataById(curEquipSoulID) ?? new BeastSoulData { svrData = new Flag { id = curEquipSoulID }, tmpl = FlagTemplateVODataCenter.GetTemplateVO(curEquipSoulID) });
         }
         listGrid.SetInfoList<BeastSoulData>(list, listItemPrefab, false, true);
 

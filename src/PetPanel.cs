@@ -78,6 +78,7 @@ public class PetPanel : UIPanelCtrlBase {
     public GameObject autoGroup;
     public UIButton3 advanceBtn;
     public UIButton3 autoAdvanceBtn;
+    public GodBeastEquipSoulCtrl[] soulList;
     #endregion
 
     #endregion
@@ -104,6 +105,12 @@ public class PetPanel : UIPanelCtrlBase {
         curPetID = PetDataCenter.curPetID;
         openWishValue = PetDataCenter.openWishValue;
         InitData();
+        // The five slots show the souls installed in them (flagid1..flagid5).
+        Pet pet = GodBeastDataCenter.beastPet;
+        int[] souls = { pet.flagid1, pet.flagid2, pet.flagid3, pet.flagid4, pet.flagid5 };
+        for (int i = 0; i < soulList.Length; i++) {
+            soulList[i].SetData(souls[i], i + 1);
+        }
     }
     private void SetAttr() {
         petAttrCtrl.SetAttr(petVO);

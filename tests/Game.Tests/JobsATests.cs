@@ -270,15 +270,26 @@ public class JobsATests : GameSession, IDisposable
         Assert.True(Run(() => RoleDataCenter.roleInfoData.roleResBean.diamond == 100, 300));
         Tap("City/MainCityUIPanel/Pet", "City/PetPanel/Soul2", "City/ChooseBeastSoulPanel/Select", "City/ChooseBeastSoulPanel/OK");
         Assert.True(Run(() => Role.SoulSlots[1] == 1001, 300));
+        // The slot shows the soul installed in it.
+        GodBeastEquipSoulCtrl slot = Panel<PetPanel>("City/PetPanel").soulList[1];
+        Assert.True(Run(() => slot.attributeLabel.text == "1%", 300));
         // The installed soul leaves the bag: of the four, the three left make one of the next level.
         Assert.True(Run(() => GodBeastDataCenter.GetSoulCount(1001) == 3, 300));
 
         Tap("City/PetPanel/CompoundSoul", "City/CompoundBeastSoulPanel/Compound");
         Assert.True(Run(() => GodBeastDataCenter.GetSoulCount(1002) == 1, 300));
         Assert.Equal(0, GodBeastDataCenter.GetSoulCount(1001));
-        // The new soul takes the slot: the one it held goes back to the bag, one short of three bought.
-        Tap("City/CompoundBeastSoulPanel/Close", "City/PetPanel/Soul2", "City/ChooseBeastSoulPanel/Select", "City/ChooseBeastSoulPanel/OK");
-        Assert.True(Run(() => Role.SoulSlots[1] == 1002 && GodBeastDataCenter.GetSoulCount(1001) == 1, 300));
+        // A missing one of the three tells where the soul is got.
+        Tap("City/CompoundBeastSoulPanel/Stuff/Two");
+        Assert.True(Open<MaterialOriginPanel>("City/MaterialOriginPanel"));
+        // The new soul takes the slot (the installed one listed first): the one it held goes back to the bag, one short
+        // of three bought.
+        Tap("City/MaterialOriginPanel/Close", "City/CompoundBeastSoulPanel/Close");
+        Do("wait 20", "tap City/PetPanel/Soul2");
+        Assert.True(Open<ChooseBeastSoulPanel>("City/ChooseBeastSoulPanel"));
+        Assert.Equal(1001, Panel<ChooseBeastSoulPanel>("City/ChooseBeastSoulPanel").listGrid.itemObjList[0].GetComponent<ChooseBeastSoulItemCtrl>().soulData?.tmpl.ID);
+        Tap("City/ChooseBeastSoulPanel/Select#2", "City/ChooseBeastSoulPanel/OK");
+        Assert.True(Run(() => Role.SoulSlots[1] == 1002 && GodBeastDataCenter.GetSoulCount(1001) == 1 && slot.attributeLabel.text == "2%", 300));
         Assert.Equal(0, GodBeastDataCenter.GetSoulCount(1002));
         Tap("City/PetPanel/CompoundSoul");
         Do("wait 5", "tap City/CompoundBeastSoulPanel/Buy");

@@ -1,7 +1,8 @@
 // Stand-in for the game's servers: beast souls. Three of a soul below level 10 make one of the next (ID + 1); a soul
 // short of three is made up with its price (buyItemType × buyItemCount each); composing all, a VIP privilege
 // (synthesisAllOpen), composes every soul that has three as often as it can. A soul the role has is installed in one of
-// the god beast's five slots (0 empties it): it leaves the bag, and the soul the slot held goes back to it.
+// the god beast's five slots (0 empties it): it leaves the bag, and the soul the slot held goes back to it. The beast with
+// its slots is sent at loading (GC_Get_PetList) and after an install (GC_Update_PetList).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -14,6 +15,7 @@ namespace ServerStandIn
         public override void Register(StandIn server)
         {
             server.Loading.Add(List);
+            server.Loading.Add(call => call.Reply(NetMessageType.GC_Get_PetList, new GC_Get_PetList_Msg { feedback = 1000, pet = Pet(call.Role) }.Write));
             server.On(NetMessageType.CG_Compose_Flag, call =>
             {
                 RoleState role = call.Role;
@@ -41,6 +43,7 @@ namespace ServerStandIn
                 if (id != 0) update.flagList.Add(role.AddSouls(id, -1));
                 role.SoulSlots[position - 1] = id;
                 call.Reply(NetMessageType.GC_Update_FlagList, update.Write);
+                call.Reply(NetMessageType.GC_Update_PetList, new GC_Update_PetList_Msg { feedback = 1000, pet = Pet(role) }.Write);
             });
             server.On(NetMessageType.CG_Compose_All_Flag, call =>
             {
@@ -56,6 +59,13 @@ namespace ServerStandIn
                     }
                 List(call);
             });
+        }
+
+        static Pet Pet(RoleState role)
+        {
+            RolePet pet = role.Pet();
+            return new Pet { petid = pet.petId, battlevalue = pet.battleValue, flagid1 = role.SoulSlots[0], flagid2 = role.SoulSlots[1],
+                flagid3 = role.SoulSlots[2], flagid4 = role.SoulSlots[3], flagid5 = role.SoulSlots[4] };
         }
 
         static void List(Call call)
