@@ -55,7 +55,6 @@ public class GodBeastDataCenter
 
     public static void OnBeastDataUpdated(GC_Update_PetList_Msg msg)
     {
-        beastPet = msg.pet;
         DynamicDataCenter.ReceiveData(EmDataType.BeastData);
         RedPointManager.GetInstance().GodBeastHigherSoulToEquip();
         RedPointManager.GetInstance().GodBeastSoulCanCompound();

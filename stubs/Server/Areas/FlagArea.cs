@@ -2,7 +2,7 @@
 // short of three is made up with its price (buyItemType × buyItemCount each); composing all, a VIP privilege
 // (synthesisAllOpen), composes every soul that has three as often as it can. A soul the role has is installed in one of
 // the god beast's five slots (0 empties it): it leaves the bag, and the soul the slot held goes back to it. The beast with
-// its slots is sent at loading (GC_Get_PetList) and after an install (GC_Update_PetList).
+// its slots is sent at loading and after an install (GC_Get_PetList; GC_Update_PetList tells of the change).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -43,7 +43,8 @@ namespace ServerStandIn
                 if (id != 0) update.flagList.Add(role.AddSouls(id, -1));
                 role.SoulSlots[position - 1] = id;
                 call.Reply(NetMessageType.GC_Update_FlagList, update.Write);
-                call.Reply(NetMessageType.GC_Update_PetList, new GC_Update_PetList_Msg { feedback = 1000, pet = Pet(role) }.Write);
+                call.Reply(NetMessageType.GC_Get_PetList, new GC_Get_PetList_Msg { feedback = 1000, pet = Pet(role) }.Write);
+                call.Reply(NetMessageType.GC_Update_PetList, new GC_Update_PetList_Msg { feedback = 1000 }.Write);
             });
             server.On(NetMessageType.CG_Compose_All_Flag, call =>
             {
