@@ -99,9 +99,10 @@ namespace ServerStandIn
         public static int LevelExp(int lv) => Int(Row("heroExpTemplateVODataCenter", "lv", lv), "exp");
 
         // Attributes: the template's, 10% more of them a level above 1, the stars' and steps' gains, the worn equipment's
-        // and its kept refining (SuccinctTemplateVO), the worn ornaments' and their refining (OrnamentsRefineTemplateVO, in
-        // ten-thousandths), the masters' (EquipMasterTemplateVO) and the finished fates' (StoryTemplateVO). The skills:
-        // HeroSkillTemplateVO's skill n once the star's skillOpen reaches n, its PvP skill 1 and the PvP skills the star opens.
+        // and its kept refining (SuccinctTemplateVO, and the refining grade's advanceTemplateVO in ten-thousandths), the
+        // worn ornaments' and their refining (OrnamentsRefineTemplateVO, in ten-thousandths), the masters'
+        // (EquipMasterTemplateVO) and the finished fates' (StoryTemplateVO). The skills: HeroSkillTemplateVO's skill n once
+        // the star's skillOpen reaches n, its PvP skill 1 and the PvP skills the star opens.
         public static void Refresh(RoleState role, HeroAttributeBean hero)
         {
             Dictionary<string, string> tmpl = Template(hero.heroId);
@@ -126,6 +127,8 @@ namespace ServerStandIn
                 {
                     int[] values = { kept.curValue1, kept.curValue2, kept.curValue3, kept.curValue4 };
                     for (int i = 0; i < 4; i++) flat[Math.Clamp(Int(limits, "succinct" + (i + 1)), 0, 10)] += values[i];
+                    Dictionary<string, string> advance = Tables.Rows("advanceTemplateVODataCenter").Find(r => Int(r, "equipID") == equip.equipId && Int(r, "grade") == kept.grade);
+                    percent[Math.Clamp(Int(advance, "succinct"), 0, 10)] += Int(advance, "value");
                 }
             }
             List<OrnamentsInfo> ornaments = role.Ornaments.Where(o => o.heroKey == hero.key && hero.key != 0).ToList();
