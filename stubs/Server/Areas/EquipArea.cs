@@ -1,7 +1,8 @@
 // Stand-in for the game's servers: the equipment server. A role's equipment and its refining ride on the loading
 // replies; pieces are worn and taken off (one per slot, EquipTemplateVO.equipType), worn the best of the bag at once,
 // strengthened for gold (the template's price times the next level, up to the role's level), refined for the stones and
-// money of SuccinctIDTemplateVO within SuccinctTemplateVO's limits, and promoted with PromotionTemplateVO's goods.
+// money of SuccinctIDTemplateVO within SuccinctTemplateVO's limits (raised by the grade's SuccinctslimitTemplateVO), and
+// promoted with PromotionTemplateVO's goods.
 // A change of a worn piece comes back with the hero's new attributes (GC_HeroDetailedList_Show) and, when one of the hero's
 // masters (EquipMasterTemplateVO) changes, GC_EquipMaster_Active / GC_EquipMaster_UnActive (HeronewArea.HeroChanged).
 using System;
@@ -108,10 +109,12 @@ namespace ServerStandIn
                 for (int i = 1; i <= 2; i++)
                     if (HeroRules.Int(cost, "itemNum" + i) > 0) Goods.Give(call, HeroRules.Int(cost, "itemType" + i), HeroRules.Int(cost, "itemID" + i), -HeroRules.Int(cost, "itemNum" + i) * times);
                 EquipFinishSuccinct done = role.RefinedOf(equip.key);
+                // The grade's stage (SuccinctslimitTemplateVO, in ten-thousandths) raises each limit, as the refining page shows.
+                int stage = HeroRules.Int(HeroRules.Row("SuccinctslimitTemplateVODataCenter", "ID", done.grade), "succinctStagelimit");
                 int[] rolled = new int[4];
                 for (int i = 0; i < 4; i++)
                 {
-                    int limit = HeroRules.Int(limits, "limit" + (i + 1)), room = limit - Value(done, i);
+                    int limit = (int)(HeroRules.Int(limits, "limit" + (i + 1)) * (1 + stage / 10000f)), room = limit - Value(done, i);
                     for (int t = 0; limit > 0 && t < times; t++) rolled[i] += random.Next(-limit / 20, limit / 10 + 1);
                     rolled[i] = Math.Min(rolled[i], room);
                 }
