@@ -281,6 +281,9 @@ public class BagDataCenter
 	{
 		GetOrCreateRefineInfo(msg.equipFinishSuccinct.key).equipFinishSuccinct = msg.equipFinishSuccinct;
 		DynamicDataCenter.ReceiveData(EmDataType.EQUIP_REFINE_DATA);
+		// The refining page shows the new grade in its success dialog.
+		if (UIEquipEnhanceAndRefiningPanel.instance != null)
+			UIEquipEnhanceAndRefiningPanel.instance.refiningPanel.OrnamentRefineUped(GetOrCreateRefineInfo(msg.equipFinishSuccinct.key));
 	}
 
 	private static EquipRefineInfo GetOrCreateRefineInfo(long key)
