@@ -142,7 +142,8 @@ namespace ServerStandIn
                 HeroAttributeBean hero = role.Hero(equip.heroKey);
                 if (hero != null) HeronewArea.HeroChanged(call, hero);
             });
-            // The next refining grade: PromotionTemplateVO's goods and equipNum other unworn, unstrengthened copies.
+            // The next refining grade: PromotionTemplateVO's goods and equipNum other unworn, unstrengthened copies (or, short of
+            // them, its replacement goods).
             server.On(NetMessageType.CG_SuccinctPromotion_Equip, call =>
             {
                 RoleState role = call.Role;
@@ -153,15 +154,19 @@ namespace ServerStandIn
                     && HeroRules.Int(row, "succinctStage") == done.grade + 1 && HeroRules.Int(row, "isGold") == HeroRules.Int(tmpl, "isGold"));
                 List<EquipBagInfo> copies = equip == null ? null : role.Equips.Where(e => e != equip && e.equipId == equip.equipId && e.heroKey == 0 && e.lv == 0)
                     .Take(HeroRules.Int(next, "equipNum")).ToList();
+                // Copies short, the replacement goods stand for them (as the refining page offers, replaceItemNum owned).
+                bool replaced = copies != null && copies.Count < HeroRules.Int(next, "equipNum")
+                    && Goods.Owned(role, HeroRules.Int(next, "replaceItemType"), HeroRules.Int(next, "replaceItemID")) >= HeroRules.Int(next, "replaceItemNum");
                 int code = equip == null ? NoSuchEquip : next == null ? RefineTopGrade
-                    : copies.Count < HeroRules.Int(next, "equipNum") || Goods.Owned(role, HeroRules.Int(next, "itmeType1"), HeroRules.Int(next, "itmeID1")) < HeroRules.Int(next, "itmeNum1") ? RefineGoodsShort : 1000;
+                    : copies.Count < HeroRules.Int(next, "equipNum") && !replaced || Goods.Owned(role, HeroRules.Int(next, "itmeType1"), HeroRules.Int(next, "itmeID1")) < HeroRules.Int(next, "itmeNum1") ? RefineGoodsShort : 1000;
                 if (code != 1000)
                 {
                     call.Reply(NetMessageType.GC_SuccinctPromotion_Equip, new GC_SuccinctPromotion_Equip_Msg { feedback = code }.Write);
                     return;
                 }
                 if (HeroRules.Int(next, "itmeNum1") > 0) Goods.Give(call, HeroRules.Int(next, "itmeType1"), HeroRules.Int(next, "itmeID1"), -HeroRules.Int(next, "itmeNum1"));
-                Remove(call, copies);
+                if (!replaced) Remove(call, copies);
+                else if (HeroRules.Int(next, "replaceItemNum") > 0) Goods.Give(call, HeroRules.Int(next, "replaceItemType"), HeroRules.Int(next, "replaceItemID"), -HeroRules.Int(next, "replaceItemNum"));
                 done.grade++;
                 call.Reply(NetMessageType.GC_SuccinctPromotion_Equip, new GC_SuccinctPromotion_Equip_Msg { feedback = 1000, equipFinishSuccinct = done }.Write);
                 if (role.Hero(equip.heroKey) != null) HeronewArea.HeroChanged(call, role.Hero(equip.heroKey));
