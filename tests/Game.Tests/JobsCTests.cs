@@ -254,8 +254,9 @@ public class EquipTests : JobsCSession
     }
 
     // J15: the four bronze pieces worn, each refined (ten rolls at a time, each roll that raises something kept) until its
-    // attributes are full and raised a refining grade (PromotionTemplateVO 2), give the hero the first refine master
-    // (EquipMasterTemplateVO 201). The refining panel opens from the black-iron sword in the bag and steps back to them.
+    // attributes are full (the notice tells the grade's gain, advanceTemplateVO) and raised a refining grade
+    // (PromotionTemplateVO 2: the success dialog, then the refining of grade 1, its limits raised by SuccinctslimitTemplateVO),
+    // give the hero the first refine master (EquipMasterTemplateVO 201). The refining panel opens from the black-iron sword in the bag and steps back to them.
     [Fact]
     public void FourWornPiecesRefinedAGradeGiveTheRefineMaster()
     {
@@ -285,8 +286,10 @@ public class EquipTests : JobsCSession
                 Assert.True(Run(() => keep ? !save.activeInHierarchy : BagDataCenter.GetItemNumByID(41) == stones - 10));
                 Settle(5);
             }
+            Assert.EndsWith("+3%", panel.objRefineCanUpNotice.text);
             Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/UpLevel/UpLevelBtn");
-            Assert.True(Run(() => panel.lblStarLev.text == "1"));
+            Assert.True(Run(() => panel.lblStarLev.text == "1" && panel.refineSuccessDlg.lblNext.text == "3%" && panel.objRefineAtt.activeInHierarchy));
+            Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/SuccessDlg");
         }
         Assert.True(Run(() => Role.Hero(hero).equipSuccinctId == 201));
         Assert.Contains(TakeTips(), t => t.EndsWith(StormLocalization.Get("EquipMaster_Name_4") + StormLocalization.Get("EquipMaster_AlreadyActive")));
