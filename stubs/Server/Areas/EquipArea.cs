@@ -1,7 +1,8 @@
 // Stand-in for the game's servers: the equipment server. A role's equipment and its refining ride on the loading
 // replies; pieces are worn and taken off (one per slot, EquipTemplateVO.equipType), worn the best of the bag at once,
 // strengthened for gold (the template's price times the next level, up to the role's level), refined for the stones and
-// money of SuccinctIDTemplateVO within SuccinctTemplateVO's limits, and promoted with PromotionTemplateVO's goods.
+// money of SuccinctIDTemplateVO within SuccinctTemplateVO's limits (raised by the grade's SuccinctslimitTemplateVO), and
+// promoted with PromotionTemplateVO's goods.
 // A change of a worn piece comes back with the hero's new attributes (GC_HeroDetailedList_Show) and, when one of the hero's
 // masters (EquipMasterTemplateVO) changes, GC_EquipMaster_Active / GC_EquipMaster_UnActive (HeronewArea.HeroChanged).
 using System;
@@ -108,10 +109,12 @@ namespace ServerStandIn
                 for (int i = 1; i <= 2; i++)
                     if (HeroRules.Int(cost, "itemNum" + i) > 0) Goods.Give(call, HeroRules.Int(cost, "itemType" + i), HeroRules.Int(cost, "itemID" + i), -HeroRules.Int(cost, "itemNum" + i) * times);
                 EquipFinishSuccinct done = role.RefinedOf(equip.key);
+                // The grade's stage (SuccinctslimitTemplateVO, in ten-thousandths) raises each limit, as the refining page shows.
+                int stage = HeroRules.Int(HeroRules.Row("SuccinctslimitTemplateVODataCenter", "ID", done.grade), "succinctStagelimit");
                 int[] rolled = new int[4];
                 for (int i = 0; i < 4; i++)
                 {
-                    int limit = HeroRules.Int(limits, "limit" + (i + 1)), room = limit - Value(done, i);
+                    int limit = (int)(HeroRules.Int(limits, "limit" + (i + 1)) * (1 + stage / 10000f)), room = limit - Value(done, i);
                     for (int t = 0; limit > 0 && t < times; t++) rolled[i] += random.Next(-limit / 20, limit / 10 + 1);
                     rolled[i] = Math.Min(rolled[i], room);
                 }
@@ -139,7 +142,8 @@ namespace ServerStandIn
                 HeroAttributeBean hero = role.Hero(equip.heroKey);
                 if (hero != null) HeronewArea.HeroChanged(call, hero);
             });
-            // The next refining grade: PromotionTemplateVO's goods and equipNum other unworn, unstrengthened copies.
+            // The next refining grade: PromotionTemplateVO's goods and equipNum other unworn, unstrengthened copies (or, short of
+            // them, its replacement goods).
             server.On(NetMessageType.CG_SuccinctPromotion_Equip, call =>
             {
                 RoleState role = call.Role;
@@ -150,15 +154,19 @@ namespace ServerStandIn
                     && HeroRules.Int(row, "succinctStage") == done.grade + 1 && HeroRules.Int(row, "isGold") == HeroRules.Int(tmpl, "isGold"));
                 List<EquipBagInfo> copies = equip == null ? null : role.Equips.Where(e => e != equip && e.equipId == equip.equipId && e.heroKey == 0 && e.lv == 0)
                     .Take(HeroRules.Int(next, "equipNum")).ToList();
+                // Copies short, the replacement goods stand for them (as the refining page offers, replaceItemNum owned).
+                bool replaced = copies != null && copies.Count < HeroRules.Int(next, "equipNum")
+                    && Goods.Owned(role, HeroRules.Int(next, "replaceItemType"), HeroRules.Int(next, "replaceItemID")) >= HeroRules.Int(next, "replaceItemNum");
                 int code = equip == null ? NoSuchEquip : next == null ? RefineTopGrade
-                    : copies.Count < HeroRules.Int(next, "equipNum") || Goods.Owned(role, HeroRules.Int(next, "itmeType1"), HeroRules.Int(next, "itmeID1")) < HeroRules.Int(next, "itmeNum1") ? RefineGoodsShort : 1000;
+                    : copies.Count < HeroRules.Int(next, "equipNum") && !replaced || Goods.Owned(role, HeroRules.Int(next, "itmeType1"), HeroRules.Int(next, "itmeID1")) < HeroRules.Int(next, "itmeNum1") ? RefineGoodsShort : 1000;
                 if (code != 1000)
                 {
                     call.Reply(NetMessageType.GC_SuccinctPromotion_Equip, new GC_SuccinctPromotion_Equip_Msg { feedback = code }.Write);
                     return;
                 }
                 if (HeroRules.Int(next, "itmeNum1") > 0) Goods.Give(call, HeroRules.Int(next, "itmeType1"), HeroRules.Int(next, "itmeID1"), -HeroRules.Int(next, "itmeNum1"));
-                Remove(call, copies);
+                if (!replaced) Remove(call, copies);
+                else if (HeroRules.Int(next, "replaceItemNum") > 0) Goods.Give(call, HeroRules.Int(next, "replaceItemType"), HeroRules.Int(next, "replaceItemID"), -HeroRules.Int(next, "replaceItemNum"));
                 done.grade++;
                 call.Reply(NetMessageType.GC_SuccinctPromotion_Equip, new GC_SuccinctPromotion_Equip_Msg { feedback = 1000, equipFinishSuccinct = done }.Write);
                 if (role.Hero(equip.heroKey) != null) HeronewArea.HeroChanged(call, role.Hero(equip.heroKey));
