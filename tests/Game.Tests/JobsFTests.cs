@@ -254,8 +254,8 @@ public class JobsFTests : GameSession
     }
 
     // J29: at level 35 (gift codes) the god-of-war event is entered from the challenge entrance of the tower building;
-    // a wave of the week's first level is fought with the level's heroes (their power shown), and its score ranks the
-    // role; a swipe brings the second level to the front.
+    // a wave of the week's first level is fought with the level's heroes (their power shown; the one posted, levelled up
+    // in the battle, has its passive fire), and its score ranks the role; a swipe brings the second level to the front.
     [Fact]
     public void J29_AWaveOfTheWeeksFirstLevelIsFoughtWithItsHeroesAndItsScoreRanksTheRole()
     {
@@ -273,6 +273,11 @@ public class JobsFTests : GameSession
         {
             HeroAI hero = LevelManagerBattle.towerCtrlList.Find(t => t.towerID == 2).myHero;
             Assert.Same(WarhighestDataCenter.GetHerolist(1).Find(h => h.key == hero.playerKey).heroSkillList, hero.heroSkillList);
+            // Levelled up in the battle, it has its passive (302: dodge up), which fires once the wave's monster has
+            // beaten it below 30% of its hp.
+            Assert.True(After(() => hero.isLevelUp, "tap Battle01/2", "tap Battle/UIBattlePanel/HeroLevelUp"));
+            Assert.True(Run(() => hero.actorInfo.dodge > 0, 2000));
+            Assert.True(hero.actorInfo.curHp * 10 < hero.actorInfo.maxHp * 3);
         }, () => WarhighestDataCenter.totalScore > 0);
         Assert.True(LevelManagerBattle.isBattleWin);
         Assert.Equal((10, 0), (Role.WarhighestScore(1), Role.WarhighestStarted));
