@@ -3,7 +3,8 @@
 // panel recommends; the request's number is the client's sign-up flag, not a team); each audition round that
 // has begun is fought (Rivals.Fight) against one of the made-up entrants and kept as a replay, and each fought round
 // pays, once (its reward box), the CompetitionRankRewardTemplateVO row (awardPrizes 1) whose range holds the number of wins
-// up to it (none before the first win). In the betting
+// up to it (none before the first win), and for taking part the CompetitionRewardTemplateVO row of its stage (comType) and
+// result (comResult 1 won, 2 lost); a fight of the knockout pays that row alone. In the betting
 // phase a role bets on an entrant (ordinaryBettingGold or seniorBettingGold silver, bettingTimes a day) and draws its
 // buff (CompetitionBuffTemplateVO, by weight). The knockout of the eight with the most audition wins is sent with the main
 // info from the auditions' end, and fought in the final. Past days are not kept.
@@ -92,13 +93,17 @@ namespace ServerStandIn
             {
                 RoleState role = call.Role;
                 int stage = call.Reader.readInt(), round = call.Reader.readInt();
-                ContestBattleInfo battle = SignedUp(call, role) ? role.ContestBattles.Find(b => b.stage == stage && b.round == round) : null;
+                ContestBattleInfo battle = SignedUp(call, role) ? role.ContestBattles.Concat(ContestWorld.Of(call.Server).Knockout)
+                    .FirstOrDefault(b => b.stage == stage && b.round == round && b.winuid != 0 && b.contestRoleList.Exists(r => r.roleKey == role.Key)) : null;
                 ContestRoleInfo mine = battle?.contestRoleList.Find(r => r.roleKey == role.Key);
                 if (mine == null || mine.givereward == 1) { call.Reply(NetMessageType.GC_Get_ContestReward, new GC_Get_ContestReward_Msg { feedback = NoSuchBattle }.Write); return; }
-                int wins = role.ContestBattles.Count(b => b.winuid == role.Key && b.round <= round);
+                int wins = stage == 1 ? role.ContestBattles.Count(b => b.winuid == role.Key && b.round <= round) : 0;
                 Dictionary<string, string> row = Tables.Rows("CompetitionRankRewardTemplateVODataCenter")
                     .Find(r => Goods.Int(r, "awardPrizes") == 1 && Goods.Int(r, "topLimit") <= wins && wins <= Goods.Int(r, "lowerLimit"));
                 for (int i = 1; i <= 5; i++) Goods.Give(call, Goods.Int(row, "itemType" + i), Goods.Int(row, "itemID" + i), Goods.Int(row, "itemNum" + i));
+                Dictionary<string, string> part = Tables.Rows("CompetitionRewardTemplateVODataCenter")
+                    .Find(r => Goods.Int(r, "comType") == stage && Goods.Int(r, "comResult") == (battle.winuid == role.Key ? 1 : 2));
+                Goods.Give(call, Goods.Int(part, "rewardType"), Goods.Int(part, "rewardID"), Goods.Int(part, "rewardNum"));
                 mine.givereward = 1;
                 call.Reply(NetMessageType.GC_Get_ContestReward, new GC_Get_ContestReward_Msg { feedback = 1000 }.Write);
             });
@@ -141,18 +146,23 @@ namespace ServerStandIn
         }
 
         // A signed-up role's schedule: its rounds fought, then the next audition round still to come (winuid 0, no rival yet)
-        // while there is one; sent with the role's main info and its sign-up too, so that the client holds it.
+        // while there is one, and from the auditions' end its fights of the knockout (the one to come too); out when the
+        // auditions are over and it is not of the knockout, or lost there. Sent with the role's main info and its sign-up too,
+        // so that the client holds it.
         static void Schedule(Call call)
         {
             RoleState role = call.Role;
             Fight(call, role);
-            int wins = role.ContestBattles.Count(b => b.winuid == role.Key);
             (int status, _, _) = Phase(ContestWorld.Of(call.Server).Now);
             List<ContestBattleInfo> list = new List<ContestBattleInfo>(role.ContestBattles);
             if (status <= RoundShown && role.ContestBattles.Count < Rounds)
                 list.Add(new ContestBattleInfo { stage = 1, round = role.ContestBattles.Count + 1, group = role.ContestTeam, contestRoleList = { Info(call, role) } });
+            bool over = status >= AuditionEnd && status != Closed;
+            List<ContestBattleInfo> knockout = over ? Knockout(call).Where(b => b.contestRoleList.Exists(r => r.roleKey == role.Key)).ToList() : new List<ContestBattleInfo>();
+            list.AddRange(knockout);
+            int wins = list.Count(b => b.winuid == role.Key), fails = list.Count(b => b.winuid != 0 && b.winuid != role.Key);
             call.Reply(NetMessageType.GC_Get_SelfScheduleInfo, new GC_Get_SelfScheduleInfo_Msg
-                { feedback = 1000, wincount = wins, failcount = role.ContestBattles.Count - wins, isout = 0, battleInfoList = list }.Write);
+                { feedback = 1000, wincount = wins, failcount = fails, isout = over && (knockout.Count == 0 || knockout.Any(b => b.winuid != 0 && b.winuid != role.Key)) ? 1 : 0, battleInfoList = list }.Write);
         }
 
         // The knockout, once the auditions are over: the eight of the field with the most audition wins (the stronger first
