@@ -6,8 +6,9 @@
 // up to it (none before the first win), and for taking part the CompetitionRewardTemplateVO row of its stage (comType) and
 // result (comResult 1 won, 2 lost); a fight of the knockout pays that row alone. In the betting
 // phase a role bets on an entrant (ordinaryBettingGold or seniorBettingGold silver, bettingTimes a day) and draws its
-// buff (CompetitionBuffTemplateVO, by weight). The knockout of the eight with the most audition wins is sent with the main
-// info from the auditions' end, and fought in the final. Past days are not kept.
+// buff (CompetitionBuffTemplateVO, by weight), which counts in its fights of the knockout. The knockout of the eight with
+// the most audition wins is sent with the main info from the auditions' end, and fought in the final. Past days are not
+// kept.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -188,11 +189,19 @@ namespace ServerStandIn
                 ContestBattleInfo battle = world.Knockout[g - 1];
                 if (battle.winuid != 0) continue;
                 RoleState a = field.Find(r => r.Key == battle.contestRoleList[0].roleKey), b = field.Find(r => r.Key == battle.contestRoleList[1].roleKey);
-                Rivals.Of(call.Server).Fight(a, b, out bool won, out long report);
+                Rivals.Of(call.Server).Fight(a, b, out bool won, out long report, Boost(a), Boost(b));
                 battle.winuid = won ? a.Key : b.Key;
                 battle.battleinfoid = report;
             }
             return world.Knockout;
+        }
+
+        // What a role's drawn buff does to its whole team's attack (CompetitionBuffTemplateVO: buffId in hundredths of a
+        // percent, libraryId 1 up, 2 down).
+        static int Boost(RoleState role)
+        {
+            Dictionary<string, string> buff = Goods.Row("CompetitionBuffTemplateVODataCenter", "ID", role.ContestBuff);
+            return Goods.Int(buff, "libraryId") == 2 ? -Goods.Int(buff, "buffId") : Goods.Int(buff, "buffId");
         }
 
         // Today's field by audition wins (fought up to now), the stronger first on a tie: the competition's ranking.

@@ -64,12 +64,14 @@ namespace ServerStandIn
                 ? new ArenaHeroInfo { key = h.key, heroId = h.heroId, lv = h.lv, traitLv = h.traitLv, fightPower = h.fightPower, pvpbattle = (byte)p.Key } : null).ToList()
         };
 
-        // One hit: the attack, less what the armour takes, never under one.
-        static long Damage(HeroAttributeBean attacker, HeroAttributeBean defender) => Math.Max(1, attacker.attack * 200L / (100 + Math.Max(0, defender.armor)));
+        // One hit: the attack (raised or lowered by boost, in hundredths of a percent), less what the armour takes, never
+        // under one.
+        static long Damage(HeroAttributeBean attacker, HeroAttributeBean defender, int boost) =>
+            Math.Max(1, attacker.attack * (10000L + boost) / 10000 * 200 / (100 + Math.Max(0, defender.armor)));
 
         // The fight of me's lineup (the left side, attacking first in each duel) against enemy's, kept as a report; won
-        // when every hero of the enemy has fallen.
-        public GC_PVP_Battle_Msg Fight(RoleState me, RoleState enemy, out bool won, out long reportId)
+        // when every hero of the enemy has fallen. A side's boost raises (or lowers) all its heroes' attack.
+        public GC_PVP_Battle_Msg Fight(RoleState me, RoleState enemy, out bool won, out long reportId, int myBoost = 0, int enemyBoost = 0)
         {
             const int RoundsPerDuel = 30;
             List<HeroAttributeBean> mine = Side(me), theirs = Side(enemy);
@@ -89,7 +91,7 @@ namespace ServerStandIn
                 for (int hit = 0; hit < RoundsPerDuel && hpA > 0 && hpB > 0; hit++)
                 {
                     bool left = hit % 2 == 0;
-                    long damage = left ? Damage(a, b) : Damage(b, a);
+                    long damage = left ? Damage(a, b, myBoost) : Damage(b, a, enemyBoost);
                     if (left) hpB -= damage; else hpA -= damage;
                     duel.roundInfoList.Add(new PVPRoundInfo { attackType = (byte)(left ? 0 : 64), round = round, mymaxhp = left ? a.hp : b.hp, enemymaxhp = left ? b.hp : a.hp, enemyDamagehp = -damage });
                     if (!left) round++;
