@@ -7,8 +7,8 @@
 // result (comResult 1 won, 2 lost); a fight of the knockout pays that row alone. In the betting
 // phase a role bets on an entrant (ordinaryBettingGold or seniorBettingGold silver, bettingTimes a day) and draws its
 // buff (CompetitionBuffTemplateVO, by weight), which counts in its fights of the knockout. The knockout of the eight with
-// the most audition wins is sent with the main info from the auditions' end, and fought in the final. Past days are not
-// kept.
+// the most audition wins is sent with the main info from the auditions' end, and fought in the final; after it, the bets
+// on its winner pay. Past days are not kept.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,6 +51,7 @@ namespace ServerStandIn
             server.On(NetMessageType.CG_Get_ContestStatus, call =>
             {
                 (int status, int round, long countdown) = Phase(ContestWorld.Of(call.Server).Now);
+                if (status == Settlement) Payout(call, call.Role);
                 call.Reply(NetMessageType.GC_Get_ContestStatus, new GC_Get_ContestStatus_Msg
                     { feedback = 1000, status = status, round = round, stage = status >= Final && status < Settlement ? 2 : 1, countdown = countdown }.Write);
             });
@@ -194,6 +195,19 @@ namespace ServerStandIn
                 battle.battleinfoid = report;
             }
             return world.Knockout;
+        }
+
+        // After the final (the client asks the status as each phase ends), a role's bets of the day on its winner pay, once,
+        // their CompetitionbettingTemplateVO row's good (itemNum a bet); the day's bets are then done with.
+        static void Payout(Call call, RoleState role)
+        {
+            long champion = Knockout(call).Last().winuid;
+            foreach (ContestBetting bet in Bets(call, role).Where(b => b.bettingUid == champion))
+            {
+                Dictionary<string, string> row = Goods.Row("CompetitionbettingTemplateVODataCenter", "bettingType", bet.bettype);
+                Goods.Give(call, Goods.Int(row, "itemType"), Goods.Int(row, "itemID"), Goods.Int(row, "itemNum") * bet.bettingCount);
+            }
+            role.ContestBets.Clear();
         }
 
         // What a role's drawn buff does to its whole team's attack (CompetitionBuffTemplateVO: buffId in hundredths of a
