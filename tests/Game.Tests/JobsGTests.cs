@@ -237,12 +237,13 @@ public class CompetitionTests : JobsGSession
 {
     // J30: in the sign-up phase the role signs up from the competition panel with its lineup, into the least-filled
     // team, and its schedule shows the round to come; the main field's tab hides it again. The client keeps the servers'
-    // clock. After the auditions its schedule holds its rounds, and the last one's replay plays back to its result.
+    // clock. After the auditions its schedule holds its rounds (all lost: its heroes hit for one), it is marked out, and
+    // the last one's replay plays back to its result.
     [Fact]
     public void J30_ASignedUpRoleFightsTheFirstRoundAndWatchesItsReplay()
     {
         At(6, 0);
-        Assert.True(OpenCompetition());
+        Assert.True(OpenCompetition(35, call => { call.Role.GiveStartingHeroes(); call.Role.Heroes.ForEach(h => h.attack = 1); }));
         Assert.InRange(SystemDataCenter.GetServerTime() - StandIn.Now.ToUnixTimeMilliseconds(), -5000, 5000);
         Assert.True(Open<CompetitionSignupPanel>("Competition/CompetitionSignUpPanel", "tap Competition/CompetitionPanel/SignUpBtn"));
         Do("tap Competition/CompetitionSignUpPanel/SignUp", "wait-panel Global/UILogPanel", "tap Global/UILogPanel/Sure");
@@ -260,6 +261,8 @@ public class CompetitionTests : JobsGSession
         ContestBattleInfo battle = CompetitionDataCenter.myCurBattleInfo.battleInfoList.Last();
         Assert.Equal(Role.ContestBattles.Last().winuid, battle.winuid);
         Assert.True(Run(() => Panel<CompetitionPanel>("Competition/CompetitionPanel")?.myFightPage.mybattleItem.recordbtn.activeSelf == true));
+        Assert.True(panel.myFightPage.mybattleItem.outMark.activeSelf);
+        Assert.Equal(StormLocalization.Get("Competition_Audition_Lose"), panel.myFightPage.mybattleItem.battleTips.text);
         // A drag down the page shows the round before, once the page's close animation has ended.
         string shown = panel.myFightPage.mybattleItem.roundNumLabel.text;
         Do("drag Competition/CompetitionPanel/MyFight Competition/CompetitionPanel/MyFight/Battle");
@@ -271,7 +274,8 @@ public class CompetitionTests : JobsGSession
     }
 
     // J30: in the betting phase the bet button opens the bet panel on the signed-up roles; an ordinary bet on one is kept
-    // by the server, for its silver, and the counts shown rise; closing it shows the main field again.
+    // by the server, for its silver, and the counts shown rise; closing it shows the main field again. After the final
+    // the bet on its winner pays.
     [Fact]
     public void J30_ABetOnASignedUpRoleIsKeptAndCounted()
     {
@@ -282,16 +286,20 @@ public class CompetitionTests : JobsGSession
         List<RoleState> entrants = ContestWorld.Of(server).Entrants;
         Assert.True(Run(() => panel.roleGrid.itemInfoCount == entrants.Count));
         Assert.Equal(entrants.Select(e => e.Name), panel.roleGrid.itemObjList.Select(o => o.GetComponent<CompetitionRoleCtrl>().roleNameLabel.text));
-        Do("tap Competition/CompetitionBetPanel/Role#3", "tap Competition/CompetitionBetPanel/OrdinaryBet");
+        Do("tap Competition/CompetitionBetPanel/Role#8", "tap Competition/CompetitionBetPanel/OrdinaryBet");
         Assert.True(Run(() => panel.type1CountLabel.text == "1"));
         Assert.Equal(("1", "0"), (panel.bettingCountLabel.text, panel.type2CountLabel.text));
-        Assert.Equal((entrants[2].Key, 1, 1), (Role.ContestBets.Single().bettingUid, Role.ContestBets.Single().bettype, Role.ContestBets.Single().bettingCount));
+        Assert.Equal((entrants[7].Key, 1, 1), (Role.ContestBets.Single().bettingUid, Role.ContestBets.Single().bettype, Role.ContestBets.Single().bettingCount));
         Assert.Equal(4000, Role.Gold);
         Do("tap Competition/CompetitionBetPanel/Close");
         Assert.True(Run(() => Panel<CompetitionBetPanel>("Competition/CompetitionBetPanel") == null && Panel<CompetitionPanel>("Competition/CompetitionPanel").mainFieldPage.gameObject.activeSelf));
         // The exchange button opens the competition's own shop, its goods shown.
         Do("tap Competition/CompetitionPanel/Exchange");
         Assert.True(Run(() => Panel<CombineShopPanel>("City/CombineShopPanel")?.competitionShopPanel.shopItemGrid.itemInfoCount > 0));
+        // The strongest entrant wins the final: the bet on it pays its row's silver.
+        At(21, 0);
+        Do("tap City/CombineShopPanel/Close", "tap Competition/CompetitionPanel/Close", "wait 20", "tap City/MainCityUIPanel/Competition");
+        Assert.True(Run(() => Role.Gold == 4000 + 3000));
     }
 }
 
@@ -314,10 +322,11 @@ public class CompetitionKnockoutTests : JobsGSession
         UISuperGrid ranking = Panel<CompetitionRankingPanel>("Competition/CompetitionRankingPanel").rankCompetitionGrid;
         Assert.True(Run(() => ranking.itemInfoCount == field.Count));
         Assert.Equal(field[0].Name, ranking.itemObjList[0].GetComponent<UIRankItemDetail>().nameLabel.text);
-        // The rewards' tab lists each range with its awards.
+        // The rewards' tab lists each range with its awards, in place of the ranking.
         Do("tap Competition/CompetitionRankingPanel/RewardTab");
         UISuperGrid rewards = Panel<CompetitionRankingPanel>("Competition/CompetitionRankingPanel").rewardCompetitionGrid;
         Assert.True(Run(() => rewards.itemObjList.Count == CompetitionRankRewardTemplateVODataCenter.instance.array.Length));
+        Assert.False(ranking.gameObject.activeInHierarchy);
         Assert.Equal(new[] { "1~3", "2000", "银币" }, rewards.itemObjList[0].GetComponentsInChildren<UILabel>().Select(l => l.text));
     }
 }
@@ -493,33 +502,34 @@ public class CompetitionRuleTests : JobsGSession
     }
 
     // After the auditions a signed-up role's last round pays once from its schedule's reward box, as many wins as it
-    // holds by then; in the betting phase a role of the knockout draws its buff, and bets cost silver up to bettingTimes a day.
+    // holds by then (all eleven: its heroes hit hard), and 段位积分 for taking part; its quarter-final comes after it. In the betting phase the role of the
+    // knockout draws its buff, and bets cost silver up to bettingTimes a day. In the final its quarter-final, fought with
+    // the buff, shows with its replay, and its box's 段位积分 buy the competition shop's goods.
     [Fact]
     public void AWonRoundPaysOnceAndBetsAreLimited()
     {
         At(6, 0);
-        Assert.True(OpenCompetition(35, call => call.Role.Gold = 20000));
+        Assert.True(OpenCompetition(35, call => { call.Role.Gold = 20000; call.Role.GiveStartingHeroes(); call.Role.Heroes.ForEach(h => h.attack *= 100); }));
         Do("tap Competition/CompetitionPanel/SignUpBtn", "tap Competition/CompetitionSignUpPanel/SignUp", "wait-panel Global/UILogPanel", "tap Global/UILogPanel/Sure");
         Assert.True(Run(() => Role.ContestDay == DateTime.Today));
         At(15, 0);
         Do("tap Competition/CompetitionPanel/Close", "wait 20", "tap City/MainCityUIPanel/Competition", "tap Competition/CompetitionPanel/MyFightTab");
-        Assert.True(Run(() => CompetitionDataCenter.myCurBattleInfo?.battleInfoList.Count == ContestArea.Rounds));
-        int wins = Role.ContestBattles.Count(b => b.winuid == Role.Key);
+        Assert.True(Run(() => Panel<CompetitionPanel>("Competition/CompetitionPanel") != null && CompetitionDataCenter.myCurBattleInfo?.battleInfoList.Count == ContestArea.Rounds + 1));
+        Assert.Equal((2, 0L), (CompetitionDataCenter.myCurBattleInfo.battleInfoList.Last().stage, CompetitionDataCenter.myCurBattleInfo.battleInfoList.Last().winuid));
         long gold = Role.Gold;
+        CompetitionMyBattleItemCtrl item = Panel<CompetitionPanel>("Competition/CompetitionPanel").myFightPage.mybattleItem;
+        Do("drag Competition/CompetitionPanel/MyFight Competition/CompetitionPanel/MyFight/Battle");
+        Assert.True(Run(() => CompetitionDataCenter.CurShowbattleInfoIndex == ContestArea.Rounds - 1 && item.rewardBox.activeSelf, 200));
         Do("tap Competition/CompetitionPanel/Reward");
-        Assert.True(Run(() => Panel<CompetitionPanel>("Competition/CompetitionPanel")?.myFightPage.mybattleItem.rewardBox.activeSelf == false));
+        Assert.True(Run(() => !item.rewardBox.activeSelf));
         Assert.Equal(1, Role.ContestBattles.Last().contestRoleList.Find(r => r.roleKey == Role.Key).givereward);
-        Assert.Equal(gold + (wins == 0 ? 0 : wins <= 3 ? 2000 : 5000), Role.Gold);
+        Assert.Equal(gold + 5000, Role.Gold);
+        Assert.Equal(20, Role.ContestScore);
         gold = Role.Gold;
-        // A role of the knockout's eight (it won a round) draws its buff first, then sees the main field.
-        Do("tap Competition/CompetitionPanel/MainFieldTab");
-        Assert.Equal(wins > 0, Run(() => Script.Find("Competition/CompetitionPanel/MainField/Buff")?.activeInHierarchy == true, 100));
-        if (wins > 0)
-        {
-            Do("tap Competition/CompetitionPanel/MainField/Buff/Select");
-            Assert.True(Run(() => Role.ContestBuff != 0 && Panel<CompetitionPanel>("Competition/CompetitionPanel").mainFieldPage.buffObj.GetComponent<CompetitionBuffPanel>().buffDesLabel.text != ""));
-            Do("tap Competition/CompetitionPanel/MainField/Buff/Close");
-        }
+        // The role of the knockout's eight draws its buff first, its icon shown, then sees the main field.
+        Do("tap Competition/CompetitionPanel/MainFieldTab", "tap Competition/CompetitionPanel/MainField/Buff/Select");
+        Assert.True(Run(() => Role.ContestBuff != 0 && Panel<CompetitionPanel>("Competition/CompetitionPanel").mainFieldPage.buffObj.GetComponent<CompetitionBuffPanel>().buffDesLabel.text != ""));
+        Do("tap Competition/CompetitionPanel/MainField/Buff/Close");
         Do("tap Competition/CompetitionPanel/Bet");
         for (int i = 0; i < 3; i++) Do("tap Competition/CompetitionBetPanel/Role#1", "tap Competition/CompetitionBetPanel/OrdinaryBet", "wait 10");
         Assert.True(Run(() => Role.ContestBets.Sum(b => b.bettingCount) == 3));
@@ -527,5 +537,20 @@ public class CompetitionRuleTests : JobsGSession
         Do("tap Competition/CompetitionBetPanel/SeniorBet");
         Refused(ContestArea.BetLimit);
         Assert.Equal(gold - 3000, Role.Gold);
+        Assert.DoesNotContain(errors, e => e.Contains("GetIconImageData"));
+        // The quarter-final, its replay's first hit raised (or lowered) by the buff.
+        At(20, 5);
+        Do("tap Competition/CompetitionBetPanel/Close", "tap Competition/CompetitionPanel/Close", "wait 20", "tap City/MainCityUIPanel/Competition", "tap Competition/CompetitionPanel/MyFightTab");
+        Assert.True(Run(() => CompetitionDataCenter.myCurBattleInfo?.battleInfoList.Last().winuid == Role.Key && item.recordbtn.activeInHierarchy));
+        Assert.Equal(35, Fight("tap Competition/CompetitionPanel/Record").status);
+        CompetitionBuffTemplateVO buff = CompetitionBuffTemplateVODataCenter.GetTemplateVO(Role.ContestBuff);
+        HeroAttributeBean hero = Rivals.Side(Role)[0], rival = Rivals.Side(World.Find(CompetitionDataCenter.myCurBattleInfo.battleInfoList.Last().contestRoleList[1].roleKey))[0];
+        Assert.Equal(-(hero.attack * (10000L + (buff.libraryId == 1 ? 1 : -1) * buff.buffId) / 10000 * 200 / (100 + rival.armor)), PvpDataCenter.pvpBattleList[0].roundInfoList[1].enemyDamagehp);
+        Assert.True(Open<CompetitionPanel>("Competition/CompetitionPanel", "tap Battle/PVPResultPanel/ReportBack"));
+        Do("tap Competition/CompetitionPanel/MyFightTab", "tap Competition/CompetitionPanel/Reward");
+        Assert.True(Run(() => Role.ContestScore == 120));
+        Assert.True(Open<CombineShopPanel>("City/CombineShopPanel", "tap Competition/CompetitionPanel/Exchange"));
+        Do("tap City/CombineShopPanel/CompetitionShop/ShopItem#1/Buy", "tap City/ShopMulBuy/Confirm");
+        Assert.True(Run(() => Role.ContestScore == 20 && Role.ItemCount(55) == 2));
     }
 }
