@@ -3,10 +3,12 @@
 // panel recommends; the request's number is the client's sign-up flag, not a team); each audition round that
 // has begun is fought (Rivals.Fight) against one of the made-up entrants and kept as a replay, and each fought round
 // pays, once (its reward box), the CompetitionRankRewardTemplateVO row (awardPrizes 1) whose range holds the number of wins
-// up to it (none before the first win). In the betting
+// up to it (none before the first win), and for taking part the CompetitionRewardTemplateVO row of its stage (comType) and
+// result (comResult 1 won, 2 lost); a fight of the knockout pays that row alone. In the betting
 // phase a role bets on an entrant (ordinaryBettingGold or seniorBettingGold silver, bettingTimes a day) and draws its
-// buff (CompetitionBuffTemplateVO, by weight). The knockout of the eight with the most audition wins is sent with the main
-// info from the auditions' end, and fought in the final. Past days are not kept.
+// buff (CompetitionBuffTemplateVO, by weight), which counts in its fights of the knockout. The knockout of the eight with
+// the most audition wins is sent with the main info from the auditions' end, and fought in the final; after it, the bets
+// on its winner pay. Past days are not kept.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -49,6 +51,7 @@ namespace ServerStandIn
             server.On(NetMessageType.CG_Get_ContestStatus, call =>
             {
                 (int status, int round, long countdown) = Phase(ContestWorld.Of(call.Server).Now);
+                if (status == Settlement) Payout(call, call.Role);
                 call.Reply(NetMessageType.GC_Get_ContestStatus, new GC_Get_ContestStatus_Msg
                     { feedback = 1000, status = status, round = round, stage = status >= Final && status < Settlement ? 2 : 1, countdown = countdown }.Write);
             });
@@ -92,13 +95,17 @@ namespace ServerStandIn
             {
                 RoleState role = call.Role;
                 int stage = call.Reader.readInt(), round = call.Reader.readInt();
-                ContestBattleInfo battle = SignedUp(call, role) ? role.ContestBattles.Find(b => b.stage == stage && b.round == round) : null;
+                ContestBattleInfo battle = SignedUp(call, role) ? role.ContestBattles.Concat(ContestWorld.Of(call.Server).Knockout)
+                    .FirstOrDefault(b => b.stage == stage && b.round == round && b.winuid != 0 && b.contestRoleList.Exists(r => r.roleKey == role.Key)) : null;
                 ContestRoleInfo mine = battle?.contestRoleList.Find(r => r.roleKey == role.Key);
                 if (mine == null || mine.givereward == 1) { call.Reply(NetMessageType.GC_Get_ContestReward, new GC_Get_ContestReward_Msg { feedback = NoSuchBattle }.Write); return; }
-                int wins = role.ContestBattles.Count(b => b.winuid == role.Key && b.round <= round);
+                int wins = stage == 1 ? role.ContestBattles.Count(b => b.winuid == role.Key && b.round <= round) : 0;
                 Dictionary<string, string> row = Tables.Rows("CompetitionRankRewardTemplateVODataCenter")
                     .Find(r => Goods.Int(r, "awardPrizes") == 1 && Goods.Int(r, "topLimit") <= wins && wins <= Goods.Int(r, "lowerLimit"));
                 for (int i = 1; i <= 5; i++) Goods.Give(call, Goods.Int(row, "itemType" + i), Goods.Int(row, "itemID" + i), Goods.Int(row, "itemNum" + i));
+                Dictionary<string, string> part = Tables.Rows("CompetitionRewardTemplateVODataCenter")
+                    .Find(r => Goods.Int(r, "comType") == stage && Goods.Int(r, "comResult") == (battle.winuid == role.Key ? 1 : 2));
+                Goods.Give(call, Goods.Int(part, "rewardType"), Goods.Int(part, "rewardID"), Goods.Int(part, "rewardNum"));
                 mine.givereward = 1;
                 call.Reply(NetMessageType.GC_Get_ContestReward, new GC_Get_ContestReward_Msg { feedback = 1000 }.Write);
             });
@@ -141,18 +148,23 @@ namespace ServerStandIn
         }
 
         // A signed-up role's schedule: its rounds fought, then the next audition round still to come (winuid 0, no rival yet)
-        // while there is one; sent with the role's main info and its sign-up too, so that the client holds it.
+        // while there is one, and from the auditions' end its fights of the knockout (the one to come too); out when the
+        // auditions are over and it is not of the knockout, or lost there. Sent with the role's main info and its sign-up too,
+        // so that the client holds it.
         static void Schedule(Call call)
         {
             RoleState role = call.Role;
             Fight(call, role);
-            int wins = role.ContestBattles.Count(b => b.winuid == role.Key);
             (int status, _, _) = Phase(ContestWorld.Of(call.Server).Now);
             List<ContestBattleInfo> list = new List<ContestBattleInfo>(role.ContestBattles);
             if (status <= RoundShown && role.ContestBattles.Count < Rounds)
                 list.Add(new ContestBattleInfo { stage = 1, round = role.ContestBattles.Count + 1, group = role.ContestTeam, contestRoleList = { Info(call, role) } });
+            bool over = status >= AuditionEnd && status != Closed;
+            List<ContestBattleInfo> knockout = over ? Knockout(call).Where(b => b.contestRoleList.Exists(r => r.roleKey == role.Key)).ToList() : new List<ContestBattleInfo>();
+            list.AddRange(knockout);
+            int wins = list.Count(b => b.winuid == role.Key), fails = list.Count(b => b.winuid != 0 && b.winuid != role.Key);
             call.Reply(NetMessageType.GC_Get_SelfScheduleInfo, new GC_Get_SelfScheduleInfo_Msg
-                { feedback = 1000, wincount = wins, failcount = role.ContestBattles.Count - wins, isout = 0, battleInfoList = list }.Write);
+                { feedback = 1000, wincount = wins, failcount = fails, isout = over && (knockout.Count == 0 || knockout.Any(b => b.winuid != 0 && b.winuid != role.Key)) ? 1 : 0, battleInfoList = list }.Write);
         }
 
         // The knockout, once the auditions are over: the eight of the field with the most audition wins (the stronger first
@@ -178,11 +190,32 @@ namespace ServerStandIn
                 ContestBattleInfo battle = world.Knockout[g - 1];
                 if (battle.winuid != 0) continue;
                 RoleState a = field.Find(r => r.Key == battle.contestRoleList[0].roleKey), b = field.Find(r => r.Key == battle.contestRoleList[1].roleKey);
-                Rivals.Of(call.Server).Fight(a, b, out bool won, out long report);
+                Rivals.Of(call.Server).Fight(a, b, out bool won, out long report, Boost(a), Boost(b));
                 battle.winuid = won ? a.Key : b.Key;
                 battle.battleinfoid = report;
             }
             return world.Knockout;
+        }
+
+        // After the final (the client asks the status as each phase ends), a role's bets of the day on its winner pay, once,
+        // their CompetitionbettingTemplateVO row's good (itemNum a bet); the day's bets are then done with.
+        static void Payout(Call call, RoleState role)
+        {
+            long champion = Knockout(call).Last().winuid;
+            foreach (ContestBetting bet in Bets(call, role).Where(b => b.bettingUid == champion))
+            {
+                Dictionary<string, string> row = Goods.Row("CompetitionbettingTemplateVODataCenter", "bettingType", bet.bettype);
+                Goods.Give(call, Goods.Int(row, "itemType"), Goods.Int(row, "itemID"), Goods.Int(row, "itemNum") * bet.bettingCount);
+            }
+            role.ContestBets.Clear();
+        }
+
+        // What a role's drawn buff does to its whole team's attack (CompetitionBuffTemplateVO: buffId in hundredths of a
+        // percent, libraryId 1 up, 2 down).
+        static int Boost(RoleState role)
+        {
+            Dictionary<string, string> buff = Goods.Row("CompetitionBuffTemplateVODataCenter", "ID", role.ContestBuff);
+            return Goods.Int(buff, "libraryId") == 2 ? -Goods.Int(buff, "buffId") : Goods.Int(buff, "buffId");
         }
 
         // Today's field by audition wins (fought up to now), the stronger first on a tie: the competition's ranking.
