@@ -239,17 +239,24 @@ public class BagDataCenter
 
 	/// <summary>
 	/// The kept refine bonus of the piece for one attribute type: the values of every refine slot
-	/// whose attribute is that type.
+	/// whose attribute is that type, and the slot's full limits of the grades passed (the values
+	/// start again at a step up), as the equipment page's EquipRefiningAtt shows them.
 	/// </summary>
 	public static int GetEquipmentRefineAttValue(SuccinctTemplateVO attTemp, EquipRefineInfo attData, int refineType)
 	{
 		if (attTemp == null || attData == null || attData.equipFinishSuccinct == null)
 			return 0;
+		float passed = 0;
+		for (int grade = 0; grade < attData.equipFinishSuccinct.grade; grade++)
+		{
+			SuccinctslimitTemplateVO stage = SuccinctslimitTemplateVODataCenter.GetTemplateVO(grade, false);
+			passed += 1 + (stage != null ? StaticDataCenter.GetPercent(stage.succinctStagelimit) : 0);
+		}
 		int value = 0;
-		if (attTemp.succinct1 == refineType) value += attData.equipFinishSuccinct.curValue1;
-		if (attTemp.succinct2 == refineType) value += attData.equipFinishSuccinct.curValue2;
-		if (attTemp.succinct3 == refineType) value += attData.equipFinishSuccinct.curValue3;
-		if (attTemp.succinct4 == refineType) value += attData.equipFinishSuccinct.curValue4;
+		if (attTemp.succinct1 == refineType) value += attData.equipFinishSuccinct.curValue1 + (int)(attTemp.limit1 * passed);
+		if (attTemp.succinct2 == refineType) value += attData.equipFinishSuccinct.curValue2 + (int)(attTemp.limit2 * passed);
+		if (attTemp.succinct3 == refineType) value += attData.equipFinishSuccinct.curValue3 + (int)(attTemp.limit3 * passed);
+		if (attTemp.succinct4 == refineType) value += attData.equipFinishSuccinct.curValue4 + (int)(attTemp.limit4 * passed);
 		return value;
 	}
 

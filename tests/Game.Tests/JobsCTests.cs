@@ -259,7 +259,8 @@ public class EquipTests : JobsCSession
 
     // J15: the four bronze pieces worn, each refined (ten rolls at a time, each roll that raises something kept) until its
     // attributes are full (the notice tells the grade's gain, advanceTemplateVO) and raised a refining grade
-    // (PromotionTemplateVO 2: the success dialog, then the refining of grade 1, its limits raised by SuccinctslimitTemplateVO),
+    // (PromotionTemplateVO 2: the success dialog, then the refining of grade 1 from nothing, its limits raised by
+    // SuccinctslimitTemplateVO, the hero keeping the passed grade's full limits),
     // give the hero the first refine master (EquipMasterTemplateVO 201). The refining panel opens from the black-iron sword in the bag and steps back to them.
     [Fact]
     public void FourWornPiecesRefinedAGradeGiveTheRefineMaster()
@@ -291,8 +292,10 @@ public class EquipTests : JobsCSession
                 Settle(5);
             }
             Assert.EndsWith("+3%", panel.objRefineCanUpNotice.text);
+            int attack = Role.Hero(hero).attack;
             Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/UpLevel/UpLevelBtn");
-            Assert.True(Run(() => panel.lblStarLev.text == "1" && panel.refineSuccessDlg.lblNext.text == "3%" && panel.objRefineAtt.activeInHierarchy));
+            Assert.True(Run(() => panel.lblStarLev.text == "1" && panel.refineSuccessDlg.lblNext.text == "3%" && panel.objRefineAtt.activeInHierarchy
+                && panel.refineAtts[0].lblValue.text == "0/15" && Role.Hero(hero).attack >= attack));
             Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/SuccessDlg");
         }
         Assert.True(Run(() => Role.Hero(hero).equipSuccinctId == 201));

@@ -126,7 +126,11 @@ namespace ServerStandIn
                 if (limits != null && role.Refined.TryGetValue(equip.key, out EquipFinishSuccinct kept))
                 {
                     int[] values = { kept.curValue1, kept.curValue2, kept.curValue3, kept.curValue4 };
-                    for (int i = 0; i < 4; i++) flat[Math.Clamp(Int(limits, "succinct" + (i + 1)), 0, 10)] += values[i];
+                    // The values start again at a step up: each grade passed counts its full limits (raised by its stage), as
+                    // the equipment page shows them.
+                    float passed = 0;
+                    for (int g = 0; g < kept.grade; g++) passed += 1 + Int(Row("SuccinctslimitTemplateVODataCenter", "ID", g), "succinctStagelimit") / 10000f;
+                    for (int i = 0; i < 4; i++) flat[Math.Clamp(Int(limits, "succinct" + (i + 1)), 0, 10)] += values[i] + (int)(Int(limits, "limit" + (i + 1)) * passed);
                     Dictionary<string, string> advance = Tables.Rows("advanceTemplateVODataCenter").Find(r => Int(r, "equipID") == equip.equipId && Int(r, "grade") == kept.grade);
                     percent[Math.Clamp(Int(advance, "succinct"), 0, 10)] += Int(advance, "value");
                 }
