@@ -246,17 +246,12 @@ public class BagDataCenter
 	{
 		if (attTemp == null || attData == null || attData.equipFinishSuccinct == null)
 			return 0;
-		float passed = 0;
-		for (int grade = 0; grade < attData.equipFinishSuccinct.grade; grade++)
-		{
-			SuccinctslimitTemplateVO stage = SuccinctslimitTemplateVODataCenter.GetTemplateVO(grade, false);
-			passed += 1 + (stage != null ? StaticDataCenter.GetPercent(stage.succinctStagelimit) : 0);
-		}
+		EquipFinishSuccinct finish = attData.equipFinishSuccinct;
 		int value = 0;
-		if (attTemp.succinct1 == refineType) value += attData.equipFinishSuccinct.curValue1 + (int)(attTemp.limit1 * passed);
-		if (attTemp.succinct2 == refineType) value += attData.equipFinishSuccinct.curValue2 + (int)(attTemp.limit2 * passed);
-		if (attTemp.succinct3 == refineType) value += attData.equipFinishSuccinct.curValue3 + (int)(attTemp.limit3 * passed);
-		if (attTemp.succinct4 == refineType) value += attData.equipFinishSuccinct.curValue4 + (int)(attTemp.limit4 * passed);
+		if (attTemp.succinct1 == refineType) value += finish.curValue1 + EquipRefiningAtt.GetTotal(finish.grade, attTemp.limit1);
+		if (attTemp.succinct2 == refineType) value += finish.curValue2 + EquipRefiningAtt.GetTotal(finish.grade, attTemp.limit2);
+		if (attTemp.succinct3 == refineType) value += finish.curValue3 + EquipRefiningAtt.GetTotal(finish.grade, attTemp.limit3);
+		if (attTemp.succinct4 == refineType) value += finish.curValue4 + EquipRefiningAtt.GetTotal(finish.grade, attTemp.limit4);
 		return value;
 	}
 

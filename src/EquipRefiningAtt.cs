@@ -19,7 +19,7 @@ public class EquipRefiningAtt : MonoBehaviour {
     /// template adds nothing. Grade 0 or below yields 0. Example: grade 3 with limits of 10% and
     /// 20% gives base×3.3, truncated to an int.
     /// </summary>
-    private int GetTotal(int grade, int baseValue)
+    public static int GetTotal(int grade, int baseValue)
     {
         if (grade <= 0)
         {
