@@ -412,7 +412,9 @@ public class JobsETests : GameSession
             Assert.Equal(club.Helpers.Where(h => h.CastleId == 11).Select(h => h.Hero.key).OrderBy(k => k), LevelTowerHero.freeHeroList.Select(h => h.heroBean.key).OrderBy(k => k));
             // The castle's helpers on two towers, then the guards' fight, won; the castle's lord is next.
             Settle();
-            Tap("Battle01/2 No Hero", "Battle/UIBattlePostedPanel/HeroItem", "Battle01/3 No Hero", "Battle/UIBattlePostedPanel/HeroItem", "Battle/UIBattlePostedPanel/Fight");
+            Do("wait 1", "touch Battle01/2 No Hero", "wait 1", "tap Battle/UIBattlePostedPanel/HeroItem", "wait 1", "touch Battle01/3 No Hero", "wait 1", "tap Battle/UIBattlePostedPanel/HeroItem");
+            Assert.True(Run(() => LevelTowerHero.heroCountOnTower == 2, 300));
+            Tap("Battle/UIBattlePostedPanel/Fight");
             Assert.True(Run(() => Panel<ClubFbResultPanel>("Battle/ClubFbResultPanel") != null, 4000));
             Assert.Equal((1, 1), (ClubBattleDataCenter.warEndMsg.win, club.Castles[11].isCompletePve));
             Tap("Battle/ClubFbResultPanel/Ok");

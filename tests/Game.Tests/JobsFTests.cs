@@ -66,7 +66,7 @@ public class JobsFTests : GameSession
     void TapTower(int id)
     {
         UnityEngine.Transform tower = LevelManagerBattle.towerCtrlList.Find(t => t.towerID == id).transform;
-        Do("tap " + (tower.root == tower ? "" : tower.root.name.Replace("(Clone)", "") + "/") + tower.name);
+        Do("touch " + (tower.root == tower ? "" : tower.root.name.Replace("(Clone)", "") + "/") + tower.name);
     }
 
     // A wave fought from its detail panel's button: a hero of the lineup posted on the second tower (where the level
@@ -263,7 +263,7 @@ public class JobsFTests : GameSession
         Redeem("STARTER2025", "GROWUP35");
         EnterWarHighest();
         Assert.Equal(8, WarhighestDataCenter.GetHerolist(1).Count);
-        Assert.True(Open<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel", "tap EnhanceBattle/Model1"));
+        Assert.True(Open<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel", "touch EnhanceBattle/Model1"));
         WarhighestChooseUIPanel choose = Panel<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel");
         Assert.True(Run(() => choose.wavelist.itemInfoList.Count == 2, 300));
         Assert.Equal(StormLocalization.Get("WarHighest_Level_1"), choose.levelNameLabel.text);
@@ -275,7 +275,7 @@ public class JobsFTests : GameSession
             Assert.Same(WarhighestDataCenter.GetHerolist(1).Find(h => h.key == hero.playerKey).heroSkillList, hero.heroSkillList);
             // Levelled up in the battle, it has its passive (302: dodge up), which fires once the wave's monster has
             // beaten it below 30% of its hp.
-            Assert.True(After(() => hero.isLevelUp, "tap Battle01/2", "tap Battle/UIBattlePanel/HeroLevelUp"));
+            Assert.True(After(() => hero.isLevelUp, "touch Battle01/2", "tap Battle/UIBattlePanel/HeroLevelUp"));
             Assert.True(Run(() => hero.actorInfo.dodge > 0, 2000));
             Assert.True(hero.actorInfo.curHp * 10 < hero.actorInfo.maxHp * 3);
         }, () => WarhighestDataCenter.totalScore > 0);
@@ -296,7 +296,7 @@ public class JobsFTests : GameSession
         Assert.Equal(("20000", true), (silver.IconCtrl.lblNumber.text, silver.gameObject.activeInHierarchy));
         // A swipe of the bosses brings the second level to the front, and a tap on it shows its waves.
         Assert.True(Open<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel", "tap City/WarHighestRankingPanel/Close", "wait 15",
-            "drag EnhanceBattle/Model2 EnhanceBattle/Model1", "wait 60", "tap EnhanceBattle/Model2"));
+            "drag EnhanceBattle/Model2 EnhanceBattle/Model1", "wait 60", "touch EnhanceBattle/Model2"));
         Assert.Equal(StormLocalization.Get("WarHighest_Level_2"), Panel<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel").levelNameLabel.text);
         BackToCity("tap WarHighest/WarHighestChoosePanel/Close", "wait 15", "tap WarHighest/WarHighestPveUIpanel/Close");
     }
