@@ -282,6 +282,7 @@ public class BagDataCenter
 	public static void UpdateEquipRefineDatas(GC_SuccinctPromotion_Equip_Msg msg)
 	{
 		GetOrCreateRefineInfo(msg.equipFinishSuccinct.key).equipFinishSuccinct = msg.equipFinishSuccinct;
+		GetOrCreateRefineInfo(msg.equipFinishSuccinct.key).equipCurSuccinct = new EquipCurSuccinct { key = msg.equipFinishSuccinct.key };
 		DynamicDataCenter.ReceiveData(EmDataType.EQUIP_REFINE_DATA);
 		// The refining page shows the new grade in its success dialog.
 		if (UIEquipEnhanceAndRefiningPanel.instance != null)

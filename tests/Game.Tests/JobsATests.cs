@@ -315,7 +315,7 @@ public class JobsATests : GameSession, IDisposable
         Assert.True(Run(() => HaremDataCenter.HaremListdata.Exists(h => h.haremId == 1002 && h.favor == 150), 300));
 
         // With no gift left (its favor counted up), the gift shows where it is got.
-        Settle(100);
+        Assert.True(Run(() => Panel<UIHaremSinglePanel>("Harem/HaremSinglePanel").rateNum.text.StartsWith("[00ff00]150[-]"), 500));
         Tap("Harem/HaremSinglePanel/Reward");
         Assert.True(Open<MaterialOriginPanel>("City/MaterialOriginPanel"));
         Tap("City/MaterialOriginPanel/Close");

@@ -287,11 +287,12 @@ public class EquipTests : JobsCSession
                 Assert.InRange(taps, 0, 12);
                 int stones = BagDataCenter.GetItemNumByID(41);
                 bool keep = save.activeInHierarchy;
-                Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/" + (keep ? "SaveRefineAtt" : "Refine"));
+                Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/" + (keep ? "SaveRefineAtt" : "Atts/Refine"));
                 Assert.True(Run(() => keep ? !save.activeInHierarchy : BagDataCenter.GetItemNumByID(41) == stones - 10));
                 Settle(5);
             }
             Assert.EndsWith("+3%", panel.objRefineCanUpNotice.text);
+            Assert.False(panel.btnRefine.gameObject.activeInHierarchy);
             int attack = Role.Hero(hero).attack;
             Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/UpLevel/UpLevelBtn");
             Assert.True(Run(() => panel.lblStarLev.text == "1" && panel.refineSuccessDlg.lblNext.text == "3%" && panel.objRefineAtt.activeInHierarchy
@@ -564,7 +565,7 @@ public class EquipRuleTests : JobsCSession
         // A roll is kept only when it raises something; a stone a roll until one does.
         for (int rolls = 1; rolls <= 3 && !save.activeInHierarchy; rolls++)
         {
-            Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/Refine");
+            Tap("City/EquipEnhanceAndRefiningPanel/RefiningPanel/Atts/Refine");
             Assert.True(Run(() => BagDataCenter.GetItemNumByID(41) == stones - rolls && BagDataCenter.GetEquipRefineInfoByKey(key)?.equipCurSuccinct?.succinctTimes == rolls));
             Settle();
         }

@@ -358,6 +358,7 @@ public class JobsETests : GameSession
         Assert.Equal(StormLocalization.Get("ArmyBoss_Name_1"), PvpDataCenter.rightInfo.name);
         // The boss falls: the army boss's won result; the club's next boss stands and the level's drop is in the warehouse.
         Assert.True(Run(() => Panel<PVPResultPanel>("Battle/PVPResultPanel") != null, 4000));
+        Assert.Equal("0", LevelManagerPVP.pvpPanel.rightPvpInfo.hpSlider.hpNumber.text);
         Assert.Equal((37, 4, 2), (PvpDataCenter.pvpBattleResult.status, Role.BossTimes, club.BossLv));
         ClubBossItem drop = Assert.Single(club.Warehouse);
         Assert.Equal((41, 10), (drop.itemId, drop.count));

@@ -225,6 +225,8 @@ public class JobsFTests : GameSession
         Assert.True(Open<WorldBossResultPanel>("Battle/WorldBossResultPanel", "tap City/WorldBossUIPanel/Fight"));
         long hurt = PvpDataCenter.worldBossBattleResult.hurt;
         Assert.True(hurt > 0);
+        // The replay's boss hp falls from the boss's hp to what is left.
+        Assert.Equal((100000 - hurt).ToString(), LevelManagerPVP.pvpPanel.rightPvpInfo.hpSlider.hpNumber.text);
         Assert.Equal((1, 20000 + hurt), (Role.WorldBossUsed, Role.Gold));
         Assert.True(Run(() => Text("Battle/WorldBossResultPanel/AwardItem/Number") == hurt.ToString(), 300));
         BackToCity("tap Battle/WorldBossResultPanel/OK");

@@ -197,17 +197,17 @@ namespace ServerStandIn
                 HeroAttributeBean hero = heroes[i];
                 fight.myHeroList.Add(new HeroBean { heroId = hero.heroId, traitLv = hero.traitLv, fightCap = hero.fightPower, baseHp = hero.hp, skillNum = hero.heroSkillList?.Count ?? 0 });
                 PVPBattleInfo duel = new PVPBattleInfo { win = 2, heroIndex = (byte)(i + 1), enemyHeroIndex = 1 };
-                duel.roundInfoList.Add(new PVPRoundInfo { attackType = 128, mymaxhp = hero.hp, enemymaxhp = bossMax });
+                duel.roundInfoList.Add(new PVPRoundInfo { attackType = 128, mymaxhp = hero.hp, myCurehp = hero.hp, enemymaxhp = bossMax, enemyCurehp = bossHp });
                 long hp = hero.hp;
                 for (short r = 1; r <= Rounds && duel.win == 2; r++)
                 {
                     long hit = Math.Min(Math.Max(hero.attack, 1), bossHp);
                     bossHp -= hit;
-                    duel.roundInfoList.Add(new PVPRoundInfo { attackType = 0, round = r, enemyDamagehp = hit, mymaxhp = hero.hp, enemymaxhp = bossMax });
+                    duel.roundInfoList.Add(new PVPRoundInfo { attackType = 0, round = r, enemyDamagehp = -hit, mymaxhp = hero.hp, enemymaxhp = bossMax });
                     if (bossHp <= 0) { duel.win = 0; break; }
                     long back = Math.Min(Math.Max(bossAttack - hero.armor, 1), hp);
                     hp -= back;
-                    duel.roundInfoList.Add(new PVPRoundInfo { attackType = 64, round = r, enemyDamagehp = back, mymaxhp = bossMax, enemymaxhp = hero.hp });
+                    duel.roundInfoList.Add(new PVPRoundInfo { attackType = 64, round = r, enemyDamagehp = -back, mymaxhp = bossMax, enemymaxhp = hero.hp });
                     if (hp <= 0) duel.win = 1;
                 }
                 fight.battleInfoList.Add(duel);

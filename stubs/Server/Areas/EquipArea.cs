@@ -168,8 +168,10 @@ namespace ServerStandIn
                 if (!replaced) Remove(call, copies);
                 else if (HeroRules.Int(next, "replaceItemNum") > 0) Goods.Give(call, HeroRules.Int(next, "replaceItemType"), HeroRules.Int(next, "replaceItemID"), -HeroRules.Int(next, "replaceItemNum"));
                 done.grade++;
-                // The new grade's refining starts from nothing; the grades passed count their full limits (HeroRules.Refresh).
+                // The new grade's refining starts from nothing, with no roll pending; the grades passed count their full limits (HeroRules.Refresh).
                 done.curValue1 = done.curValue2 = done.curValue3 = done.curValue4 = 0;
+                EquipCurSuccinct now = role.RefiningOf(equip.key);
+                now.value1 = now.value2 = now.value3 = now.value4 = 0;
                 call.Reply(NetMessageType.GC_SuccinctPromotion_Equip, new GC_SuccinctPromotion_Equip_Msg { feedback = 1000, equipFinishSuccinct = done }.Write);
                 if (role.Hero(equip.heroKey) != null) HeronewArea.HeroChanged(call, role.Hero(equip.heroKey));
             });
