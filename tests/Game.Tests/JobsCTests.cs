@@ -258,7 +258,7 @@ public class EquipTests : JobsCSession
     }
 
     // J15: the four bronze pieces worn, each refined (ten rolls at a time, each roll that raises something kept) until its
-    // attributes are full (the notice tells the grade's gain, advanceTemplateVO) and raised a refining grade
+    // attributes are full (Refine hidden; the notice tells the grade's gain, advanceTemplateVO) and raised a refining grade
     // (PromotionTemplateVO 2: the success dialog, then the refining of grade 1 from nothing, its limits raised by
     // SuccinctslimitTemplateVO, the hero keeping the passed grade's full limits),
     // give the hero the first refine master (EquipMasterTemplateVO 201). The refining panel opens from the black-iron sword in the bag and steps back to them.
