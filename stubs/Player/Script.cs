@@ -1,14 +1,14 @@
 // Stand-in for the Unity player: the person at the screen. Steps run in order between frames:
 //   tap PATH                             touches the object at PATH as NGUI's UICamera delivers a touch: OnPress(true),
-//                                        OnPress(false), OnClick; an object of the scene, outside the UI roots, also gets
-//                                        what InputManager passes on to the object its raycast hits: OnPressEvent(true),
-//                                        OnPressEvent(false), then the click (InputManager.ClickTower in a PvE battle,
-//                                        else OnMouseClickEvent); only an active object with an enabled collider takes
-//                                        the touch
+//                                        OnPress(false), OnClick; only an active object with an enabled collider takes
+//                                        the touch; on an object of the scene, outside the UI roots, the screen is
+//                                        touched at its place, as touch does
 //   touch PATH                           touches the screen at the place of an object of the scene, where no widget is:
 //                                        the full-screen UI background takes OnPress(true), OnPress(false), OnClick and
-//                                        passes them on to InputManager, which raycasts the scene there (a battle's
-//                                        ground: a selected hero skill is cast at that point)
+//                                        passes them on to InputManager, which raycasts the scene there and passes them
+//                                        on to the collider it hits (a building's part: OnPressEvent, OnMouseClickEvent;
+//                                        in a PvE battle a tower, InputManager.ClickTower, or the ground: a selected hero
+//                                        skill is cast at that point)
 //   drag PATH PATH                       drags the first object onto the second: OnPress, OnDragStart, OnDrag, OnDragEnd,
 //                                        OnPress(false), then OnDrop on the object under the finger; on an object of the
 //                                        scene the finger is on the UI background (a skill's button dragged onto a point
@@ -183,7 +183,7 @@ public class Script
                     return true;
                 }
                 Collider collider = objects[0].GetComponent<Collider>();
-                if (verb != "touch" && !(verb == "drag" && InScene(objects[0])) && (collider == null || !collider.enabled))
+                if (verb != "touch" && !InScene(objects[0]) && (collider == null || !collider.enabled))
                 {
                     Console.Error.WriteLine("player: " + verb + " " + rest + ": " + paths[0] + " takes no touch (" + (collider == null ? "no collider" : "its collider is off") + ")");
                     return true;
@@ -236,22 +236,19 @@ public class Script
     const int WaitFrames = 300, PanelWaitFrames = 900;
     int waited;
 
-    // A touch on the object, as UICamera delivers it to the object under the finger (and, for an object of the scene,
-    // as InputManager passes the press on to it).
+    // A touch on the object, as UICamera delivers it to the object under the finger; on an object of the scene, the
+    // screen touched at its place.
     static void Tap(GameObject target)
     {
-        bool scene = InScene(target);
+        if (InScene(target))
+        {
+            TouchScreen(target);
+            return;
+        }
         Touch(target);
-        if (scene) target.SendMessage("OnPressEvent", true, SendMessageOptions.DontRequireReceiver);
         target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-        if (scene) target.SendMessage("OnPressEvent", false, SendMessageOptions.DontRequireReceiver);
         if (target != null) target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
         if (target != null && target.activeInHierarchy) target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-        if (scene && target != null && target.activeInHierarchy)
-        {
-            if (Main.IsInPveBattle()) InputManager.ClickTower(target);
-            else target.SendMessage("OnMouseClickEvent", SendMessageOptions.DontRequireReceiver);
-        }
         UICamera.currentTouch = null;
     }
 

@@ -130,6 +130,10 @@ public class JobsATests : GameSession, IDisposable
     public void J02_TheLevelReachedOpensItsFunctionsTipByTipAndALockedBuildingTellsItsLevel()
     {
         City();
+        // A finger on the arena building: the screen touched at its place, where no panel is.
+        Do("touch City/Arena");
+        Assert.True(Run(() => Notice() == StormLocalization.Get("NewFunction_Tips_12"), 300));
+        Tap("Global/UILogPanel/Sure");
         Redeem("GROWUP25");
         Assert.True(Run(() => Panel<LevelUpNotePanel>("City/LevelUpNotepanel")?.labelLevelTo.text == "25", 300));
         Assert.Equal(25, Role.Lv);
