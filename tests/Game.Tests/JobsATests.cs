@@ -392,6 +392,10 @@ public class GuideTests : GameSession
         foreach ((int dialogue, int wave) in new[] { (1001, 100000), (1002, 100000), (1003, 100001), (1004, 100001) })
         {
             Assert.True(Run(() => DialogueLogic.curDialogue?.dialogueID == dialogue && Panel<DialoguePanel>("Global/DialoguePanel") != null, 3000), "dialogue " + dialogue);
+            // The words shown are the line's text, not its key.
+            string key = DialogueLogic.GetDialogueTemplateVOByIndex(DialogueLogic.curDialogue.curContentIndex).textID;
+            Assert.True(Run(() => string.Concat(Panel<DialoguePanel>("Global/DialoguePanel").dialogueShowCtrl.expressWords.GetComponentsInChildren<UILabel>()
+                .Where(l => l.gameObject.activeInHierarchy).Select(l => l.text)) == StormLocalization.Get(key) && StormLocalization.Get(key) != key, 100), key);
             Assert.Equal(wave, Main.waveID);
             Do("tap Global/DialoguePanel/Words");
         }
