@@ -178,6 +178,7 @@ public class LevelManagerWarhighest : LevelManagerBase
                 }
             }
         }
+        EnhanceShow.instance.OnFrontModelChanged();
     }
 
     /// <summary>
@@ -338,7 +339,7 @@ public class LevelManagerWarhighest : LevelManagerBase
         WarhighestBean tmpBean = WarhighestDataCenter.GetWarhighestLevelData(index);
         if (tmpBean != null)
         {
-            warhighestmainPanel.SetCurLevelInfo(tmpBean.levelId);
+            warhighestmainPanel.SetCurLevelInfo(index);
         }
         selectedIndex = index;
     }

@@ -45,7 +45,7 @@ public class WarhighestPveUIpanel : UIPanelCtrlBase
 	}
 
 	/// <summary>
-	/// Nothing changes when there is no data for the id. A missing template only logs, and the
+	/// Nothing changes when there is no data at the list position. A missing template only logs, and the
 	/// score and open tip are still set.
 	/// </summary>
 	public void SetCurLevelInfo(int curLevelID)
@@ -53,14 +53,14 @@ public class WarhighestPveUIpanel : UIPanelCtrlBase
 		WarhighestBean warhighestLevelData = WarhighestDataCenter.GetWarhighestLevelData(curLevelID);
 		if (warhighestLevelData != null)
 		{
-			WarhighestTemplateVO templateVO = WarhighestTemplateVODataCenter.GetTemplateVO(curLevelID);
+			WarhighestTemplateVO templateVO = WarhighestTemplateVODataCenter.GetTemplateVO(warhighestLevelData.levelId);
 			if (templateVO != null)
 			{
 				levelNameLabel.text = StormLocalization.Get(templateVO.levelName);
 			}
 			else
 			{
-				Debug.LogError("通天副本当前ID不存在 " + curLevelID);
+				Debug.LogError("通天副本当前ID不存在 " + warhighestLevelData.levelId);
 			}
 			curLevelScore.text = warhighestLevelData.levelScore.ToString();
 			// The opening-day tip uses the level id as the day number to pick a localised numeral.

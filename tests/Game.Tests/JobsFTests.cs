@@ -95,12 +95,15 @@ public class JobsFTests : GameSession
         Assert.True(After(() => Shown("Battle/UIBattlePanel/skillTip"), "tap Battle/UIBattlePanel/Skill1"));
         Assert.Matches("消耗法力5 .*冷却15秒", Text("Battle/UIBattlePanel/skillTip"));
         string touch = "touch Battle01/enemyRoot/" + monster.name;
+        float mana = LevelManagerBattle.CurrentMana();
         Assert.True(After(() => skill.CDTime > 0 && !skill.isPlaying, touch));
-        Assert.Equal(15, LevelManagerBattle.CurrentMana());
+        // Its 5 are spent, while the wave refills 1 a second.
+        float cast = LevelManagerBattle.CurrentMana();
+        Assert.InRange(cast, mana - 5, mana - 3);
         Assert.True(monster.actorInfo.curHp < monster.actorInfo.maxHp && monster.actorInfo.curHp == monster.actorInfo.maxHp - skill.skillEffectAI1.skillTotalDamage);
         Assert.True(Shown("Battle/UIBattlePanel/Skill1/labelDisable"));
         Assert.True(After(() => WaveRecord.instance.warReportUser.dt == 2, "tap Battle/UIBattlePanel/Skill1", touch));
-        Assert.Equal(15, LevelManagerBattle.CurrentMana());
+        Assert.True(Run(() => LevelManagerBattle.CurrentMana() > cast, 60));
     }
 
     // J06: each wave of the first level is won from its detail panel (the second a new monster's, introduced in the
@@ -284,6 +287,10 @@ public class JobsFTests : GameSession
         // The event has no result panel: the person leaves the battle from its pause panel, and comes back to the ranking.
         BackToCity("tap Battle/UIBattlePanel/Pause", "tap Battle/UIBattlePausePanel/BackMainCity");
         EnterWarHighest();
+        // The front level, the first, shows its name and score.
+        WarhighestPveUIpanel pve = Panel<WarhighestPveUIpanel>("WarHighest/WarHighestPveUIpanel");
+        Assert.True(Run(() => pve.curLevelScore.text == "10", 300));
+        Assert.Equal(StormLocalization.Get("WarHighest_Level_1"), pve.levelNameLabel.text);
         Assert.True(Open<UIWarHighestRankingPanel>("City/WarHighestRankingPanel", "wait 5", "tap WarHighest/WarHighestPveUIpanel/Rank"));
         UIWarHighestRankingPanel ranking = Panel<UIWarHighestRankingPanel>("City/WarHighestRankingPanel");
         Assert.True(Run(() => ranking.rankGrid.itemInfoCount == 1, 300));
@@ -298,6 +305,7 @@ public class JobsFTests : GameSession
         Assert.True(Open<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel", "tap City/WarHighestRankingPanel/Close", "wait 15",
             "drag EnhanceBattle/Model2 EnhanceBattle/Model1", "wait 60", "tap EnhanceBattle/Model2"));
         Assert.Equal(StormLocalization.Get("WarHighest_Level_2"), Panel<WarhighestChooseUIPanel>("WarHighest/WarHighestChoosePanel").levelNameLabel.text);
+        Assert.Equal((StormLocalization.Get("WarHighest_Level_2"), "0"), (pve.levelNameLabel.text, pve.curLevelScore.text));
         BackToCity("tap WarHighest/WarHighestChoosePanel/Close", "wait 15", "tap WarHighest/WarHighestPveUIpanel/Close");
     }
 
