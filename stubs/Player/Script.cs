@@ -26,7 +26,7 @@
 // name#N the N-th shown of that name (the 2nd row: Item#2); or ROOT/name... for an object of the loaded scene
 // (City/Arena: the city's arena building) or of the UI root (UIMoneyPanel/...). A tap or drag waits for its objects
 // to be shown, and is dropped with a note when they aren't within a few seconds. A step that throws is reported and
-// dropped. The person's touches come one a frame. Each floating tip is printed as it shows ("tip: TEXT"). The login answers (--guest,
+// dropped. The person's touches come one a frame. Each floating tip is printed as it shows ("tip: TEXT"), and a notice as it opens ("notice: TEXT"). The login answers (--guest,
 // --account, --register) are given to the login panels each time one of them opens, through the panels' own handlers; the
 // role's name (--name), if given, is typed into the rename panel each time it shows and saved with its OK. The device
 // (Device.cs; --channel N) answers the game before the person acts.
@@ -350,7 +350,10 @@ public class Script
     // The floating tips printed since the last TakeTips.
     public static readonly List<string> TipsShown = new List<string>();
 
-    // Prints the text of each floating tip (UIPopTipsManager's) once, without its colour tags, as it starts to rise.
+    static string noticeSeen;
+
+    // Prints the text of each floating tip (UIPopTipsManager's) once, without its colour tags, as it starts to rise,
+    // and the notice's (UILogPanel's) as it opens.
     public static void WatchTips()
     {
         if (UIPopTipsManager.instance == null) return;
@@ -362,6 +365,10 @@ public class Script
                 Console.Error.WriteLine("tip: " + text);
                 TipsShown.Add(text);
             }
+        UILogPanel notice = UILogPanel.GetInstance();
+        string noticeText = notice != null && notice.gameObject.activeInHierarchy ? notice.logText.text : null;
+        if (noticeText != null && noticeText != noticeSeen) Console.Error.WriteLine("notice: " + noticeText);
+        noticeSeen = noticeText;
     }
 
     static bool Blocked()
