@@ -26,8 +26,9 @@
 // name#N the N-th shown of that name (the 2nd row: Item#2); or ROOT/name... for an object of the loaded scene
 // (City/Arena: the city's arena building) or of the UI root (UIMoneyPanel/...). A tap or drag waits for its objects
 // to be shown, and is dropped with a note when they aren't within a few seconds. A step that throws is reported and
-// dropped. The person's touches come one a frame. Each floating tip is printed as it shows ("tip: TEXT"), and a notice as it opens ("notice: TEXT"). The login answers (--guest,
-// --account, --register) are given to the login panels each time one of them opens, through the panels' own handlers; the
+// dropped. The person's touches come one a frame. Each floating tip is printed as it shows ("tip: TEXT"), and a notice
+// as it opens ("notice: TEXT"). The login answers (--guest, --account, --register) are given to the login panels each
+// time one of them opens, through the panels' own handlers; the
 // role's name (--name), if given, is typed into the rename panel each time it shows and saved with its OK. The device
 // (Device.cs; --channel N) answers the game before the person acts.
 using System;
