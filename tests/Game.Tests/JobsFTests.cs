@@ -77,8 +77,10 @@ public class JobsFTests : GameSession
         Settle();
         if (LevelTowerHero.heroCountOnTower == 0)
         {
+            // The post spends the hero's cost (30) of the wave's resources.
+            string left = (LevelManagerBattle.heroRes - 30).ToString();
             TapTower(2);
-            Assert.True(After(() => LevelTowerHero.heroCountOnTower == 1, "tap Battle/UIBattlePostedPanel/HeroItem"));
+            Assert.True(After(() => LevelTowerHero.heroCountOnTower == 1 && Text("Battle/UIBattlePanel/levelPanel/battleInfo/labelResources") == left, "tap Battle/UIBattlePostedPanel/HeroItem"));
         }
         Do("tap Battle/UIBattlePostedPanel/Fight");
         duringFight?.Invoke();
