@@ -161,6 +161,8 @@ public class JobsFTests : GameSession
         Assert.Equal(3, Role.Waves[10103].num);
         // Each sweep's row shows its awards.
         Assert.True(Run(() => Text("City/FbSaoDangResultpanel/ResultItem/AwardItem/Name") == drop, 300));
+        // After the two rounds left, the merged row shows the end label in place of a round's index.
+        Assert.True(Run(() => Shown("City/FbSaoDangResultpanel/ResultItem#3/End") && !Shown("City/FbSaoDangResultpanel/ResultItem#3/WaveIndex"), 300));
         Assert.True(After(() => Panel<FbSaoDangResultpanel>("City/FbSaoDangResultpanel") == null && Shown("City/FbWaveDetailPanel/Reset"), "tap City/FbSaoDangResultpanel/SureGo"));
         Assert.Equal("0/3", Panel<FbWaveDetailPanel>("City/FbWaveDetailPanel").lblFightTimes.text);
         Assert.True(Open<FbResetUIPanel>("City/FbResetUIPanel", "tap City/FbWaveDetailPanel/Reset"));
