@@ -348,6 +348,8 @@ public class RetrieveTests : JobsCSession
         Settle();
         Tap("City/UIRetrieveResultPanel/Confirm");
         Assert.True(Run(() => Role.Equips.Count == pieces - 5));
+        // The emptied slots show no piece's levels.
+        Assert.True(Run(() => Panel<UIRetrievePanel>("City/RetrievePanel").GetComponentInChildren<UIRetrieveEquipSplitPanel>().useList.All(u => u.itemInfo == null && !u.enhanceLv.gameObject.activeInHierarchy)));
     }
 }
 
