@@ -120,6 +120,10 @@ public class JobsETests : GameSession
         Assert.DoesNotContain(panel.listCtrl.itemList, t => t.content.activeInHierarchy);
         Assert.Equal(ClubWorld.Of(server).Ranked().Select(c => c.Name),
             panel.rankGrid.itemObjList.Select(o => o.GetComponent<UIRankClubItemDetail>().nameLabel.text));
+        // The tower's stars tab ranks by the climb's best stars, the role's own below.
+        Role.ClimbBestStars = 6;
+        Tap("City/TotalRankingPanel/Tab#4");
+        Assert.True(Run(() => panel.rankGrid.itemObjList.FirstOrDefault()?.GetComponent<UIRankItemDetail>()?.nameLabel.text == "Tester" && panel.selfValueLabel.text == "6", 300));
     }
 
     [Fact]

@@ -2,9 +2,9 @@
 // clubs' other players), each board of a tier (RoleWarBean.rankLv) holding the players of that tier: power (the
 // lineup's heroes' power), the campaign's stars, the strongest hero, the equipment's and the ornaments' score (the sum of
 // their pieces' grades; the purple and orange ones counted); the arena's board (UIRankingPanel.RankTypeMatch, and the
-// board of the arena's level, ArenaArea.ArenaLv) is its ranking, the competition's today's field by audition wins. The
-// boards of values this stand-in keeps nowhere (the higher arena levels, tower) are empty; a player's own rank is 0 when
-// it is not on the board.
+// board of the arena's level, ArenaArea.ArenaLv) is its ranking, the competition's today's field by audition wins, the
+// tower's stars (of no tier) by the climb's best stars. The boards of values this stand-in keeps nowhere (the higher
+// arena levels, the tower's floors) are empty; a player's own rank is 0 when it is not on the board.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -95,13 +95,14 @@ namespace ServerStandIn
             if (type >= ERankingType.FightPowerLowRanking && type <= ERankingType.FightPowerAdvanceRanking) return role.FightPower();
             if (IsStarBoard(type)) return role.Waves.Values.Sum(w => w.star);
             if (type >= ERankingType.EquipLowRanking && type <= ERankingType.OrnamentAdvanceRanking) return Grades(role, type).Sum();
+            if (type == ERankingType.TowerStarRanking) return role.ClimbBestStars;
             return 0;
         }
 
-        // The players on a board, best first: those of its tier with a value on it.
+        // The players on a board, best first: those of its tier (any, on a board of none) with a value on it.
         static List<RoleState> Board(StandIn server, ERankingType type) => (int)type == UIRankingPanel.RankTypeMatch || (int)type == ArenaArea.ArenaLv
             ? Rivals.Of(server).ArenaRanks.Take(BoardSize).ToList() : Players(server)
-            .Where(p => p.RankLv == Tier(type) && Value(p, type) > 0 && (!IsHeroBoard(type) || p.Heroes.Count > 0))
+            .Where(p => (Tier(type) == 0 || p.RankLv == Tier(type)) && Value(p, type) > 0 && (!IsHeroBoard(type) || p.Heroes.Count > 0))
             .OrderByDescending(p => Value(p, type)).ThenBy(p => p.Key).Take(BoardSize).ToList();
     }
 }

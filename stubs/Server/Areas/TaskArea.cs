@@ -121,11 +121,12 @@ namespace ServerStandIn
         static void SendPoints(Call call) =>
             call.Reply(NetMessageType.GC_DailyTask_Integration, new GC_DailyTask_Integration_Msg { feedback = 1000, integral = call.Role.DailyPoints, boxids = Chests(call.Role) }.Write);
 
-        // The role did what a daily task counts: one more of the day's count, sent.
+        // The role did what a daily task counts: one more of the day's count (up to the task's times), sent.
         public static void Did(Call call, int dailyId)
         {
             call.Role.DailyToday();
-            call.Role.DailyCounts[dailyId] = (call.Role.DailyCounts.TryGetValue(dailyId, out int count) ? count : 0) + 1;
+            call.Role.DailyCounts[dailyId] = System.Math.Min((call.Role.DailyCounts.TryGetValue(dailyId, out int count) ? count : 0) + 1,
+                Goods.Int(Goods.Row("dailytaskTemplateVODataCenter", "id", dailyId), "times"));
             SendDaily(call, dailyId);
         }
 
