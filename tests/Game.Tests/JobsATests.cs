@@ -157,6 +157,7 @@ public class JobsATests : GameSession, IDisposable
     [Fact]
     public void J05_AHornMessageGoesToTheWorldChatForAFreeMessageThenAHorn()
     {
+        server.Loading.Insert(0, call => { call.Role.Diamond = 20; Goods.SendRes(call); });
         Starter();
         UseHornSlideTab chat = Panel<UITalkPanel>("City/UITalkPanel").useHornTab;
         Tap("City/UITalkPanel/" + (chat.smallWindows.activeInHierarchy ? "SmallWindow" : "MiddleWindow"));
@@ -179,6 +180,11 @@ public class JobsATests : GameSession, IDisposable
         Assert.Equal(string.Format(StormLocalization.Get("id_item_vip_buytime"), 3), buy.labelVip.text);
         Assert.Equal(StormLocalization.Get("Shop_Desc_3007"), buy.labelTip.text);
         Assert.NotEqual("Shop_Desc_3007", buy.labelTip.text);
+        // A horn bought there is used in the horn panel.
+        Tap("City/StrengthEnergyBuyPanel/Buy");
+        Assert.True(Run(() => BagDataCenter.GetItemNumByID(30003) == 1, 300));
+        Tap("City/StrengthEnergyBuyPanel/Use");
+        Assert.True(Open<UseHornPanel>("City/UseHornPanel"));
 
         // Logged out (the settings' log-out; a guest's next start) and in again, the chat is shown as it was.
         Main.ReturnTOLogin(true, true);

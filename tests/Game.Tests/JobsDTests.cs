@@ -487,6 +487,7 @@ public class JobsDTests : GameSession
         Assert.True(Run(() => ChargeDataCenter.hasGetDailyVipGifBag, 300));
         Assert.False(panel.vipGifTab.getBtn.isEnabled);
         Assert.Equal(new[] { "1000", "10" }, Shown(panel.vipGifTab.dailyGifAwardGrid, "Number"));
+        Assert.Equal(new[] { "50", "5000", "1" }, Shown(panel.vipGifTab.shopGifAwardGrid, "Number"));
         Assert.Equal(1000, Role.Gold);
         Assert.Equal(10, Role.Diamond);
         VipCGMessage.CG_Draw_VipDailyGift();
