@@ -16,6 +16,7 @@
 //   click PANEL/[Component.]Method       calls a method of the panel's components once the panel is open
 //   input PANEL/[Component.]field TEXT   sets the value of a field's control (a UIInput's text, a UIToggle's state);
 //   input PATH TEXT                      or types into the UIInput (or sets the UIToggle) of the object at PATH
+//                                        (each dropped with a note when its panel isn't open within a few seconds)
 //   wait N                               lets N frames run
 //   wait-panel PANEL                     waits until the panel is open
 //   print PANEL                          prints the labels the panel shows, once it is open
@@ -207,7 +208,12 @@ public class Script
                 }
                 int slash = target.LastIndexOf('/');
                 Component panel = Panel(target.Substring(0, slash));
-                if (panel == null) return false;
+                if (panel == null)
+                {
+                    if (++waited < WaitFrames) return false;
+                    Console.Error.WriteLine("player: " + verb + " " + rest + ": " + target.Substring(0, slash) + " isn't open");
+                    return true;
+                }
                 string member = target.Substring(slash + 1);
                 object owner = Walk(panel, member, out string last);
                 if (verb == "click")
@@ -367,7 +373,7 @@ public class Script
                 TipsShown.Add(text);
             }
         UILogPanel notice = UILogPanel.GetInstance();
-        string noticeText = notice != null && notice.gameObject.activeInHierarchy ? notice.logText.text : null;
+        string noticeText = Shown(notice) ? notice.logText.text : null;
         if (noticeText != null && noticeText != noticeSeen) Console.Error.WriteLine("notice: " + noticeText);
         noticeSeen = noticeText;
     }
