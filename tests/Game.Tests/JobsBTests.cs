@@ -256,7 +256,9 @@ public class ShopTests : JobsBSession
         Redeem("STARTER2025");
         Do("tap City/MainCityUIPanel/Store", "wait-panel City/TotalShop", "tap City/TotalShop/ShopItem#4/Buy", "wait-panel City/ShopMulBuy", "tap City/ShopMulBuy/Confirm");
         Assert.True(Run(() => Role.ItemCount(52) == 1 && Role.Diamond == 300 - 24));
-        Do("tap City/TotalShop/Close", "tap City/MysteriousShop", "wait-panel City/CombineShopPanel");
+        // The token's Use in the bag opens the mystery shop's tab.
+        Do("tap City/TotalShop/Close", "tap City/MainCityUIPanel/Bag", "wait-panel City/UIBagPanel", "tap City/UIBagPanel/BagItem#6", "tap City/UIBagPanel/ItemDetail/Use",
+            "wait-panel City/CombineShopPanel");
         UIMysteryShopPanel shop = null;
         Assert.True(Run(() => (shop = Panel<CombineShopPanel>("City/CombineShopPanel")?.mysteryShopPanel) != null && shop.refreshBtn.activeSelf));
         Do("tap City/CombineShopPanel/MysteryShop/Refresh");
