@@ -120,10 +120,11 @@ public class JobsETests : GameSession
         Assert.DoesNotContain(panel.listCtrl.itemList, t => t.content.activeInHierarchy);
         Assert.Equal(ClubWorld.Of(server).Ranked().Select(c => c.Name),
             panel.rankGrid.itemObjList.Select(o => o.GetComponent<UIRankClubItemDetail>().nameLabel.text));
-        // The tower's stars tab ranks by the climb's best stars, the role's own below.
+        // The tower's stars tab ranks by the climb's best stars, each row's shown, the role's own below.
         Role.ClimbBestStars = 6;
         Tap("City/TotalRankingPanel/Tab#4");
-        Assert.True(Run(() => panel.rankGrid.itemObjList.FirstOrDefault()?.GetComponent<UIRankItemDetail>()?.nameLabel.text == "Tester" && panel.selfValueLabel.text == "6", 300));
+        Assert.True(Run(() => panel.rankGrid.itemObjList.FirstOrDefault()?.GetComponent<UIRankFubenItemDetail>() is { } row
+            && (row.nameLabel.text, row.startNum.text) == ("Tester", "6") && panel.selfValueLabel.text == "6", 300));
     }
 
     [Fact]

@@ -56,7 +56,7 @@ namespace ServerStandIn
                         rank.rankInfoList.Add(new RankInfo
                         {
                             roleKey = board[i].Key, name = board[i].Name, image = board[i].Image, lv = board[i].Lv, vip = board[i].VipLv, fightPower = board[i].FightPower(),
-                            rank = i + 1, rankType = (short)type, star = IsStarBoard(type) ? (int)Value(board[i], type) : 0
+                            rank = i + 1, rankType = (short)type, star = IsStarBoard(type) || type == ERankingType.TowerStarRanking ? (int)Value(board[i], type) : 0
                         });
                     call.Reply(NetMessageType.GC_Show_Rank, rank.Write);
                 }
