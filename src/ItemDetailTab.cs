@@ -35,7 +35,7 @@ public class ItemDetailTab : MonoBehaviour
                 if (itemDataInfo.itemTemplateVO.itmeID == StaticDataCenter.GetConstVO().petEssenceID)
                 {
                     this.timeRemain.gameObject.SetActive(true);
-                    // Remaining seconds = getTime + lasttime - server time, cast through int, so a
+                    // Remaining milliseconds = getTime + lasttime - server time, cast through int, so a
                     // span beyond the int range wraps.
                     long lastTime = (int)(itemDataInfo.itemBagInfo.getTime + itemTemplateVO.lasttime - SystemDataCenter.GetServerTime());
                     if (lastTime > 0)

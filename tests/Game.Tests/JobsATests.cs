@@ -220,6 +220,11 @@ public class JobsATests : GameSession, IDisposable
     public void J33_ThePetTakesOfferingsAndRisesAtItsBlessingThreshold()
     {
         Starter();
+        // A fresh offering in the bag counts down its day, its Use shown.
+        Do("tap City/MainCityUIPanel/Bag", "wait-panel City/UIBagPanel", "tap City/UIBagPanel/BagItem#2");
+        Assert.True(Run(() => Panel<UIBagPanel>("City/UIBagPanel")?.itemDetail.GetComponent<ItemDetailTab>() is ItemDetailTab essence
+            && essence.timeRemain.text.StartsWith("23:") && essence.useButton.gameObject.activeSelf, 300));
+        Tap("City/UIBagPanel/Close");
         Tap("City/MainCityUIPanel/Pet");
         Assert.True(Open<PetPanel>("City/PetPanel"));
         Assert.True(Run(() => Panel<PetPanel>("City/PetPanel").petName.text == "青鸾", 300));
