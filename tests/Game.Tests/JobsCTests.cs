@@ -145,7 +145,7 @@ public class HeroTests : JobsCSession
         Assert.Equal(new[] { "Skill_Name_301", "Skill_Name_302", "Skill_Name_311" }.Select(StormLocalization.Get), skills.Select(s => s.nameLabel.text));
         Assert.True(skills[1].content.activeSelf);
         Assert.Equal("[ff1f00]" + StormLocalization.Get("HeroSkillOpenConditionPve2"), skills[1].openCondition.text);
-        Assert.Equal(new[] { 301, 311 }, Hero(1001).heroServerData.heroSkillList.Select(s => s.skillId));
+        Assert.Equal(new[] { 301 }, Hero(1001).heroServerData.heroSkillList.Select(s => s.skillId));
     }
 }
 

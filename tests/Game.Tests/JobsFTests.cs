@@ -109,8 +109,8 @@ public class JobsFTests : GameSession
     }
 
     // J06: each wave of the first level is won from its detail panel (the second a new monster's, introduced in the
-    // battle; the third after its PvP check); at level 25 (a gift code) the last is swept and its fights are bought
-    // again, and the elite wave it opened gives the chapter's first star chest.
+    // battle; the third after its PvP check, its one-star hero not levelled up); at level 25 (a gift code) the last is
+    // swept and its fights are bought again, and the elite wave it opened gives the chapter's first star chest.
     [Fact]
     public void J06_TheFirstLevelIsWonWaveByWaveSweptAndItsEliteChestClaimed()
     {
@@ -150,7 +150,13 @@ public class JobsFTests : GameSession
         Assert.True(Run(() => Text("Battle/PVPResultPanel/PassedPVPCheck") == "守关武将已被击败，关卡已开启", 300));
         Assert.True(Open<UIFbLevelPanel>("City/UIFbLevelPanel", "tap Battle/PVPResultPanel/OK"));
         Assert.True(Open<FbWaveDetailPanel>("City/FbWaveDetailPanel", "wait 5", "tap City/UIFbLevelPanel/Item1"));
-        Fight("City/FbWaveDetailPanel/Fight");
+        // The one-star hero on the tower has no skill 2 to open: its level-up button is greyed, though the resources
+        // would pay for it.
+        Fight("City/FbWaveDetailPanel/Fight", () =>
+        {
+            Assert.True(After(() => Shown("Battle/UIBattlePanel/HeroLevelUp"), "touch Battle01/2"));
+            Assert.False(Script.Find("Battle/UIBattlePanel/HeroLevelUp").GetComponent<UIButton3>().isEnabled);
+        });
         Assert.Equal((10201, 10151), (Role.MaxWave, Role.MaxWaveEssence));
 
         // The three-star wave is swept for its fights left, and a reset a day buys them again.

@@ -102,7 +102,7 @@ namespace ServerStandIn
         // and its kept refining (SuccinctTemplateVO, and the refining grade's advanceTemplateVO in ten-thousandths), the
         // worn ornaments' and their refining (OrnamentsRefineTemplateVO, in ten-thousandths), the masters'
         // (EquipMasterTemplateVO) and the finished fates' (StoryTemplateVO). The skills: HeroSkillTemplateVO's skill n once
-        // the star's skillOpen reaches n, its PvP skill 1 and the PvP skills the star opens.
+        // the star's skillOpen reaches n.
         public static void Refresh(RoleState role, HeroAttributeBean hero)
         {
             Dictionary<string, string> tmpl = Template(hero.heroId);
@@ -197,8 +197,6 @@ namespace ServerStandIn
             string open = star != null && star.TryGetValue("skillOpen", out string cell) && cell.Length > 0 ? cell : "1";
             for (int i = 1; i <= 4; i++)
                 if (Int(skillTmpl, "skill" + i) > 0 && i <= Math.Max(open[open.Length - 1] - '0', 1)) skills.Add(new HeroSkill { key = i, skillId = Int(skillTmpl, "skill" + i) });
-            for (int i = 1; i <= 3; i++)
-                if (Int(skillTmpl, "skillPVP" + i) > 0 && (i == 1 || Int(star, "skillPVP" + (i - 1)) == 1)) skills.Add(new HeroSkill { key = 10 + i, skillId = Int(skillTmpl, "skillPVP" + i) });
             return skills;
         }
 
