@@ -1373,8 +1373,9 @@ public class ActorAIBase : MonoBehaviour
         actorAnim.PlayAni(AniType.PaoBu01);
         guardPosition = myTransform.position;
         // Wanders to random points within CONFUSION_DISTANCE of where the confusion began. Those
-        // points can include height, because onUnitSphere is a 3D direction.
+        // points are kept at the height where the confusion began.
         nextStepPos = guardPosition + Random.onUnitSphere * CONFUSION_DISTANCE;
+        nextStepPos.y = guardPosition.y;
         // Dropping the target also frees up taunt slots and positioning for the old target.
         RemoveAttackTarget();
     }
@@ -1389,6 +1390,7 @@ public class ActorAIBase : MonoBehaviour
         if (MoveTo(nextStepPos))
         {
             nextStepPos = guardPosition + Random.onUnitSphere * CONFUSION_DISTANCE;
+            nextStepPos.y = guardPosition.y;
         }
     }
 
