@@ -69,9 +69,9 @@ public class ActorChange : MonoBehaviour
         {
             foreach (Renderer render in renders)
             {
-                // This writes the shared material, so every renderer using it shifts, not only
-                // this actor's.
-                render.sharedMaterial.SetTextureOffset("_MainTex", offset);
+                // Renderer.material makes a per-renderer copy, so the offset stays local to this
+                // actor.
+                render.material.SetTextureOffset("_MainTex", offset);
             }
         }
     }
