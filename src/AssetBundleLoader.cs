@@ -95,10 +95,10 @@ public class AssetBundleLoader : AssetBundlePath
 
             if (prefab != null)
                 GameObject.Instantiate(prefab, Vector3.zero, Quaternion.identity);
-
-            if (callback != null)
-                callback();
         }
+
+        if (callback != null)
+            callback();
     }
 
     public static void ClearScene()
@@ -271,7 +271,10 @@ public class AssetBundleLoader : AssetBundlePath
                 loadingAssetDoneCount++;
 
                 if(isCancelling)
+                {
+                    isCancelling = false;
                     continue;
+                }
 
                 if (!string.IsNullOrEmpty(www.error))
                 {
@@ -359,7 +362,7 @@ public class AssetBundleLoader : AssetBundlePath
         }
         else
         {
-            LoadFileFailed(loadingAssetInfo.assetName, fileName, "serverMd5中沒有這個資源");
+            LoadFileFailed(loadingAssetInfo != null ? loadingAssetInfo.assetName : fileName, fileName, "serverMd5中沒有這個資源");
         }
         return null;
     }
@@ -471,6 +474,8 @@ public class AssetBundleLoader : AssetBundlePath
 
     public IEnumerator LoadMainCityUI(StateChangeCallBack callback)
     {
+        if (battleUIAssetBundle != null)
+            battleUIAssetBundle.Unload(false);
         battleUIAssetBundle = null;
         string filepath = AssetBundlePath.GetStreamingAssetbuddleResourcePath();
         if (ResourceManager.GetResPath(MAIN_CITY_UI) == AssetSheetOneLine.LoadArea.Persistent)
@@ -502,6 +507,8 @@ public class AssetBundleLoader : AssetBundlePath
 
     public IEnumerator LoadBattleUI(StateChangeCallBack callback)
     {
+        if (mainCityUIAssetBundle != null)
+            mainCityUIAssetBundle.Unload(false);
         mainCityUIAssetBundle = null;
         string filepath = AssetBundlePath.GetStreamingAssetbuddleResourcePath();
         if (ResourceManager.GetResPath(BATTLE_UI) == AssetSheetOneLine.LoadArea.Persistent)
