@@ -38,13 +38,15 @@ public class AtlasCenter : MonoBehaviour
             return;
         }
 
-        // Only names with queued requests are cached and served; the queue is never emptied, so a
-        // second completion for the same name calls the earlier callbacks again.
+        // Only names with queued requests are cached and served; the queue is emptied before the
+        // callbacks run, so each request is served once.
         if (waitCallBackImageSet.ContainsKey(atlasName))
         {
             atlasDict[atlasName] = op;
             UIAtlas uia = atlasDict[atlasName].GetComponent<UIAtlas>();
-            foreach (ImageCallBackdata cbd in waitCallBackImageSet[atlasName])
+            List<ImageCallBackdata> waiting = waitCallBackImageSet[atlasName];
+            waitCallBackImageSet.Remove(atlasName);
+            foreach (ImageCallBackdata cbd in waiting)
             {
                 cbd.callBack(uia, cbd.imageName, cbd.imageGo);
             }
@@ -73,7 +75,8 @@ public class AtlasCenter : MonoBehaviour
     public void LoadAtlasByName(string atlasName, string imageName, GameObject go, ImageSetCallBack callBack)
     {
         // Resources is tried first; only when that returns null is the request queued and a bundle
-        // load started, one load per call even when one is already pending.
+        // load started, one load per call even when one is already pending: a load that finds the
+        // queue already served does nothing.
         GameObject op = Resources.Load<GameObject>("Icon/" + atlasName);
         if (null == op)
         {
