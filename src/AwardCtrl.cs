@@ -157,7 +157,7 @@ public class AwardCtrl : MonoBehaviour
     {
         if (rewardData == null) return;
         var info = MaterialOriginPanel.GetCommonItemInfo(rewardData.rewardKind, rewardData.rewardId, false);
-        if (info.isImportant)
+        if (info.isImportant && ImportantEffect != null)
         {
             ImportantEffect.Play();
         }
