@@ -93,7 +93,10 @@ public class BeastIconCtrl : MonoBehaviour
         }
  
         // 标记
-        iconMark.gameObject.SetActive(false);
+        if (iconMark != null)
+        {
+            iconMark.gameObject.SetActive(false);
+        }
   
         // 名字
         if (beastName != null)
