@@ -102,6 +102,7 @@ public class BeginnersGuidePanel : UIPanelCtrlBase
 
 	private void ShowGuide(BeginnersGuideTemplateVO guideTmpl)
 	{
+		maskBg.SetActive(value: true);
 		// Presentation 3 plays a dialogue and hides the pointer instead of pointing.
 		if (guideTmpl.presentation == 3)
 		{
