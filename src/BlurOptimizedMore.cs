@@ -61,12 +61,14 @@ public class BlurOptimizedMore : PostEffectsBase
             float percent = 1 - blurAnimaTimer / blurAnimaDuration;
 
             curBlurSize = blurSize * percent;
-            blurMaterial.SetFloat("_SampleDist", sampleDist * percent);
+            if (blurMaterial)
+                blurMaterial.SetFloat("_SampleDist", sampleDist * percent);
         }
         else
         {
             curBlurSize = 0;
-            blurMaterial.SetFloat("_SampleDist", 0);
+            if (blurMaterial)
+                blurMaterial.SetFloat("_SampleDist", 0);
             isPlayBlurAnima = false;
             // Disabling stops rendering and triggers OnDisable, which destroys the material;
             // CheckResources recreates it when the component is enabled again.
