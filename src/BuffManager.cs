@@ -131,10 +131,10 @@ public class BuffInfo
 	{
 		if(isActive)
 		{
-			// Zero interval: applied once after startTime and held until removed. buffTime is not
-			// advanced in this branch, so startTime must be 0 for it to ever apply.
+			// Zero interval: applied once after startTime and held until removed.
 			if(interval == 0)
 			{
+				buffTime += Time.deltaTime;
 				if(buffCount == 0 && buffTime >= startTime)
 				{
 					//PlayBuffEffect
