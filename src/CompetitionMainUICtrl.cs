@@ -36,9 +36,8 @@ public class CompetitionMainUICtrl : MonoBehaviour
         DateTime time = SystemDataCenter.GetServerDateTime();
 
         //报名开始时间
-        checkTimeOnSignUp = new DateTime(time.Year, time.Month, time.Day,
-                                                tmpVo.signupStart / 1000 / 60 / 60,
-                                                tmpVo.signupStart / 1000 / 60 % 60 + 1, 0);
+        checkTimeOnSignUp = new DateTime(time.Year, time.Month, time.Day)
+                                                .AddMinutes(tmpVo.signupStart / 1000 / 60 + 1);
 
         // A time already passed today moves to tomorrow; the timer then repeats every 86,400
         // seconds.
@@ -50,9 +49,8 @@ public class CompetitionMainUICtrl : MonoBehaviour
         ServerTimer.AddExecuteTimeList("checkTimeOnSignUp", CheckFunctionOpen, checkTimeOnSignUp, 24 * 60 * 60, false);
 
         //报名结束时间
-        checkTimeOnSignOver = new DateTime(time.Year, time.Month, time.Day,
-                                                tmpVo.signupEnd / 1000 / 60 / 60,
-                                                tmpVo.signupEnd / 1000 / 60 % 60 + 1, 0);
+        checkTimeOnSignOver = new DateTime(time.Year, time.Month, time.Day)
+                                                .AddMinutes(tmpVo.signupEnd / 1000 / 60 + 1);
         if (time > checkTimeOnSignOver)
         {
             checkTimeOnSignOver = checkTimeOnSignOver.AddDays(1);
@@ -60,18 +58,16 @@ public class CompetitionMainUICtrl : MonoBehaviour
 
         ServerTimer.AddExecuteTimeList("checkTimeOnSignOver", CheckFunctionOpen, checkTimeOnSignOver, 24 * 60 * 60, false);
         //海选开始时间
-        checkTimeOnBattleBegin = new DateTime(time.Year, time.Month, time.Day,
-                                                tmpVo.auditionStart / 1000 / 60 / 60,
-                                                tmpVo.auditionStart / 1000 / 60 % 60 + 1, 0);
+        checkTimeOnBattleBegin = new DateTime(time.Year, time.Month, time.Day)
+                                                .AddMinutes(tmpVo.auditionStart / 1000 / 60 + 1);
         if (time > checkTimeOnBattleBegin)
         {
             checkTimeOnBattleBegin = checkTimeOnBattleBegin.AddDays(1);
         }
         ServerTimer.AddExecuteTimeList("checkTimeOnBattleBegin", CheckFunctionOpen, checkTimeOnBattleBegin, 24 * 60 * 60, false);
         //海选结束时间
-        checkTimeOnBattleEnd = new DateTime(time.Year, time.Month, time.Day,
-                                                 (tmpVo.auditionStart + 11 * tmpVo.roundTime) / 1000 / 60 / 60,
-                                                 (tmpVo.auditionStart + 11 * tmpVo.roundTime) / 1000 / 60 % 60 + 1, 0);
+        checkTimeOnBattleEnd = new DateTime(time.Year, time.Month, time.Day)
+                                                 .AddMinutes((tmpVo.auditionStart + 11 * tmpVo.roundTime) / 1000 / 60 + 1);
         if (time > checkTimeOnBattleEnd)
         {
             checkTimeOnBattleEnd = checkTimeOnBattleEnd.AddDays(1);
