@@ -43,9 +43,11 @@ public class CompetitionMyFightPage : MonoBehaviour
         battleResultLabel.text = string.Format(StormLocalization.Get("Competition_XRoundYwin"),
             CompetitionDataCenter.myCurBattleInfo.wincount + CompetitionDataCenter.myCurBattleInfo.failcount,
             CompetitionDataCenter.myCurBattleInfo.wincount);
-        // Starts on the newest battle, the last in the list; an empty list gives -1 and indexing
-        // throws.
+        // Starts on the newest battle, the last in the list; an empty list leaves the item as it
+        // is.
         CompetitionDataCenter.CurShowbattleInfoIndex = CompetitionDataCenter.myCurBattleInfo.battleInfoList.Count - 1;
+        if (CompetitionDataCenter.myCurBattleInfo.battleInfoList.Count == 0)
+            return;
        mybattleItem.SetInfo(CompetitionDataCenter.myCurBattleInfo.battleInfoList[CompetitionDataCenter.CurShowbattleInfoIndex]);
     }
 
@@ -68,16 +70,20 @@ public class CompetitionMyFightPage : MonoBehaviour
     }
 
     /// <summary>
-    /// The index has no bounds check, so moving past either end throws when the item is refilled.
+    /// The index stays put at either end of the list.
     /// </summary>
     public void ShowPreItem()
     {
+        if (CompetitionDataCenter.CurShowbattleInfoIndex <= 0)
+            return;
         CompetitionDataCenter.CurShowbattleInfoIndex--;
         closeAnim.Play();
     }
 
     public void ShowNextItem()
     {
+        if (CompetitionDataCenter.CurShowbattleInfoIndex >= CompetitionDataCenter.myCurBattleInfo.battleInfoList.Count - 1)
+            return;
         CompetitionDataCenter.CurShowbattleInfoIndex++;
         closeAnim.Play();
     }
