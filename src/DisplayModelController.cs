@@ -37,11 +37,11 @@ public class DisplayModelController : MonoBehaviour
     {
         if (modelObj != null)
         {
-            if (!string.IsNullOrEmpty(resName))
+            if (!string.IsNullOrEmpty(lastResName))
             {
                 // The bundle reference is dropped only when a model instance exists. A resName
                 // whose load never produced an instance is left as it is here.
-                AssetBundleLoader.RemoveAssetRefCount(resName, true);
+                AssetBundleLoader.RemoveAssetRefCount(lastResName, true);
             }
             Destroy(modelObj);
             modelObj = null;
@@ -263,7 +263,7 @@ public class DisplayModelController : MonoBehaviour
         // A, B, C with the first marked isOnce, the order is A, B, C, B, C and so on.
         if (animationIndex >= animationArray.Length)
         {
-            if (animationArray[0].isOnce)
+            if (animationArray[0].isOnce && animationArray.Length > 1)
             {
                 animationIndex = 1;
             }
