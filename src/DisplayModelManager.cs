@@ -328,6 +328,10 @@ public class DisplayModelManager : MonoBehaviour {
     /// </summary>
     /// <param name="assetName"></param>
     private void LoadBackgroundDone(string assetName) {
+        if (modelDisplayInfo == null) {
+            AssetBundleLoader.RemoveAssetRefCount(assetName, true);
+            return;
+        }
         // The asset name is recorded even if the asset is not a Texture2D, so ReleaseBgTexture
         // still drops its reference count.
         bgTextureAssetName = assetName;
