@@ -71,13 +71,16 @@ public class DownloadCondition : AssetBundlePath
 			{
 				break;
 			}
-			if (downResourceDic.Count > 0)
+			lock (downResourceDic)
 			{
-				MyFileData info = downResourceDic [0];
-                ResourceManager.GetInstance().ReplaceLocalRes(info.sheet.fileName, info.data, info.sheet, ResourceManager.GetInstance().serverVersionCode, outPackagePath);
-				downResourceDic.RemoveAt (0);
-				isWriteFileFinished = downResourceDic.Count == 0;
-				SetIOThreadEvent (false);
+				if (downResourceDic.Count > 0)
+				{
+					MyFileData info = downResourceDic [0];
+					ResourceManager.GetInstance().ReplaceLocalRes(info.sheet.fileName, info.data, info.sheet, ResourceManager.GetInstance().serverVersionCode, outPackagePath);
+					downResourceDic.RemoveAt (0);
+					isWriteFileFinished = downResourceDic.Count == 0;
+					SetIOThreadEvent (false);
+				}
 			}
 		}
 	}
@@ -261,13 +264,16 @@ public class DownloadCondition : AssetBundlePath
                     MyFileData info = new MyFileData();
                     info.data = bytes;
                     info.sheet = mContent;
-                    downResourceDic.Add(info);
-
-                    if (isWriteFileFinished)
+                    lock (downResourceDic)
                     {
-                        SetIOThreadEvent(true);
+                        downResourceDic.Add(info);
+
+                        if (isWriteFileFinished)
+                        {
+                            SetIOThreadEvent(false);
+                        }
+                        isWriteFileFinished = downResourceDic.Count == 0;
                     }
-                    isWriteFileFinished = downResourceDic.Count == 0;
                 }
                 else
                 {
