@@ -296,7 +296,7 @@ public class DownloadManager : MonoBehaviour
         }
         Debug.Log("app id " + appIDStr);
 
-        ReyunUtil.Init(regionIDStr.ToString());
+        ReyunUtil.Init(regionIDStr ?? setting.regionID.ToString());
 
         SetState(STATE_LOADGAMEUPDATELANGUAGE);
     }
