@@ -25,11 +25,11 @@ public class EventSender
     //广播函数
     public static void SendEvent(EventTypeDefine p_event,object p_param)
     {
-        if (p_param.GetType() == typeof(int))
+        if (p_param is int)
         {
 
         }
-        else if (p_param.GetType() == typeof(float))
+        else if (p_param is float)
         {
 
         }
