@@ -18,7 +18,7 @@ public class FbChallengeUIpanel : UIPanelCtrlBase
     private void SetInfo(BattlePvPCheckTemplateVO tempdata)
     {
         battlePvPCheckData = tempdata;
-        lblWaveDes.SetText(StormLocalization.Get(battlePvPCheckData.descPvPCheck) + StormLocalization.Get(battlePvPCheckData.descPvPCheck) + StormLocalization.Get(battlePvPCheckData.descPvPCheck));
+        lblWaveDes.SetText(StormLocalization.Get(battlePvPCheckData.descPvPCheck));
         lblName.text = StormLocalization.Get("FbChallengeUIpanel_NameTitle") + StormLocalization.Get(battlePvPCheckData.bossName);
     }
 
