@@ -33,7 +33,15 @@ public class FbJieSuanCardAnimation : MonoBehaviour
         // Before Play the count is -1, so nothing runs. Update also stops once every card has been
         // shown.
         if (curAwardCtrlIndex >= awardCtrlCount)
+        {
+            if (awardCtrlCount == 0 && myStatus != EmMyStatus.None)
+            {
+                ChangeStatus(EmMyStatus.None);
+                if (callBackDel != null)
+                    callBackDel();
+            }
             return;
+        }
 
         switch (myStatus)
         {
