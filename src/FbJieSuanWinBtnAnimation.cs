@@ -62,6 +62,14 @@ public class FbJieSuanWinBtnAnimation : MonoBehaviour
     public void Play(bool isshow, AnimationPlayEndDelegate del = null)
     {
         callBackDel = del;
+        if (!isshow)
+        {
+            gameObject.SetActive(false);
+            ChangeStatus(EmMyStatus.None);
+            if (callBackDel != null)
+                callBackDel();
+            return;
+        }
         gameObject.SetActive(true);
         // Scale stays zero until the first Update, which jumps it to near startScale.
         transform.localScale = Vector3.zero;
