@@ -181,8 +181,8 @@ public class FbJieSuanWinUIPanel : MonoBehaviour
         howToGet3StarTip.SetActive(resultMsg.star != 3);
         awardCtrlAnimation.gameObject.SetActive(true);
 
-        // Holds at most three currency rewards, one per slot of awardCtrlArray; a fourth
-        // qualifying row would run k past the array.
+        // Holds at most three currency rewards, one per slot of awardCtrlArray; qualifying
+        // rows beyond the third get no slot.
         bool[] show = new bool[3];
         int k = 0;
         if (resultMsg.RewardsList != null && resultMsg.RewardsList.Count > 0)
@@ -191,7 +191,7 @@ public class FbJieSuanWinUIPanel : MonoBehaviour
             {
                 // Rows with zero or negative count get no slot, so slots fill from the left with
                 // no gaps.
-                if (row.rewardCount > 0)
+                if (row.rewardCount > 0 && k < show.Length)
                 {
                     switch ((EItemType)row.rewardKind)
                     {
