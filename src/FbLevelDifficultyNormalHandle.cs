@@ -50,9 +50,9 @@ public class FbLevelDifficultyNormalHandle : FbLevelDifficulyBaseHandler
 
         if (RoleDataCenter.isNewNormalWaveOpened)
         {
-            // The hundreds digit picks the mark, 1-based; a digit of 0 gives index -1 here, with
-            // no fallback to the last mark.
-            FbLevelItemMark item = mark.itemMarks[RoleDataCenter.roleInfoData.roleWarBean.maxWave / 100 % 10 - 1];
+            // The hundreds digit picks the mark, 1-based; a digit of 0 maps to the last mark.
+            int index = RoleDataCenter.roleInfoData.roleWarBean.maxWave / 100 % 10;
+            FbLevelItemMark item = mark.itemMarks[index > 0 ? index - 1 : mark.itemMarks.Length - 1];
             if (item != null)
             {
                 myLevelMap.OpenLevelStart(item.itemID - 1);
