@@ -165,7 +165,7 @@ public class FbLevelMapCameraControl : MonoBehaviour {
 		Camera cam = myCamera.GetComponent<Camera>();
 		Ray ray = cam.ScreenPointToRay(Input.mousePosition);
 		RaycastHit[] hits = Physics.RaycastAll(ray, cam.farClipPlane - cam.nearClipPlane, 1 << LayerMask.NameToLayer("UILevelMap"));
-		if (hits.Length > 1) {
+		if (hits.Length > 0) {
 			int[] depths = new int[hits.Length];
 			for (int i = 0; i < hits.Length; ++i) {
 				GameObject obj = hits[i].collider.gameObject;
