@@ -411,7 +411,7 @@ public class FbSpecialWaveDetailPanel : UIPanelCtrlBase
             return;
         }
 
-        if (battleNormalSetVO.powerCast * times > RoleDataCenter.strengthEnergyInfo.physical)
+        if (battleNormalSetVO.powerCast * Math.Max(times, 1) > RoleDataCenter.strengthEnergyInfo.physical)
         {            
             // Not enough stamina opens the stamina purchase panel instead of a text tip.
             UIPanelManagerLocal.instance.OpenPanel("City/StrengthEnergyBuyPanel", 5);
