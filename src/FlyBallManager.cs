@@ -166,7 +166,7 @@ public class FlyBallManager : MonoBehaviour
     /// </summary>
     public Vector3 GetUIRandomPos(Transform trans)
     {
-        Vector3 pos = trans.localPosition;
+        Vector3 pos = Vector3.zero;
         // Offset is a random point within 30 local units, then converted using the transform's own
         // matrix.
         pos += UnityEngine.Random.insideUnitSphere * 30;
