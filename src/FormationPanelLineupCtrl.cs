@@ -64,6 +64,11 @@ public class FormationPanelLineupCtrl : MonoBehaviour
         }
         LogFormation(myFormation);
 
+        if (selectedUpHero != null)
+        {
+            selectedUpHero.Select(false);
+        }
+        selectedUpHero = null;
         RefreshUpHeroList();
 
         // Select the first hero in formation
@@ -253,7 +258,7 @@ public class FormationPanelLineupCtrl : MonoBehaviour
         // The selected item's hero may have changed, so the panel is refreshed.
         if (targetHeroPos == selectedUpHero.thisIndex || draggedHeroPos == selectedUpHero.thisIndex)
         {
-            OnHeroUpItemClicked(selectedUpHero);
+            OnHeroUpItemClicked__(selectedUpHero, true);
         }
 
         HeronewCGMessage.CG_Exchange_Hero_Index(targetHeroPos, draggedHeroPos);
