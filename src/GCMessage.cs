@@ -72,6 +72,7 @@ public class GCMessage
 			reader.ClearStream();
 			reader.ms.Seek(0, System.IO.SeekOrigin.Begin);
 			reader.ms.Write(buff, 0, buff.Length);
+			reader.ms.Seek(0, System.IO.SeekOrigin.Begin);
 		}
 		else
 		{
