@@ -160,18 +160,21 @@ public class GuidePointerCtrl : MonoBehaviour
         // 拖动、拖动引导
         if (tmpl.presentation == 1)
         {
-            // The drag target is the next step's mount point, so it must be registered already; a
-            // null result makes the next line throw.
+            // The drag target is the next step's mount point; when it is not registered yet, the
+            // drag animation and auto-cast are skipped.
             BeginnersGuideTemplateVO nextTmpl = BeginnersGuideLogic.GetNextGuideTemplate();
             dragTargetMountPoint = GetNextMountPoint(nextTmpl);
-            pointerDragAnimation.Play(mountPoint.transform.position, dragTargetMountPoint.transform.position, mountPoint.transform, dragTargetMountPoint.transform, mountPointID );
-            // Starts paused; OnPointerMoveAnimaFinished resumes it once the finger has flown in.
-            pointerDragAnimation.Pause();
+            if (dragTargetMountPoint != null)
+            {
+                pointerDragAnimation.Play(mountPoint.transform.position, dragTargetMountPoint.transform.position, mountPoint.transform, dragTargetMountPoint.transform, mountPointID );
+                // Starts paused; OnPointerMoveAnimaFinished resumes it once the finger has flown in.
+                pointerDragAnimation.Pause();
 
-            // for cast skill
-            castSkillPos = GetPathPointPos(nextTmpl.finishArgument2);
-            // Five unscaled seconds without a drag start makes Update cast the skill itself.
-            castSkillCountdown = 5.0f;
+                // for cast skill
+                castSkillPos = GetPathPointPos(nextTmpl.finishArgument2);
+                // Five unscaled seconds without a drag start makes Update cast the skill itself.
+                castSkillCountdown = 5.0f;
+            }
         }else
         {
             dragTargetMountPoint = null;
