@@ -190,10 +190,12 @@ public class GuidePointerDragAnimation : MonoBehaviour
         // Direction in local space, so the arrow angle and length are in this transform's units.
         direction = transform.worldToLocalMatrix.MultiplyVector(direction);
         float dAngle = Vector3.Angle(Vector3.right, direction);
+        if (direction.y < 0)
+            dAngle = -dAngle;
         // Arrow length is the distance plus end offset minus start offset, truncated to whole
         // units.
         arrowSprite.height = (int)(direction.magnitude + (arrowEndPosOffest - arrowBeginPosOffset));
-        arrowSprite.transform.localPosition = originPos + direction.normalized*arrowBeginPosOffset;
+        arrowSprite.transform.position = originPos + transform.TransformVector(direction.normalized*arrowBeginPosOffset);
         // The arrow sprite points up at zero rotation, so -90 lines it up with the angle from the
         // right axis.
         arrowSprite.transform.localRotation = Quaternion.Euler(0, 0, -90+dAngle);
