@@ -13,6 +13,7 @@ public class HaremSkillsContainer : MonoBehaviour {
     private HaremConstantTemplateVO constantHarem;
     public Vector3 ownHightPos = new Vector3();
     public Vector3 ownLowPos = new Vector3();
+    private Vector3? ownHightBasePos;
 
     public List<SingleOwnSkill> ownSkillList = new List<SingleOwnSkill>();
 
@@ -126,9 +127,13 @@ public class HaremSkillsContainer : MonoBehaviour {
         allskillBtn.transform.localPosition = new Vector3(0, -15 - 75 * totalskill, 0);
         bgsprite.SetDimensions(bgsprite.width, neededheight);
 
-        // This accumulates on every call, so the raised position drifts upward if it is refreshed
-        // without resetting ownHightPos.
-        ownHightPos = new Vector3(ownHightPos.x, ownHightPos.y + neededheight - 64);
+        // The raised position is offset from the one held before the first call, so refreshing
+        // does not move it further.
+        if (ownHightBasePos == null)
+        {
+            ownHightBasePos = ownHightPos;
+        }
+        ownHightPos = new Vector3(ownHightBasePos.Value.x, ownHightBasePos.Value.y + neededheight - 64);
     }
 
     IEnumerator FirstAnimation()
