@@ -65,6 +65,7 @@ public class HeroChooseEquimentEquipPage : MonoBehaviour {
 		if (!gameObject.activeSelf) {
 			gameObject.SetActive(true);
 		}
+		equipData = data;
 		curSlectedEquipData = data;
 		heroData = herodata;
 	}
@@ -231,6 +232,8 @@ public class HeroChooseEquimentEquipPage : MonoBehaviour {
 			MUtils.ShowNotice(StormLocalization.Get(vo.clickTips), null, null);
 			return;	
 		}
+		if(curSlectedEquipData==null)
+			return;
 		//紫色装备以上的精炼。
 		if(curSlectedEquipData.equipTemplateVO.grade>=3)
 			UIPanelManagerLocal.instance.OpenPanel("City/EquipEnhanceAndRefiningPanel",new object[]{2,curSlectedEquipData});
