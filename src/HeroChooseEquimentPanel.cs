@@ -175,11 +175,13 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
     private static int EquipSortFunc(EquipDataInfo equipA, EquipDataInfo equipB)
     {
         //位置1：零件上阵的排在最上面
-        if (equipA.equipBagInfo.heroKey == instance.equipDetailPage.heroData.heroServerData.key)
+        if (equipA.equipBagInfo.heroKey == instance.equipDetailPage.heroData.heroServerData.key
+            && equipB.equipBagInfo.heroKey != instance.equipDetailPage.heroData.heroServerData.key)
         {
             return -1;
         }
-        if (equipB.equipBagInfo.heroKey == instance.equipDetailPage.heroData.heroServerData.key)
+        if (equipB.equipBagInfo.heroKey == instance.equipDetailPage.heroData.heroServerData.key
+            && equipA.equipBagInfo.heroKey != instance.equipDetailPage.heroData.heroServerData.key)
         {
             return 1;
         }
@@ -281,11 +283,13 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
     private static int OrnamentSortFunc(OrnamentDataInfo ornamentA, OrnamentDataInfo ornamentB)
     {
         //位置1：零件上阵的排在最上面
-        if (ornamentA.OrnamentBagInfo.heroKey == instance.ornamentDetailPage.heroData.heroServerData.key)
+        if (ornamentA.OrnamentBagInfo.heroKey == instance.ornamentDetailPage.heroData.heroServerData.key
+            && ornamentB.OrnamentBagInfo.heroKey != instance.ornamentDetailPage.heroData.heroServerData.key)
         {
             return -1;
         }
-        if (ornamentB.OrnamentBagInfo.heroKey == instance.ornamentDetailPage.heroData.heroServerData.key)
+        if (ornamentB.OrnamentBagInfo.heroKey == instance.ornamentDetailPage.heroData.heroServerData.key
+            && ornamentA.OrnamentBagInfo.heroKey != instance.ornamentDetailPage.heroData.heroServerData.key)
         {
             return 1;
         }
