@@ -662,7 +662,7 @@ public static class HeroDataCenter
 			// Layout is grade, then count in units of 100,000,000, then fragment id. Example:
 			// grade 2, count 30, id 10105 gives 2,003,000,010,105. Ids of 100,000,000 or more, or
 			// counts of 10,000 or more, would spill into the next field.
-			data.sortValue = data.heroDebrisTmpl.grade * 1000000000000 + data.heroDebrisServerData.count * 100000000 + data.heroDebrisServerData.heroFragmentId;
+			data.sortValue = data.heroDebrisTmpl.grade * 1000000000000 + data.heroDebrisServerData.count * 100000000L + data.heroDebrisServerData.heroFragmentId;
 		}
 
 		// This runs even when the template is null, so the bonus is added to whatever sortValue
