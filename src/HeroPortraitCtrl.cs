@@ -155,10 +155,9 @@ public class HeroPortraitCtrl : MonoBehaviour
 
     public void SetPortrait(HeroTemplateVO temp, bool showName, int advanceLv)
     {
-        // The picture ID stays 0 when there is no icon, so a photo portrait is given 0 in that
-        // case.
+        // The picture ID stays 0 when there is neither an icon nor a photo.
         int pictureId = 0;
-        if (heroIcon != null)
+        if (heroIcon != null || heroPhoto != null)
         {
             pictureId = temp.piture;
         }
