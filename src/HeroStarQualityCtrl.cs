@@ -41,7 +41,7 @@ public class HeroStarQualityCtrl : MonoBehaviour {
             Align(stars.Length);
 
             if (emptyStars.Length > 0) {
-                AlignEmpty(emptyStarNum);
+                AlignEmpty(emptyStars.Length);
             }
         }
 
