@@ -103,8 +103,9 @@ public class HpSliderMgr : MonoBehaviour
 
     public static void Recycle(HpSlider slider)
     {
-        // No duplicate check; a slider hidden twice is added twice.
-        recycleList.Add(slider);
+        // A slider hidden twice is added only once.
+        if (!recycleList.Contains(slider))
+            recycleList.Add(slider);
     }
 
     public HpSlider CreateSlider(ESliderType thisType, GameObject prefab)
