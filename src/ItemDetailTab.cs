@@ -27,6 +27,7 @@ public class ItemDetailTab : MonoBehaviour
                 nameLable.text = MUtils.GetHeroQualityColor(itemTemplateVO.trait) + StormLocalization.Get(itemTemplateVO.nameID) + "[-]";
                 string description = StormLocalization.Get(itemTemplateVO.displayID);
                 this.description.text = description;
+                this.useButton.gameObject.SetActive(true);
                 this.useButton.isEnabled = !(info.itemTemplateVO.use == 0);
                 this.sellButton.isEnabled = !(info.itemTemplateVO.isSale == 0);
 				
@@ -63,7 +64,7 @@ public class ItemDetailTab : MonoBehaviour
         }
         /// <summary>
         /// Called by the countdown at zero, or directly when the item has already expired. It hides
-        /// the use button, which later refreshes do not show again.
+        /// the use button until the next refresh shows it again.
         /// </summary>
         public void TimeOver()
         {
