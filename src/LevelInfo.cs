@@ -105,7 +105,10 @@ public class LevelInfo : MonoBehaviour
     void OnDestroy()
     {
         Release();
-        instance = null;
+        if (instance == this)
+        {
+            instance = null;
+        }
     }
 	// Use this for initialization
 	void Start ()
