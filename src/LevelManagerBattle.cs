@@ -1205,7 +1205,7 @@ public class LevelManagerBattle : LevelManagerBase
     public static void NPCDead(NpcAI npcai)
     {
         // Any NPC death means the escort has failed.
-        instance.WinLose(true);                      //保卫Npc模式，npc死亡认为是守卫失败了
+        instance.WinLose(false);                      //保卫Npc模式，npc死亡认为是守卫失败了
     }
 
     //清除所有的怪
