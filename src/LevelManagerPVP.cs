@@ -407,7 +407,10 @@ public class LevelManagerPVP : LevelManagerBase
 		LevelManagerPVP.pvpPanel.Init();
 		this.CreateLeftHero();
 		this.CreateRightHero();
-		this.InitBattle();
+		if (this.pvpBattleInfo != null)
+		{
+			this.InitBattle();
+		}
 		if (PvpDataCenter.pvpType == EmPVPType.PVE)
 		{
 			this.TryOpenDialog(Main.waveID, EmDialogueType.startBattleDlg);
