@@ -472,6 +472,12 @@ public class LoginManager : MonoBehaviour
     {
         ForceInputCtrl.ShowForceInputPanel(false);
         TDDebug.LogLoad("GetLoginResult status = " + (str == null ? string.Empty : str.Split('&')[0]));
+        if (string.IsNullOrEmpty(str))
+        {
+            MUtils.ShowNotice(StormLocalization.GetGULK("Login_LoginserverFeedBack_null"));
+            Main.GetInstance().SendMarkPointInfo(Config.EmMarkPoint.loginCenterServerFail);
+            return;
+        }
 
         string[] loginCenterReturns = str.Split('&');
         int statusCode = -1;
@@ -608,6 +614,11 @@ public class LoginManager : MonoBehaviour
     {
         ForceInputCtrl.ShowForceInputPanel(false);
         TDDebug.LogLoad("GetNormalRegistResult status = " + (str == null ? string.Empty : str.Split('&')[0]));
+        if (string.IsNullOrEmpty(str))
+        {
+            MUtils.ShowNotice(StormLocalization.GetGULK("Login_LoginserverFeedBack_null"));
+            return;
+        }
         string[] normalRegistReturns = str.Split('&');
         switch ((EmErrorNotice)(int.Parse(normalRegistReturns[0])))
         {
