@@ -1135,20 +1135,19 @@ public static class MUtils
         // The gap is taken in ticks, and Abs makes a past and a future timestamp give the same
         // result.
         long tspace = 10000L * (GetUtcDateTimeJAVALong() - javaTime);
-        // Making a DateTime from the gap puts day one at zero, so Day - 1 is the number of whole
-        // days. Month and Year are never read, so this only holds for gaps under about 31 days; a
-        // 40-day gap gives 8.
-        DateTime tDate = new DateTime(System.Math.Abs(tspace));
+        // Making a TimeSpan from the gap gives whole days, hours and minutes for any length of
+        // gap.
+        TimeSpan tDate = new TimeSpan(System.Math.Abs(tspace));
         switch (type)
         {
             case EmTimeType.DAY:
-                return tDate.Day - 1;
+                return tDate.Days;
             case EmTimeType.HOUR:
-                return (tDate.Day - 1) * 24 + tDate.Hour;
+                return (int)tDate.TotalHours;
             case EmTimeType.MINUTE:
-                return (tDate.Day - 1) * 24 * 60 + tDate.Hour * 60 + tDate.Minute;
+                return (int)tDate.TotalMinutes;
             default:
-                return tDate.Day - 1;
+                return tDate.Days;
         }
     }
 
