@@ -123,6 +123,7 @@ public class NeonLampAnimation : MonoBehaviour
 	private float curSpeed;
 	private bool isSpeedUp;
 	private bool isSlowDown;
+	private float rampTimer;
 
 	private VoidDelegate onTwinkleFinished;
 
@@ -198,13 +199,14 @@ public class NeonLampAnimation : MonoBehaviour
 	private void MoveLightPoint()
 	{
 		timer += _deltaTime;
+		rampTimer += _deltaTime;
 		if (isSpeedUp)
 		{
-			if (timer < speedUpTime)
+			if (rampTimer < speedUpTime)
 			{
 				// Speed ramps linearly from slow to fast over speedUpTime, e.g. halfway through it
 				// is their average.
-				curSpeed = lightPointMoveSlowSpeed + (lightPointMoveFastSpeed - lightPointMoveSlowSpeed) * timer / speedUpTime;
+				curSpeed = lightPointMoveSlowSpeed + (lightPointMoveFastSpeed - lightPointMoveSlowSpeed) * rampTimer / speedUpTime;
 			}
 			else
 			{
@@ -214,9 +216,9 @@ public class NeonLampAnimation : MonoBehaviour
 		if (isSlowDown)
 		{
 			// The slow-down ramp also uses speedUpTime as its length.
-			if (timer < speedUpTime)
+			if (rampTimer < speedUpTime)
 			{
-				curSpeed = lightPointMoveFastSpeed + (lightPointMoveSlowSpeed - lightPointMoveFastSpeed) * timer / speedUpTime;
+				curSpeed = lightPointMoveFastSpeed + (lightPointMoveSlowSpeed - lightPointMoveFastSpeed) * rampTimer / speedUpTime;
 			}
 			else
 			{
@@ -350,6 +352,7 @@ public class NeonLampAnimation : MonoBehaviour
 		isSpeedUp = true;
 		isSlowDown = false;
 		timer = 0;
+		rampTimer = 0;
 	}
 
 	public void LightPointMoveSlowDown()
@@ -357,6 +360,7 @@ public class NeonLampAnimation : MonoBehaviour
 		isSpeedUp = false;
 		isSlowDown = true;
 		timer = 0;
+		rampTimer = 0;
 	}
 
 	public void PlayTwinkle(VoidDelegate onFinished)
