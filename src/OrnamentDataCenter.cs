@@ -65,7 +65,7 @@ public class OrnamentDataCenter
 	{
 		foreach (OrnamentDataInfo info in ornamentSlotInBag)
 		{
-			if (info.ornamentsTempVO.equipType != 7)
+			if (info.ornamentsTempVO != null && info.ornamentsTempVO.equipType != 7)
 				return info;
 		}
 		return null;
@@ -76,7 +76,7 @@ public class OrnamentDataCenter
         List<OrnamentDataInfo> ret = new List<OrnamentDataInfo>();
         foreach (OrnamentDataInfo info in ornamentSlotInBag)
         {
-            if (info.ornamentsTempVO.equipType != 7)
+            if (info.ornamentsTempVO != null && info.ornamentsTempVO.equipType != 7)
                 ret.Add(info);
         }
         return ret;
@@ -91,7 +91,7 @@ public class OrnamentDataCenter
         List<OrnamentDataInfo> ret = new List<OrnamentDataInfo>();
         foreach (OrnamentDataInfo info in ornamentSlotInBag)
         {
-            if ((info.ornamentsTempVO.grade >= 3) && (info.ornamentsTempVO.equipType != 7))
+            if (info.ornamentsTempVO != null && (info.ornamentsTempVO.grade >= 3) && (info.ornamentsTempVO.equipType != 7))
                 ret.Add(info);
         }
         return ret;
@@ -204,6 +204,8 @@ public class OrnamentDataCenter
 		{
 			foreach (OrnamentDataInfo info in ornamentSlotInBag)
 			{
+                if (info.ornamentsTempVO == null)
+                    continue;
                 if (info.ornamentsTempVO.equipType == 7)
                 {
                     ret.Add(info);
@@ -263,7 +265,7 @@ public class OrnamentDataCenter
 		{
 			foreach (OrnamentDataInfo info in ornamentSlotInBag)
 			{
-				if (info.ornamentsTempVO.equipType == (int)pos)
+				if (info.ornamentsTempVO != null && info.ornamentsTempVO.equipType == (int)pos)
 					ret.Add(info);
 			}
 		}
@@ -359,7 +361,7 @@ public class OrnamentDataCenter
 		{
 			foreach (OrnamentDataInfo info in ornamentSlotInBag)
 			{
-				if (info.ornamentsTempVO.equipType == (int)pos && info.OrnamentBagInfo.heroKey == herokey)
+				if (info.ornamentsTempVO != null && info.ornamentsTempVO.equipType == (int)pos && info.OrnamentBagInfo.heroKey == herokey)
 					return info;
 
 			}
@@ -467,7 +469,7 @@ public class OrnamentDataCenter
 
                     // The first added item matching the pending compose id opens its detail panel,
                     // and the id is cleared so later adds do not open it again.
-                    if (dataInfo.ornamentsTempVO.ornamentsID == ComposeOrnamentID)
+                    if (dataInfo.ornamentsTempVO != null && dataInfo.ornamentsTempVO.ornamentsID == ComposeOrnamentID)
                     {
                         ComposeOrnamentID = 0;
                         UIPanelManagerGlobal.instance.OpenPanel("Global/OrnamentDetailPanel", EmEquipmentDetailType.Ornament, dataInfo);
@@ -492,6 +494,9 @@ public class OrnamentDataCenter
 						}
 
 						ornamentSlotInBag[i].OrnamentBagInfo = info;
+						OrnamentsTemplateVO tempVO = ornamentSlotInBag[i].ornamentsTempVO;
+						if (tempVO != null)
+							ornamentSlotInBag[i].fight = (tempVO.attack + tempVO.attackUp * info.lv) * 10 + (tempVO.hp + tempVO.hpUp * info.lv);
 						ornamentSlotInBag[i].CalculateProvideExp();
 						break;
 					}
