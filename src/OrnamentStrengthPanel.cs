@@ -347,7 +347,7 @@ public class OrnamentStrengthPanel : MonoBehaviour {
         // temp is the row for lv + 1; when upDatas is not empty but that row is missing, temp is
         // null and this line throws.
         int toExpSum = temp.exp;
-        int addLv = defaultOpenOrnament.OrnamentBagInfo.lv;
+        int addLv = upDatas[upDatas.Count - 1].lv;
         int curOrnamentExp = defaultOpenOrnament.OrnamentBagInfo.exp + addExp;
         // upDatas keeps the table's order and is assumed to run by ascending level. Each level's
         // exp is taken off in turn, and the loop stops at the first level the remaining exp cannot
@@ -360,8 +360,8 @@ public class OrnamentStrengthPanel : MonoBehaviour {
                 curOrnamentExp = curOrnamentExp - data.exp;
             }
             else {
-                // If every remaining level is affordable the loop never breaks, addLv stays at the
-                // current level and the preview shows no gain.
+                // If every remaining level is affordable the loop never breaks, and addLv keeps the
+                // last level in upDatas.
                 addLv = data.lv - 1;
                 break;
             }
