@@ -206,8 +206,7 @@ public class PVPResultPanel : UIPanelCtrlBase
 	}
 	
 	/// <summary>
-	/// Picks the first animation by battle kind and passes the next step as its callback; a won
-	/// world boss matches no branch and starts no chain.
+	/// Picks the first animation by battle kind and passes the next step as its callback.
 	/// </summary>
 	public void ShowLoseOrWinTitle ()
 	{
@@ -230,6 +229,8 @@ public class PVPResultPanel : UIPanelCtrlBase
 				winTitleAnimation.Play(ShowBackBtn);
 				ShowHeroData();
 			}else if(isArmyBoss){
+				winTitleAnimation.Play(ShowBackBtn);
+			}else if(isWorldBoss){
 				winTitleAnimation.Play(ShowBackBtn);
 			}
 		} else {
@@ -357,12 +358,12 @@ public class PVPResultPanel : UIPanelCtrlBase
 			{
 				awardCtrlAnimation.gameObject.SetActive(true);
 				awardCtrlAnimation.Play (null, iShowedCount ,true);
+				waitToShowCards = true;
 			}
 			else
 			{
 				ShowCardList();
 			}
-			waitToShowCards = true;
 		}
 	}
 
