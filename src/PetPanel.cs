@@ -182,6 +182,7 @@ public class PetPanel : UIPanelCtrlBase {
 
     protected override void _OnResume() {
         base._OnResume();
+        emptyWishTimer.enabled = true;
         if (petVO != null) {
             DisplayModelManager.ShowModel(petVO.model, true, EmModelDisplayType.PetModelDisplayInfo);
         }
