@@ -72,9 +72,9 @@ public class PetStarQualityCtrl : MonoBehaviour {
     }
 
     public void SetNewStar(int starIndex, VoidDelegate callBack = null) {
-        // Index 0 skips the animation and calls the callback right away. Indexes above 0 run the
-        // callback only after the 0.15 s scale tween finishes.
-        if (starIndex > 0) {
+        // A negative index skips the animation and calls the callback right away. Indexes of 0 and
+        // above run the callback only after the 0.15 s scale tween finishes.
+        if (starIndex >= 0) {
             yellowStarList[starIndex].gameObject.SetActive(true);
             // The star starts at 8x scale and shrinks to 1x.
             yellowStarList[starIndex].transform.localScale = Vector3.one * 8;
