@@ -51,8 +51,8 @@ public class PetUpSuccessPanel : UIPanelCtrlBase
 	}
 
 	/// <summary>
-	/// Both templates come from the current pet ID and the next one, so the "to" stats are always
-	/// the template one ID above the current pet.
+	/// Advance compares the current pet ID with the next one; star-up compares the previous ID with
+	/// the current one, since the current ID already denotes the new star.
 	/// </summary>
 	void InitData(PetUpSuccessType successType)
 	{
@@ -67,6 +67,8 @@ public class PetUpSuccessPanel : UIPanelCtrlBase
 			this.fromPortrait.SetStrengthenInfo(fromData.headIcon, fromData.sacredStar - 1, fromData.sacredName, PetDataCenter.curPetPower);
 			this.toPortrait.SetStrengthenInfo(fromData.headIcon, fromData.sacredStar, fromData.sacredName, PetDataCenter.curPower);
 			this.successDes.text = string.Format(StormLocalization.Get("pet_StarUp_AddWishValue"), PetDataCenter.curWishValue);
+			toData = fromData;
+			fromData = PetTemplateVODataCenter.GetTemplateVO(PetDataCenter.curPetID - 1, true);
 			break;
 		case PetUpSuccessType.PetAdvance:
 			this.successTitle.text = StormLocalization.Get("Id_HeroSystem_AdvanceSuccess");
