@@ -618,6 +618,7 @@ public class PvpActorAI : ActorAIBase
 					// once. Otherwise attackBullet stays set and damage is not shown here.
 					if (attackBullet.ShootBulletPVP(this, enemyActorAI) == null) {
 						ShowAttackDamage(attackEffects);
+						return;
 					}
 				} else {
 					EffectController.PlayEffectPlace(attackEffects, enemyActorAI.myTransform.position, Quaternion.identity);
