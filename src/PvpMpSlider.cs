@@ -49,9 +49,9 @@ public class PvpMpSlider : MonoBehaviour
         curShowValue = percent;
         if (myRenderer != null)
         {
-            // This writes to the shared material, so every renderer using that material shows the
-            // same length.
-            myRenderer.sharedMaterial.SetFloat("_Length", percent);
+            // Renderer.material makes a per-renderer copy, so renderers sharing the material keep
+            // their own length.
+            myRenderer.material.SetFloat("_Length", percent);
         }
     }
 
