@@ -64,17 +64,17 @@ public class PvpPanelGodBeast : MonoBehaviour
         if (petId > 0)
 	    {
             SacredTemplateVO vo = SacredTemplateVODataCenter.GetTemplateVO(petId);
-            // vo is used here before the null check below.
-            string qualityName = MUtils.GetHeroQualityColor(vo.grade) + StormLocalization.Get(vo.sacredNameID) + "[-]";
-
-            // The property values are scaled by 100 before conversion, then truncated to whole
-            // numbers.
-            int attr = (int)StaticDataCenter.GetPercent(vo.propertyValue1 * 100);
-            int supAttr = (int)StaticDataCenter.GetPercent(vo.propertyValue2 * 100);
-	        strTips = string.Format(StormLocalization.Get(LANGUAGE_ID_GODBEAST), qualityName, attr, supAttr);
-
+            strTips = string.Empty;
 		    if (vo != null)
 		    {
+                string qualityName = MUtils.GetHeroQualityColor(vo.grade) + StormLocalization.Get(vo.sacredNameID) + "[-]";
+
+                // The property values are scaled by 100 before conversion, then truncated to whole
+                // numbers.
+                int attr = (int)StaticDataCenter.GetPercent(vo.propertyValue1 * 100);
+                int supAttr = (int)StaticDataCenter.GetPercent(vo.propertyValue2 * 100);
+	            strTips = string.Format(StormLocalization.Get(LANGUAGE_ID_GODBEAST), qualityName, attr, supAttr);
+
                 textureCtrl.SetTexture(vo.model);
 		    }
 
