@@ -25,12 +25,12 @@ public class PvpPanelStart : UIPanelCtrlBase {
 
         goVS.SetActive(false);
 
-        // fightCap here is still the value from the previous Init, because each side recomputes
-        // its own fightCap only inside its Init call; on the first open both are 0 and the left
-        // side gets the "first" mark.
+        // Each side recomputes its own fightCap only inside its Init call, so both sides are
+        // initialised once first to bring fightCap up to date before the "first" mark is decided.
+        leftInfo.Init(PvpDataCenter.leftInfo, false);
+        rightInfo.Init(PvpDataCenter.rightInfo, false);
         leftInfo.Init(PvpDataCenter.leftInfo, leftInfo.fightCap >= rightInfo.fightCap);
-        // The left side now holds its new fightCap, but the right side's is still the old one, so
-        // the comparison mixes a fresh and a stale value.
+        // Both sides now hold the fightCap of the current match, so the comparison is consistent.
         rightInfo.Init(PvpDataCenter.rightInfo, leftInfo.fightCap < rightInfo.fightCap);
 
         PlayFly();
