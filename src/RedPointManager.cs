@@ -42,7 +42,9 @@ public class RedPointManager
         isFirst = false;
         IsOperationActiviyModeExchange = false;
         // Clearing the dispatcher drops every listener. Badge lists in redPointDic and the purple
-        // hero list are not cleared here.
+        // hero list are cleared here as well.
+        redPointDic.Clear();
+        purpleHeroData.Clear();
         eventDispatcher.Clean();
         panelCloseDelegate = null;
     }
