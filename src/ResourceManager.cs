@@ -633,7 +633,7 @@ public class ResourceManager : MonoBehaviour
 
                 fs.Close();
 
-                FileStream newFs = new FileStream(inputFile, FileMode.Open, FileAccess.Write);
+                FileStream newFs = new FileStream(inputFile, FileMode.Create, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(newFs);
                 sw.Write(txt);
                 sw.Close();
@@ -709,7 +709,7 @@ public class ResourceManager : MonoBehaviour
                     txt = txt.Replace(persistentVersionCode, newVersionCode);
                     fs.Close();
 
-                    FileStream newFs = new FileStream(inputFile, FileMode.Open, FileAccess.Write);
+                    FileStream newFs = new FileStream(inputFile, FileMode.Create, FileAccess.Write);
                     StreamWriter sw = new StreamWriter(newFs);
                     sw.Write(txt);
                     sw.Close();
