@@ -172,6 +172,7 @@ public class SequenceFrameDivide : MonoBehaviour
         }
 
 		RefreshNewList();
+		UpdateFrameDuration();
 
 		canUpdate = true;
 	}
