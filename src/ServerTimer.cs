@@ -66,6 +66,7 @@ public class ServerTimer{
    
     public static void AddExecuteTimeList(string tempKey, timeDelegate tempTimeDele, DateTime tempExecuteDateTime,double tempDelaySeconds=0,bool tempIsRemove=true) {
         timeData tempTimeData = new timeData(tempKey, tempTimeDele, tempExecuteDateTime, tempDelaySeconds,tempIsRemove);
+        deleteKeyList.RemoveAll(k => string.Equals(k, tempKey));
         ListAddItem(timeDataList, tempTimeData);
     }
     public static void RemoveExecuteTimeKey(string key) {

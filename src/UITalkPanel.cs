@@ -38,10 +38,12 @@ public class UITalkPanel : UIPanelCtrlBase
         ServerTimer.AddExecuteTimeList("RequestWorldOutFreeTimes", RequestWorldOutFreeTimes, nextDataTime, 3600f * 24, false);
     }
     private void RequestWorldRedPacketSendHeartBeat(double time = 0) {
+        if (time > 0) return;
         SystemCGMessage.CG_Sys_GetTime(true);
     }
 
     private void RequestWorldOutFreeTimes(double time = 0) {
+        if (time > 0) return;
         BroadcastCGMessage.CG_Get_FreeTime(true);
     }
 
