@@ -31,6 +31,8 @@ public class ShopUtil
             case EItemType.ClubExp:
             case EItemType.GoldPetScore:
             case EItemType.CompetitionJiFen:
+            case EItemType.MiddleHonor:
+            case EItemType.AdvanceHonor:
                 return GetCostOwnNum(itemType);
             case EItemType.NormalItem:
                 return BagDataCenter.GetItemNumByID(itemId);
@@ -86,9 +88,16 @@ public class ShopUtil
             case EItemType.herosoul:
             case EItemType.vipnumber:
                 coinTemplateVO coinTmp = coinTemplateVODataCenter.GetTemplateVO((int)itemType);
-                nameID = coinTmp.nameID;
-                grade = coinTmp.trait;
-                picture = coinTmp.piture;
+                if (coinTmp == null)
+                {
+                    Debug.LogError("shop item is null");
+                }
+                else
+                {
+                    nameID = coinTmp.nameID;
+                    grade = coinTmp.trait;
+                    picture = coinTmp.piture;
+                }
                 break;
             case EItemType.NormalItem:
                 ItemTemplateVO itemTmp = ItemTemplateVODataCenter.GetTemplateVO(itemID);
