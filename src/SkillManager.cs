@@ -211,6 +211,7 @@ public class SkillManager
         SkillTriggerTemplateVO skillTriggerTemp2 = SkillTriggerTemplateVODataCenter.GetTemplateVO(triggerId);
         if (skillTriggerTemp2 == null)
             return false;
+        SkillTriggerConditions triggerType = (SkillTriggerConditions)skillTriggerTemp2.condition;
         bool result = false;
         if (triggerType == SkillTriggerConditions.OnSomeOneHpNotEnough)   //对象血量不足
         {
