@@ -78,6 +78,7 @@ public class TimerSchedule : MonoBehaviour {
 	}
 
 	public void RemoveSchedule(string key) {
+		this.ListRemoveItem(addTimeDataList, key);
 		deleteKeyList.Add( key );
 	}
 
