@@ -41,12 +41,13 @@ public class TopHornNoticeBase : MonoBehaviour
         for(int i=0;i< info.paramList.Count;i++)
         {
             // Matches parameters like "Name<12>". The '>' must come at most three characters after
-            // '<', so the level has at most two digits, and int.Parse throws on anything other
-            // than digits.
+            // '<', so the level has at most two digits, and a parameter whose level is not a
+            // number is shown as plain text.
+            int vipLv;
             if (info.paramList[i].param.Contains("<") && info.paramList[i].param.Contains(">") 
-                && (info.paramList[i].param.IndexOf(">") - info.paramList[i].param.IndexOf("<")) <= 3)
+                && (info.paramList[i].param.IndexOf(">") - info.paramList[i].param.IndexOf("<")) <= 3
+                && int.TryParse(info.paramList[i].param.Split('<', '>')[1], out vipLv))
             {
-                int vipLv = int.Parse(info.paramList[i].param.Split('<', '>')[1]);
                 if (vipLv> 0)
                 {
                     var m = new Vipshowmark(i, vipLv);
