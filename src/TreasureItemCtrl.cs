@@ -205,7 +205,7 @@ public class TreasureItemCtrl : MonoBehaviour
             
             // Setting -1 stops the countdown, so the refresh request goes out once per expiry
             // rather than every frame.
-            if( (freeCDTime) < 0){//CD时间到，发送一次更新宝箱数据的请求
+            if( (freeCDTime) <= 0){//CD时间到，发送一次更新宝箱数据的请求
 				TreasureDataCenter.UpdateTreasureCDInfo(treasureItemData.treasureInfo.id);
                 freeCDTime = -1;
 			}
