@@ -11,11 +11,11 @@ public class TreasureLogPanel : MonoBehaviour {
     private List<LotteryBroadCastInfo> treasureLogDataList = new List<LotteryBroadCastInfo>(10); // 探宝log信息数据
 
     public void ShowTreasureLogList(List<LotteryBroadCastInfo> treasurelog) {
-        // Empty or null input hides the panel and stops scrolling, yet the panel is shown again at
-        // the end with an empty list.
+        // Empty or null input hides the panel and stops scrolling.
         if (treasurelog == null || treasurelog.Count == 0) {
             gameObject.SetActive(false);
             treasureLogItemList.Stop();
+            return;
         }
         if (treasurelog == null) {
             treasurelog = new List<LotteryBroadCastInfo>();
