@@ -189,9 +189,12 @@ public class TreasureUIpanel : UIPanelCtrlBase
 
 		Rank (ref this.dataList);
 		int count = 0;
-		// Items are filled in order from the sorted list, so the list must hold at least as many
-		// entries as there are item slots.
+		// Items are filled in order from the sorted list; slots beyond the list's length are left
+		// as they are.
 		foreach (var item in treasureItemCollection) {
+			if (count >= dataList.Count) {
+				break;
+			}
 			item.SetInfo (dataList [count]);
 			item.SetCDShowState (false);
 			TreasureDataCenter.UpdateTreasureCDInfo (item.treasureItemData.treasureInfo.id);
