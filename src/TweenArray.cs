@@ -24,9 +24,10 @@ public class TweenArray : UITweener {
 		for(int i = 0; i <= index; i++) {
 			allDurationTime += tweenArray[i].duration;
 		}
-		if(curDurationTime >= allDurationTime && (index + 1) < tweenArray.Length) {
+		while(curDurationTime >= allDurationTime && (index + 1) < tweenArray.Length) {
 			index++;
 			tweenArray[index].Begin();
+			allDurationTime += tweenArray[index].duration;
 		}
 	}
 
