@@ -360,6 +360,7 @@ public class UIAnimCenter : MonoBehaviour
                 // The callback is cleared first, so a forced stop never runs the completion
                 // handler.
                 animList[i].callback = null;
+                animList[i].isLoop = false;
                 StopAnimByIndex(i);
             }
         }
