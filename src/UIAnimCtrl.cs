@@ -68,9 +68,9 @@ public class UIAnimCtrl : MonoBehaviour
         switch (animInfo.animType)
         {
             case UIAnimType.PanelPopUp:
-                // Each frame adds the eased value to clip rather than assigning it, so the total
-                // width grows faster than clipEnd alone.
-                clip += UpdateFloat(0, clipEnd, timer * timerFactor, CurveMethod.Alpha_EaseIn);
+                // Each frame assigns the eased value to clip, so the width eases from 0 toward
+                // clipEnd.
+                clip = UpdateFloat(0, clipEnd, timer * timerFactor, CurveMethod.Alpha_EaseIn);
                 animInfo.panel.SetRect(0, 0, clip, 1500f);
                 break;
             default:
