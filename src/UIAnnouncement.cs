@@ -122,11 +122,12 @@ using UnityEngine;
 					// the callback once that is done.
 					if (!selectedItem.isCollapsed)
 					{
+						UIAnnouncementItem oldItem = selectedItem;
 						CommonDefine.voidfunc clicks = delegate() {
 							item.ClickTitleBar();
 							// If the old item has scrolled out of view, the scroll resets and
 							// moves to the new item's title bar offset.
-							if (!selectedItem.widget.isVisible)
+							if (!oldItem.widget.isVisible)
 							{
 								infoPanel.transform.localPosition = Vector3.zero;
 								infoPanel.clipOffset = Vector2.zero;
@@ -134,6 +135,10 @@ using UnityEngine;
 							}
 						};
 						selectedItem.HideClick(clicks);
+					}
+					else
+					{
+						item.ClickTitleBar();
 					}
 				}
 				else
