@@ -62,7 +62,7 @@ public class UIClubLimitShopTab : UIShopTab
 
             // Integer division first: for example 3600 / 60 * 60 * 1000 gives 3600000.
             int shopRefreshTime = ClubConstantTemplateVODataCenter.GetTemplateVO(1, true).clubGrabShopRefreshTime / 60 * 60 * 1000;
-            if (now.Hour == shopRefreshTime)
+            if (now.Hour == shopRefreshTime / (60 * 60 * 1000))
             {
                 System.Random ra = new System.Random();
                 // Next's upper bound is exclusive, so the delay is 50 to 59 seconds.
