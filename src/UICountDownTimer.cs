@@ -84,6 +84,7 @@ public class UICountDownTimer : MonoBehaviour {
 
 	private void BeginCountDown() {
 		isTime = true;
+		isWarning = false;
 		if(this.timerType == TimerType.SystemTime) {
 			beginTime = MUtils.GetUtcDateTimeJAVALong();
 		}else if(this.timerType == TimerType.UnityTime) {
