@@ -1258,6 +1258,12 @@ public class UIEquipRefiningPanel : MonoBehaviour
         btnRefine.isEnabled = true;
 
         // Reads succinctTempVO directly, so SetRefineAttInfo calls this only after assigning it.
+        if (succinctTempVO == null)
+        {
+            refineAttIsUpHalf = false;
+            refineAttIsFull = false;
+            return;
+        }
         int limit1 = succinctTempVO.limit1;
         int limit2 = succinctTempVO.limit2;
         int limit3 = succinctTempVO.limit3;
