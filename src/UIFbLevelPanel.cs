@@ -550,8 +550,8 @@ public class UIFbLevelPanel : UIPanelCtrlBase
     /// </summary>
     public void OnBtnPreUnitClicked()
     {
-        // Chapter 1 still passes this check, so stepping back reaches chapter 0.
-        if (curChapterID <= 0) {
+        // At chapter 1 there is no earlier chapter, so nothing happens.
+        if (curChapterID <= 1) {
             return;
         }
         --curChapterID;
