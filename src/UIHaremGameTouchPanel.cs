@@ -110,7 +110,7 @@ public class UIHaremGameTouchPanel :UIPanelCtrlBase
 		if( bornTimer >= bornInterval )
 		{
 			//这次要生成什么球
-			bool isRedBubble = UnityEngine.Random.Range( 1 , 101 ) > redBubbleBProbability ;
+			bool isRedBubble = UnityEngine.Random.Range( 1 , 101 ) <= redBubbleBProbability ;
 			if( isRedBubble )
 			{
 				GetBubble( activeRedBubbleList , inactiveRedBubbleList , redBubblePrefab );
