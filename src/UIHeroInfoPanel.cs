@@ -45,7 +45,7 @@ public class UIHeroInfoPanel : UIPanelCtrlBase
         int selTab = 0;
         int curHeroIndex = 0;
 
-        if (obj != null)
+        if (obj != null && obj.Length > 0)
         {
             if (obj.Length > 0)
                 selTab = (int)obj[0];
