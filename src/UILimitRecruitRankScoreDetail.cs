@@ -40,7 +40,7 @@ public class UILimitRecruitRankScoreDetail : UISuperGridItemCtrl
         }
         // The first sprite under the rank label is re-enabled each time because the rank -1 branch
         // hides it.
-        var temp = rankNumLabel.gameObject.GetComponentsInChildren<UISprite>();
+        var temp = rankNumLabel.gameObject.GetComponentsInChildren<UISprite>(true);
         if(temp !=null && temp.Length>0)
         {
             temp[0].gameObject.SetActive(true);
