@@ -63,12 +63,12 @@ public class UILogPanel : UIPanelCtrlBase
 	protected override void _OnOpen (params System.Object[] obj)
 	{
 		base._OnOpen(obj);
-		// With five or more arguments, obj[4] and obj[5] are read as button labels. Otherwise the
+		// With five or more arguments, obj[4] and, if present, obj[5] are read as button labels. Otherwise the
 		// default labels are used.
 		if (obj.Length < 5) {
 			this.ShowNotice ((string)obj [0], (GameObject)obj [1], (string)obj [2], (string)obj [3]);
 		} else {
-			this.ShowNotice ((string)obj [0], (GameObject)obj [1], (string)obj [2], (string)obj [3], (string)obj [4],(string)obj [5]);
+			this.ShowNotice ((string)obj [0], (GameObject)obj [1], (string)obj [2], (string)obj [3], (string)obj [4], obj.Length > 5 ? (string)obj [5] : "");
 		}
 	}
 	
