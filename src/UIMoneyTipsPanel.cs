@@ -62,12 +62,13 @@ public class UIMoneyTipsPanel : UIPanelCtrlBase
 	/// </summary>
 	private void SetContent(ENoticType noticType, int costNum)
 	{
+		okButton.onClick.Clear();
 		if (noticType == ENoticType.CoinLess)
 		{
 			contentLabel.text = StormLocalization.Get("MoneyNotic_CoinLess");
 			TDDebug.LogUI("MoneyNoticPanel.contentLabel.text = 铜钱不足，是否前往聚宝盆功能快速获取铜钱");
-			// onClick.Add appends, so each time a pooled panel is reused another delegate is added
-			// to OK.
+			// onClick.Add appends; the list is cleared above, so a reused pooled panel keeps only
+			// this delegate on OK.
 			okButton.onClick.Add(new EventDelegate(this, "GoToColectCoin"));
 			okLabel.text = StormLocalization.Get("MoneyNotic_Jump");
 		}
