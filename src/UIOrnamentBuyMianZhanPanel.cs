@@ -73,12 +73,12 @@ public class UIOrnamentBuyMianZhanPanel : MonoBehaviour {
 			if(itemInfo != null){
 				iconCtrl.SetItemWithOutName(itemInfo);
 				lblOwnNumber.text = (_num>0?"[ffffff]":"[ff1f00]")+_num+"[-]";
-				// Expects shopData to be set, so this runs only for items found in the shop.
-				lblDes.text = StormLocalization.Get( shopData.tmpl.buyDescribe);
+				// The description is empty when the item is not found in the shop.
+				lblDes.text = shopData != null ? StormLocalization.Get( shopData.tmpl.buyDescribe) : "";
 			}else{
 				iconCtrl.SetInfoWithJudge(null, 0, itemVO.piture, itemVO.trait,0);
 				lblOwnNumber.text = "[ff1f00]0[-]";
-				lblDes.text = StormLocalization.Get( shopData.tmpl.buyDescribe);
+				lblDes.text = shopData != null ? StormLocalization.Get( shopData.tmpl.buyDescribe) : "";
 			}
 			
 			//成功以后会弹提示
