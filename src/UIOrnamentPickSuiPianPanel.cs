@@ -501,14 +501,15 @@ public class UIOrnamentPickSuiPianPanel : MonoBehaviour
         foreach (RoleInfo role in msg.grabRoleInfoList)
         {
             // Only computer-controlled roles are taken from automatically. If the list has none,
-            // the step stays STEP_REQUEST_PLAYER and the loop stalls.
+            // the loop stops.
             if (role.type == 2)  //AI玩家
             {
                 OrnamentCGMessage.CG_Grab_OrnamentsChip(role.rolekey, OrnamentDataCenter.curQiangDuoSPItemVO.ornamentsID, 2);
                 autoStep = STEP_FIVE_TIMES;
-                break;
+                return;
             }
         }
+        StopAutoQiangDuo();
     }
 
     //抢夺对方，收到抢夺结果消息
