@@ -292,7 +292,9 @@ public class UIPanelManagerBase : MonoBehaviour
 		// Bypasses the function check and the stack. The panel is not tracked for hiding or
 		// closing. It is null if the load failed.
 		UIPanelCtrlBase panel = GetPanel (p_panelID);
-		panel.OpenPanelFromManager (obj);
+		if (panel != null) {
+			panel.OpenPanelFromManager (obj);
+		}
 		return panel;
 	}
 
