@@ -29,10 +29,9 @@ public class UIPointToMainCam : MonoBehaviour {
 			minDistance = minDist;
 			screenMargin = margin;
 			
-			// The screen bounds use the first UIRoot's manual size, while scrPos below is in
-			// device pixels; the two match only when the sizes agree.
-			screenWidth = UIRoot.list[0].manualWidth;
-			screenHeight = UIRoot.list[0].manualHeight;
+			// The screen bounds use the device size in pixels, matching scrPos below.
+			screenWidth = Screen.width;
+			screenHeight = Screen.height;
 			screenCenter = new Vector3 (screenWidth * 0.5f , screenHeight * 0.5f , 0);
 			if(transRot != null)
 			{
