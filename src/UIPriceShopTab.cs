@@ -86,9 +86,9 @@ public class UIPriceShopTab : UIShopTab
         {
             DateTime nowTime = SystemDataCenter.GetServerDateTime();
             CancelInvoke("ShowShop");
-            // Integer arithmetic: the value is divided by 60, multiplied back by 60, then scaled
-            // by 1000. It is then compared with the hour of the current server time.
-            int startTime1 = constantTemplateVODataCenter.GetTemplateVO((int)ConstantType.ON_SALE_SHOP_TIME, true).onSaleShopTime / 60 * 60 * 1000; 
+            // Integer arithmetic: the value in seconds is divided by 60 * 60 to give an hour.
+            // It is then compared with the hour of the current server time.
+            int startTime1 = constantTemplateVODataCenter.GetTemplateVO((int)ConstantType.ON_SALE_SHOP_TIME, true).onSaleShopTime / (60 * 60); 
             if (nowTime.Hour == startTime1)
             {
                 System.Random random = new System.Random();
