@@ -15,8 +15,7 @@ public class UIRankingPanel : UIPanelCtrlBase
         base._OnOpen(obj);
         DynamicDataCenter.RequestData(EmDataType.RANKING_SHOW, RankingShow, true);
 
-        // The list is created after the data callback is registered; each response appends to it,
-        // so repeated responses pile up rows.
+        // The list is created after the data callback is registered; each response refills it.
         rankMsg = new List<RankData>();
         RankCGMessage.CG_Show_Rank(RankTypeMatch, true);
     }
@@ -36,6 +35,8 @@ public class UIRankingPanel : UIPanelCtrlBase
             return;
 
         GC_Show_Rank_Msg _rankMsg = (GC_Show_Rank_Msg)paras[0];
+
+        rankMsg.Clear();
 
         foreach (RankInfo info in _rankMsg.rankInfoList)
         {
