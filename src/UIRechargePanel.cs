@@ -22,10 +22,10 @@ public class UIRechargePanel : UIPanelCtrlBase
     /// <param name="objs">充值界面类型，0－VIP特权，1－充值，2－VIP礼包（可选参数）</param>
     protected override void _OnOpen(params object[] objs)
     {
-        // Defaults to the recharge tab. A type is read only when at least two arguments are
-        // passed, so a single argument is ignored.
+        // Defaults to the recharge tab. A type is read from the first argument when one is
+        // passed.
         int defTab = 1;
-        if (objs.Length > 1)
+        if (objs.Length > 0)
         {
             int rechargeType = (int)objs[0];
             switch (rechargeType)

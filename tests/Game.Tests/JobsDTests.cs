@@ -56,13 +56,15 @@ public class JobsDTests : GameSession
         return Run(() => Panel<UILogPanel>("Global/UILogPanel") is UILogPanel log && log.GetComponentsInChildren<UILabel>().Any(l => l.text == display), 300);
     }
 
-    // A recharge of the pack, tapped in the recharge panel (opened from the VIP button): the order comes from the login
-    // server, the channel's SDK answers the payment unpaid and the screen comes back; a paid one is the test's own: it
-    // marks the order paid on the payment platform's side and reports the SDK's success.
+    // A recharge of the pack, tapped in the recharge panel (opened from the VIP button, on its VIP tab; then the recharge
+    // tab): the order comes from the login server, the channel's SDK answers the payment unpaid and the screen comes
+    // back; a paid one is the test's own: it marks the order paid on the payment platform's side and reports the SDK's
+    // success.
     long Buy(int chargeId, bool paid)
     {
-        if (Panel<UIRechargePanel>("City/RechargePanel") == null) Tap("City/MainCityUIPanel/Vip");
+        if (Panel<UIRechargePanel>("City/RechargePanel") == null) Tap("City/MainCityUIPanel/Vip", "City/RechargePanel/Recharge");
         Assert.True(Open<UIRechargePanel>("City/RechargePanel"));
+        Assert.True(Run(() => Panel<UIRechargePanel>("City/RechargePanel").rechargeTab.gridCharge.itemObjList.Count > 0, 300));
         Settle();
         int orders = Role.Orders.Count;
         Tap("City/RechargePanel/" + Row(Panel<UIRechargePanel>("City/RechargePanel").rechargeTab.gridCharge, "ChargeItem",
