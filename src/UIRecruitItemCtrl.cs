@@ -152,9 +152,9 @@ public class UIRecruitItemCtrl : MonoBehaviour
             }
         }
 
-        // Only the Top recruit has a VIP gate; for every other tier vipForbid stays true, so both
-        // gray button overlays are always shown.
-        bool vipForbid = true;
+        // Only the Top recruit has a VIP gate; for every other tier vipForbid stays false, so both
+        // gray button overlays are hidden.
+        bool vipForbid = false;
         //战马招募的VIP限制
         if (recruitOnceID == EmRecruitType.Top)
         {
