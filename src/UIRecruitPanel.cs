@@ -98,9 +98,9 @@ public class UIRecruitPanel : UIPanelCtrlBase
             return;
         }
         // A result that arrives while the effect is still playing is stored and opened from
-        // OnRecruitEffectPlayEnd, so the effect is never cut short. Only effect1 is checked, so a
-        // ten-pull result is opened straight away.
-        if (effect1.IsPlaying)
+        // OnRecruitEffectPlayEnd, so the effect is never cut short. Both effects are checked, so a
+        // ten-pull result waits as well.
+        if (effect1.IsPlaying || effect2.IsPlaying)
         {
             recruitResult = (GC_Hero_Recruit_Msg)paras[0];
             return;
