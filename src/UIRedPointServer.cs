@@ -20,10 +20,11 @@ public class UIRedPointServer : MonoBehaviour
     {
         if (!String.IsNullOrEmpty(eventkey))
         {
-            // Unregister-before-register keeps one event subscription, but each call still adds
-            // another panel-close handler.
+            // Unregister-before-register keeps one event subscription and one
+            // panel-close handler.
             RedPointManager.GetInstance().eventDispatcher.UnRegisterEvent(eventkey, HandleRedPoint);
             RedPointManager.GetInstance().eventDispatcher.RegisterEvent(eventkey, HandleRedPoint);
+            RedPointManager.panelCloseDelegate -= OnPanelClose;
             RedPointManager.panelCloseDelegate += OnPanelClose;
         }
     }
