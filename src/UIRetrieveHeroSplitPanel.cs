@@ -273,7 +273,7 @@ public class UIRetrieveHeroSplitPanel : UIRetrieveTab
 
             // 判断是否是紫金将
             HeroTemplateVO heroTemplateVO = HeroTemplateVODataCenter.GetTemplateVO(itemInfo.itemId / 100);
-            itemInfo.isGoldPurpleHero = heroTemplateVO.reincarnation == 1;
+            itemInfo.isGoldPurpleHero = heroTemplateVO != null && heroTemplateVO.reincarnation == 1;
 
 
             itemInfo.sortValue = GetHeroDebrisSortValue(heroDebrisData, itemInfo);
