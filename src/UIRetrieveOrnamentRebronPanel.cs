@@ -43,12 +43,12 @@ public class UIRetrieveOrnamentRebronPanel : UIRetrieveTab
             return;
         }
 
-        // RefreshCost is skipped when slots outnumber candidates because the loop returns early.
+        // Filling stops when slots outnumber candidates; the cost is refreshed either way.
         for (int i = 0; i < useList.Count; i++)
         {
             if (i >= templist.Count)
             {
-                return;
+                break;
             }
             useList[i].SetBaseData(templist[i], gameObject);
         }
@@ -82,8 +82,7 @@ public class UIRetrieveOrnamentRebronPanel : UIRetrieveTab
     public override void OnItemDeleteBtnClick(UIRetrieveItem itemDetail)
     {
         itemDetail.SetBaseData(null, gameObject);
-        costLabel.text = "0";
-        rebronCostNum = 0;
+        RefreshCost();
     }
 
     /// <summary>
