@@ -97,8 +97,8 @@ public class UIScreenBackgroundDrag : MonoBehaviour
             autoMoveTime += Time.deltaTime;
             autoMoveSpeed = autoMoveSpeed + Time.deltaTime * autoMoveAcc;
 
-            if (autoMoveSpeed.x > -20f) { autoMoveSpeed.x = -20f; }
-            if (autoMoveSpeed.x < 20f) { autoMoveSpeed.x = 20f; }
+            if (autoMoveSpeed.x > 20f) { autoMoveSpeed.x = 20f; }
+            if (autoMoveSpeed.x < -20f) { autoMoveSpeed.x = -20f; }
 
             Vector2 curPos = autoMoveSpeed * autoMoveTime - autoMoveAcc * autoMoveTime * autoMoveTime * 0.5f;
             // A blocked step ends the auto-scroll at once. Either way the guide event and the
