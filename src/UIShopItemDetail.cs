@@ -60,7 +60,7 @@ public class UIShopItemDetail : UISuperGridItemCtrl
             // prompt.
             if (shopData.tmpl.shopType == 9 &&
                 shopData.tmpl.vip <= vipLv &&
-                shopData.num == 0 && shopData.mallInfo.buyCount == 0)
+                shopData.num == 0 && (shopData.mallInfo == null || shopData.mallInfo.buyCount == 0))
             {
                 boughtBtn.SetActive(false);
                 unreachBuyBtn.gameObject.SetActive(true);
