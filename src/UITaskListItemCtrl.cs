@@ -55,7 +55,7 @@ public class UITaskListItemCtrl : UISuperGridItemCtrl
 		if (taskData.templetaData.conditions == (int)ETaskCondtion.TASK_UPGRADE_POS)
 		{
 			// Upgrade tasks show as 1/1 once count reaches value2 and 0/1 before that.
-			count = count < maxCount ? 1 : 0;
+			count = count < maxCount ? 0 : 1;
 			maxCount = 1;
 		}
 		string color = "[00ff00]";
