@@ -359,13 +359,20 @@ public class UITotalRankingPanel : UIPanelCtrlBase
 
     public void OnHeroRankListReceived(params System.Object[] paras)
     {
+        if (showingRankType != ERankingType.HeroFightLowRanking
+            && showingRankType != ERankingType.HeroFightMiddleRanking
+            && showingRankType != ERankingType.HeroFightAdvanceRanking)
+        {
+            return;
+        }
+
         GC_HeroShow_Rank_Msg heroRankMsg = RankingDataCenter.heroRankingList;
         if (null == heroRankMsg)
         {
             return;
         }
 
-        // Unlike the common and club lists, the hero, equipment and ornament handlers do not check
+        // Like the common and club lists, the hero, equipment and ornament handlers check
         // showingRankType.
         rankGrid.ClearObjList();
         rankGrid.SetInfoList<HeroRankInfo>(heroRankMsg.rankInfoList, rankHeroPerfab);
@@ -374,6 +381,13 @@ public class UITotalRankingPanel : UIPanelCtrlBase
 
     public void OnEquipmentRankListReceived(params System.Object[] paras)
     {
+        if (showingRankType != ERankingType.EquipLowRanking
+            && showingRankType != ERankingType.EquipMiddleRanking
+            && showingRankType != ERankingType.EquipAdvanceRanking)
+        {
+            return;
+        }
+
         GC_EquipOrnamentsShow_Rank_Msg equipmentRankMsg = RankingDataCenter.equipOrnamentsRankingList;
         if (null == equipmentRankMsg)
         {
@@ -387,6 +401,13 @@ public class UITotalRankingPanel : UIPanelCtrlBase
 
     public void OnOrnamentRankListReceived(params System.Object[] paras)
     {
+        if (showingRankType != ERankingType.OrnamentLowRanking
+            && showingRankType != ERankingType.OrnamentMiddleRanking
+            && showingRankType != ERankingType.OrnamentAdvanceRanking)
+        {
+            return;
+        }
+
         GC_EquipOrnamentsShow_Rank_Msg ornamentRankMsg = RankingDataCenter.equipOrnamentsRankingList;
         if (null == ornamentRankMsg)
         {
