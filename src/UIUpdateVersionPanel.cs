@@ -80,14 +80,14 @@ public class UIUpdateVersionPanel : UIPanelCtrlBase
 	protected override void _OnOpen (params object[] obj)
 	{
 		base._OnOpen (obj);
-		// Expects either 4 arguments or 6; exactly 5 fails at obj[5].
+		// Expects 4 arguments, 5 with an OK label, or 6 with both labels.
 		if (obj.Length < 5)
          {
             ShowNotice((string)obj[0], (GameObject)obj[1], (string)obj[2], (string)obj[3]);
          }
          else
          {
-             ShowNotice((string)obj[0], (GameObject)obj[1], (string)obj[2], (string)obj[3], (string)obj[4], (string)obj[5]);
+             ShowNotice((string)obj[0], (GameObject)obj[1], (string)obj[2], (string)obj[3], (string)obj[4], obj.Length > 5 ? (string)obj[5] : "");
          }
     }
 
