@@ -18,6 +18,7 @@ public class UIVipGifTab : MonoBehaviour
 
     private int maxLv;
     private int displayingLevel;
+    private string getBtnDefaultText;
 
     #region 基类
 
@@ -84,6 +85,10 @@ public class UIVipGifTab : MonoBehaviour
     public void OnDailyGiftStatusUpdate()
     {
         // Only the player's own level can be claimed; every other level shows the disabled text.
+        if (getBtnDefaultText == null)
+        {
+            getBtnDefaultText = getBtn.label.text;
+        }
         if (displayingLevel != RoleDataCenter.roleInfoData.roleInfoBean.vipLv)
         {
             //界面上显示的领取的物品VIP等级和玩家当前所处的VIP等级不同的情况下，领取按钮都为不可点击状态
@@ -92,12 +97,15 @@ public class UIVipGifTab : MonoBehaviour
         }
         else
         {
-            // When enabled, the label text is left as is, so it keeps whatever the button's own
-            // default text is.
+            // When enabled, the label is restored to the button's own default text.
             getBtn.isEnabled = !ChargeDataCenter.hasGetDailyVipGifBag;
             if (!getBtn.isEnabled)
             {
                 getBtn.label.text = StormLocalization.Get("Task_button_gained");
+            }
+            else
+            {
+                getBtn.label.text = getBtnDefaultText;
             }
         }
     }
