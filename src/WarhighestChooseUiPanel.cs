@@ -79,7 +79,7 @@ public class WarhighestChooseUIPanel : UIPanelCtrlBase
 		List<HeroAttributeBean> herolist = WarhighestDataCenter.GetHerolist(leveldata.levelId);
 		// The grid and its click hook are only set when the level has heroes, so an empty list
 		// leaves the previous contents.
-		if (herolist.Count <= 0)
+		if (herolist == null || herolist.Count <= 0)
 		{
 			return;
 		}
