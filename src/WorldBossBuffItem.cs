@@ -60,6 +60,12 @@ public class WorldBossBuffItem : MonoBehaviour
             objBuffTriggerCDEnd.SetActive(false);
 
             leftCDTime = WorldBossDataCenter.lastUpdateBossCDTime - Time.realtimeSinceStartup + WorldBossDataCenter.worldBossInfo.getbuffsurplustime / 1000;
+            if (leftCDTime <= 0)
+            {
+                leftCDTime = -1;
+                objBuffTriggerCD.SetActive(false);
+                objBuffTriggerCDEnd.SetActive(true);
+            }
         }
 
         isBuffTriggered = isHaveBuff;
