@@ -6,8 +6,8 @@ public class giftTemplateVODataCenter : ITemplateVODataCenter
 {
     public giftTemplateVODataCenter()
     {
-        // Outside release builds, a null or empty gift table throws at construction.
-        if (ApplicationConfig.Relase == false)
+        // Outside release builds, a gift table that is already set but empty throws at construction.
+        if (ApplicationConfig.Relase == false && this.array != null)
         {
             if (this.array == null)
             {
