@@ -385,6 +385,19 @@ public class LineupRuleTests : JobsCSession
         Assert.True(Run(() => Tipped("Arena_LineUpPosOpenTip")));
         Assert.Equal(2, Role.LineupInfo().Count);
     }
+
+    // The selected place's hero swapped away, the card beside the lineup shows the hero now at that place.
+    [Fact]
+    public void ASwapOfTheSelectedPlaceShowsTheHeroNowThere()
+    {
+        Assert.True(ReachCity());
+        Assert.True(Open<FormationPanel>("City/FormationPanel", "City/MainCityUIPanel/Formation"));
+        long second = Role.Lineup[2];
+        Do("drag City/FormationPanel/LineUp/Pos1 City/FormationPanel/LineUp/Pos2");
+        Assert.True(Run(() => Role.Lineup[1] == second));
+        int picture = HeroDataCenter.GetHeroDataByHeroKey(second).heroTmpl.piture;
+        Assert.True(Run(() => Panel<FormationPanel>("City/FormationPanel").heroAttributeCtrl.bigPortraitCtrl.heroIcon.myImageId == picture));
+    }
 }
 
 public class HeroRuleTests : JobsCSession
