@@ -127,6 +127,19 @@ public class JobsATests : GameSession, IDisposable
     }
 
     [Fact]
+    public void J04_TheAnnouncementsSecondNoticeOpensWhenTapped()
+    {
+        // title&text&sort index&NoticeType, two notices: the higher index is listed first, and none is open.
+        server.Page("clientNotice.py", page => "First&The first notice.&2&0|Second&The second notice.&1&0");
+        City();
+        Tap("City/MainCityUIPanel/roleImg", "City/CharacterDetailsInfoPanel/Setting", "City/SetUpPanel/Announcement");
+        Assert.True(Open<UIAnnouncement>("Global/Announcement"));
+        Settle();
+        Tap("Global/Announcement/NoticeItem#2");
+        Assert.True(Run(() => Panel<UIAnnouncement>("Global/Announcement").listCtrl.itemList[1].content.activeSelf, 100), "the tapped notice didn't open");
+    }
+
+    [Fact]
     public void J02_TheLevelReachedOpensItsFunctionsTipByTipAndALockedBuildingTellsItsLevel()
     {
         City();
