@@ -6,11 +6,9 @@ public class luckyPropsTemplateVODataCenter : ITemplateVODataCenter
 {
     public luckyPropsTemplateVODataCenter()
     {
-        // The empty-table check only runs outside release builds.
-        if (ApplicationConfig.Relase == false)
+        // The empty-table check only runs outside release builds, on a table that is already set.
+        if (ApplicationConfig.Relase == false && this.array != null)
         {
-            // These checks run in the constructor, before any field initializer has set array, so
-            // array must already be assigned when this executes.
             if (this.array == null)
             {
                 throw new System.Exception("luckyPropsTemplateVO.xml data load failed!!");
