@@ -6,8 +6,8 @@ public class obtainTemplateVODataCenter : ITemplateVODataCenter
 {
     public obtainTemplateVODataCenter()
     {
-        // Outside release builds, a null or empty table throws at construction.
-        if (ApplicationConfig.Relase == false)
+        // Outside release builds, a table that is already set but empty throws at construction.
+        if (ApplicationConfig.Relase == false && this.array != null)
         {
             if (this.array == null)
             {
