@@ -6,8 +6,8 @@ public class strengthResumeTemplateVODataCenter : ITemplateVODataCenter
 {
     public strengthResumeTemplateVODataCenter()
     {
-        // Outside release builds, a missing or empty table throws straight away.
-        if (ApplicationConfig.Relase == false)
+        // Outside release builds, a table that is already set but empty throws at construction.
+        if (ApplicationConfig.Relase == false && this.array != null)
         {
             if (this.array == null)
             {
