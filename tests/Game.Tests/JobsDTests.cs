@@ -476,6 +476,20 @@ public class JobsDTests : GameSession
         Assert.Equal(536, Role.Diamond);
     }
 
+    // J26: the VIP button opens the recharge panel on its VIP privileges, as its caller asks (the recharge tab is a tap
+    // away).
+    [Fact]
+    public void Charge_TheVipButtonOpensTheVipPrivilegesTab()
+    {
+        City();
+        Tap("City/MainCityUIPanel/Vip");
+        Assert.True(Open<UIRechargePanel>("City/RechargePanel"));
+        Settle();
+        UIRechargePanel panel = Panel<UIRechargePanel>("City/RechargePanel");
+        Assert.Equal(0, panel.tabCtrl.curSelect);
+        Assert.Equal("tital_vip", panel.titleSprite.spriteName);
+    }
+
     [Fact]
     public void Charge_TheVipDailyGiftIsTakenOnceADay()
     {
