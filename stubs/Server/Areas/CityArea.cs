@@ -1,5 +1,5 @@
-// Stand-in for the game's servers: what the main city asks on entry (jobs.md "City-entry preloads") that no job's area
-// answers: the red points; the stand-in keeps none, so the list is empty.
+// Stand-in for the game's servers: what the main city asks on entry that no other area answers: the red points; the
+// stand-in keeps none, so the list is empty.
 
 namespace ServerStandIn
 {
