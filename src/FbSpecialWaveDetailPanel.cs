@@ -375,9 +375,9 @@ public class FbSpecialWaveDetailPanel : UIPanelCtrlBase
     /// </summary>
     void SaoDange(int times, bool isManyTimes)
     {
-        if(!RoleDataCenter.IsFunctionOpened(16))
+        if(!RoleDataCenter.IsFunctionOpened((int)EmFunctionID.SweepInstance))
         {
-            NewFunctionTemplateVO newFunctionVO = NewFunctionTemplateVODataCenter.GetTemplateVO(16, true);
+            NewFunctionTemplateVO newFunctionVO = NewFunctionTemplateVODataCenter.GetTemplateVO((int)EmFunctionID.SweepInstance, true);
             MUtils.ShowNotice(StormLocalization.Get(newFunctionVO.clickTips), (UILogPanel.handlefunc)null, (UILogPanel.handlefunc)null);
             return;
         }

@@ -167,9 +167,9 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
     /// </summary>
     void SaoDang(int times)
     {
-        if (!RoleDataCenter.IsFunctionOpened(16))
+        if (!RoleDataCenter.IsFunctionOpened((int)EmFunctionID.SweepInstance))
         {
-            NewFunctionTemplateVO newFunctionVO = NewFunctionTemplateVODataCenter.GetTemplateVO(16, true);
+            NewFunctionTemplateVO newFunctionVO = NewFunctionTemplateVODataCenter.GetTemplateVO((int)EmFunctionID.SweepInstance, true);
             MUtils.ShowNotice(StormLocalization.Get(newFunctionVO.clickTips), (UILogPanel.handlefunc)null, (UILogPanel.handlefunc)null);
             return;
         }
