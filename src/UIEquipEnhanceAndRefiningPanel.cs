@@ -154,7 +154,7 @@ public class UIEquipEnhanceAndRefiningPanel : UIPanelCtrlBase
 
     void ShowTips(string text)
     {
-        GameObject tips = (GameObject)Instantiate(prefabSuccessTips);
+        GameObject tips = Instantiate(prefabSuccessTips);
         tips.transform.parent = transform;
         tips.transform.localScale = Vector3.one;
         tips.GetComponent<UIEquipEnhanceSuccessTips>().ShowTips(text, tipsEndPoint);
