@@ -12,7 +12,7 @@ namespace ServerStandIn
         public long FightPower()
         {
             var lineup = Heroes.Where(h => Lineup.ContainsValue(h.key)).ToList();
-            return (lineup.Count > 0 ? lineup : Heroes).Sum(h => (long)h.fightPower);
+            return (lineup.Count > 0 ? lineup : Heroes).Sum(h => h.fightPower);
         }
     }
 }
