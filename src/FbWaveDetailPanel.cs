@@ -170,7 +170,7 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
         if (!RoleDataCenter.IsFunctionOpened((int)EmFunctionID.SweepInstance))
         {
             NewFunctionTemplateVO newFunctionVO = NewFunctionTemplateVODataCenter.GetTemplateVO((int)EmFunctionID.SweepInstance, true);
-            MUtils.ShowNotice(StormLocalization.Get(newFunctionVO.clickTips), (UILogPanel.handlefunc)null, (UILogPanel.handlefunc)null);
+            MUtils.ShowNotice(StormLocalization.Get(newFunctionVO.clickTips), null, null);
             return;
         }
         if (waveStateData == null || waveStateData.star == 0)
