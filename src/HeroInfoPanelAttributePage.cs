@@ -123,7 +123,7 @@ public class HeroInfoPanelAttributePage : MonoBehaviour
         bool hasInBag = isEquip ? BagDataCenter.HasEquipmentInBagByType(slot.slotPosition) : OrnamentDataCenter.HasOrnamenttInBagByType(slot.slotPosition);
         if (hasInBag)
         {
-            object current = isEquip ? (object)slot.equipmentData : slot.ornamentData;
+            object current = isEquip ? slot.equipmentData : slot.ornamentData;
             UIPanelManagerLocal.instance.OpenPanel("City/HeroChooseEquimentPanel", (EmEquipPosition)slot.slotPosition, current, herodata, true);
             return;
         }
