@@ -6,7 +6,7 @@ namespace ServerStandIn
 {
     public class NewguideArea : Area
     {
-        const int Group = 520, StepAfterWin = 2;
+        internal const int Group = 520, StepAfterWin = 2;
 
         public override void Register(StandIn server)
         {

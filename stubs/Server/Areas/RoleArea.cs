@@ -40,7 +40,7 @@ namespace ServerStandIn
                 foreach (int id in role.OpenFunctions()) open.openFunctionList.Add(new OpenFunctionBean { openFunctionId = id });
                 call.Reply(NetMessageType.GC_Load_OpenFunction, open.Write);
                 foreach (Action<Call> load in server.Loading) load(call);
-                call.Reply(NetMessageType.GC_Enter_Game, new GC_Enter_Game_Msg { feedback = 1000, newWaveStatus = role.GuideStep > 520 ? 1 : 0 }.Write);
+                call.Reply(NetMessageType.GC_Enter_Game, new GC_Enter_Game_Msg { feedback = 1000, newWaveStatus = role.GuideStep > NewguideArea.Group ? 1 : 0 }.Write);
             });
             // A name no role has, for the role to take or change.
             server.On(NetMessageType.CG_ReFreshname, call =>
