@@ -10,7 +10,7 @@ namespace ServerStandIn
 {
     public class ClubArea : Area
     {
-        public const int FunctionClub = 47;
+        public const int FunctionClub = (int)EmFunctionID.Club;
         public const int NotOpen = -5101, InAClub = -1216, NotInClub = -1279, NoSuchClub = -5102, Full = -5103, Closed = -5104, JoinLimit = -5105,
             NameTaken = -5106, BadName = -5107, NoDiamond = -5108, CannotFound = -5109, NoRight = -5110, Contributed = -5111, NoSilver = -5112,
             ScoreShort = -5113, BoxTaken = -5114, LeaderStays = -5115, OthersRemain = -5116, NotAMember = -5117, VicesFull = -5118, TooLong = -5119,

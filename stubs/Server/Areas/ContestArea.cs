@@ -47,7 +47,7 @@ namespace ServerStandIn
         public override void Register(StandIn server)
         {
             server.On(NetMessageType.CG_Get_ContestOpen, call =>
-                call.Reply(NetMessageType.GC_Get_ContestOpen, new GC_Get_ContestOpen_Msg { feedback = 1000, isopen = (short)(call.Role.OpenFunctions().Contains(93) ? 1 : 0) }.Write));
+                call.Reply(NetMessageType.GC_Get_ContestOpen, new GC_Get_ContestOpen_Msg { feedback = 1000, isopen = (short)(call.Role.OpenFunctions().Contains((int)EmFunctionID.LeiTaiSai) ? 1 : 0) }.Write));
             server.On(NetMessageType.CG_Get_ContestStatus, call =>
             {
                 (int status, int round, long countdown) = Phase(ContestWorld.Of(call.Server).Now);

@@ -9,7 +9,7 @@ namespace ServerStandIn
 {
     public class ImpressArea : Area
     {
-        public const int FunctionWorship = 20;
+        public const int FunctionWorship = (int)EmFunctionID.Impress;
         public const int NotOpen = -5601, Worshipped = -5602, NoBallot = -5603;
         static readonly Random random = new Random();
 

@@ -18,7 +18,7 @@ namespace ServerStandIn
     {
         public const int WaveClosed = -5801, NoStamina = -5802, NoFights = -5803, NotThreeStars = -5804, NoResets = -5805,
             NotEnoughStars = -5806, ChestClaimed = -5807, NotStarted = -5808, NoBuys = -5809, SweepClosed = -5810, PvpCheckFirst = -5819;
-        const int DiamondNotEnough = -4604, SweepFunction = 16;
+        const int DiamondNotEnough = -4604, SweepFunction = (int)EmFunctionID.SweepInstance;
         const int Normal = 0, Elite = 3, Nightmare = 4;
 
         public override void Register(StandIn server)
