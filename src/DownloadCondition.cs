@@ -259,7 +259,7 @@ public class DownloadCondition : AssetBundlePath
             {
                 needDownloadRes.Remove(name);
                 isDownloadFinished = needDownloadRes.Count == 0;
-                if (bytes != null && bytes.Length > 0)
+                if (bytes != null && bytes.Length > 0 && ResourceManager.MatchesMd5(bytes, mContent.md5))
                 {
                     MyFileData info = new MyFileData();
                     info.data = bytes;

@@ -327,7 +327,7 @@ public class ResourceManager : MonoBehaviour
             TDDebug.LogLoad("DownLoadSizeCur " + downloadCountCur, DebugLevel.Info);
             WWW www = new WWW(url);
             yield return www;
-            if (string.IsNullOrEmpty(www.error))
+            if (string.IsNullOrEmpty(www.error) && MatchesMd5(www.bytes, sheetLine.md5))
             {
                 TDDebug.LogLoad("下载成功 filename " + sheetLine.fileName + "Success", DebugLevel.Info);
                 ReplaceLocalRes(sheetLine.fileName, www.bytes, sheetLine, serverVersionCode);
@@ -783,6 +783,14 @@ public class ResourceManager : MonoBehaviour
         else
         {
             return null;
+        }
+    }
+
+    public static bool MatchesMd5(byte[] bytes, string md5)
+    {
+        using (var hasher = System.Security.Cryptography.MD5.Create())
+        {
+            return string.Equals(System.BitConverter.ToString(hasher.ComputeHash(bytes)).Replace("-", string.Empty), md5, System.StringComparison.OrdinalIgnoreCase);
         }
     }
 }
