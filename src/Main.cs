@@ -271,7 +271,7 @@ public class Main : MonoBehaviour
         // present. Going to the background ends the session and schedules the back-notification.
         if (!enterBack)
         {
-            if (LoginManager.GetInstance() != null && !string.IsNullOrEmpty(LoginManager.GetInstance().userID) &&  !LoginManager.GetInstance().userID.IsNormalized() )
+            if (LoginManager.GetInstance() != null && !string.IsNullOrEmpty(LoginManager.GetInstance().userID))
             {
                 TalkingDataScript.TalkingGame.GameStart(platformType + "_" + GetADChannelID(), LoginManager.GetInstance().userID, AccountType.ANONYMOUS, Gender.FEMALE);
                 TalkingDataScript.TalkingGame.GameChangeServer(TalkingDataScript.strGameServer);
