@@ -22,8 +22,8 @@ public class ClubWorldBossKillItemUI : UISuperGridItemCtrl {
             this.rewardData = (ClubBossDataCenter.ArmyBossRewardData)data.mDataBase;
             lblName.text = string.Format(StormLocalization.Get("Club_SendItemLevel"),rewardData.lv);
             sprIcon.SetImage(rewardData.iconID);
-            // Markers by state: not claimable shows only sprNot, claimable shows both, and any
-            // other state hides both.
+            // Markers by state: not claimable shows only sprNot, already claimed only lblHadGet, and
+            // claimable hides both.
             if (rewardData.rwType == ClubBossDataCenter.ERewardType.EReward_NotCanGet)
             {
                 sprNot.gameObject.SetActive(true);
@@ -31,12 +31,12 @@ public class ClubWorldBossKillItemUI : UISuperGridItemCtrl {
             }
             else if (rewardData.rwType == ClubBossDataCenter.ERewardType.EReward_CanGet)
             {
-                sprNot.gameObject.SetActive(true);
-                lblHadGet.gameObject.SetActive(true);
+                sprNot.gameObject.SetActive(false);
+                lblHadGet.gameObject.SetActive(false);
             }
             else {
                 sprNot.gameObject.SetActive(false);
-                lblHadGet.gameObject.SetActive(false);
+                lblHadGet.gameObject.SetActive(true);
             }
             
         }

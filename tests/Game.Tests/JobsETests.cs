@@ -370,7 +370,12 @@ public class JobsETests : GameSession
 
         Tap("Battle/PVPResultPanel/OK");
         Assert.True(Open<ClubBossUIPanel>("Club/ClubWorldBossUIPanel"));
-        Tap("Club/ClubWorldBossUIPanel/Close", "Club/Hall");
+        // The rewards: the killed level's first kill claimable, shown with neither mark; the next level's marked not yet.
+        Tap("Club/ClubWorldBossUIPanel/Rewards");
+        UISuperGrid firsts = Shown<ClubBossUIPanel>("Club/ClubWorldBossUIPanel").bossRewardPanel.firstRewardGrid;
+        Assert.True(Run(() => firsts.itemInfoCount == 2, 300));
+        Assert.Equal(new[] { (false, false), (true, false) }, firsts.itemObjList.Select(o => o.GetComponent<ClubWorldBossKillItemUI>()).Select(i => (i.sprNot.gameObject.activeSelf, i.lblHadGet.gameObject.activeSelf)));
+        Tap("Club/ClubWorldBossUIPanel/Reward", "Club/ClubWorldBossUIPanel/Close", "Club/Hall");
         Assert.True(Open<UIClubInfoPanel>("Club/ClubInfoPanel"));
         Tap("Club/ClubInfoPanel/TabCtrl/Warehouse");
         ClubBossWarehousePage warehouse = Shown<UIClubInfoPanel>("Club/ClubInfoPanel").warehousePage;
