@@ -446,9 +446,10 @@ public class ClubBattleDataCenter : MonoBehaviour
         // hero leaves the castle they were in.
         if (heroHelpInfoDict.ContainsKey(info.rolekey))
         {
-            // ChangeCastle runs before the dictionary entry is replaced, so the castle list can
-            // still hold the old object after this.
-            ChangeCastle(info, heroHelpInfoDict[info.rolekey].castleId);
+            // The stored object leaves its castle list and the new one joins as if from no castle,
+            // so the list holds the new object even when the castle has not changed.
+            RemoveFromCastle(info.rolekey, heroHelpInfoDict[info.rolekey].castleId);
+            ChangeCastle(info, -1);
             heroHelpInfoDict[info.rolekey] = info;
         }
         else

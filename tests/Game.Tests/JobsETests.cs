@@ -408,6 +408,10 @@ public class JobsETests : GameSession
             int helpers = club.Helpers.Count(h => h.CastleId == 11);
             Tap("Club/ClubFbEntrancePanel/Castle1", "Club/ClubFbHelpHeroPanel/MyHeroes/Hero#1");
             Assert.True(Run(() => ClubBattleDataCenter.myCastleId == 11, 300));
+            // A second hero sent to the same castle takes the first one's place in the castle's list.
+            Tap("Club/ClubFbHelpHeroPanel/MyHeroes/Hero#2");
+            long second = Shown<ClubFbHelpHeroPanel>("Club/ClubFbHelpHeroPanel").myHeroGrid.itemObjList[1].GetComponent<ClubFbHeroItem>().myHeroData.heroServerData.key;
+            Assert.True(Run(() => ClubBattleDataCenter.GetCastleHeroList(11).Single(h => h.rolekey == Role.Key).heroDetailed.key == second, 300));
             CastleHelp sent = club.Helpers.Single(h => h.Role == Role);
             string count = string.Format(StormLocalization.Get("club_help_num"), helpers + 1, 5);
             Assert.True(Run(() => Shown<ClubFbHelpHeroPanel>("Club/ClubFbHelpHeroPanel").lblHelpNum.text == count, 100));
