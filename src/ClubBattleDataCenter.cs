@@ -480,10 +480,12 @@ public class ClubBattleDataCenter : MonoBehaviour
             else
             {
                 // Heroes first seen in an update get a placeholder with the castle and completion
-                // data. Their full details are requested from the server.
+                // data, which moves from no castle into that castle's list. Their full details are
+                // requested from the server.
                 ClubHeroHelpInfo newInfo = CreateHeroHelpInfo(changeInfo.rolekey);
                 newInfo.castleId = changeInfo.castleId;
                 newInfo.isComplete = changeInfo.isComplete;
+                ChangeCastle(newInfo, -1);
                 RequestHeroInfo(changeInfo.rolekey);
             }
         }
