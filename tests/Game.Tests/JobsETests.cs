@@ -370,7 +370,12 @@ public class JobsETests : GameSession
 
         Tap("Battle/PVPResultPanel/OK");
         Assert.True(Open<ClubBossUIPanel>("Club/ClubWorldBossUIPanel"));
-        Tap("Club/ClubWorldBossUIPanel/Close", "Club/Hall");
+        // The rewards: the killed level's first kill claimable, shown with neither mark; the next level's marked not yet.
+        Tap("Club/ClubWorldBossUIPanel/Rewards");
+        UISuperGrid firsts = Shown<ClubBossUIPanel>("Club/ClubWorldBossUIPanel").bossRewardPanel.firstRewardGrid;
+        Assert.True(Run(() => firsts.itemInfoCount == 2, 300));
+        Assert.Equal(new[] { (false, false), (true, false) }, firsts.itemObjList.Select(o => o.GetComponent<ClubWorldBossKillItemUI>()).Select(i => (i.sprNot.gameObject.activeSelf, i.lblHadGet.gameObject.activeSelf)));
+        Tap("Club/ClubWorldBossUIPanel/Reward", "Club/ClubWorldBossUIPanel/Close", "Club/Hall");
         Assert.True(Open<UIClubInfoPanel>("Club/ClubInfoPanel"));
         Tap("Club/ClubInfoPanel/TabCtrl/Warehouse");
         ClubBossWarehousePage warehouse = Shown<UIClubInfoPanel>("Club/ClubInfoPanel").warehousePage;
@@ -403,6 +408,10 @@ public class JobsETests : GameSession
             int helpers = club.Helpers.Count(h => h.CastleId == 11);
             Tap("Club/ClubFbEntrancePanel/Castle1", "Club/ClubFbHelpHeroPanel/MyHeroes/Hero#1");
             Assert.True(Run(() => ClubBattleDataCenter.myCastleId == 11, 300));
+            // A second hero sent to the same castle takes the first one's place in the castle's list.
+            Tap("Club/ClubFbHelpHeroPanel/MyHeroes/Hero#2");
+            long second = Shown<ClubFbHelpHeroPanel>("Club/ClubFbHelpHeroPanel").myHeroGrid.itemObjList[1].GetComponent<ClubFbHeroItem>().myHeroData.heroServerData.key;
+            Assert.True(Run(() => ClubBattleDataCenter.GetCastleHeroList(11).Single(h => h.rolekey == Role.Key).heroDetailed.key == second, 300));
             CastleHelp sent = club.Helpers.Single(h => h.Role == Role);
             string count = string.Format(StormLocalization.Get("club_help_num"), helpers + 1, 5);
             Assert.True(Run(() => Shown<ClubFbHelpHeroPanel>("Club/ClubFbHelpHeroPanel").lblHelpNum.text == count, 100));
