@@ -560,9 +560,8 @@ public class SkillEffectAI
 		if (canPlayShow)
 		{
 			EffectData effect = EffectController.PlayEffect(showEffectId, myActor, EffectPlayType.RELEASE);
-			if (skillType == SkillType.Active && LevelManagerBattle.instance != null)
+			if (effect != null && skillType == SkillType.Active && LevelManagerBattle.instance != null)
 			{
-				// effect is used without a null check here, unlike in PlayFlyEffect.
 				LevelManagerBattle.instance.SetCastSkillEffects(effect.transform);
 			}
 		}

@@ -148,6 +148,44 @@ public class BattleTests : IDisposable
         Assert.Equal(250L, hit.beSkillTotal);
     }
 
+    // The shipped tables, plus monster 9001 whose skill 9101 shows effect `shown` and hits its pick of `target` for
+    // 250, monster 9002, and the battle whose lists give a monster its enemies.
+    static void SkillOfMonster(int shown, SkillTargetTemplateVO target)
+    {
+        LoadStaticData();
+        MonsterTemplateVODataCenter.instance.array = new[]
+        {
+            new MonsterTemplateVO { monsterID = 9001, hp = 1000, attack = 100, skill1 = 9101 },
+            new MonsterTemplateVO { monsterID = 9002, hp = 1000, attack = 100 },
+        };
+        MonsterTemplateVODataCenter.instance.Init();
+        SkillTemplateVODataCenter.instance.array = new[] { new SkillTemplateVO { skillId = 9101, effectId = shown, effectId1 = 9201, targetId1 = 9301 } };
+        SkillTemplateVODataCenter.instance.Init();
+        SkillControlTemplateVODataCenter.instance.array = new[] { new SkillControlTemplateVO { skillId = 9101 } };
+        SkillControlTemplateVODataCenter.instance.Init();
+        SkillEffectTemplateVODataCenter.instance.array = new[] { new SkillEffectTemplateVO { effectId = 9201, type = (int)SkillEffectPoint.Damage, numberValue = 250, amount = 1, attribute = (int)AttackProperty.Real } };
+        SkillEffectTemplateVODataCenter.instance.Init();
+        SkillTargetTemplateVODataCenter.instance.array = new[] { target };
+        SkillTargetTemplateVODataCenter.instance.Init();
+        LevelManagerBattle.enemyHpRatio = LevelManagerBattle.enemyAttackRatio = 100;
+        WaveRecord.Init(10101);
+        new GameObject("LevelManager").AddComponent<LevelManagerBattle>();
+    }
+
+    [Fact]
+    public void AnActiveSkillWithNoReleaseVisualStillHits()
+    {
+        // Effect 9401's row names no visual at all.
+        SkillOfMonster(9401, new SkillTargetTemplateVO { targetId = 9301, targetType = (int)SkillTargetType.Target, castCenter = 3 });
+        EffectTemplateVODataCenter.instance.array = new[] { new EffectTemplateVO { effectID = 9401, totalLen = 1000 } };
+        EffectTemplateVODataCenter.instance.Init();
+        MonsterAI caster = Monster(9001, Vector3.zero);
+        MonsterAI target = Monster(9002, new Vector3(50, 0, 0));
+        caster.SetAttackTarget(target);
+        Assert.True(caster.skillAI.PlayActiveSkill(target.transform.position));
+        Assert.Equal(750L, (long)target.actorInfo.curHp);
+    }
+
     static byte[] Frame(short id, Action<MsgWriter> write)
     {
         MsgWriter writer = new MsgWriter();
