@@ -110,11 +110,11 @@ public class SkillEffectAI
 	// Buff技能树
 	public bool ActiveBuffSkillEffect(WarReportSkill reportSkill)
 	{
-		if (!GetTargetList())
+		if (!GetTargetPos(myActor.transform.position))
 		{
 			return false;
 		}
-		if (!GetTargetPos(myActor.transform.position))
+		if (!GetTargetList())
 		{
 			return false;
 		}
@@ -142,11 +142,11 @@ public class SkillEffectAI
 	// 发射技能 
 	public bool ActiveSkillEffect(Vector3 pos, WarReportSkill reportSkill)
 	{
-		if (!GetTargetList())
+		if (!GetTargetPos(pos))
 		{
 			return false;
 		}
-		if (!GetTargetPos(pos))
+		if (!GetTargetList())
 		{
 			return false;
 		}

@@ -186,6 +186,20 @@ public class BattleTests : IDisposable
         Assert.Equal(750L, (long)target.actorInfo.curHp);
     }
 
+    [Fact]
+    public void AnHpOrderedSkillCastAtAPointHitsTheEnemyThere()
+    {
+        // The enemy of least hp within 10 of the point cast at.
+        SkillOfMonster(0, new SkillTargetTemplateVO { targetId = 9301, targetType = (int)SkillTargetType.EnemyHpMin, castCenter = (int)SkillRangeCenter.worldPoint, castRange = (int)SkillRangeType.Circle, castRadius = 10 });
+        MonsterAI caster = Monster(9001, Vector3.zero);
+        MonsterAI target = Monster(9002, new Vector3(50, 0, 0));
+        // The monsters of these rows have no model to load, so the target is made ready as its model's load would.
+        target.isInited = true;
+        LevelManagerBattle.GetHeroList().Add(target);
+        Assert.True(caster.skillAI.PlayActiveSkill(target.transform.position));
+        Assert.Equal(750L, (long)target.actorInfo.curHp);
+    }
+
     static byte[] Frame(short id, Action<MsgWriter> write)
     {
         MsgWriter writer = new MsgWriter();
