@@ -43,8 +43,8 @@ public class HpSlider : HpSliderBase
     }
 
     /// <summary>
-    /// Goes to the recycle list but stays in HpSliderMgr's dictionaries unless the manager's hide
-    /// methods remove it.
+    /// Goes to the recycle list and leaves HpSliderMgr's dictionaries, so its owner's next show
+    /// takes a bar of its own.
     /// </summary>
     public void HideSlider()
     {

@@ -86,8 +86,8 @@ public class HpSliderMgr : MonoBehaviour
         if (castSliderDict.ContainsKey(ownerGo))
         {
             castSliderDict[ownerGo].HideSlider();
-            // The slider hides itself, then is dropped here, so the next show takes a pooled or
-            // new bar.
+            // The slider hides itself and leaves the dictionary, so the next show takes a pooled
+            // or new bar.
             castSliderDict.Remove(ownerGo);
         }
     }
@@ -103,6 +103,12 @@ public class HpSliderMgr : MonoBehaviour
 
     public static void Recycle(HpSlider slider)
     {
+        // The bar leaves its owner's entry, so that owner's next show takes a bar of its own.
+        HpSlider held;
+        if (hpSliderDict.TryGetValue(slider.owner, out held) && held == slider)
+            hpSliderDict.Remove(slider.owner);
+        if (castSliderDict.TryGetValue(slider.owner, out held) && held == slider)
+            castSliderDict.Remove(slider.owner);
         // A slider hidden twice is added only once.
         if (!recycleList.Contains(slider))
             recycleList.Add(slider);

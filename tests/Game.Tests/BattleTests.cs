@@ -200,6 +200,27 @@ public class BattleTests : IDisposable
         Assert.Equal(750L, (long)target.actorInfo.curHp);
     }
 
+    [Fact]
+    public void AnOwnerShownAgainAfterHidingDoesNotTakeTheBarAnotherNowHas()
+    {
+        GameObject bar = new GameObject("Bar");
+        bar.AddComponent<UISprite>();
+        bar.AddComponent<HpSlider>();
+        HpSliderMgr bars = new GameObject("HpSliderMgr").AddComponent<HpSliderMgr>();
+        bars.enemySliderPrefab = bar;
+        GameObject first = new GameObject("First"), second = new GameObject("Second");
+        // The first owner's bar hides itself once its owner is inactive, and the second takes it.
+        bars.ShowHpSlider(first, 0.5f, 100, ESliderType.SliderEnemyHp);
+        first.SetActive(false);
+        PlayerLoopHost.Frame(0.1f);
+        bars.ShowHpSlider(second, 0.5f, 100, ESliderType.SliderEnemyHp);
+        HpSlider secondBar = Array.Find(bars.GetComponentsInChildren<HpSlider>(), s => s.owner == second);
+        first.SetActive(true);
+        bars.ShowHpSlider(first, 0.5f, 100, ESliderType.SliderEnemyHp);
+        Assert.Equal(second, secondBar.owner);
+        Assert.Contains(bars.GetComponentsInChildren<HpSlider>(), s => s.owner == first);
+    }
+
     static byte[] Frame(short id, Action<MsgWriter> write)
     {
         MsgWriter writer = new MsgWriter();
