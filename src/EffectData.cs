@@ -71,6 +71,8 @@ public class EffectData : MonoBehaviour
 
 	public void Release()
 	{
+		// A pooled object keeps no pending Invoke("Stop"), so its next user is not stopped early.
+		CancelInvoke();
 		// Objects moved to the CastSkillPlayer layer are put back on Effect before pooling, so the
 		// next user starts on the default effect layer.
 		if(gameObject.layer == LayerMask.NameToLayer("CastSkillPlayer"))

@@ -201,6 +201,24 @@ public class BattleTests : IDisposable
     }
 
     [Fact]
+    public void APooledEffectStoppedWithTheRestAndPlayedAgainLastsItsLength()
+    {
+        // Effect 70023 lasts a second; the battle's stop of all effects comes half a second into its play.
+        LoadStaticData();
+        EffectTemplateVO temp = EffectTemplateVODataCenter.GetTemplateVO(70023, true);
+        EffectData effect = EffectPoolManager.GetEffectData(temp, EffectPlayType.RELEASE);
+        effect.PlayEffect();
+        PlayerLoopHost.Frame(0.5f);
+        EffectPoolManager.StopAllEffect();
+        Assert.Same(effect, EffectPoolManager.GetEffectData(temp, EffectPlayType.RELEASE));
+        effect.PlayEffect();
+        PlayerLoopHost.Frame(0.7f);
+        Assert.True(effect.gameObject.activeSelf);
+        PlayerLoopHost.Frame(0.5f);
+        Assert.False(effect.gameObject.activeSelf);
+    }
+
+    [Fact]
     public void AnOwnerShownAgainAfterHidingDoesNotTakeTheBarAnotherNowHas()
     {
         GameObject bar = new GameObject("Bar");
