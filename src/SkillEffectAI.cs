@@ -110,11 +110,11 @@ public class SkillEffectAI
 	// Buff技能树
 	public bool ActiveBuffSkillEffect(WarReportSkill reportSkill)
 	{
-		if (!GetTargetList())
+		if (!GetTargetPos(myActor.transform.position))
 		{
 			return false;
 		}
-		if (!GetTargetPos(myActor.transform.position))
+		if (!GetTargetList())
 		{
 			return false;
 		}
@@ -142,11 +142,11 @@ public class SkillEffectAI
 	// 发射技能 
 	public bool ActiveSkillEffect(Vector3 pos, WarReportSkill reportSkill)
 	{
-		if (!GetTargetList())
+		if (!GetTargetPos(pos))
 		{
 			return false;
 		}
-		if (!GetTargetPos(pos))
+		if (!GetTargetList())
 		{
 			return false;
 		}
@@ -560,9 +560,8 @@ public class SkillEffectAI
 		if (canPlayShow)
 		{
 			EffectData effect = EffectController.PlayEffect(showEffectId, myActor, EffectPlayType.RELEASE);
-			if (skillType == SkillType.Active && LevelManagerBattle.instance != null)
+			if (effect != null && skillType == SkillType.Active && LevelManagerBattle.instance != null)
 			{
-				// effect is used without a null check here, unlike in PlayFlyEffect.
 				LevelManagerBattle.instance.SetCastSkillEffects(effect.transform);
 			}
 		}

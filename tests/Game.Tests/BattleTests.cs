@@ -148,6 +148,97 @@ public class BattleTests : IDisposable
         Assert.Equal(250L, hit.beSkillTotal);
     }
 
+    // The shipped tables, plus monster 9001 whose skill 9101 shows effect `shown` and hits its pick of `target` for
+    // 250, monster 9002, and the battle whose lists give a monster its enemies.
+    static void SkillOfMonster(int shown, SkillTargetTemplateVO target)
+    {
+        LoadStaticData();
+        MonsterTemplateVODataCenter.instance.array = new[]
+        {
+            new MonsterTemplateVO { monsterID = 9001, hp = 1000, attack = 100, skill1 = 9101 },
+            new MonsterTemplateVO { monsterID = 9002, hp = 1000, attack = 100 },
+        };
+        MonsterTemplateVODataCenter.instance.Init();
+        SkillTemplateVODataCenter.instance.array = new[] { new SkillTemplateVO { skillId = 9101, effectId = shown, effectId1 = 9201, targetId1 = 9301 } };
+        SkillTemplateVODataCenter.instance.Init();
+        SkillControlTemplateVODataCenter.instance.array = new[] { new SkillControlTemplateVO { skillId = 9101 } };
+        SkillControlTemplateVODataCenter.instance.Init();
+        SkillEffectTemplateVODataCenter.instance.array = new[] { new SkillEffectTemplateVO { effectId = 9201, type = (int)SkillEffectPoint.Damage, numberValue = 250, amount = 1, attribute = (int)AttackProperty.Real } };
+        SkillEffectTemplateVODataCenter.instance.Init();
+        SkillTargetTemplateVODataCenter.instance.array = new[] { target };
+        SkillTargetTemplateVODataCenter.instance.Init();
+        LevelManagerBattle.enemyHpRatio = LevelManagerBattle.enemyAttackRatio = 100;
+        WaveRecord.Init(10101);
+        new GameObject("LevelManager").AddComponent<LevelManagerBattle>();
+    }
+
+    [Fact]
+    public void AnActiveSkillWithNoReleaseVisualStillHits()
+    {
+        // Effect 9401's row names no visual at all.
+        SkillOfMonster(9401, new SkillTargetTemplateVO { targetId = 9301, targetType = (int)SkillTargetType.Target, castCenter = 3 });
+        EffectTemplateVODataCenter.instance.array = new[] { new EffectTemplateVO { effectID = 9401, totalLen = 1000 } };
+        EffectTemplateVODataCenter.instance.Init();
+        MonsterAI caster = Monster(9001, Vector3.zero);
+        MonsterAI target = Monster(9002, new Vector3(50, 0, 0));
+        caster.SetAttackTarget(target);
+        Assert.True(caster.skillAI.PlayActiveSkill(target.transform.position));
+        Assert.Equal(750L, (long)target.actorInfo.curHp);
+    }
+
+    [Fact]
+    public void AnHpOrderedSkillCastAtAPointHitsTheEnemyThere()
+    {
+        // The enemy of least hp within 10 of the point cast at.
+        SkillOfMonster(0, new SkillTargetTemplateVO { targetId = 9301, targetType = (int)SkillTargetType.EnemyHpMin, castCenter = (int)SkillRangeCenter.worldPoint, castRange = (int)SkillRangeType.Circle, castRadius = 10 });
+        MonsterAI caster = Monster(9001, Vector3.zero);
+        MonsterAI target = Monster(9002, new Vector3(50, 0, 0));
+        // The monsters of these rows have no model to load, so the target is made ready as its model's load would.
+        target.isInited = true;
+        LevelManagerBattle.GetHeroList().Add(target);
+        Assert.True(caster.skillAI.PlayActiveSkill(target.transform.position));
+        Assert.Equal(750L, (long)target.actorInfo.curHp);
+    }
+
+    [Fact]
+    public void APooledEffectStoppedWithTheRestAndPlayedAgainLastsItsLength()
+    {
+        // Effect 70023 lasts a second; the battle's stop of all effects comes half a second into its play.
+        LoadStaticData();
+        EffectTemplateVO temp = EffectTemplateVODataCenter.GetTemplateVO(70023, true);
+        EffectData effect = EffectPoolManager.GetEffectData(temp, EffectPlayType.RELEASE);
+        effect.PlayEffect();
+        PlayerLoopHost.Frame(0.5f);
+        EffectPoolManager.StopAllEffect();
+        Assert.Same(effect, EffectPoolManager.GetEffectData(temp, EffectPlayType.RELEASE));
+        effect.PlayEffect();
+        PlayerLoopHost.Frame(0.7f);
+        Assert.True(effect.gameObject.activeSelf);
+        PlayerLoopHost.Frame(0.5f);
+        Assert.False(effect.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AnOwnerShownAgainAfterHidingDoesNotTakeTheBarAnotherNowHas()
+    {
+        GameObject bar = new GameObject("Bar");
+        bar.AddComponent<UISprite>();
+        bar.AddComponent<HpSlider>();
+        HpSliderMgr bars = new GameObject("HpSliderMgr").AddComponent<HpSliderMgr>();
+        bars.enemySliderPrefab = bar;
+        GameObject first = new GameObject("First"), second = new GameObject("Second");
+        // The first owner's bar hides itself once its owner is inactive, and the second takes it.
+        bars.ShowHpSlider(first, 0.5f, 100, ESliderType.SliderEnemyHp);
+        first.SetActive(false);
+        PlayerLoopHost.Frame(0.1f);
+        bars.ShowHpSlider(second, 0.5f, 100, ESliderType.SliderEnemyHp);
+        HpSlider secondBar = Array.Find(bars.GetComponentsInChildren<HpSlider>(), s => s.owner == second);
+        first.SetActive(true);
+        bars.ShowHpSlider(first, 0.5f, 100, ESliderType.SliderEnemyHp);
+        Assert.Equal(second, secondBar.owner);
+        Assert.Contains(bars.GetComponentsInChildren<HpSlider>(), s => s.owner == first);
+    }
+
     static byte[] Frame(short id, Action<MsgWriter> write)
     {
         MsgWriter writer = new MsgWriter();
