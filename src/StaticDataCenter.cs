@@ -260,16 +260,15 @@ public class StaticDataCenter
         // needs cardDC to be loaded and the array to be non-empty.
         int randWeight = Random.Range(0, cardRangeWeightTotal);
         int retCardID = cardDC.array[0].ID;
-        // Returns the ID of the card just before the first one whose cumulative weight exceeds the
-        // roll. If the first card already exceeds it, array[0] is returned.
+        // Returns the ID of the first card whose cumulative weight exceeds the roll.
         for (int itemIndex = 0; itemIndex < cardDC.array.Length; itemIndex++)
         {
             CardTemplateVO templateVO = cardDC.array[itemIndex];
+            retCardID = templateVO.ID;
             if (randWeight < templateVO.weight)
             {
                 break;
             }
-            retCardID = templateVO.ID;
         }
         return retCardID;
     }

@@ -62,6 +62,19 @@ public class StaticDataTests : IClassFixture<StaticDataFixture>
     }
 
     [Fact]
+    public void EachCardIsDrawnByItsOwnWeight()
+    {
+        // Weights 50, 30 and 20: over a thousand draws each card comes up, the first about half the time.
+        List<int> drawn = new List<int>();
+        for (int i = 0; i < 1000; i++)
+        {
+            drawn.Add(StaticDataCenter.GetRandomCardIDByWeight());
+        }
+        Assert.Contains(3, drawn);
+        Assert.InRange(drawn.FindAll(id => id == 1).Count, 400, 600);
+    }
+
+    [Fact]
     public void MessageOtherIdsBecomeEntriesOfTheirOwn()
     {
         messageTemplateVO first = messageTemplateVODataCenter.GetTemplateVO(201);
