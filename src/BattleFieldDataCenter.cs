@@ -849,12 +849,8 @@ public class BattleFieldDataCenter
             waveInfo.star = msg.star;
         }
 
-        // Chest states are rechecked only for waves that already existed. A first clear leaves
-        // them unchanged.
-        if (isRepeat)
-        {
-            UpdateLevelStarCanGetStateInfo(info);
-        }
+        // Chest states are rechecked after every clear, a first one included.
+        UpdateLevelStarCanGetStateInfo(info);
 
         DynamicDataCenter.ReceiveData(EmDataType.BATTLE_FIELD_LEVEL_INFO);
         RedPointManager.BattleFieldCanGetStar();
