@@ -1235,15 +1235,12 @@ public static class MUtils
         }
     }
 
-    public static void UpdateCDTime(long cdTime, float lastUpdateTime)
+    public static void UpdateCDTime(ref long cdTime, ref float lastUpdateTime)
     {
         float curTime = Time.time;
         if (cdTime > 0)
         {
-            // The cast applies before the multiplication, so only whole elapsed seconds count; 1.9
-            // s takes off 1000 ms. Both parameters are passed by value, so the caller's variables
-            // are never updated.
-            cdTime -= (long)(curTime - lastUpdateTime) * 1000;
+            cdTime -= (long)((curTime - lastUpdateTime) * 1000);
             if (cdTime < 0)
             {
                 cdTime = 0;
