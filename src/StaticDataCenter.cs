@@ -40,8 +40,8 @@ public class StaticDataCenter
         battleSpecialWaveInEachChapterDic.Clear();
         battleNightmareWaveInEachChapterDic.Clear();
         cardDC = null;
-        // Resetting the total to zero lets the card branch run again. The card weights in the
-        // array are already cumulative from the first pass, so a second pass adds them up again.
+        // Resetting the total to zero lets the card branch run again, on the tables just
+        // instantiated, whose card weights are still the table's own.
         cardRangeWeightTotal = 0;
         battleTowerData = null;
         iconTemplateDic.Clear();
