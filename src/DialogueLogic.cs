@@ -144,18 +144,18 @@ public static class DialogueLogic
     }
 
     /// <summary>
-    /// PlayEnd clears curDialogue first, then the game is resumed only if this dialogue paused it,
-    /// and the panel is closed last.
+    /// The game is resumed only if this dialogue paused it, and the panel is closed before PlayEnd
+    /// clears curDialogue, so a dialogue that the end callback starts keeps its panel.
     /// </summary>
     public static void FinishDialogImmediatly(bool callback)
     {
-        PlayEnd(callback);
-
         if(pauseGame)
         {
             Main.Resume();
         }
         UIPanelManagerGlobal.instance.ClosePanel("Global/DialoguePanel", false);
+
+        PlayEnd(callback);
     }
 
     public static bool IsPlaying()
