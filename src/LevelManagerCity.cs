@@ -314,7 +314,7 @@ public class LevelManagerCity : LevelManagerBase
 
             case EmBuildingName.CityShop:
             {
-                UIPanelManagerLocal.instance.OpenPanel("City/OrnamentPickPanel");
+                UIPanelManagerLocal.instance.OpenPanel("City/TotalShop");
             }
                 break;
 

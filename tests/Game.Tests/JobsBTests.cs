@@ -233,6 +233,14 @@ public class ShopTests : JobsBSession
     }
 
     [Fact]
+    public void TheShopBuildingOpensTheGoldShop()
+    {
+        Enter();
+        Do("tap City/Shop");
+        Assert.True(Shown("City/TotalShop"));
+    }
+
+    [Fact]
     public void TheMysteryShopSellsEachGoodOnceForHeroSouls()
     {
         Enter();
