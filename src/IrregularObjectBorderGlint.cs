@@ -60,9 +60,6 @@ public class IrregularObjectBorderGlint : MonoBehaviour
 
         //Prepare for Play
         timer = 0.0f;
-        // isPlaying is already true here, so if either camera lookup below fails, Update will
-        // still run with no filter camera set.
-        isPlaying = true;
 
         //Get Parameter
         Camera mainCamera = GetMainCamera();
@@ -98,6 +95,8 @@ public class IrregularObjectBorderGlint : MonoBehaviour
         orgBuildingLayer = irregularObject.gameObject.layer;
         MUtils.SetAllChildLayer(irregularObject.transform, LayerMask.NameToLayer("FilterBuilding"));
 
+        // Set only once both cameras are found, so Update always has the filter camera.
+        isPlaying = true;
         return true;
     }
 
