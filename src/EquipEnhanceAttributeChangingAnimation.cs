@@ -298,6 +298,8 @@ public class EquipEnhanceAttributeChangingAnimation : MonoBehaviour
         }
 
         timer = 0.0f;
+        // Set before the end callback runs, so a Play it calls keeps its own Starting state.
+        myStatus = newStatus;
 
         if (newStatus == EmMyStatus.Starting)
         {
@@ -312,9 +314,6 @@ public class EquipEnhanceAttributeChangingAnimation : MonoBehaviour
                 aniPlayEndCallback();
             }
         }
-
-
-        myStatus = newStatus;
     }
 
     private void Starting()
