@@ -18,8 +18,8 @@ public class DialoguePanel : UIPanelCtrlBase
 		}
 		dialogueShowCtrl.OnOpen();
 		dialogueShowCtrl.PlayBarAnimation();
-		SetData(DialogueLogic.curDialogue);
 		dialogueBackGround.gameObject.SetActive(value: false);
+		SetData(DialogueLogic.curDialogue);
 	}
 
 	protected override void _OnClose()

@@ -441,4 +441,16 @@ public class GuideTests : GameSession
         Assert.Equal(520, role.GuideStep);
         Assert.True(BeginnersGuideLogic.IsBeginnersGuideFinished());
     }
+
+    [Fact]
+    public void J02_ADialogueWhoseFirstLineHasABackgroundShowsIt()
+    {
+        person = Script.FromArgs(new[] { "--guest", "--name", "Tester" });
+        Assert.NotNull(global::Program.StartScene());
+        Assert.True(Run(() => DialogueLogic.curDialogue?.dialogueID == 1001 && Panel<DialoguePanel>("Global/DialoguePanel") != null, 3000));
+        DialogueTemplateVODataCenter.instance.array.First(d => d.dialogueID == 1002).backGroundID = 9000046;
+        Do("tap Global/DialoguePanel/Words");
+        Assert.True(Run(() => DialogueLogic.curDialogue?.dialogueID == 1002 && Panel<DialoguePanel>("Global/DialoguePanel") != null, 3000));
+        Assert.True(Panel<DialoguePanel>("Global/DialoguePanel").dialogueBackGround.gameObject.activeSelf);
+    }
 }
