@@ -373,11 +373,7 @@ public class AssetBundleLoader : AssetBundlePath
         if (fileData == null || bytes == null)
             return false;
 
-        using (var hasher = System.Security.Cryptography.MD5.Create())
-        {
-            string hash = BitConverter.ToString(hasher.ComputeHash(bytes)).Replace("-", "");
-            return string.Equals(hash, fileData.md5, StringComparison.OrdinalIgnoreCase);
-        }
+        return ResourceManager.MatchesMd5(bytes, fileData.md5);
     }
 
     bool LoadAssetBundle(AssetBundle ab)
