@@ -255,27 +255,26 @@ public class BuffInfo
 			myActor.actorInfo.magicResistance = (int)GetModifyPercentValue(myActor.actorInfoBackUp.magicResistance);
 			break;	
 		case BuffType.Hit:
-			// These stats add the percent as a fraction to an integer stat before truncation, so
-			// small percents can vanish.
-			myActor.actorInfo.hit = (int)(myActor.actorInfoBackUp.hit + GetPercent());
+			// These stats are kept in the table's percent units, so the buff's value is added as it is.
+			myActor.actorInfo.hit = (int)(myActor.actorInfoBackUp.hit + buffTempVO.percentValue*stackNum);
 			break;
 		case BuffType.Dodge:
-			myActor.actorInfo.dodge = (int)(myActor.actorInfoBackUp.dodge + GetPercent());
+			myActor.actorInfo.dodge = (int)(myActor.actorInfoBackUp.dodge + buffTempVO.percentValue*stackNum);
 			break;	
 		case BuffType.Crit:
-			myActor.actorInfo.crit = (int)(myActor.actorInfoBackUp.crit + GetPercent());
+			myActor.actorInfo.crit = (int)(myActor.actorInfoBackUp.crit + buffTempVO.percentValue*stackNum);
 			break;
 		case BuffType.CritDamage:
-			myActor.actorInfo.critDamage = (int)(myActor.actorInfoBackUp.critDamage + GetPercent());
+			myActor.actorInfo.critDamage = (int)(myActor.actorInfoBackUp.critDamage + buffTempVO.percentValue*stackNum);
 			break;
 		case BuffType.Toughness:
-			myActor.actorInfo.tenacity = (int)(myActor.actorInfoBackUp.tenacity + GetPercent());
+			myActor.actorInfo.tenacity = (int)(myActor.actorInfoBackUp.tenacity + buffTempVO.percentValue*stackNum);
 			break;
 		case BuffType.Parry:
-			myActor.actorInfo.block = (int)(myActor.actorInfoBackUp.block + GetPercent());
+			myActor.actorInfo.block = (int)(myActor.actorInfoBackUp.block + buffTempVO.percentValue*stackNum);
 			break;
 		case BuffType.Storm:
-			myActor.actorInfo.storm = (int)(myActor.actorInfoBackUp.storm + GetPercent());
+			myActor.actorInfo.storm = (int)(myActor.actorInfoBackUp.storm + buffTempVO.percentValue*stackNum);
 			break;
 		case BuffType.Dizziness:
 			if(myActor != null && myActor.IsAvaliable())

@@ -274,9 +274,12 @@ public class ShopUtil
                     return RoleDataCenter.roleInfoData.roleInfoBean.myInfo.curContribute;
                 }
             case EItemType.ClubExp:
-                // Unlike the contribute cases there is no null fallback, so this needs club info
-                // loaded.
-                return ClubDataCenter.clubInfo.clubExp;
+                // With no club info loaded (or no club) the club exp counts as 0.
+                if (ClubDataCenter.clubInfo != null)
+                {
+                    return ClubDataCenter.clubInfo.clubExp;
+                }
+                break;
             case EItemType.GoldPetScore:
                 return RoleDataCenter.roleInfoData.roleResBean.goldPetScore;
             case EItemType.CompetitionJiFen:

@@ -64,8 +64,7 @@ public class UITaskInfoData : IComparable
         //加入任务描述
         if (templetaData != null)
         {
-            // The template's level is used as the localization key for the description.
-            r += Localization.Get(templetaData.level.ToString());
+            r += StormLocalization.Get(templetaData.depictID);
         }
 
         //加入任务进度描述

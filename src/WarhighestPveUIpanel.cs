@@ -23,7 +23,7 @@ public class WarhighestPveUIpanel : UIPanelCtrlBase
 	protected override void _OnOpen(params object[] obj)
 	{
 		base._OnOpen(obj);
-		DynamicDataCenter.RequestData(EmDataType.WarHighestRankInfo, SetTotalScore, isForce: true);
+		DynamicDataCenter.RequestData(EmDataType.WarHighestMyScore, SetTotalScore, isForce: true);
 		DynamicDataCenter.RequestData(EmDataType.PLAYERINFO, SetMyRoleInfo, isForce: true);
 		DynamicDataCenter.RequestData(EmDataType.WarHighestMyRank, SetMyRank, isForce: true);
 	}
